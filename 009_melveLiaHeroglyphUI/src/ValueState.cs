@@ -1,0 +1,12 @@
+namespace melveLia.Heroglyph.UI
+{
+    /// <summary>
+    /// Normal is zero, so a default ValueState reads as a plain single value.
+    /// </summary>
+    public enum ValueState
+    {
+        Normal = 0,
+        Undefed = 1,
+        Ambivalent = 2
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+
+namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr {
+/// <summary>
+/// Fixed identifiers of the preset stabilisation profiles.
+/// </summary>
+public class MercalliParam {
+	public MercalliParam ( ) {
+	}
+	/// <summary>
+	/// Profile_Universal is not in MercalliService.Profiles, which lists only the other three.
+	/// </summary>
+	public static Guid Profile_Universal = new Guid(
+			0x2CFDF339,0x0E7E,0x4AC1,0xA4,0x7B,0xE8,0x19,0x98,0x2B,0xE4,0x39 );
+	public static Guid Profile_SmartUniversal = new Guid(
+			0x23007599,0xE843,0x4119,0xA1,0xAB,0x4B,0x59,0x8C,0x08,0xB7,0x7B );
+	public static Guid Profile_GlideCam = new Guid(
+			0xF778B032,0x531E,0x4B0B,0xB3,0xF7,0x37,0x6B,0x54,0xA9,0x19,0x7B );
+	public static Guid Profile_RockSteady = new Guid(
+			0x1D2BDE18,0x2A4C,0x4030,0xA9,0x33,0xD4,0xF1,0x78,0x39,0x5E,0xF0 );
+}
+}

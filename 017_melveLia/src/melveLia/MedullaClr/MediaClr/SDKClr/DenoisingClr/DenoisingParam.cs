@@ -1,0 +1,37 @@
+using System;
+
+namespace melveLia.MedullaClr.MediaClr.SDKClr.DenoisingClr
+{
+	/// <summary>
+	/// Profile identifiers are compared by value, so these GUIDs must stay stable once profiles
+	/// have been stored or exchanged with native code.
+	/// </summary>
+	public class DenoisingParam
+	{
+		public static Guid Profile_Disabled;
+		public static Guid Profile_SaltAndPepper;
+		public static Guid Profile_Sharp;
+		public static Guid Profile_Strong;
+		public static Guid Profile_ChromaSoft;
+		public static Guid Profile_ColorSoft;
+		public static Guid Profile_Low;
+
+		/// <summary>
+		/// The static constructor assigns every profile GUID before any static member is read.
+		/// </summary>
+		static DenoisingParam()
+		{
+			Profile_Disabled = new Guid(0x2DC9DCAF, 0x313B, 0x427B, 0xBB, 0x83, 0x5E, 0x92, 0x3E, 0x3A, 0x44, 0x97);
+			Profile_SaltAndPepper = new Guid(0x878B0277, 0xBAC7, 0x4211, 0xB2, 0x9A, 0x65, 0x18, 0x4F, 0xD2, 0x30, 0xBD);
+			Profile_Sharp = new Guid(0x1A23D538, 0xD1BB, 0x48A6, 0xA7, 0x0D, 0xED, 0xD6, 0x8E, 0xC6, 0x5D, 0x43);
+			Profile_Strong = new Guid(0x05D94B6C, 0x9D44, 0x4C6C, 0x96, 0x3F, 0x77, 0x23, 0x6B, 0x89, 0xDA, 0x26);
+			Profile_ChromaSoft = new Guid(0xF15BD391, 0xE3BB, 0x4696, 0xB8, 0x46, 0xB0, 0xD4, 0x51, 0xC9, 0xDC, 0x2F);
+			Profile_ColorSoft = new Guid(0x48AB158A, 0x78BE, 0x4337, 0xB2, 0x1E, 0xB3, 0x91, 0xF2, 0x20, 0x05, 0x0F);
+			Profile_Low = new Guid(0xED51A388, 0x354B, 0x41A6, 0x94, 0xAC, 0x05, 0x39, 0x10, 0x16, 0x19, 0xB9);
+		}
+
+		public DenoisingParam()
+		{
+		}
+	}
+}

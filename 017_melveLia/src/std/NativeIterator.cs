@@ -1,0 +1,16 @@
+namespace std
+{
+    /// <summary>
+    /// Native type with no fields declared; it is copied only through the native helper.
+    /// </summary>
+    [Microsoft.VisualC.DebugInfoInPDB, Microsoft.VisualC.MiscellaneousBits(0x40), System.Runtime.CompilerServices.NativeCppClass]
+    internal struct NativeIterator
+    {
+        // Methods
+        [System.Runtime.CompilerServices.SpecialName]
+        public static unsafe void AssignFrom(NativeIterator* dest, NativeIterator* source)
+        {
+            Module1.aik(dest, source);
+        }
+    }
+}
