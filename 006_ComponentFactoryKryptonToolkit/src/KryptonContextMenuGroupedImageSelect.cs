@@ -76,7 +76,7 @@ namespace ComponentFactory.Krypton.Toolkit
 					combo.Items.Add(group.Heading);
 				combo.SelectedIndex = SelectedGroupIndex;
 				combo.SelectedIndexChanged += delegate { SelectedGroupIndex = combo.SelectedIndex; };
-				stack.Items.Add(combo);
+				stack.Add(combo.GenerateView(provider, this, columns, standardStyle, imageColumn));
 			}
 			stack.Add(mSwitcher.GenerateView(provider, this, columns, standardStyle, imageColumn));
 			return stack;

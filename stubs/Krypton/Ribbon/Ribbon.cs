@@ -1,5 +1,9 @@
 // Stand-in for the Krypton ribbon, written from this project's callers: not the real library.
+// The ribbon shows a strip of tab headers (with the application button) and the groups of the
+// selected tab, each item as the Windows Forms control that stands for it; an item's click
+// raises its Click and runs its KryptonCommand.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -9,30 +13,717 @@ namespace ComponentFactory.Krypton.Ribbon
 {
     public enum GroupButtonType { Push, Check, DropDown, Split }
     public enum GroupItemSize { Small, Medium, Large }
-    public class KryptonRibbon : Control { }
-    public class KryptonRibbonTab : Component { }
-    public class KryptonRibbonContext : Component { }
-    public class KryptonRibbonGroup : Component { }
-    public abstract class KryptonRibbonGroupItem : Component { }
-    public abstract class KryptonRibbonGroupContainer : KryptonRibbonGroupItem { }
-    public class KryptonRibbonGroupTriple : KryptonRibbonGroupContainer { }
-    public class KryptonRibbonGroupLines : KryptonRibbonGroupContainer { }
-    public class KryptonRibbonGroupCluster : KryptonRibbonGroupContainer { }
-    public class KryptonRibbonGroupButton : KryptonRibbonGroupItem { }
-    public class KryptonRibbonGroupClusterButton : KryptonRibbonGroupItem { }
-    public class KryptonRibbonGroupColorButton : KryptonRibbonGroupItem { }
-    public class KryptonRibbonGroupClusterColorButton : KryptonRibbonGroupItem { }
-    public class KryptonRibbonGroupCheckBox : KryptonRibbonGroupItem { }
-    public class KryptonRibbonGroupComboBox : KryptonRibbonGroupItem { }
-    public class KryptonRibbonGroupTextBox : KryptonRibbonGroupItem { }
-    public class KryptonRibbonGroupNumericUpDown : KryptonRibbonGroupItem { }
-    public class KryptonRibbonGroupLabel : KryptonRibbonGroupItem { }
-    public class KryptonRibbonGroupCustomControl : KryptonRibbonGroupItem { }
-    public class KryptonRibbonGroupGallery : KryptonRibbonGroupItem { }
-    public class KryptonRibbonGroupSeparator : KryptonRibbonGroupItem { }
-    public class KryptonRibbonQATButton : Component { }
-    public class KryptonRibbonRecentDoc : Component { }
-    public class ButtonSpecAppMenu : ButtonSpecAny { }
-    public class KryptonGallery : Control { }
-    public class GalleryDropMenuEventArgs : EventArgs { }
+
+    /// <summary>A part of the ribbon (tab, group, container or item) that knows the part holding it.</summary>
+    public abstract class KryptonRibbonNode : Component
+    {
+        private bool mVisible = true;
+
+        internal KryptonRibbonNode ParentNode { get; set; }
+        public object Tag { get; set; }
+
+        public virtual KryptonRibbon Ribbon { get { return ParentNode?.Ribbon; } }
+
+        public bool Visible
+        {
+            get { return mVisible; }
+            set { if (mVisible != value) { mVisible = value; Changed(); } }
+        }
+
+        /// <summary>Shows the ribbon again after a change of its parts.</summary>
+        internal void Changed() { Ribbon?.Rebuild(); }
+    }
+
+    /// <summary>The parts held by a ribbon node: adding or removing one shows the ribbon again.</summary>
+    public class KryptonRibbonNodeCollection<T> : TypedCollection<T> where T : KryptonRibbonNode
+    {
+        private readonly KryptonRibbonNode mOwner;
+        private readonly KryptonRibbon mRibbon;
+
+        internal KryptonRibbonNodeCollection(KryptonRibbonNode owner) { mOwner = owner; }
+        internal KryptonRibbonNodeCollection(KryptonRibbon ribbon) { mRibbon = ribbon; }
+
+        protected override void OnInserted(TypedCollectionEventArgs<T> e)
+        {
+            e.Item.ParentNode = mOwner;
+            if (mRibbon != null && e.Item is KryptonRibbonTab) ((KryptonRibbonTab)(object)e.Item).OwnerRibbon = mRibbon;
+            base.OnInserted(e);
+            Changed();
+        }
+
+        protected override void OnRemoved(TypedCollectionEventArgs<T> e)
+        {
+            e.Item.ParentNode = null;
+            base.OnRemoved(e);
+            Changed();
+        }
+
+        protected override void OnCleared(EventArgs e)
+        {
+            base.OnCleared(e);
+            Changed();
+        }
+
+        private void Changed()
+        {
+            if (mRibbon != null) mRibbon.Rebuild(); else mOwner.Changed();
+        }
+    }
+
+    public class KryptonRibbonContext : Component
+    {
+        public string ContextName { get; set; } = "";
+        public string ContextTitle { get; set; } = "";
+        public Color ContextColor { get; set; } = Color.Empty;
+    }
+
+    public class KryptonRibbonRecentDoc : Component
+    {
+        public string Text { get; set; } = "";
+        public string ExtraText { get; set; } = "";
+        public Image Image { get; set; }
+        public event EventHandler Click;
+        public void PerformClick() { Click?.Invoke(this, EventArgs.Empty); }
+    }
+
+    /// <summary>A button of the quick access toolbar.</summary>
+    public class KryptonRibbonQATButton : Component
+    {
+        public string Text { get; set; } = "";
+        public string ToolTipBody { get; set; } = "";
+        public Image Image { get; set; }
+        public Keys ShortcutKeys { get; set; }
+        public KryptonCommand KryptonCommand { get; set; }
+        public bool Visible { get; set; } = true;
+        public bool Enabled { get; set; } = true;
+        public event EventHandler Click;
+
+        public void PerformClick()
+        {
+            if (!Enabled) return;
+            Click?.Invoke(this, EventArgs.Empty);
+            KryptonCommand?.PerformExecute();
+        }
+    }
+
+    /// <summary>A button spec of the application menu.</summary>
+    public class ButtonSpecAppMenu : ButtonSpec
+    {
+    }
+
+    /// <summary>The application button and its menu.</summary>
+    public class RibbonAppButton
+    {
+        public bool AppButtonVisible { get; set; } = true;
+        public string AppButtonText { get; set; } = "File";
+        public Image AppButtonImage { get; set; }
+        public Size AppButtonMinRecentSize { get; set; } = new Size(250, 250);
+        public Size AppButtonMaxRecentSize { get; set; } = new Size(350, 350);
+        public KryptonContextMenuCollection AppButtonMenuItems { get; } = new KryptonContextMenuCollection();
+        public TypedCollection<ButtonSpecAppMenu> AppButtonSpecs { get; } = new TypedCollection<ButtonSpecAppMenu>();
+        public TypedCollection<KryptonRibbonRecentDoc> AppButtonRecentDocs { get; } = new TypedCollection<KryptonRibbonRecentDoc>();
+    }
+
+    /// <summary>Texts the ribbon shows.</summary>
+    public class RibbonStrings
+    {
+        public string CustomizeQuickAccessToolbar { get; set; } = "Customize Quick Access Toolbar";
+        public string Minimize { get; set; } = "Minimize the Ribbon";
+        public string MoreColors { get; set; } = "More Colors...";
+        public string NoColor { get; set; } = "No Color";
+        public string RecentColors { get; set; } = "Recent Colors";
+        public string RecentDocuments { get; set; } = "Recent Documents";
+        public string ShowAboveRibbon { get; set; } = "Show Above the Ribbon";
+        public string ShowBelowRibbon { get; set; } = "Show Below the Ribbon";
+        public string StandardColors { get; set; } = "Standard Colors";
+        public string ThemeColors { get; set; } = "Theme Colors";
+    }
+
+    /// <summary>
+    /// The ribbon: a strip of tab headers over the groups of the selected tab. Tabs of a context
+    /// show only while their ContextName is in SelectedContext.
+    /// </summary>
+    public class KryptonRibbon : Control, ISupportInitialize
+    {
+        private readonly FlowLayoutPanel mHeader = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 28, WrapContents = false };
+        private readonly FlowLayoutPanel mBody = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
+        private readonly KryptonContextMenu mAppMenu = new KryptonContextMenu();
+        private KryptonRibbonTab mSelectedTab;
+        private string mSelectedContext = "";
+        private int mInit;
+
+        public KryptonRibbon()
+        {
+            RibbonTabs = new KryptonRibbonNodeCollection<KryptonRibbonTab>(this);
+            RibbonContexts = new TypedCollection<KryptonRibbonContext>();
+            Dock = DockStyle.Top;
+            Height = 115;
+            Controls.Add(mBody);
+            Controls.Add(mHeader);
+            mAppMenu.Opening += delegate(object s, CancelEventArgs e) { AppButtonMenuOpening?.Invoke(this, e); };
+            mAppMenu.Closed += delegate(object s, ToolStripDropDownClosedEventArgs e) { AppButtonMenuClosed?.Invoke(this, e); };
+        }
+
+        public KryptonRibbonNodeCollection<KryptonRibbonTab> RibbonTabs { get; private set; }
+        public TypedCollection<KryptonRibbonContext> RibbonContexts { get; private set; }
+        public TypedCollection<Component> QATButtons { get; } = new TypedCollection<Component>();
+        public ButtonSpecCollection ButtonSpecs { get; } = new ButtonSpecCollection();
+        public RibbonAppButton RibbonAppButton { get; } = new RibbonAppButton();
+        public RibbonStrings RibbonStrings { get; } = new RibbonStrings();
+        public bool QATUserChange { get; set; } = true;
+        public bool InDesignHelperMode { get; set; }
+        public Size HideRibbonSize { get; set; } = new Size(300, 250);
+
+        public event EventHandler SelectedTabChanged;
+        public event CancelEventHandler AppButtonMenuOpening;
+        public event ToolStripDropDownClosedEventHandler AppButtonMenuClosed;
+
+        /// <summary>The tab whose groups are shown.</summary>
+        public KryptonRibbonTab SelectedTab
+        {
+            get { return mSelectedTab; }
+            set
+            {
+                if (mSelectedTab != value)
+                {
+                    mSelectedTab = value;
+                    Rebuild();
+                    SelectedTabChanged?.Invoke(this, EventArgs.Empty);
+                }
+            }
+        }
+
+        /// <summary>The names of the contexts whose tabs are shown, separated by commas.</summary>
+        public string SelectedContext
+        {
+            get { return mSelectedContext; }
+            set { mSelectedContext = value ?? ""; Rebuild(); }
+        }
+
+        /// <summary>True when the tab shows: it is visible and has no context or a selected one.</summary>
+        public bool IsTabShown(KryptonRibbonTab tab)
+        {
+            if (!tab.Visible) return false;
+            if (string.IsNullOrEmpty(tab.ContextName)) return true;
+            return Array.IndexOf(mSelectedContext.Split(','), tab.ContextName) >= 0;
+        }
+
+        /// <summary>Opens the application button's menu.</summary>
+        public void PerformOpenAppButtonMenu()
+        {
+            mAppMenu.Items.Clear();
+            foreach (KryptonContextMenuItemBase item in RibbonAppButton.AppButtonMenuItems)
+                mAppMenu.Items.Add(item);
+            if (RibbonAppButton.AppButtonRecentDocs.Count > 0)
+            {
+                mAppMenu.Items.Add(new KryptonContextMenuHeading(RibbonStrings.RecentDocuments));
+                foreach (KryptonRibbonRecentDoc doc in RibbonAppButton.AppButtonRecentDocs)
+                {
+                    KryptonRibbonRecentDoc d = doc;
+                    mAppMenu.Items.Add(new KryptonContextMenuItem(d.Text, delegate { d.PerformClick(); }));
+                }
+            }
+            mAppMenu.Show(this, RectangleToScreen(new Rectangle(0, 0, 1, mHeader.Height)), KryptonContextMenuPositionH.Left, KryptonContextMenuPositionV.Below);
+        }
+
+        public void BeginInit() { mInit++; }
+
+        public void EndInit()
+        {
+            if (--mInit == 0) Rebuild();
+        }
+
+        /// <summary>Builds the tab headers and the selected tab's groups again.</summary>
+        internal void Rebuild()
+        {
+            if (mInit > 0) return;
+            if (mSelectedTab != null && (!RibbonTabs.Contains(mSelectedTab) || !IsTabShown(mSelectedTab)))
+                mSelectedTab = null;
+            if (mSelectedTab == null)
+                foreach (KryptonRibbonTab tab in RibbonTabs)
+                    if (IsTabShown(tab)) { mSelectedTab = tab; break; }
+
+            SuspendLayout();
+            mHeader.Controls.Clear();
+            mBody.Controls.Clear();
+            if (RibbonAppButton.AppButtonVisible)
+            {
+                Button app = new Button { Text = RibbonAppButton.AppButtonText, Image = RibbonAppButton.AppButtonImage, AutoSize = true };
+                app.Click += delegate { PerformOpenAppButtonMenu(); };
+                mHeader.Controls.Add(app);
+            }
+            foreach (Component c in QATButtons)
+            {
+                KryptonRibbonQATButton qat = c as KryptonRibbonQATButton;
+                if (qat == null || !qat.Visible) continue;
+                Button b = new Button { Text = qat.Image == null ? qat.Text : "", Image = qat.Image, AutoSize = true, Enabled = qat.Enabled };
+                b.Click += delegate { qat.PerformClick(); };
+                mHeader.Controls.Add(b);
+            }
+            foreach (KryptonRibbonTab tab in RibbonTabs)
+            {
+                if (!IsTabShown(tab)) continue;
+                KryptonRibbonTab t = tab;
+                RadioButton header = new RadioButton { Text = tab.Text, Appearance = Appearance.Button, AutoSize = true, Checked = tab == mSelectedTab };
+                header.Click += delegate { SelectedTab = t; };
+                mHeader.Controls.Add(header);
+            }
+            if (mSelectedTab != null)
+                foreach (KryptonRibbonGroup group in mSelectedTab.Groups)
+                    if (group.Visible)
+                        mBody.Controls.Add(group.CreateView());
+            ResumeLayout(true);
+        }
+
+        /// <summary>The control that shows the group, while the selected tab shows it.</summary>
+        public Control GetGroupView(KryptonRibbonGroup group) { return group.View; }
+    }
+
+    /// <summary>A tab of the ribbon: its text and groups.</summary>
+    public class KryptonRibbonTab : KryptonRibbonNode
+    {
+        private string mText = "Tab";
+
+        public KryptonRibbonTab() { Groups = new KryptonRibbonNodeCollection<KryptonRibbonGroup>(this); }
+
+        internal KryptonRibbon OwnerRibbon { get; set; }
+        public override KryptonRibbon Ribbon { get { return OwnerRibbon; } }
+        public KryptonRibbonNodeCollection<KryptonRibbonGroup> Groups { get; private set; }
+        public string Text { get { return mText; } set { mText = value; Changed(); } }
+        public string KeyTip { get; set; } = "T";
+        public string ContextName { get; set; } = "";
+    }
+
+    /// <summary>A group of a tab: a titled box of containers.</summary>
+    public class KryptonRibbonGroup : KryptonRibbonNode
+    {
+        private string mTextLine1 = "Group";
+
+        public KryptonRibbonGroup() { Items = new KryptonRibbonNodeCollection<KryptonRibbonGroupContainer>(this); }
+
+        public KryptonRibbonNodeCollection<KryptonRibbonGroupContainer> Items { get; private set; }
+        public string TextLine1 { get { return mTextLine1; } set { mTextLine1 = value; if (View != null) View.Text = value; } }
+        public string TextLine2 { get; set; } = "";
+        public Image Image { get; set; }
+        public bool AllowCollapsed { get; set; } = true;
+        public bool DialogBoxLauncher { get; set; } = true;
+        public int MinimumWidth { get; set; } = -1;
+        public string KeyTipGroup { get; set; } = "G";
+        public event EventHandler DialogBoxLauncherClick;
+
+        internal GroupBox View { get; private set; }
+
+        public void PerformDialogBoxLauncherClick() { DialogBoxLauncherClick?.Invoke(this, EventArgs.Empty); }
+
+        internal Control CreateView()
+        {
+            View = new GroupBox { Text = TextLine1, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Dock = DockStyle.Left };
+            FlowLayoutPanel flow = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Dock = DockStyle.Fill };
+            if (MinimumWidth > 0) View.MinimumSize = new Size(MinimumWidth, 0);
+            foreach (KryptonRibbonGroupContainer container in Items)
+                if (container.Visible)
+                    flow.Controls.Add(container.CreateView());
+            if (DialogBoxLauncher && DialogBoxLauncherClick != null)
+            {
+                Button launcher = new Button { Text = "...", AutoSize = true };
+                launcher.Click += delegate { PerformDialogBoxLauncherClick(); };
+                flow.Controls.Add(launcher);
+            }
+            View.Controls.Add(flow);
+            return View;
+        }
+    }
+
+    /// <summary>A part of a group.</summary>
+    public abstract class KryptonRibbonGroupItem : KryptonRibbonNode
+    {
+        internal abstract Control CreateView();
+    }
+
+    /// <summary>A part of a group that holds items.</summary>
+    public abstract class KryptonRibbonGroupContainer : KryptonRibbonGroupItem
+    {
+    }
+
+    /// <summary>A container whose items are laid out in a flow of the given direction.</summary>
+    public abstract class KryptonRibbonGroupFlow : KryptonRibbonGroupContainer
+    {
+        private readonly FlowDirection mDirection;
+
+        internal KryptonRibbonGroupFlow(FlowDirection direction)
+        {
+            mDirection = direction;
+            Items = new KryptonRibbonNodeCollection<KryptonRibbonGroupItem>(this);
+        }
+
+        public KryptonRibbonNodeCollection<KryptonRibbonGroupItem> Items { get; private set; }
+        public GroupItemSize MaximumSize { get; set; } = GroupItemSize.Large;
+        public GroupItemSize MinimumSize { get; set; } = GroupItemSize.Small;
+
+        internal override Control CreateView()
+        {
+            FlowLayoutPanel flow = new FlowLayoutPanel { FlowDirection = mDirection, AutoSize = true, WrapContents = mDirection == FlowDirection.TopDown, Margin = new Padding(0) };
+            foreach (KryptonRibbonGroupItem item in Items)
+                if (item.Visible)
+                    flow.Controls.Add(item.CreateView());
+            return flow;
+        }
+    }
+
+    /// <summary>Up to three items, one over the other.</summary>
+    public class KryptonRibbonGroupTriple : KryptonRibbonGroupFlow
+    {
+        public KryptonRibbonGroupTriple() : base(FlowDirection.TopDown) { }
+    }
+
+    /// <summary>Items in lines.</summary>
+    public class KryptonRibbonGroupLines : KryptonRibbonGroupFlow
+    {
+        public KryptonRibbonGroupLines() : base(FlowDirection.TopDown) { }
+    }
+
+    /// <summary>Small buttons side by side.</summary>
+    public class KryptonRibbonGroupCluster : KryptonRibbonGroupFlow
+    {
+        public KryptonRibbonGroupCluster() : base(FlowDirection.LeftToRight) { }
+    }
+
+    public class KryptonRibbonGroupSeparator : KryptonRibbonGroupContainer
+    {
+        internal override Control CreateView()
+        {
+            return new Label { BorderStyle = BorderStyle.Fixed3D, Width = 2, Height = 60 };
+        }
+    }
+
+    /// <summary>
+    /// A ribbon button. A click (PerformClick) toggles a Check button, raises Click and runs its
+    /// KryptonCommand; a DropDown button opens its KryptonContextMenu, raising DropDown first.
+    /// </summary>
+    public class KryptonRibbonGroupButton : KryptonRibbonGroupItem
+    {
+        private bool mEnabled = true;
+        private bool mChecked;
+        private string mTextLine1 = "Button";
+        private KryptonCommand mCommand;
+        private ButtonBase mView;
+
+        public string TextLine1 { get { return mTextLine1; } set { mTextLine1 = value; Update(); } }
+        public string TextLine2 { get; set; } = "";
+        public string ToolTipTitle { get; set; } = "";
+        public string ToolTipBody { get; set; } = "";
+        public Image ImageSmall { get; set; }
+        public Image ImageLarge { get; set; }
+        public GroupButtonType ButtonType { get; set; } = GroupButtonType.Push;
+        public string KeyTip { get; set; } = "B";
+        public Keys ShortcutKeys { get; set; }
+        public bool Marked { get; set; }
+        public KryptonContextMenu KryptonContextMenu { get; set; }
+        public ContextMenuStrip ContextMenuStrip { get; set; }
+        public KryptonTrackingController TrackingController { get; set; }
+
+        public event EventHandler Click;
+        public event EventHandler<ContextMenuArgs> DropDown;
+
+        public bool Enabled
+        {
+            get { return mEnabled && (mCommand == null || mCommand.Enabled); }
+            set { mEnabled = value; Update(); }
+        }
+
+        public bool Checked
+        {
+            get { return mCommand != null ? mCommand.Checked : mChecked; }
+            set
+            {
+                if (mCommand != null) mCommand.Checked = value;
+                else mChecked = value;
+                Update();
+            }
+        }
+
+        public KryptonCommand KryptonCommand
+        {
+            get { return mCommand; }
+            set
+            {
+                if (mCommand != null) mCommand.PropertyChanged -= Command_PropertyChanged;
+                mCommand = value;
+                if (mCommand != null) mCommand.PropertyChanged += Command_PropertyChanged;
+                Update();
+            }
+        }
+
+        /// <summary>Clicks the button as the user does.</summary>
+        public void PerformClick()
+        {
+            if (!Enabled) return;
+            if (ButtonType == GroupButtonType.DropDown)
+            {
+                PerformDropDown();
+                return;
+            }
+            if (ButtonType == GroupButtonType.Check) Checked = !Checked;
+            OnClick(EventArgs.Empty);
+        }
+
+        /// <summary>Opens the button's menu: raises DropDown, then shows the menu unless cancelled.</summary>
+        public void PerformDropDown()
+        {
+            if (!Enabled) return;
+            ContextMenuArgs args = new ContextMenuArgs(KryptonContextMenu ?? new KryptonContextMenu());
+            OnDropDown(args);
+            if (args.Cancel) return;
+            if (args.KryptonContextMenu.Items.Count > 0)
+                args.KryptonContextMenu.Show(mView, mView != null ? mView.RectangleToScreen(mView.ClientRectangle) : new Rectangle(Control.MousePosition, Size.Empty), KryptonContextMenuPositionH.Left, KryptonContextMenuPositionV.Below);
+            else if (ContextMenuStrip != null)
+                ContextMenuStrip.Show(Control.MousePosition);
+        }
+
+        protected virtual void OnClick(EventArgs e)
+        {
+            Click?.Invoke(this, e);
+            mCommand?.PerformExecute();
+        }
+
+        protected virtual void OnDropDown(ContextMenuArgs e) { DropDown?.Invoke(this, e); }
+
+        internal override Control CreateView()
+        {
+            if (ButtonType == GroupButtonType.Check)
+                mView = new CheckBox { Appearance = Appearance.Button, AutoCheck = false };
+            else
+                mView = new Button();
+            mView.AutoSize = true;
+            mView.TextImageRelation = TextImageRelation.ImageBeforeText;
+            mView.Click += delegate { PerformClick(); };
+            Update();
+            if (ButtonType != GroupButtonType.Split) return mView;
+
+            FlowLayoutPanel split = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Margin = new Padding(0) };
+            Button arrow = new Button { Text = "\u25BE", AutoSize = true, Width = 16 };
+            arrow.Click += delegate { PerformDropDown(); };
+            split.Controls.Add(mView);
+            split.Controls.Add(arrow);
+            return split;
+        }
+
+        private void Update()
+        {
+            if (mView == null) return;
+            string text = mCommand != null && !string.IsNullOrEmpty(mCommand.TextLine1) ? mCommand.TextLine1 : TextLine1;
+            mView.Text = text;
+            mView.Image = ImageSmall ?? mCommand?.ImageSmall;
+            mView.Enabled = Enabled;
+            if (mView is CheckBox) ((CheckBox)mView).Checked = Checked;
+        }
+
+        private void Command_PropertyChanged(object sender, PropertyChangedEventArgs e) { Update(); }
+    }
+
+    /// <summary>A small button of a cluster.</summary>
+    public class KryptonRibbonGroupClusterButton : KryptonRibbonGroupButton
+    {
+    }
+
+    /// <summary>A button that keeps a colour: its drop down offers a colour to take.</summary>
+    public class KryptonRibbonGroupColorButton : KryptonRibbonGroupButton
+    {
+        private Color mSelectedColor = Color.Red;
+
+        public KryptonRibbonGroupColorButton() { ButtonType = GroupButtonType.Split; }
+
+        public bool VisibleMoreColors { get; set; } = true;
+        public bool VisibleNoColor { get; set; } = true;
+        public int RecentColors { get; set; } = 10;
+        public event EventHandler<ColorEventArgs> SelectedColorChanged;
+        public event EventHandler<ColorEventArgs> TrackingColor;
+
+        public Color SelectedColor
+        {
+            get { return mSelectedColor; }
+            set
+            {
+                if (mSelectedColor != value)
+                {
+                    mSelectedColor = value;
+                    SelectedColorChanged?.Invoke(this, new ColorEventArgs(value));
+                }
+            }
+        }
+
+        protected override void OnDropDown(ContextMenuArgs e)
+        {
+            KryptonContextMenuColorColumns columns = new KryptonContextMenuColorColumns { SelectedColor = SelectedColor };
+            columns.TrackingColor += delegate(object s, ColorEventArgs c) { TrackingColor?.Invoke(this, c); };
+            columns.SelectedColorChanged += delegate(object s, ColorEventArgs c) { SelectedColor = c.Color; };
+            e.KryptonContextMenu.Items.Add(columns);
+            base.OnDropDown(e);
+        }
+    }
+
+    public class KryptonRibbonGroupClusterColorButton : KryptonRibbonGroupColorButton
+    {
+    }
+
+    /// <summary>A check box of a group: it keeps and reports its state.</summary>
+    public class KryptonRibbonGroupCheckBox : KryptonRibbonGroupItem
+    {
+        private readonly CheckBox mCheckBox = new CheckBox { AutoSize = true };
+        private KryptonCommand mCommand;
+
+        public KryptonRibbonGroupCheckBox()
+        {
+            TextLine1 = "CheckBox";
+            mCheckBox.CheckedChanged += delegate
+            {
+                if (mCommand != null) mCommand.Checked = mCheckBox.Checked;
+                CheckedChanged?.Invoke(this, EventArgs.Empty);
+            };
+            mCheckBox.CheckStateChanged += delegate { CheckStateChanged?.Invoke(this, EventArgs.Empty); };
+            mCheckBox.Click += delegate { OnClick(); };
+        }
+
+        public string TextLine1 { get { return mCheckBox.Text; } set { mCheckBox.Text = value; } }
+        public string TextLine2 { get; set; } = "";
+        public string ToolTipBody { get; set; } = "";
+        public string KeyTip { get; set; } = "C";
+        public Keys ShortcutKeys { get; set; }
+        public bool Checked { get { return mCheckBox.Checked; } set { mCheckBox.Checked = value; } }
+        public CheckState CheckState { get { return mCheckBox.CheckState; } set { mCheckBox.CheckState = value; } }
+        public bool AutoCheck { get { return mCheckBox.AutoCheck; } set { mCheckBox.AutoCheck = value; } }
+        public bool Enabled { get { return mCheckBox.Enabled; } set { mCheckBox.Enabled = value; } }
+
+        public KryptonCommand KryptonCommand
+        {
+            get { return mCommand; }
+            set
+            {
+                mCommand = value;
+                if (value != null) { Checked = value.Checked; Enabled = value.Enabled; }
+            }
+        }
+
+        public event EventHandler Click;
+        public event EventHandler CheckedChanged;
+        public event EventHandler CheckStateChanged;
+
+        /// <summary>Clicks the check box as the user does.</summary>
+        public void PerformClick()
+        {
+            if (!Enabled) return;
+            if (AutoCheck) Checked = !Checked;
+            OnClick();
+        }
+
+        private void OnClick()
+        {
+            Click?.Invoke(this, EventArgs.Empty);
+            mCommand?.PerformExecute();
+        }
+
+        internal override Control CreateView() { return mCheckBox; }
+    }
+
+    /// <summary>A combo box of a group; its KryptonComboBox keeps the items and selection.</summary>
+    public class KryptonRibbonGroupComboBox : KryptonRibbonGroupItem
+    {
+        public KryptonRibbonGroupComboBox()
+        {
+            ComboBox = new KryptonComboBox { Width = 121 };
+            ComboBox.SelectedIndexChanged += delegate { SelectedIndexChanged?.Invoke(this, EventArgs.Empty); };
+            ComboBox.SelectedValueChanged += delegate { SelectedValueChanged?.Invoke(this, EventArgs.Empty); };
+            ComboBox.TextUpdate += delegate { TextUpdate?.Invoke(this, EventArgs.Empty); };
+            ComboBox.GotFocus += delegate { GotFocus?.Invoke(this, EventArgs.Empty); };
+        }
+
+        public KryptonComboBox ComboBox { get; private set; }
+        public string Text { get { return ComboBox.Text; } set { ComboBox.Text = value; } }
+        public ComboBox.ObjectCollection Items { get { return ComboBox.Items; } }
+        public int SelectedIndex { get { return ComboBox.SelectedIndex; } set { ComboBox.SelectedIndex = value; } }
+        public object SelectedItem { get { return ComboBox.SelectedItem; } set { ComboBox.SelectedItem = value; } }
+        public object DataSource { get { return ComboBox.DataSource; } set { ComboBox.DataSource = value; } }
+        public string DisplayMember { get { return ComboBox.DisplayMember; } set { ComboBox.DisplayMember = value; } }
+        public ComboBoxStyle DropDownStyle { get { return ComboBox.DropDownStyle; } set { ComboBox.DropDownStyle = value; } }
+        public int DropDownWidth { get { return ComboBox.DropDownWidth; } set { ComboBox.DropDownWidth = value; } }
+        public int DropDownHeight { get { return ComboBox.DropDownHeight; } set { ComboBox.DropDownHeight = value; } }
+        public int ItemHeight { get { return ComboBox.ItemHeight; } set { ComboBox.ItemHeight = value; } }
+        public bool FormattingEnabled { get { return ComboBox.FormattingEnabled; } set { ComboBox.FormattingEnabled = value; } }
+        public AutoCompleteSource AutoCompleteSource { get { return ComboBox.AutoCompleteSource; } set { ComboBox.AutoCompleteSource = value; } }
+        public int SelectionStart { get { return ComboBox.SelectionStart; } set { ComboBox.SelectionStart = value; } }
+        public int SelectionLength { get { return ComboBox.SelectionLength; } set { ComboBox.SelectionLength = value; } }
+        public bool Enabled { get { return ComboBox.Enabled; } set { ComboBox.Enabled = value; } }
+        public KryptonTrackingController TrackingController { get { return ComboBox.TrackingController; } set { ComboBox.TrackingController = value; } }
+        public KryptonComboBox.ComboBoxButtonSpecCollection ButtonSpecs { get { return ComboBox.ButtonSpecs; } }
+        public Size MinimumSize { get { return ComboBox.MinimumSize; } set { ComboBox.MinimumSize = value; } }
+        public Size MaximumSize { get { return ComboBox.MaximumSize; } set { ComboBox.MaximumSize = value; } }
+        public double UiScaleCompensation { get; set; }
+        public string KeyTip { get; set; } = "C";
+
+        public event EventHandler SelectedIndexChanged;
+        public event EventHandler SelectedValueChanged;
+        public event EventHandler TextUpdate;
+        public event EventHandler GotFocus;
+
+        internal override Control CreateView() { return ComboBox; }
+    }
+
+    /// <summary>A numeric up-down of a group.</summary>
+    public class KryptonRibbonGroupNumericUpDown : KryptonRibbonGroupItem
+    {
+        private readonly KryptonNumericUpDown mNumeric = new KryptonNumericUpDown { Width = 80 };
+
+        public KryptonRibbonGroupNumericUpDown()
+        {
+            mNumeric.ValueChanged += delegate { ValueChanged?.Invoke(this, EventArgs.Empty); };
+        }
+
+        public KryptonNumericUpDown NumericUpDown { get { return mNumeric; } }
+        public decimal Value { get { return mNumeric.Value; } set { mNumeric.Value = value; } }
+        public decimal Minimum { get { return mNumeric.Minimum; } set { mNumeric.Minimum = value; } }
+        public decimal Maximum { get { return mNumeric.Maximum; } set { mNumeric.Maximum = value; } }
+        public decimal Increment { get { return mNumeric.Increment; } set { mNumeric.Increment = value; } }
+        public int DecimalPlaces { get { return mNumeric.DecimalPlaces; } set { mNumeric.DecimalPlaces = value; } }
+        public HorizontalAlignment TextAlign { get { return mNumeric.TextAlign; } set { mNumeric.TextAlign = value; } }
+        public Size MinimumSize { get { return mNumeric.MinimumSize; } set { mNumeric.MinimumSize = value; } }
+        public Size MaximumSize { get { return mNumeric.MaximumSize; } set { mNumeric.MaximumSize = value; } }
+        public bool Enabled { get { return mNumeric.Enabled; } set { mNumeric.Enabled = value; } }
+        public event EventHandler ValueChanged;
+
+        internal override Control CreateView() { return mNumeric; }
+    }
+
+    /// <summary>A text box of a group.</summary>
+    public class KryptonRibbonGroupTextBox : KryptonRibbonGroupItem
+    {
+        private readonly KryptonTextBox mTextBox = new KryptonTextBox { Width = 100 };
+        public KryptonTextBox TextBox { get { return mTextBox; } }
+        public string Text { get { return mTextBox.Text; } set { mTextBox.Text = value; } }
+        internal override Control CreateView() { return mTextBox; }
+    }
+
+    /// <summary>A label of a group.</summary>
+    public class KryptonRibbonGroupLabel : KryptonRibbonGroupItem
+    {
+        private readonly Label mLabel = new Label { AutoSize = true, Text = "Label" };
+        public string TextLine1 { get { return mLabel.Text; } set { mLabel.Text = value; } }
+        public string TextLine2 { get; set; } = "";
+        internal override Control CreateView() { return mLabel; }
+    }
+
+    /// <summary>A group item that shows a control of the caller.</summary>
+    public class KryptonRibbonGroupCustomControl : KryptonRibbonGroupItem
+    {
+        private bool mEnabled = true;
+
+        public Control CustomControl { get; set; }
+
+        public bool Enabled
+        {
+            get { return mEnabled; }
+            set { mEnabled = value; if (CustomControl != null) CustomControl.Enabled = value; }
+        }
+
+        internal override Control CreateView() { return CustomControl ?? new Label(); }
+    }
 }

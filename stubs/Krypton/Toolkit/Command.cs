@@ -15,6 +15,7 @@ namespace ComponentFactory.Krypton.Toolkit
     {
         private bool mEnabled = true;
         private bool mChecked;
+        private bool mMarked;
         private string mText = "";
         private string mExtraText = "";
         private string mTextLine1 = "";
@@ -29,6 +30,7 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public bool Enabled { get { return mEnabled; } set { if (mEnabled != value) { mEnabled = value; OnPropertyChanged(new PropertyChangedEventArgs("Enabled")); } } }
         public bool Checked { get { return mChecked; } set { if (mChecked != value) { mChecked = value; OnPropertyChanged(new PropertyChangedEventArgs("Checked")); } } }
+        public bool Marked { get { return mMarked; } set { if (mMarked != value) { mMarked = value; OnPropertyChanged(new PropertyChangedEventArgs("Marked")); } } }
         public string Text { get { return mText; } set { mText = value; OnPropertyChanged(new PropertyChangedEventArgs("Text")); } }
         public string ExtraText { get { return mExtraText; } set { mExtraText = value; OnPropertyChanged(new PropertyChangedEventArgs("ExtraText")); } }
         public string TextLine1 { get { return mTextLine1; } set { mTextLine1 = value; OnPropertyChanged(new PropertyChangedEventArgs("TextLine1")); } }
@@ -113,6 +115,8 @@ namespace ComponentFactory.Krypton.Toolkit
         public KryptonImageCollection Images { get { return mImages ?? (mImages = new KryptonImageCollection(this)); } }
         public Size ImageSize { get { return GetCoreImageSize(); } set { SetCoreImageSize(value); } }
         public ColorDepth ColorDepth { get { return GetCoreColorDepth(); } set { SetCoreColorDepth(value); } }
+        /// <summary>The time (seconds) of the animation frame the images show.</summary>
+        public decimal Time { get; set; }
         public virtual bool CanAnimate { get { return false; } }
         public virtual decimal PreferedFrameRate { get { return 25m; } }
         public virtual decimal PreferedDuration { get { return 0m; } }
@@ -121,7 +125,7 @@ namespace ComponentFactory.Krypton.Toolkit
         internal Image ImageAt(int index) { return this[index]; }
 
         protected abstract int Count { get; }
-        protected abstract Image this[int index] { get; }
+        protected abstract Image this[int index] { get; set; }
         protected abstract ColorDepth GetCoreColorDepth();
         protected abstract void SetCoreColorDepth(ColorDepth colorDepth);
         protected abstract Size GetCoreImageSize();

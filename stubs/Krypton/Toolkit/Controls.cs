@@ -421,7 +421,7 @@ namespace ComponentFactory.Krypton.Toolkit
     }
 
     /// <summary>A split container whose two panels are Krypton panels.</summary>
-    public class KryptonSplitContainer : SplitContainer
+    public class KryptonSplitContainer : SplitContainer, ISupportInitialize
     {
         private readonly KryptonSplitterPanel mPanel1 = new KryptonSplitterPanel();
         private readonly KryptonSplitterPanel mPanel2 = new KryptonSplitterPanel();
@@ -436,18 +436,26 @@ namespace ComponentFactory.Krypton.Toolkit
         public new KryptonSplitterPanel Panel2 { get { return mPanel2; } }
         public PaletteBackStyle ContainerBackStyle { get; set; } = PaletteBackStyle.PanelClient;
         public SeparatorStyle SeparatorStyle { get; set; } = SeparatorStyle.LowProfile;
+        public new void BeginInit() { }
+        public new void EndInit() { }
     }
 
     public class KryptonSplitterPanel : KryptonGroupPanel
     {
     }
 
-    /// <summary>A menu or tool strip item that hosts a control.</summary>
-    public class KryptonToolStripControlHost : ToolStripControlHost
+    /// <summary>A context menu item that shows a control.</summary>
+    public class KryptonToolStripControlHost : KryptonContextMenuItemBase
     {
-        public KryptonToolStripControlHost(Control c) : base(c) { }
+        public KryptonToolStripControlHost(Control c) { Control = c; }
+        public Control Control { get; private set; }
         public bool DrawBorder { get; set; } = true;
         public bool DrawBackground { get; set; } = true;
+
+        public override ViewBase GenerateView(IContextMenuProvider provider, object parent, ViewLayoutStack columns, bool standardStyle, bool imageColumn)
+        {
+            return View(new ToolStripControlHost(Control));
+        }
     }
 
     /// <summary>An item of a list: its short and long text and image.</summary>

@@ -89,6 +89,8 @@ namespace ComponentFactory.Krypton.Toolkit
         public Font Font { get { return ShortText.Font; } set { ShortText.Font = value; } }
         public InheritBool Draw { get; set; }
         public InheritBool DrawFocus { get; set; }
+
+        public Font GetContentLongTextFont(PaletteState state) { return LongText.Font ?? SystemFonts.DefaultFont; }
     }
 
     /// <summary>Back, border and content of a state.</summary>
@@ -255,6 +257,7 @@ namespace ComponentFactory.Krypton.Toolkit
     public class KryptonManager : Component
     {
         private static PaletteModeManager mMode = PaletteModeManager.Office2010Blue;
+        private static IPalette mCustom;
         private static readonly Dictionary<PaletteMode, KryptonPalette> mPalettes = new Dictionary<PaletteMode, KryptonPalette>();
 
         public KryptonManager() { }
@@ -264,7 +267,10 @@ namespace ComponentFactory.Krypton.Toolkit
 
         internal static bool GlobalDark { get { return mMode == PaletteModeManager.Office2010Black; } }
 
-        public static IPalette CurrentGlobalPalette { get { return GetPaletteForMode(PaletteMode.Global); } }
+        public static IPalette CurrentGlobalPalette
+        {
+            get { return mMode == PaletteModeManager.Custom && mCustom != null ? mCustom : GetPaletteForMode(PaletteMode.Global); }
+        }
 
         public static IPalette GetPaletteForMode(PaletteMode mode)
         {
@@ -287,7 +293,17 @@ namespace ComponentFactory.Krypton.Toolkit
             }
         }
 
-        public IPalette GlobalPalette { get { return CurrentGlobalPalette; } }
+        /// <summary>The palette of the Custom mode; setting it makes it the global palette.</summary>
+        public IPalette GlobalPalette
+        {
+            get { return CurrentGlobalPalette; }
+            set
+            {
+                mCustom = value;
+                mMode = PaletteModeManager.Custom;
+                GlobalPaletteChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
     }
 
     public interface IRenderer
