@@ -25,7 +25,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public event EventHandler Clearing;
         public event EventHandler Cleared;
 
-        public bool Contains(object value) { return value is T && Contains((T)value); }
+        public bool Contains(object value) { return value is T && base.Contains((T)value); }
 
         public void AddRange(T[] items)
         {

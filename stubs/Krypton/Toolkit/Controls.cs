@@ -354,7 +354,7 @@ namespace ComponentFactory.Krypton.Toolkit
     /// <summary>A header bar: heading and description text with its button specs.</summary>
     public class KryptonHeader : Label
     {
-        public KryptonHeader() { Values = new HeaderValues(this); Dock = DockStyle.Top; }
+        public KryptonHeader() { Values = new HeaderValues(this); }
         public HeaderValues Values { get; private set; }
         public HeaderStyle HeaderStyle { get; set; } = HeaderStyle.Primary;
         public bool AllowButtonSpecToolTips { get; set; }
@@ -364,7 +364,7 @@ namespace ComponentFactory.Krypton.Toolkit
     /// <summary>A group with a primary and a secondary header around its panel; it collapses to its header.</summary>
     public class KryptonHeaderGroup : Panel, ISupportInitialize
     {
-        private readonly KryptonHeader mPrimary = new KryptonHeader();
+        private readonly KryptonHeader mPrimary = new KryptonHeader { Dock = DockStyle.Top };
         private readonly KryptonHeader mSecondary = new KryptonHeader { Dock = DockStyle.Bottom, HeaderStyle = HeaderStyle.Secondary };
         private bool mCollapsed;
         private int mExpandedHeight;
