@@ -330,6 +330,12 @@ namespace ComponentFactory.Krypton.Workspace
             if (--mInit == 0) PerformLayout();
         }
 
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            PerformLayout();
+        }
+
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
