@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Collections.Generic;
 
 using DirectShowLib;
-using DirectShowLib.DsEnumertor;
+using static DirectShowLib.DsEnumertor;
 
 using DirectShowLib.GraphMap;
 

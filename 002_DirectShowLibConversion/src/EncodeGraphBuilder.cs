@@ -1039,8 +1039,8 @@ namespace DirectShowLib.Conversion
                     object enc = null;
                     try
                     {
-                        Version osVersion = Environment.OSVersion.Version;
-                        Version win7 = new Version(6, 1);
+                        System.Version osVersion = Environment.OSVersion.Version;
+                        System.Version win7 = new System.Version(6, 1);
                         if (osVersion < win7)
                         { mMicrosoftMPEG2Available = -1; }
                         else
@@ -1646,7 +1646,7 @@ namespace DirectShowLib.Conversion
             // and neither means the filter keeps its defaults.
             if (inst <= 0) { throw new Exceptions.ConversionException(ConversionError.AtiAvivoNotInstalled); }
             if (Array.IndexOf(AtiAvivoConfig.ResourceGenerations, inst) < 0)
-            { throw new Exceptions.ConversionException(ConversionError.AtiAvivo, "Installed AtiAvivo-Generaion: {0}", inst); }
+            { throw new Exceptions.ConversionException(ConversionError.AtiAvivoUnsupportedVersion, "Installed AtiAvivo-Generaion: {0}", inst); }
 
             try
             {

@@ -7,6 +7,7 @@ using DirectShowLib.GraphMap;
 
 namespace DirectShowLib.Conversion
 {
+    using FilterGraph = DirectShowLib.GraphMap.FilterGraph;
     /// <summary>
     /// The whole Framework for RenderGraphBuilder and EncodeGraphBuilder
     /// </summary>

@@ -4,6 +4,8 @@ using DirectShowLib.GraphMap;
 
 namespace DirectShowLib.Conversion
 {
+	using MediaType = DirectShowLib.GraphMap.MediaType;
+	using FilterGraph = DirectShowLib.GraphMap.FilterGraph;
 	/// <summary>
 	/// Routes a selection of graph objects to the filter, pin and media type list components and
 	/// records which kind of object is active.

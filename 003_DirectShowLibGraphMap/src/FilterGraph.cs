@@ -37,7 +37,7 @@ namespace DirectShowLib.GraphMap
 			this.CurrentPosition = -1;
 			this.StopPosition = -1;
 			this.Preroll = 0;
-			this.FilterState = DirectShowLib.GraphMap.FilterState.Stopped;
+			this.FilterState = DirectShowLib.FilterState.Stopped;
 		}
 		#endregion
 

@@ -106,7 +106,7 @@ namespace DirectShowLib.GraphMap
         {
             // Whichever pin is the output becomes FromPin. Any other direction, including Unknown,
             // makes a the target. Throws if a is null.
-            if (a.Direction == DirectShowLib.PinDirection.Output)
+            if (a.Direction == PinDirection.Output)
             {
                 FromPin = a;
                 ToPin = b;
