@@ -12,7 +12,7 @@ using System.Threading;
 
 namespace DirectShowLib
 {
-    public class FilterGraph : ComStandIn, IFilterGraph2, IMediaControl, IMediaSeeking, IMediaEventEx, IMediaPosition,
+    public class FilterGraph : StandInObject, IFilterGraph2, IMediaControl, IMediaSeeking, IMediaEventEx, IMediaPosition,
         IVideoWindow, IBasicVideo2, IBasicAudio, IMediaFilter, IVideoFrameStep
     {
         static FilterGraph() { ComStandInFactory.Register(); }
@@ -48,7 +48,7 @@ namespace DirectShowLib
             string unique = name;
             for (int i = 1; filters.Exists(x => x.Name == unique); i++) unique = name + " " + i.ToString("0000");
             filters.Add(f);
-            f.JoinFilterGraph(this, unique);
+            f.JoinFilterGraph((IFilterGraph)Self, unique);
             return unique == name ? 0 : unchecked((int)0x00040216);
         }
 
@@ -480,7 +480,7 @@ namespace DirectShowLib
     }
 
     /// <summary>Builds capture and file-writing graphs on a stand-in filter graph.</summary>
-    public class CaptureGraphBuilder2 : ComStandIn, ICaptureGraphBuilder2
+    public class CaptureGraphBuilder2 : StandInObject, ICaptureGraphBuilder2
     {
         static CaptureGraphBuilder2() { ComStandInFactory.Register(); }
 

@@ -9,23 +9,25 @@ using System.Runtime.InteropServices.ComTypes;
 
 namespace DirectShowLib
 {
-    public class StandInPin : ComStandIn, IPin
+    public class StandInPin : StandInObject, IPin
     {
         static StandInPin() { ComStandInFactory.Register(); }
 
-        internal readonly StandInFilter Owner;
-        internal readonly string Name;
-        internal readonly PinDirection Direction;
-        internal readonly Guid MajorType;
-        internal readonly Guid[] SubTypes;
-        internal readonly Guid Category;
-        internal AMMediaType Offered;
-        internal StandInPin Peer;
-        internal AMMediaType Connection;
+        private readonly StandInFilter owner;
+        /// <summary>The filter, as its users hold it (the pin is made while the filter is constructed).</summary>
+        internal StandInFilter Owner { get { return (StandInFilter)owner.Self; } }
+        internal string Name { get; }
+        internal PinDirection Direction { get; }
+        internal Guid MajorType { get; }
+        internal Guid[] SubTypes { get; }
+        internal Guid Category { get; }
+        internal AMMediaType Offered { get; set; }
+        internal StandInPin Peer { get; set; }
+        internal AMMediaType Connection { get; set; }
 
         internal StandInPin(StandInFilter owner, string name, PinDirection dir, Guid majorType, Guid[] subTypes, Guid category)
         {
-            Owner = owner; Name = name; Direction = dir; MajorType = majorType; SubTypes = subTypes; Category = category;
+            this.owner = owner; Name = name; Direction = dir; MajorType = majorType; SubTypes = subTypes; Category = category;
         }
 
         internal bool Accepts(AMMediaType mt)
@@ -55,11 +57,11 @@ namespace DirectShowLib
             if (Peer != null || other.Peer != null) return DsResults.E_AlreadyConnected;
             AMMediaType mt = pmt != null && pmt.majorType != Guid.Empty ? pmt : OfferedType();
             if (!Accepts(mt)) return DsResults.E_TypeNotAccepted;
-            int hr = other.ReceiveConnection(this, mt);
+            int hr = other.ReceiveConnection((IPin)Self, mt);
             if (hr < 0) return hr;
             Peer = other;
             Connection = mt.Copy();
-            Owner.OnConnected(this);
+            Owner.OnConnected((StandInPin)Self);
             return 0;
         }
 
@@ -71,7 +73,7 @@ namespace DirectShowLib
             if (!Accepts(pmt)) return DsResults.E_TypeNotAccepted;
             Peer = other;
             Connection = pmt.Copy();
-            Owner.OnConnected(this);
+            Owner.OnConnected((StandInPin)Self);
             return 0;
         }
 
@@ -130,18 +132,18 @@ namespace DirectShowLib
     }
 
     /// <summary>A filter of the stand-in graph: a name, a class id and pins.</summary>
-    public class StandInFilter : ComStandIn, IBaseFilter, IPersistStream
+    public class StandInFilter : StandInObject, IBaseFilter, IPersistStream
     {
         static StandInFilter() { ComStandInFactory.Register(); }
 
-        internal readonly List<StandInPin> Pins = new List<StandInPin>();
-        internal FilterGraph Graph;
-        internal string Name;
-        internal readonly Guid Clsid;
-        internal FilterState State;
-        internal byte[] Properties = new byte[0];
+        internal List<StandInPin> Pins { get; } = new List<StandInPin>();
+        internal FilterGraph Graph { get; set; }
+        internal string Name { get; set; }
+        internal Guid Clsid { get; }
+        internal FilterState State { get; set; }
+        internal byte[] Properties { get; set; } = new byte[0];
         /// <summary>The codec that ffmpeg writes for a compressor, or the format a mux writes.</summary>
-        internal string FFmpegName;
+        internal string FFmpegName { get; set; }
 
         internal StandInFilter(string name, Guid clsid)
         {
@@ -230,8 +232,8 @@ namespace DirectShowLib
     {
         static StandInSourceFilter() { ComStandInFactory.Register(); }
 
-        internal string FileName;
-        internal FFMpegCore.IMediaAnalysis Analysis;
+        internal string FileName { get; set; }
+        internal FFMpegCore.IMediaAnalysis Analysis { get; set; }
 
         internal StandInSourceFilter(string name, Guid clsid) : base(name, clsid)
         {
@@ -362,8 +364,8 @@ namespace DirectShowLib
     {
         static StandInFileWriter() { ComStandInFactory.Register(); }
 
-        internal string FileName;
-        internal AMFileSinkFlags Mode;
+        internal string FileName { get; set; }
+        internal AMFileSinkFlags Mode { get; set; }
 
         internal StandInFileWriter(string name, Guid clsid) : base(name, clsid)
         {
@@ -405,14 +407,16 @@ namespace DirectShowLib
     }
 
     /// <summary>Enumerates a fixed list of pins, filters or media types.</summary>
-    public class StandInEnum : ComStandIn, IEnumPins, IEnumFilters, IEnumMediaTypes, IEnumMoniker
+    public class StandInEnum : StandInObject, IEnumPins, IEnumFilters, IEnumMediaTypes, IEnumMoniker
     {
         static StandInEnum() { ComStandInFactory.Register(); }
 
         private readonly object[] items;
         private int index;
 
-        internal StandInEnum(object[] items) { this.items = items; }
+        internal StandInEnum(object[] items) : this(items, 0) { }
+
+        internal StandInEnum(object[] items, int index) { this.items = items; this.index = index; }
 
         private int Next<T>(int count, T[] target, IntPtr fetched)
         {
@@ -436,18 +440,18 @@ namespace DirectShowLib
         public int Reset() { index = 0; return 0; }
         void IEnumMoniker.Reset() { index = 0; }
 
-        public int Clone(out IEnumPins ppEnum) { ppEnum = new StandInEnum(items) { index = index }; return 0; }
-        public int Clone(out IEnumFilters ppEnum) { ppEnum = new StandInEnum(items) { index = index }; return 0; }
-        public int Clone(out IEnumMediaTypes ppEnum) { ppEnum = new StandInEnum(items) { index = index }; return 0; }
-        public void Clone(out IEnumMoniker ppenum) { ppenum = new StandInEnum(items) { index = index }; }
+        public int Clone(out IEnumPins ppEnum) { ppEnum = new StandInEnum(items, index); return 0; }
+        public int Clone(out IEnumFilters ppEnum) { ppEnum = new StandInEnum(items, index); return 0; }
+        public int Clone(out IEnumMediaTypes ppEnum) { ppEnum = new StandInEnum(items, index); return 0; }
+        public void Clone(out IEnumMoniker ppenum) { ppenum = new StandInEnum(items, index); }
     }
 
     /// <summary>Names a catalogued filter; binding it creates the filter.</summary>
-    public class StandInMoniker : ComStandIn, IMoniker
+    public class StandInMoniker : StandInObject, IMoniker
     {
         static StandInMoniker() { ComStandInFactory.Register(); }
 
-        internal readonly FilterCatalog.Entry Entry;
+        internal FilterCatalog.Entry Entry { get; }
 
         internal StandInMoniker(FilterCatalog.Entry entry) { Entry = entry; }
 
@@ -474,13 +478,13 @@ namespace DirectShowLib
         public int IsSystemMoniker(out int pdwMksys) { pdwMksys = 0; return DsResults.S_FALSE; }
         public void Load(IStream pStm) { }
         public void ParseDisplayName(IBindCtx pbc, IMoniker pmkToLeft, string pszDisplayName, out int pchEaten, out IMoniker ppmkOut) { pchEaten = 0; ppmkOut = null; }
-        public void Reduce(IBindCtx pbc, int dwReduceHowFar, ref IMoniker ppmkToLeft, out IMoniker ppmkReduced) { ppmkReduced = this; }
+        public void Reduce(IBindCtx pbc, int dwReduceHowFar, ref IMoniker ppmkToLeft, out IMoniker ppmkReduced) { ppmkReduced = (IMoniker)Self; }
         public void RelativePathTo(IMoniker pmkOther, out IMoniker ppmkRelPath) { ppmkRelPath = null; }
         public void Save(IStream pStm, bool fClearDirty) { }
     }
 
     /// <summary>Finds catalogued filters by their pins' media types, merit and role.</summary>
-    public class FilterMapper2 : ComStandIn, IFilterMapper2
+    public class FilterMapper2 : StandInObject, IFilterMapper2
     {
         static FilterMapper2() { ComStandInFactory.Register(); }
 
@@ -532,13 +536,13 @@ namespace DirectShowLib
 
         public class Entry
         {
-            internal string Name;
-            internal Guid Clsid;
-            internal Guid Category = FilterCategory.LegacyAmFilterCategory;
-            internal Merit Merit = Merit.Normal;
-            internal bool Renderer;
-            internal string FourCC;
-            internal Func<StandInFilter> Factory;
+            internal string Name { get; set; }
+            internal Guid Clsid { get; set; }
+            internal Guid Category { get; set; } = FilterCategory.LegacyAmFilterCategory;
+            internal Merit Merit { get; set; } = Merit.Normal;
+            internal bool Renderer { get; set; }
+            internal string FourCC { get; set; }
+            internal Func<StandInFilter> Factory { get; set; }
 
             internal StandInFilter Create()
             {

@@ -25,7 +25,7 @@ namespace DirectShowLib
     }
 
     /// <summary>An empty property bag.</summary>
-    public class MediaPropertyBag : ComStandIn, IMediaPropertyBag
+    public class MediaPropertyBag : StandInObject, IMediaPropertyBag
     {
         static MediaPropertyBag() { ComStandInFactory.Register(); }
 

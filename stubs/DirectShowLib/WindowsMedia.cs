@@ -23,8 +23,8 @@ namespace DirectShowLib
 
     public partial class WMAsfWriter : IConfigAsfWriter2
     {
-        internal WmStub01.IWMProfile Profile;
-        internal bool IndexFile = true;
+        internal WmStub01.IWMProfile Profile { get; set; }
+        internal bool IndexFile { get; set; } = true;
 
         public int ConfigureFilterUsingProfile(WmStub01.IWMProfile pProfile) { Profile = pProfile; return 0; }
         public int SetIndexMode(bool bIndexFile) { IndexFile = bIndexFile; return 0; }
@@ -69,11 +69,11 @@ namespace DirectShowLib.WmStub01
     }
 
     /// <summary>A profile loaded from XML: the streams are the XML's streamconfig elements.</summary>
-    public class StandInProfile : ComStandIn, IWMProfile, IWMProfileManager2
+    public class StandInProfile : StandInObject, IWMProfile, IWMProfileManager2
     {
         static StandInProfile() { ComStandInFactory.Register(); }
 
-        internal string Xml;
+        internal string Xml { get; set; }
 
         public int LoadProfileByData(string pwszProfile, out IWMProfile ppProfile)
         {
@@ -99,12 +99,12 @@ namespace DirectShowLib.WmStub01
         }
     }
 
-    public class StandInStreamConfig : ComStandIn, IWMStreamConfig2
+    public class StandInStreamConfig : StandInObject, IWMStreamConfig2
     {
         static StandInStreamConfig() { ComStandInFactory.Register(); }
 
         private readonly short number;
-        internal readonly System.Collections.Generic.List<Guid> Extensions = new System.Collections.Generic.List<Guid>();
+        internal System.Collections.Generic.List<Guid> Extensions { get; } = new System.Collections.Generic.List<Guid>();
 
         internal StandInStreamConfig(short number) { this.number = number; }
 
