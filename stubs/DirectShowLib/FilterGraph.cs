@@ -401,6 +401,8 @@ namespace DirectShowLib
         public int put_StopTime(double llTime) { return SetPositions(null, 0, (long)(llTime * 1e7), AMSeekingSeekingFlags.AbsolutePositioning); }
         public int put_Rate(double dRate) { return SetRate(dRate); }
         public int get_Rate(out double pdRate) { return GetRate(out pdRate); }
+        public int get_PrerollTime(out double pllTime) { pllTime = 0; return 0; }
+        public int put_PrerollTime(double llTime) { return 0; }
 
         // ---- IMediaEventEx
 

@@ -532,7 +532,7 @@ namespace DirectShowLib
         internal static readonly Guid CompressedAudio = GuidOf.Name("MediaSubType.StandInCompressedAudio");
         internal static readonly Guid AsfWriterClsid = GuidOf.Name("CLSID.WMAsfWriter");
         internal static readonly Guid Mpeg2EncoderClsid = GuidOf.Name("CLSID.MicrosoftMPEG2Encoder");
-        internal static readonly Guid SourceClsid = GuidOf.Name("CLSID.AsyncReader");
+        internal static readonly Guid SourceClsid = typeof(AsyncReader).GUID;
 
         public class Entry
         {
@@ -591,6 +591,7 @@ namespace DirectShowLib
         static FilterCatalog()
         {
             Add(SourceName, SourceClsid, () => new StandInSourceFilter(SourceName, SourceClsid)).Merit = Merit.Unlikely;
+            Add("WM ASF Reader", typeof(WMAsfReader).GUID, () => new WMAsfReader()).Merit = Merit.DoNotUse;
             Add("Media Splitter", GuidOf.Name("CLSID.MediaSplitter"), () => new StandInSplitterFilter("Media Splitter", GuidOf.Name("CLSID.MediaSplitter")));
             Add("Video Decoder", GuidOf.Name("CLSID.VideoDecoder"), () => Transform("Video Decoder", MediaType.Video, new[] { CompressedVideo, MediaSubType.MJPG }, MediaSubType.RGB32, null));
             Add("Audio Decoder", GuidOf.Name("CLSID.AudioDecoder"), () => Transform("Audio Decoder", MediaType.Audio, new[] { CompressedAudio }, MediaSubType.PCM, null));

@@ -34,8 +34,7 @@ namespace DirectShowLib
         {
             if (hr < 0)
             {
-                string text = GetErrorText(hr);
-                throw new COMException(text, hr);
+                throw new COMException(GetErrorText(hr) ?? "HRESULT 0x" + hr.ToString("X8"), hr);
             }
         }
 
@@ -44,10 +43,11 @@ namespace DirectShowLib
         {
             if (hr < 0)
             {
-                throw new COMException(call + ": " + GetErrorText(hr), hr);
+                throw new COMException(call + ": " + (GetErrorText(hr) ?? "HRESULT 0x" + hr.ToString("X8")), hr);
             }
         }
 
+        /// <summary>The name of a known HRESULT, else null.</summary>
         public static string GetErrorText(int hr)
         {
             foreach (var f in typeof(DsResults).GetFields())
@@ -57,7 +57,7 @@ namespace DirectShowLib
                     return f.Name + " (0x" + hr.ToString("X8") + ")";
                 }
             }
-            return "HRESULT 0x" + hr.ToString("X8");
+            return null;
         }
     }
 

@@ -27,6 +27,7 @@ namespace DirectShowLib
         int GetTime(out long pTime);
     }
 
+    [Guid("97a64435-f594-5490-bb99-8364ab58678b")]
     public interface IBaseFilter : IMediaFilter
     {
         int EnumPins(out IEnumPins ppEnum);
@@ -149,6 +150,8 @@ namespace DirectShowLib
         int put_StopTime(double llTime);
         int put_Rate(double dRate);
         int get_Rate(out double pdRate);
+        int get_PrerollTime(out double pllTime);
+        int put_PrerollTime(double llTime);
     }
 
     public interface IMediaEvent

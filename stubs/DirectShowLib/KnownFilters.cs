@@ -6,16 +6,18 @@ using System.Runtime.InteropServices;
 
 namespace DirectShowLib
 {
+    [Guid("93bf6b55-111a-5985-831c-fee5df492dd2")]
     public class AsyncReader : StandInSourceFilter
     {
         static AsyncReader() { ComStandInFactory.Register(); }
         public AsyncReader() : base(FilterCatalog.SourceName, FilterCatalog.SourceClsid) { }
     }
 
+    [Guid("797ddb93-7a5a-5fbf-ac4e-38b78ef8efb0")]
     public class WMAsfReader : StandInSourceFilter
     {
         static WMAsfReader() { ComStandInFactory.Register(); }
-        public WMAsfReader() : base("WM ASF Reader", GuidOf.Name("CLSID.WMAsfReader")) { }
+        public WMAsfReader() : base("WM ASF Reader", typeof(WMAsfReader).GUID) { }
     }
 
     public class FileWriter : StandInFileWriter
@@ -63,5 +65,6 @@ namespace DirectShowLib
     public class IntelMediaSdkMPEG2Encoder : NotInstalledFilter { }
     public class IntelMediaSdkAACEncoder : NotInstalledFilter { }
     public class IntelMediaSdkMP3Encoder : NotInstalledFilter { }
+    [Guid("732e7162-eea0-5bbf-96db-c074deb98638")]
     public class HaaliSplitterFileReader : NotInstalledFilter { }
 }

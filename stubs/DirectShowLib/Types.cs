@@ -179,7 +179,8 @@ namespace DirectShowLib
     /// <summary>A pin's connection, as pin searches ask for it (Disconnected is Unconnected).</summary>
     public enum PinConnectedStatus { Any = -1, Unconnected = 0, Disconnected = Unconnected, Connected = 1 }
 
-    public enum FilterState { Stopped = 0, Paused = 1, Running = 2 }
+    /// <summary>A graph's or filter's state; Unknown is what the graph map keeps for a filter not asked yet.</summary>
+    public enum FilterState { Stopped = 0, Paused = 1, Running = 2, Unknown = 3 }
 
     [Flags]
     public enum AMSeekingSeekingCapabilities
