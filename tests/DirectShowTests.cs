@@ -20,8 +20,8 @@ namespace Games.Tests {
     public void DsConnectDisconnectsBothSidesAndConnectsPinsByName() {
       IBaseFilter mux; IFileSinkFilter sink;
       using (DSGraphBuilder gb = AviWriterGraph(out mux, out sink)) {
-        IPin muxOut = DsFindPin.ByDirection(mux, PinDirection.Output, 0);
-        IPin sinkIn = DsFindPin.ByDirection((IBaseFilter)sink, PinDirection.Input, 0);
+        IPin muxOut = DsFindPin.ByName(mux, "AVI Out");
+        IPin sinkIn = DsFindPin.ByName((IBaseFilter)sink, "in");
         IPin peer;
         Assert.Equal(0, muxOut.ConnectedTo(out peer));
 
@@ -57,7 +57,7 @@ namespace Games.Tests {
     public void DsToStringNamesPinWithDirectionAndFilter() {
       IBaseFilter mux; IFileSinkFilter sink;
       using (AviWriterGraph(out mux, out sink)) {
-        Assert.Equal("Output Pin \"AVI Out\" from Filter \"AVI Mux\"", DsToString.PinToString(DsFindPin.ByDirection(mux, PinDirection.Output, 0)));
+        Assert.Equal("Output Pin \"AVI Out\" from Filter \"AVI Mux\"", DsToString.PinToString(DsFindPin.ByName(mux, "AVI Out")));
         Assert.Equal("*null-pointer*", DsToString.BaseFilterToString(null));
       }
     }

@@ -18,7 +18,6 @@ namespace DirectShowLib
         static FilterGraph() { ComStandInFactory.Register(); }
 
         private readonly List<StandInFilter> filters = new List<StandInFilter>();
-        private readonly Queue<EventCode> events = new Queue<EventCode>();
         private readonly Stopwatch clock = new Stopwatch();
         private FilterState state = FilterState.Stopped;
         private long startPosition;
@@ -71,11 +70,6 @@ namespace DirectShowLib
             return 0;
         }
 
-        public int FindFilterByName(string pName, out IBaseFilter ppFilter)
-        {
-            ppFilter = filters.Find(f => f.Name == pName);
-            return ppFilter == null ? DsResults.E_NotFound : 0;
-        }
 
         public int ConnectDirect(IPin ppinOut, IPin ppinIn, AMMediaType pmt)
         {
@@ -83,18 +77,7 @@ namespace DirectShowLib
             return ppinOut == null ? DsResults.E_POINTER : ppinOut.Connect(ppinIn, pmt);
         }
 
-        public int Reconnect(IPin ppin) { return ReconnectEx(ppin, null); }
 
-        public int ReconnectEx(IPin ppin, AMMediaType pmt)
-        {
-            StandInPin pin = ppin as StandInPin;
-            if (pin == null || pin.Peer == null) return DsResults.E_NotConnected;
-            StandInPin output = pin.Direction == PinDirection.Output ? pin : pin.Peer;
-            StandInPin input = output.Peer;
-            AMMediaType mt = pmt ?? output.Connection.Copy();
-            output.Disconnect(); input.Disconnect();
-            return output.Connect(input, mt);
-        }
 
         public int Disconnect(IPin ppin)
         {
@@ -199,10 +182,7 @@ namespace DirectShowLib
             return 0;
         }
 
-        public int RenderEx(IPin pPinOut, AMRenderExFlags dwFlags, IntPtr pvContext) { return Render(pPinOut); }
-        public int SetLogFile(IntPtr hFile) { return 0; }
         public int Abort() { return 0; }
-        public int ShouldOperationContinue() { return 0; }
 
         // ---- IMediaControl / IMediaFilter
 
@@ -249,7 +229,6 @@ namespace DirectShowLib
 
         public int GetClassID(out Guid pClassID) { pClassID = GuidOf.Name("CLSID.FilterGraph"); return 0; }
         public int SetSyncSource(IReferenceClock pClock) { return 0; }
-        public int GetSyncSource(out IReferenceClock pClock) { pClock = null; return DsResults.S_FALSE; }
 
         private void SetState(FilterState s)
         {
@@ -292,8 +271,8 @@ namespace DirectShowLib
                 writing = args.ProcessAsynchronously(false);
                 writing.ContinueWith(t =>
                 {
-                    lock (events) events.Enqueue(t.Status == System.Threading.Tasks.TaskStatus.RanToCompletion && t.Result.Success ? EventCode.Complete : EventCode.ErrorAbort);
-                    completed = true;
+                    completed = t.Status == System.Threading.Tasks.TaskStatus.RanToCompletion && t.Result.Success;
+                    if (!completed) Trace.TraceError("ffmpeg could not write {0}", writer.FileName);
                 });
                 return 0;
             }
@@ -318,11 +297,6 @@ namespace DirectShowLib
                 if (writtenPosition >= 0) return completed ? Duration : Math.Min(writtenPosition, Duration);
                 long stop = stopPosition >= 0 ? Math.Min(stopPosition, Duration) : Duration;
                 long pos = startPosition + (long)(clock.Elapsed.Ticks * rate);
-                if (pos >= stop && state == FilterState.Running && !completed)
-                {
-                    completed = true;
-                    lock (events) events.Enqueue(EventCode.Complete);
-                }
                 return Math.Max(0, Math.Min(pos, stop));
             }
         }
@@ -337,16 +311,7 @@ namespace DirectShowLib
             return 0;
         }
 
-        public int CheckCapabilities(ref AMSeekingSeekingCapabilities pCapabilities)
-        {
-            AMSeekingSeekingCapabilities caps;
-            GetCapabilities(out caps);
-            AMSeekingSeekingCapabilities asked = pCapabilities;
-            pCapabilities &= caps;
-            return pCapabilities == asked ? 0 : pCapabilities == 0 ? DsResults.E_FAIL : DsResults.S_FALSE;
-        }
 
-        public int IsFormatSupported(Guid pFormat) { return pFormat == TimeFormat.MediaTime ? 0 : DsResults.S_FALSE; }
         public int SetTimeFormat(Guid pFormat) { return pFormat == TimeFormat.MediaTime || pFormat == Guid.Empty ? 0 : DsResults.E_INVALIDARG; }
         public int GetTimeFormat(out Guid pFormat) { pFormat = TimeFormat.MediaTime; return 0; }
         public int GetDuration(out long pDuration) { pDuration = Duration; return 0; }
@@ -372,11 +337,6 @@ namespace DirectShowLib
             return 0;
         }
 
-        public int GetPositions(out long pCurrent, out long pStop)
-        {
-            GetCurrentPosition(out pCurrent);
-            return GetStopPosition(out pStop);
-        }
 
         public int SetRate(double dRate)
         {
@@ -395,77 +355,36 @@ namespace DirectShowLib
         // ---- IMediaPosition (seconds)
 
         public int get_Duration(out double plength) { plength = Duration / 1e7; return 0; }
-        public int put_CurrentPosition(double llTime) { return SetPositions((long)(llTime * 1e7), AMSeekingSeekingFlags.AbsolutePositioning, null, 0); }
         public int get_CurrentPosition(out double pllTime) { pllTime = Position / 1e7; return 0; }
         public int get_StopTime(out double pllTime) { long s; GetStopPosition(out s); pllTime = s / 1e7; return 0; }
-        public int put_StopTime(double llTime) { return SetPositions(null, 0, (long)(llTime * 1e7), AMSeekingSeekingFlags.AbsolutePositioning); }
         public int put_Rate(double dRate) { return SetRate(dRate); }
-        public int get_Rate(out double pdRate) { return GetRate(out pdRate); }
-        public int get_PrerollTime(out double pllTime) { pllTime = 0; return 0; }
         public int put_PrerollTime(double llTime) { return 0; }
 
         // ---- IMediaEventEx
 
-        public int GetEventHandle(out IntPtr hEvent) { hEvent = IntPtr.Zero; return DsResults.E_NOTIMPL; }
 
-        public int GetEvent(out EventCode lEventCode, out IntPtr lParam1, out IntPtr lParam2, int msTimeout)
-        {
-            lParam1 = lParam2 = IntPtr.Zero;
-            Stopwatch waited = Stopwatch.StartNew();
-            while (true)
-            {
-                long unused = Position;
-                lock (events)
-                {
-                    if (events.Count > 0) { lEventCode = events.Dequeue(); return 0; }
-                }
-                if (msTimeout >= 0 && waited.ElapsedMilliseconds >= msTimeout) { lEventCode = 0; return DsResults.E_Timeout; }
-                Thread.Sleep(10);
-            }
-        }
 
-        public int WaitForCompletion(int msTimeout, out EventCode pEvCode)
-        {
-            IntPtr p1, p2;
-            int hr = GetEvent(out pEvCode, out p1, out p2, msTimeout);
-            return hr;
-        }
 
-        public int FreeEventParams(EventCode lEvCode, IntPtr lParam1, IntPtr lParam2) { return 0; }
-        public int SetNotifyWindow(IntPtr hwnd, int lMsg, IntPtr lInstanceData) { return 0; }
-        public int SetNotifyFlags(NotifyFlags lNoNotifyFlags) { return 0; }
-        public int GetNotifyFlags(out NotifyFlags lplNoNotifyFlags) { lplNoNotifyFlags = NotifyFlags.None; return 0; }
 
         // ---- IVideoWindow / IBasicVideo2 / IBasicAudio: kept values, no video is drawn
 
-        public int put_Caption(string caption) { return 0; }
         public int put_WindowStyle(WindowStyle windowStyle) { this.windowStyle = windowStyle; return 0; }
-        public int get_WindowStyle(out WindowStyle windowStyle) { windowStyle = this.windowStyle; return 0; }
         public int put_AutoShow(OABool autoShow) { return 0; }
         public int put_Visible(OABool visible) { this.visible = visible; return 0; }
-        public int get_Visible(out OABool visible) { visible = this.visible; return 0; }
         public int put_Owner(IntPtr owner) { this.owner = owner; return 0; }
-        public int get_Owner(out IntPtr owner) { owner = this.owner; return 0; }
-        public int put_MessageDrain(IntPtr drain) { return 0; }
         public int SetWindowPosition(int left, int top, int width, int height) { this.left = left; this.top = top; this.width = width; this.height = height; return 0; }
-        public int GetWindowPosition(out int left, out int top, out int width, out int height) { left = this.left; top = this.top; width = this.width; height = this.height; return 0; }
-        public int put_FullScreenMode(OABool fullScreenMode) { return 0; }
         public int get_WindowState(out WindowState windowState) { windowState = visible == OABool.True ? WindowState.Show : WindowState.Hide; return 0; }
 
         private FFMpegCore.VideoStream Video { get { StandInSourceFilter s = Source; return s == null ? null : s.Analysis.PrimaryVideoStream; } }
 
         public int get_AvgTimePerFrame(out double pAvgTimePerFrame) { pAvgTimePerFrame = Video == null || Video.AverageFrameRate <= 0 ? 0 : 1 / Video.AverageFrameRate; return Video == null ? DsResults.E_NotConnected : 0; }
-        public int get_SourceWidth(out int pSourceWidth) { pSourceWidth = Video == null ? 0 : Video.Width ?? 0; return Video == null ? DsResults.E_NotConnected : 0; }
-        public int get_SourceHeight(out int pSourceHeight) { pSourceHeight = Video == null ? 0 : Video.Height ?? 0; return Video == null ? DsResults.E_NotConnected : 0; }
-        public int GetVideoSize(out int pWidth, out int pHeight) { get_SourceWidth(out pWidth); return get_SourceHeight(out pHeight); }
-        public int SetDestinationPosition(int left, int top, int width, int height) { return 0; }
+        public int GetVideoSize(out int pWidth, out int pHeight) { pWidth = Video == null ? 0 : Video.Width ?? 0; pHeight = Video == null ? 0 : Video.Height ?? 0; return Video == null ? DsResults.E_NotConnected : 0; }
         public int GetSourcePosition(out int left, out int top, out int width, out int height) { left = top = 0; GetVideoSize(out width, out height); return Video == null ? DsResults.E_NotConnected : 0; }
-        public int GetDestinationPosition(out int left, out int top, out int width, out int height) { return GetWindowPosition(out left, out top, out width, out height); }
+        public int GetDestinationPosition(out int left, out int top, out int width, out int height) { left = this.left; top = this.top; width = this.width; height = this.height; return 0; }
         public int GetPreferredAspectRatio(out int plAspectX, out int plAspectY) { GetVideoSize(out plAspectX, out plAspectY); return Video == null ? DsResults.E_NotConnected : 0; }
 
         public int put_Volume(int lVolume) { volume = lVolume; return 0; }
         public int get_Volume(out int plVolume) { plVolume = volume; return 0; }
-        public int put_Balance(int lBalance) { balance = lBalance; return 0; }
         public int get_Balance(out int plBalance) { plBalance = balance; return 0; }
 
         // ---- IVideoFrameStep: one frame forward while paused
@@ -477,8 +396,6 @@ namespace DirectShowLib
             return SetPositions(Position + (long)(dwFrames * 1e7 / fps), AMSeekingSeekingFlags.AbsolutePositioning, null, 0);
         }
 
-        public int CanStep(int bMultiple, object pStepObject) { return Video == null ? DsResults.S_FALSE : 0; }
-        public int CancelStep() { return 0; }
     }
 
     /// <summary>Builds capture and file-writing graphs on a stand-in filter graph.</summary>
@@ -490,7 +407,6 @@ namespace DirectShowLib
 
         public int SetFiltergraph(IGraphBuilder pfg) { graph = pfg; return 0; }
 
-        public int GetFiltergraph(out IGraphBuilder ppfg) { ppfg = graph; return graph == null ? DsResults.E_FAIL : 0; }
 
         /// <summary>Adds a mux of the asked type and a file writer to the graph, connected, the writer set to the file.</summary>
         public int SetOutputFileName(DsGuid pType, string lpstrFile, out IBaseFilter ppbf, out IFileSinkFilter ppSink)
@@ -524,20 +440,6 @@ namespace DirectShowLib
             return 0;
         }
 
-        public int FindInterface(DsGuid pCategory, DsGuid pType, IBaseFilter pbf, DsGuid riid, out object ppint)
-        {
-            ppint = null;
-            FilterGraph fg = graph as FilterGraph;
-            Guid iid = riid;
-            foreach (object o in pbf != null ? new object[] { pbf } : (fg == null ? new object[0] : fg.Filters.ToArray()))
-            {
-                foreach (Type t in o.GetType().GetInterfaces())
-                {
-                    if (t.GUID == iid) { ppint = o; return 0; }
-                }
-            }
-            return DsResults.E_NoInterface;
-        }
 
         /// <summary>Connects an output of the source (of the asked media type) through the optional compressor to the renderer.</summary>
         public int RenderStream(DsGuid PinCategory, DsGuid MediaType, object pSource, IBaseFilter pfCompressor, IBaseFilter pfRenderer)
@@ -546,19 +448,19 @@ namespace DirectShowLib
             IPin output = pSource as IPin;
             if (output == null && pSource is IBaseFilter)
             {
-                output = DsFindPin.ByAttrs((IBaseFilter)pSource, PinDirection.Output, PinCategory, MediaType, true, 0);
+                output = DsFindPin.ByAttrs((IBaseFilter)pSource, MediaType, Guid.Empty, Guid.Empty, PinConnectedStatus.Unconnected, PinDirection.Output, 0);
             }
             if (output == null) return DsResults.E_NotFound;
             if (pfCompressor != null)
             {
-                IPin cin = DsFindPin.ByAttrs(pfCompressor, PinDirection.Input, Guid.Empty, Guid.Empty, true, 0);
+                IPin cin = DsFindPin.ByAttrs(pfCompressor, Guid.Empty, Guid.Empty, Guid.Empty, PinConnectedStatus.Unconnected, PinDirection.Input, 0);
                 int hr = graph.Connect(output, cin);
                 if (hr < 0) return hr;
-                output = DsFindPin.ByAttrs(pfCompressor, PinDirection.Output, Guid.Empty, Guid.Empty, true, 0);
+                output = DsFindPin.ByAttrs(pfCompressor, Guid.Empty, Guid.Empty, Guid.Empty, PinConnectedStatus.Unconnected, PinDirection.Output, 0);
             }
             if (pfRenderer == null) return graph.Render(output);
-            IPin input = DsFindPin.ByAttrs(pfRenderer, PinDirection.Input, Guid.Empty, MediaType, true, 0)
-                ?? DsFindPin.ByAttrs(pfRenderer, PinDirection.Input, Guid.Empty, Guid.Empty, true, 0);
+            IPin input = DsFindPin.ByAttrs(pfRenderer, MediaType, Guid.Empty, Guid.Empty, PinConnectedStatus.Unconnected, PinDirection.Input, 0)
+                ?? DsFindPin.ByAttrs(pfRenderer, Guid.Empty, Guid.Empty, Guid.Empty, PinConnectedStatus.Unconnected, PinDirection.Input, 0);
             return input == null ? DsResults.E_NotFound : graph.Connect(output, input);
         }
     }

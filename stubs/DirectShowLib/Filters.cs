@@ -9,7 +9,7 @@ using System.Runtime.InteropServices.ComTypes;
 
 namespace DirectShowLib
 {
-    public class StandInPin : StandInObject, IPin
+    internal class StandInPin : StandInObject, IPin
     {
         static StandInPin() { ComStandInFactory.Register(); }
 
@@ -105,11 +105,6 @@ namespace DirectShowLib
             return 0;
         }
 
-        public int QueryDirection(out PinDirection pPinDir)
-        {
-            pPinDir = Direction;
-            return 0;
-        }
 
         public int QueryId(out string Id)
         {
@@ -168,7 +163,6 @@ namespace DirectShowLib
         public int Run(long tStart) { State = FilterState.Running; return 0; }
         public int GetState(int dwMilliSecsTimeout, out FilterState filtState) { filtState = State; return 0; }
         public int SetSyncSource(IReferenceClock pClock) { return 0; }
-        public int GetSyncSource(out IReferenceClock pClock) { pClock = null; return DsResults.S_FALSE; }
 
         public int EnumPins(out IEnumPins ppEnum)
         {
@@ -188,16 +182,14 @@ namespace DirectShowLib
             return 0;
         }
 
-        public int JoinFilterGraph(IFilterGraph pGraph, string pName)
+        internal void JoinFilterGraph(IFilterGraph pGraph, string pName)
         {
             Graph = pGraph as FilterGraph;
             if (pName != null) Name = pName;
-            return 0;
         }
 
         public int QueryVendorInfo(out string pVendorInfo) { pVendorInfo = "stand-in"; return 0; }
 
-        public int IsDirty() { return DsResults.S_FALSE; }
 
         public int Load(IStream pStm)
         {
@@ -215,7 +207,6 @@ namespace DirectShowLib
             return 0;
         }
 
-        public int GetSizeMax(out long pcbSize) { pcbSize = 4 + Properties.Length; return 0; }
 
         /// <summary>The filters connected to this filter's input pins.</summary>
         internal IEnumerable<StandInFilter> Upstream()
@@ -256,15 +247,10 @@ namespace DirectShowLib
             return 0;
         }
 
-        public int GetCurFile(out string pszFileName, AMMediaType pmt)
-        {
-            pszFileName = FileName;
-            return FileName == null ? DsResults.E_FAIL : 0;
-        }
     }
 
     /// <summary>Takes a stream apart: on connection it adds a video and an audio output for the streams the file holds.</summary>
-    public class StandInSplitterFilter : StandInFilter
+    internal class StandInSplitterFilter : StandInFilter
     {
         static StandInSplitterFilter() { ComStandInFactory.Register(); }
 
@@ -325,7 +311,7 @@ namespace DirectShowLib
     }
 
     /// <summary>A multiplexer: every connected input adds a free one, the output carries the stream.</summary>
-    public class StandInMuxFilter : StandInFilter, IConfigAviMux, IConfigInterleaving
+    internal class StandInMuxFilter : StandInFilter, IConfigAviMux, IConfigInterleaving
     {
         static StandInMuxFilter() { ComStandInFactory.Register(); }
 
@@ -352,11 +338,8 @@ namespace DirectShowLib
         }
 
         public int SetMasterStream(int iStream) { masterStream = iStream; return 0; }
-        public int GetMasterStream(out int pStream) { pStream = masterStream; return 0; }
         public int SetOutputCompatibilityIndex(bool fOldIndex) { oldIndex = fOldIndex; return 0; }
-        public int GetOutputCompatibilityIndex(out bool pfOldIndex) { pfOldIndex = oldIndex; return 0; }
         public int put_Mode(InterleavingMode mode) { this.mode = mode; return 0; }
-        public int get_Mode(out InterleavingMode pMode) { pMode = mode; return 0; }
     }
 
     /// <summary>Writes what reaches its input to a file: the graph hands the writing to ffmpeg when it runs.</summary>
@@ -373,9 +356,7 @@ namespace DirectShowLib
         }
 
         public int SetFileName(string pszFileName, AMMediaType pmt) { FileName = pszFileName; return 0; }
-        public int GetCurFile(out string pszFileName, AMMediaType pmt) { pszFileName = FileName; return FileName == null ? DsResults.E_FAIL : 0; }
         public int SetMode(AMFileSinkFlags dwFlags) { Mode = dwFlags; return 0; }
-        public int GetMode(out AMFileSinkFlags dwFlags) { dwFlags = Mode; return 0; }
     }
 
     /// <summary>The stand-in's writer of ASF files: a multiplexer and file writer in one, with a video and an audio input.</summary>
@@ -407,7 +388,7 @@ namespace DirectShowLib
     }
 
     /// <summary>Enumerates a fixed list of pins, filters or media types.</summary>
-    public class StandInEnum : StandInObject, IEnumPins, IEnumFilters, IEnumMediaTypes, IEnumMoniker
+    internal class StandInEnum : StandInObject, IEnumPins, IEnumFilters, IEnumMediaTypes, IEnumMoniker
     {
         static StandInEnum() { ComStandInFactory.Register(); }
 
@@ -447,7 +428,7 @@ namespace DirectShowLib
     }
 
     /// <summary>Names a catalogued filter; binding it creates the filter.</summary>
-    public class StandInMoniker : StandInObject, IMoniker
+    internal class StandInMoniker : StandInObject, IMoniker
     {
         static StandInMoniker() { ComStandInFactory.Register(); }
 
@@ -525,7 +506,7 @@ namespace DirectShowLib
     }
 
     /// <summary>The filters the stand-in knows, as the registry would list them.</summary>
-    public static class FilterCatalog
+    internal static class FilterCatalog
     {
         internal const string SourceName = "File Source (Async.)";
         internal static readonly Guid CompressedVideo = GuidOf.Name("MediaSubType.StandInCompressedVideo");

@@ -84,8 +84,6 @@ namespace DirectShowLib
 
         public DsLong(long v) { value = v; }
 
-        public static DsLong FromInt64(long v) { return new DsLong(v); }
-
         public long ToInt64() { return value; }
 
         public static implicit operator long(DsLong l) { return l.value; }
@@ -171,29 +169,6 @@ namespace DirectShowLib
         {
             IPin pin;
             return vSource.FindPin(vPinName, out pin) == 0 ? pin : null;
-        }
-
-        public static IPin ByDirection(IBaseFilter vSource, PinDirection vDir, int iIndex)
-        {
-            foreach (StandInPin pin in PinsOf(vSource))
-            {
-                if (pin.Direction == vDir && iIndex-- == 0) return pin;
-            }
-            return null;
-        }
-
-        /// <summary>The iIndex-th pin of that direction whose category and media type match (empty = any).</summary>
-        public static IPin ByAttrs(IBaseFilter vSource, PinDirection vDir, Guid category, Guid mediaType, bool unconnected, int iIndex)
-        {
-            foreach (StandInPin pin in PinsOf(vSource))
-            {
-                if (pin.Direction != vDir) continue;
-                if (category != Guid.Empty && pin.Category != category) continue;
-                if (mediaType != Guid.Empty && pin.MajorType != mediaType) continue;
-                if (unconnected && pin.Peer != null) continue;
-                if (iIndex-- == 0) return pin;
-            }
-            return null;
         }
 
         /// <summary>

@@ -19,12 +19,10 @@ namespace DirectShowLib
         int Run(long tStart);
         int GetState(int dwMilliSecsTimeout, out FilterState filtState);
         int SetSyncSource(IReferenceClock pClock);
-        int GetSyncSource(out IReferenceClock pClock);
     }
 
     public interface IReferenceClock
     {
-        int GetTime(out long pTime);
     }
 
     [Guid("97a64435-f594-5490-bb99-8364ab58678b")]
@@ -33,7 +31,6 @@ namespace DirectShowLib
         int EnumPins(out IEnumPins ppEnum);
         int FindPin(string Id, out IPin ppPin);
         int QueryFilterInfo(out FilterInfo pInfo);
-        int JoinFilterGraph(IFilterGraph pGraph, string pName);
         int QueryVendorInfo(out string pVendorInfo);
     }
 
@@ -45,7 +42,6 @@ namespace DirectShowLib
         int ConnectedTo(out IPin ppPin);
         int ConnectionMediaType(AMMediaType pmt);
         int QueryPinInfo(out PinInfo pInfo);
-        int QueryDirection(out PinDirection pPinDir);
         int QueryId(out string Id);
         int QueryAccept(AMMediaType pmt);
         int EnumMediaTypes(out IEnumMediaTypes ppEnum);
@@ -80,9 +76,7 @@ namespace DirectShowLib
         int AddFilter(IBaseFilter pFilter, string pName);
         int RemoveFilter(IBaseFilter pFilter);
         int EnumFilters(out IEnumFilters ppEnum);
-        int FindFilterByName(string pName, out IBaseFilter ppFilter);
         int ConnectDirect(IPin ppinOut, IPin ppinIn, AMMediaType pmt);
-        int Reconnect(IPin ppin);
         int Disconnect(IPin ppin);
         int SetDefaultSyncSource();
     }
@@ -93,24 +87,18 @@ namespace DirectShowLib
         int Render(IPin ppinOut);
         int RenderFile(string lpcwstrFile, string lpcwstrPlayList);
         int AddSourceFilter(string lpcwstrFileName, string lpcwstrFilterName, out IBaseFilter ppFilter);
-        int SetLogFile(IntPtr hFile);
         int Abort();
-        int ShouldOperationContinue();
     }
 
     public interface IFilterGraph2 : IGraphBuilder
     {
         int AddSourceFilterForMoniker(IMoniker pMoniker, IBindCtx pCtx, string lpcwstrFilterName, out IBaseFilter ppFilter);
-        int ReconnectEx(IPin ppin, AMMediaType pmt);
-        int RenderEx(IPin pPinOut, AMRenderExFlags dwFlags, IntPtr pvContext);
     }
 
     public interface ICaptureGraphBuilder2
     {
         int SetFiltergraph(IGraphBuilder pfg);
-        int GetFiltergraph(out IGraphBuilder ppfg);
         int SetOutputFileName(DsGuid pType, string lpstrFile, out IBaseFilter ppbf, out IFileSinkFilter ppSink);
-        int FindInterface(DsGuid pCategory, DsGuid pType, IBaseFilter pbf, DsGuid riid, out object ppint);
         int RenderStream(DsGuid PinCategory, DsGuid MediaType, object pSource, IBaseFilter pfCompressor, IBaseFilter pfRenderer);
     }
 
@@ -127,15 +115,12 @@ namespace DirectShowLib
     public interface IMediaSeeking
     {
         int GetCapabilities(out AMSeekingSeekingCapabilities pCapabilities);
-        int CheckCapabilities(ref AMSeekingSeekingCapabilities pCapabilities);
-        int IsFormatSupported(Guid pFormat);
         int SetTimeFormat(Guid pFormat);
         int GetTimeFormat(out Guid pFormat);
         int GetDuration(out long pDuration);
         int GetStopPosition(out long pStop);
         int GetCurrentPosition(out long pCurrent);
         int SetPositions(DsLong pCurrent, AMSeekingSeekingFlags dwCurrentFlags, DsLong pStop, AMSeekingSeekingFlags dwStopFlags);
-        int GetPositions(out long pCurrent, out long pStop);
         int SetRate(double dRate);
         int GetRate(out double pdRate);
         int GetPreroll(out long pllPreroll);
@@ -144,55 +129,30 @@ namespace DirectShowLib
     public interface IMediaPosition
     {
         int get_Duration(out double plength);
-        int put_CurrentPosition(double llTime);
         int get_CurrentPosition(out double pllTime);
         int get_StopTime(out double pllTime);
-        int put_StopTime(double llTime);
         int put_Rate(double dRate);
-        int get_Rate(out double pdRate);
-        int get_PrerollTime(out double pllTime);
         int put_PrerollTime(double llTime);
     }
 
-    public interface IMediaEvent
+    public interface IMediaEventEx
     {
-        int GetEventHandle(out IntPtr hEvent);
-        int GetEvent(out EventCode lEventCode, out IntPtr lParam1, out IntPtr lParam2, int msTimeout);
-        int WaitForCompletion(int msTimeout, out EventCode pEvCode);
-        int FreeEventParams(EventCode lEvCode, IntPtr lParam1, IntPtr lParam2);
-    }
-
-    public interface IMediaEventEx : IMediaEvent
-    {
-        int SetNotifyWindow(IntPtr hwnd, int lMsg, IntPtr lInstanceData);
-        int SetNotifyFlags(NotifyFlags lNoNotifyFlags);
-        int GetNotifyFlags(out NotifyFlags lplNoNotifyFlags);
     }
 
     public interface IVideoWindow
     {
-        int put_Caption(string caption);
         int put_WindowStyle(WindowStyle windowStyle);
-        int get_WindowStyle(out WindowStyle windowStyle);
         int put_AutoShow(OABool autoShow);
         int put_Visible(OABool visible);
-        int get_Visible(out OABool visible);
         int put_Owner(IntPtr owner);
-        int get_Owner(out IntPtr owner);
-        int put_MessageDrain(IntPtr drain);
         int SetWindowPosition(int left, int top, int width, int height);
-        int GetWindowPosition(out int left, out int top, out int width, out int height);
-        int put_FullScreenMode(OABool fullScreenMode);
         int get_WindowState(out WindowState windowState);
     }
 
     public interface IBasicVideo
     {
         int get_AvgTimePerFrame(out double pAvgTimePerFrame);
-        int get_SourceWidth(out int pSourceWidth);
-        int get_SourceHeight(out int pSourceHeight);
         int GetVideoSize(out int pWidth, out int pHeight);
-        int SetDestinationPosition(int left, int top, int width, int height);
         int GetSourcePosition(out int left, out int top, out int width, out int height);
         int GetDestinationPosition(out int left, out int top, out int width, out int height);
     }
@@ -206,33 +166,27 @@ namespace DirectShowLib
     {
         int put_Volume(int lVolume);
         int get_Volume(out int plVolume);
-        int put_Balance(int lBalance);
         int get_Balance(out int plBalance);
     }
 
     public interface IVideoFrameStep
     {
         int Step(int dwFrames, object pStepObject);
-        int CanStep(int bMultiple, object pStepObject);
-        int CancelStep();
     }
 
     public interface IFileSinkFilter
     {
         int SetFileName(string pszFileName, AMMediaType pmt);
-        int GetCurFile(out string pszFileName, AMMediaType pmt);
     }
 
     public interface IFileSinkFilter2 : IFileSinkFilter
     {
         int SetMode(AMFileSinkFlags dwFlags);
-        int GetMode(out AMFileSinkFlags dwFlags);
     }
 
     public interface IFileSourceFilter
     {
         int Load(string pszFileName, AMMediaType pmt);
-        int GetCurFile(out string pszFileName, AMMediaType pmt);
     }
 
     public interface IFilterMapper2
@@ -245,15 +199,12 @@ namespace DirectShowLib
     public interface IConfigAviMux
     {
         int SetMasterStream(int iStream);
-        int GetMasterStream(out int pStream);
         int SetOutputCompatibilityIndex(bool fOldIndex);
-        int GetOutputCompatibilityIndex(out bool pfOldIndex);
     }
 
     public interface IConfigInterleaving
     {
         int put_Mode(InterleavingMode mode);
-        int get_Mode(out InterleavingMode pMode);
     }
 
     public interface ISpecifyPropertyPages
@@ -268,16 +219,12 @@ namespace DirectShowLib
 
     public interface IPersistStream : IPersist
     {
-        int IsDirty();
         int Load(IStream pStm);
         int Save(IStream pStm, bool fClearDirty);
-        int GetSizeMax(out long pcbSize);
     }
 
     public interface ICodecAPI
     {
-        int IsSupported(Guid Api);
-        int IsModifiable(Guid Api);
         int GetValue(Guid Api, out object Value);
         int SetValue(Guid Api, ref object Value);
         int SetAllDefaults();
@@ -306,9 +253,4 @@ namespace DirectShowLib
         int Save(IMediaPropertyBag pPropBag, bool fClearDirty, bool fSaveAllProperties);
     }
 
-    public interface IAMStreamConfig
-    {
-        int SetFormat(AMMediaType pmt);
-        int GetFormat(out AMMediaType pmt);
-    }
 }

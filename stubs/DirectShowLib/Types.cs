@@ -214,9 +214,7 @@ namespace DirectShowLib
 
     public enum InterleavingMode { None = 0, Capture = 1, Full = 2, NoneBuffered = 3 }
 
-    public enum AMRenderExFlags { None = 0, RenderToExistingRenderers = 1 }
 
-    public enum NotifyFlags { None = 0, NoNotify = 1 }
 
     public enum VfwCompressDialogs { Config = 0x01, About = 0x02, QueryConfig = 0x04, QueryAbout = 0x08 }
 

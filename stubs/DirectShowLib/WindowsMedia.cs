@@ -35,13 +35,11 @@ namespace DirectShowLib.WmStub01
 {
     public interface IWMProfile
     {
-        int GetStreamCount(out int pcStreams);
         int GetStream(int dwStreamIndex, out IWMStreamConfig ppConfig);
     }
 
     public interface IWMStreamConfig
     {
-        int GetStreamNumber(out short pwStreamNum);
     }
 
     public interface IWMStreamConfig2 : IWMStreamConfig
@@ -69,7 +67,7 @@ namespace DirectShowLib.WmStub01
     }
 
     /// <summary>A profile loaded from XML: the streams are the XML's streamconfig elements.</summary>
-    public class StandInProfile : StandInObject, IWMProfile, IWMProfileManager2
+    internal class StandInProfile : StandInObject, IWMProfile, IWMProfileManager2
     {
         static StandInProfile() { ComStandInFactory.Register(); }
 
@@ -84,22 +82,16 @@ namespace DirectShowLib.WmStub01
             return 0;
         }
 
-        public int GetStreamCount(out int pcStreams)
-        {
-            pcStreams = Xml == null ? 0 : System.Linq.Enumerable.Count(System.Xml.Linq.XDocument.Parse(Xml).Descendants("streamconfig"));
-            return 0;
-        }
 
         public int GetStream(int dwStreamIndex, out IWMStreamConfig ppConfig)
         {
-            int count;
-            GetStreamCount(out count);
+            int count = Xml == null ? 0 : System.Linq.Enumerable.Count(System.Xml.Linq.XDocument.Parse(Xml).Descendants("streamconfig"));
             ppConfig = dwStreamIndex < count ? new StandInStreamConfig((short)(dwStreamIndex + 1)) : null;
             return ppConfig == null ? DsResults.E_INVALIDARG : 0;
         }
     }
 
-    public class StandInStreamConfig : StandInObject, IWMStreamConfig2
+    internal class StandInStreamConfig : StandInObject, IWMStreamConfig2
     {
         static StandInStreamConfig() { ComStandInFactory.Register(); }
 
@@ -108,7 +100,6 @@ namespace DirectShowLib.WmStub01
 
         internal StandInStreamConfig(short number) { this.number = number; }
 
-        public int GetStreamNumber(out short pwStreamNum) { pwStreamNum = number; return 0; }
 
         public int AddDataUnitExtension(Guid guidExtensionSystemID, short cbExtensionDataSize, byte[] pbExtensionSystemInfo, int cbExtensionSystemInfo)
         {
