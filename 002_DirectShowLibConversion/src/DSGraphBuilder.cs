@@ -33,15 +33,13 @@ namespace DirectShowLib.Conversion
 
         public IGraphBuilder IGraphBuilder { get { return mGraphBuilder; } }
         public IFilterGraph IFilterGraph { get { return mGraphBuilder; } }
-        public IFilterGraph2 IFilterGraph2 { get { return mGraphBuilder as IFilterGraph2; } }
+        private IFilterGraph2 IFilterGraph2 { get { return mGraphBuilder as IFilterGraph2; } }
         public ICaptureGraphBuilder2 ICaptureGraphBuilder2 { get { return mCaptureGraphBuilder; } }
-        public IMediaControl IMediaControl { get { return mGraphBuilder as IMediaControl; } }
-        public IMediaSeeking IMediaSeeking { get { return mGraphBuilder as IMediaSeeking; } }
-        public IMediaEventEx IMediaEventEx { get { return mGraphBuilder as IMediaEventEx; } }
+        private IMediaControl IMediaControl { get { return mGraphBuilder as IMediaControl; } }
+        private IMediaSeeking IMediaSeeking { get { return mGraphBuilder as IMediaSeeking; } }
         public IVideoWindow IVideoWindow { get { return mGraphBuilder as IVideoWindow; } }
-        public IBasicAudio IBasicAudio { get { return mGraphBuilder as IBasicAudio; } }
 
-        /// <summary>The state last read by UpdateFilterState (or set by Run, Pause and Stop).</summary>
+        /// <summary>The state last read by UpdateFilterState.</summary>
         public FilterState FilterState { get { return mFilterState; } }
 
         /// <summary>The current position in seconds, 0 without a graph.</summary>
@@ -70,26 +68,8 @@ namespace DirectShowLib.Conversion
             }
         }
 
-        public int Run()
-        {
-            int hr = IMediaControl.Run();
-            UpdateFilterState();
-            return hr;
-        }
 
-        public int Pause()
-        {
-            int hr = IMediaControl.Pause();
-            UpdateFilterState();
-            return hr;
-        }
 
-        public int Stop()
-        {
-            int hr = IMediaControl.Stop();
-            UpdateFilterState();
-            return hr;
-        }
 
         /// <summary>The graph's first video renderer, else null.</summary>
         public IBaseFilter GetVideoBaseFilter()
@@ -121,9 +101,6 @@ namespace DirectShowLib.Conversion
 
         public int AddFilter(IBaseFilter filter, string name) { return mGraphBuilder.AddFilter(filter, name); }
         public int RemoveFilter(IBaseFilter filter) { return mGraphBuilder.RemoveFilter(filter); }
-        public int Connect(IPin pinOut, IPin pinIn) { return mGraphBuilder.Connect(pinOut, pinIn); }
-        public int ConnectDirect(IPin pinOut, IPin pinIn, AMMediaType mediaType) { return mGraphBuilder.ConnectDirect(pinOut, pinIn, mediaType); }
-        public int Render(IPin pinOut) { return mGraphBuilder.Render(pinOut); }
 
         public int AddSourceFilterForMoniker(System.Runtime.InteropServices.ComTypes.IMoniker moniker, System.Runtime.InteropServices.ComTypes.IBindCtx ctx, string filterName, out IBaseFilter filter)
         {
