@@ -1,3 +1,7 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using melveLia.Medulla;
 namespace melveLia.MedullaClr;
 
 public unsafe partial class DeviceInteraction :

@@ -1020,7 +1020,7 @@ public partial class Medulla
     }
 }
 
-internal static class NativeMethods
+internal static partial class NativeMethods
 {
     [DllImport("user32.dll")]
     public static extern IntPtr GetFocus();

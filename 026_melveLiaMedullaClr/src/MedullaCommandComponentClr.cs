@@ -1,3 +1,10 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Threading;
+using melveLia.Medulla;
 namespace melveLia.MedullaClr;
 
 public unsafe partial class MedullaCommandComponentClr :

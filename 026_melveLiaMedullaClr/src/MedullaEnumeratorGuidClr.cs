@@ -1,3 +1,9 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using melveLia.Medulla;
 namespace melveLia.MedullaClr;
 
 public unsafe sealed partial class MedullaEnumeratorGuidClr :

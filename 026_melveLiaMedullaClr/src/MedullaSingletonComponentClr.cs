@@ -1,3 +1,10 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using melveLia.Medulla;
 using melveLia.Medulla.pMsShell;
 using melveLia.Medulla.pMsStdShell;
 using melveLia.Medulla.pMsUtils;

@@ -1,3 +1,4 @@
+using melveLia.Medulla;
 using System;
 
 namespace melveLia.MedullaClr;
