@@ -33,6 +33,16 @@ namespace melveLia.Math3D.Artless
 		/// <summary>
 		/// BigPoints, circle * point sprite
 		/// </summary>
-		BigPoints
+		BigPoints,
+
+		/// <summary>
+		/// MultiLine, separate lines between point pairs * lines
+		/// </summary>
+		MultiLine,
+
+		/// <summary>
+		/// OverlayCube, a square mark on each point
+		/// </summary>
+		OverlayCube
 	}
 }

@@ -33,6 +33,11 @@ namespace melveLia.Math3D.Artless
 		/// <summary>
 		/// IgnoreSceneNoProjection
 		/// </summary>
-		IgnoreSceneNoProjection
+		IgnoreSceneNoProjection,
+
+		/// <summary>
+		/// View2D, the scene camera looking at the plane OverZ before it
+		/// </summary>
+		View2D
 	}
 }
