@@ -16,7 +16,6 @@ namespace melveLia.Medulla
 	[StructLayout(LayoutKind.Sequential)] public struct ITaskAbortable { IUnknown mUnknown; }
 	[StructLayout(LayoutKind.Sequential)] public struct ITaskProgressable { IUnknown mUnknown; }
 	[StructLayout(LayoutKind.Sequential)] public struct ITaskDetermineProgress { IUnknown mUnknown; }
-	[StructLayout(LayoutKind.Sequential)] public struct ITaskStatus { IUnknown mUnknown; }
 	[StructLayout(LayoutKind.Sequential)] public struct IEnumeratorGUID { IUnknown mUnknown; }
 
 	public static class MedullaDevices
@@ -59,5 +58,31 @@ namespace melveLia.Medulla
 	{
 		public string File;
 		public int Line;
+	}
+}
+
+namespace melveLia.Medulla
+{
+	[StructLayout(LayoutKind.Sequential)] public struct IObjectLock { IUnknown mUnknown; }
+}
+
+namespace melveLia.Medulla.Media
+{
+	/// <summary>
+	/// A time code as the engine passes it: value, step and scale.
+	/// </summary>
+	[StructLayout(LayoutKind.Sequential)]
+	public struct TimeCode_Type
+	{
+		public long Value;
+		public long Step;
+		public long Scale;
+	}
+
+	[StructLayout(LayoutKind.Sequential)]
+	public struct TimeBounds_Type
+	{
+		public TimeCode_Type Start;
+		public TimeCode_Type Duration;
 	}
 }

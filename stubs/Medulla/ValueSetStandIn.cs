@@ -8,7 +8,7 @@ using System.IO;
 
 namespace melveLia.Medulla
 {
-	public sealed unsafe class ValueSetStandIn : IDisposable
+	public sealed unsafe class ValueSetStandIn : IDisposable, melveLia.MedullaClr.MediaClr.IValueSet
 	{
 		private sealed class Entry
 		{

@@ -1136,7 +1136,7 @@ namespace melveLia.MedullaClr.MediaClr
 	/// <summary>
 	/// Base Class for Media Properties.
 	/// </summary>
-	public class  MediaProperty
+	public partial class  MediaProperty
 	{
 	}
 

@@ -246,7 +246,7 @@ namespace melveLia.MedullaClr.MediaClr
 		}
 
 
-		public override int Abort()
+		public int Abort()
 		{
 			return 0;
 		}

@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Drawing;
 using System.Windows.Forms;
-using MedullaClr;
+using melveLia.MedullaClr;
 
 namespace melveLia.MedullaClr.MediaClr
 {

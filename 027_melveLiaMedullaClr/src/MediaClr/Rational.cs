@@ -66,14 +66,14 @@ namespace melveLia.MedullaClr.MediaClr
 		}
 
 		/// <summary>
-		/// Scales by 600000000 and rounds, then divides out the common factor bno returns. For
+		/// Scales by 600000000 and rounds, then divides out the common factor GreatestCommonDivisor returns. For
 		/// example, 25.0 becomes 15000000000/600000000, which reduces to 25/1. Negative inputs
 		/// round toward zero after the +0.5.
 		/// </summary>
 		public static Rational From(double v)
 		{
 			long num = (long)(v * 6.0E+8 + 0.5);
-			long a = global::Module1.bno(num, 600000000L);
+			long a = GreatestCommonDivisor(num, 600000000L);
 			Rational result = default(Rational);
 			result.bot = num / a;
 			result.bou = 600000000L / a;
@@ -97,7 +97,7 @@ namespace melveLia.MedullaClr.MediaClr
 			long b = ((den <= 0) ? 600000000L : den);
 			long num;
 			long a = (num = (long)((double)b * v + 0.5));
-			num = global::Module1.bno(num, b);
+			num = GreatestCommonDivisor(num, b);
 			Rational result = default(Rational);
 			result.bot = a / num;
 			result.bou = b / num;

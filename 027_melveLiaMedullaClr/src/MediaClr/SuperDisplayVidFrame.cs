@@ -93,7 +93,7 @@ namespace melveLia.MedullaClr.MediaClr
             IMediaFrame frame = mFrame;
             if (frame != null)
             {
-                Marshal.ReleaseComObject(frame);
+                if (Marshal.IsComObject(frame)) Marshal.ReleaseComObject(frame);
                 mFrame = null;
             }
             // The progress object is dropped but not released; this wrapper doesn't own it.

@@ -325,7 +325,7 @@ namespace melveLia.MedullaClr.MediaClr
             {
                 // One release is done on the shared wrapper, which affects every cast of it held
                 // elsewhere.
-                Marshal.ReleaseComObject(mediaObject);
+                if (Marshal.IsComObject(mediaObject)) Marshal.ReleaseComObject(mediaObject);
                 mMediaObject = null;
             }
         }

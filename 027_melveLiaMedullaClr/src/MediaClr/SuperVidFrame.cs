@@ -51,7 +51,7 @@ namespace melveLia.MedullaClr.MediaClr
             {
                 // Releasing and then nulling the field means later calls see no frame:
                 // CreateBitmap returns null and Close does nothing.
-                Marshal.ReleaseComObject(frame);
+                if (Marshal.IsComObject(frame)) Marshal.ReleaseComObject(frame);
                 mFrame = null;
             }
         }

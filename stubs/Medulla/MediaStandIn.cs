@@ -1,0 +1,280 @@
+// Stand-in for the native Medulla engine (not the real library): its media objects. A media
+// file is opened, read and decoded by ffmpeg through the FFMpegCore package: the file's values
+// (path, size, frame rate, duration, format) go into value sets as the engine keeps them, and a
+// frame is decoded to a bitmap at the asked time.
+using System;
+using System.Drawing;
+using System.IO;
+using FFMpegCore;
+
+namespace melveLia.MedullaClr.MediaClr
+{
+	/// <summary>
+	/// A value set as the media objects hand it out.
+	/// </summary>
+	public interface IValueSet
+	{
+		bool Contains(Guid id, Guid dataType);
+
+		int GetData(Guid id, Guid dataType, IntPtr data, int size);
+
+		Guid[] Keys { get; }
+	}
+
+	public interface IMediaSettings
+	{
+		void GetValueSet(out object valueSet);
+	}
+
+	public interface IMedia : IMediaSettings
+	{
+		/// <summary>
+		/// The stream of the type (MediaParam.StreamType_Video or _Audio), or null.
+		/// </summary>
+		IMediaStream GetStream(Guid streamType);
+	}
+
+	public interface IMediaStream : IMediaSettings
+	{
+		IMediaVideoCpuFrameDecoder CreateVideoCpuFrameDecoder();
+	}
+
+	public interface IMediaVideoCpuFrameDecoder
+	{
+		/// <summary>
+		/// The frame shown at the time (seconds), scaled to size (or the stream's own size
+		/// when empty); null past the end.
+		/// </summary>
+		IMediaFrame GetFrame(double time, Size size, Guid format, Guid purpose);
+	}
+
+	public interface IMediaFrame : IMediaSettings
+	{
+		Bitmap Bitmap { get; }
+	}
+}
+
+namespace melveLia.Medulla.Media
+{
+	using melveLia.MedullaClr.MediaClr;
+
+	/// <summary>
+	/// The value types of the engine (the same ids the wrappers' MedullaValueType names), and
+	/// those of the media records.
+	/// </summary>
+	public static class MediaValueTypes
+	{
+		public static readonly Guid SINT64 = new Guid(0x8DC2C7FF, 0x0155, 0x4523, 0xA1, 0xDF, 0x2E, 0x92, 0xC5, 0xB9, 0xFB, 0x5F);
+		public static readonly Guid GUID = new Guid(0xA7667EE9, 0x3A90, 0x4233, 0xB9, 0x9B, 0x8D, 0xE6, 0x8A, 6, 0xEE, 90);
+		public static readonly Guid UniString = new Guid(0x5FC2151B, 0x2DB0, 0x4D7C, 0x94, 0x9E, 220, 0x84, 0x9E, 0x7C, 0x63, 0x47);
+		public static readonly Guid Rectangle_SINT32 = new Guid(0x2B06D5BC, 0xAC80, 0x41D4, 0x8E, 3, 0xFF, 0x5D, 0x6C, 0x9A, 0x23, 0x79);
+		/// <summary>Value, step and scale: three SINT64.</summary>
+		public static readonly Guid TimeCode = new Guid("3d1f0a52-7c4e-4b8a-9e21-5a6b7c8d9e01");
+		/// <summary>Start and duration: two time codes.</summary>
+		public static readonly Guid TimeBounds = new Guid("3d1f0a52-7c4e-4b8a-9e21-5a6b7c8d9e02");
+		/// <summary>Numerator and denominator: two SINT64.</summary>
+		public static readonly Guid Rational = new Guid("3d1f0a52-7c4e-4b8a-9e21-5a6b7c8d9e03");
+	}
+
+	/// <summary>
+	/// Writes the records of the media value sets.
+	/// </summary>
+	public static unsafe class MediaValues
+	{
+		public static void SetLongs(ValueSetStandIn vs, Guid id, Guid type, params long[] v)
+		{
+			byte[] b = new byte[v.Length * 8];
+			Buffer.BlockCopy(v, 0, b, 0, b.Length);
+			vs.SetBytes(id, type, b);
+		}
+
+		public static void SetString(ValueSetStandIn vs, Guid id, string s)
+		{
+			vs.SetBytes(id, MediaValueTypes.UniString, System.Text.Encoding.Unicode.GetBytes(s ?? ""));
+		}
+
+		public static void SetGuid(ValueSetStandIn vs, Guid id, Guid g)
+		{
+			vs.SetBytes(id, MediaValueTypes.GUID, g.ToByteArray());
+		}
+
+		public static void SetSize(ValueSetStandIn vs, Guid id, int width, int height)
+		{
+			int[] r = { 0, 0, width, height };
+			byte[] b = new byte[16];
+			Buffer.BlockCopy(r, 0, b, 0, 16);
+			vs.SetBytes(id, MediaValueTypes.Rectangle_SINT32, b);
+		}
+
+		/// <summary>
+		/// A frame rate as a fraction: whole rates over 1, the NTSC rates over 1001.
+		/// </summary>
+		public static void RateFraction(double fps, out long num, out long den)
+		{
+			if (fps <= 0) { num = 0; den = 1; return; }
+			if (Math.Abs(fps - Math.Round(fps)) < 1e-3) { num = (long)Math.Round(fps); den = 1; return; }
+			long n = (long)Math.Round(fps * 1001.0);
+			if (n % 1000 == 0 && Math.Abs(n / 1001.0 - fps) < 1e-3) { num = n; den = 1001; return; }
+			num = (long)Math.Round(fps * 1000.0);
+			den = 1000;
+		}
+	}
+
+	public sealed class MediaStandIn : IMedia
+	{
+		private readonly ValueSetStandIn mValues = new ValueSetStandIn();
+		private readonly IMediaAnalysis mAnalysis;
+		private MediaStreamStandIn mVideo, mAudio;
+
+		public string Path { get; private set; }
+
+		private MediaStandIn(string path, IMediaAnalysis analysis)
+		{
+			Path = path;
+			mAnalysis = analysis;
+			MediaValues.SetString(mValues, MediaParam.MediaObjectValue_Path, path);
+			if (analysis.PrimaryVideoStream != null)
+				mVideo = new MediaStreamStandIn(this, analysis.PrimaryVideoStream, analysis.Duration);
+			if (analysis.PrimaryAudioStream != null)
+				mAudio = new MediaStreamStandIn(this, analysis.PrimaryAudioStream, analysis.Duration);
+		}
+
+		/// <summary>
+		/// Opens the file with ffprobe; null when it is no media ffmpeg can read.
+		/// </summary>
+		public static MediaStandIn Open(string path)
+		{
+			if (string.IsNullOrEmpty(path) || !File.Exists(path))
+				return null;
+			try
+			{
+				return new MediaStandIn(path, FFProbe.Analyse(path));
+			}
+			catch (Exception)
+			{
+				return null;
+			}
+		}
+
+		public void GetValueSet(out object valueSet)
+		{
+			valueSet = mValues;
+		}
+
+		public IMediaStream GetStream(Guid streamType)
+		{
+			if (streamType == MediaParam.StreamType_Video)
+				return mVideo;
+			if (streamType == MediaParam.StreamType_Audio)
+				return mAudio;
+			return null;
+		}
+	}
+
+	public sealed class MediaStreamStandIn : IMediaStream
+	{
+		private readonly ValueSetStandIn mValues = new ValueSetStandIn();
+		private readonly MediaStandIn mMedia;
+		private readonly bool mVideo;
+		private readonly int mWidth, mHeight;
+
+		internal MediaStreamStandIn(MediaStandIn media, MediaStream stream, TimeSpan mediaDuration)
+		{
+			mMedia = media;
+			TimeSpan duration = stream.Duration > TimeSpan.Zero ? stream.Duration : mediaDuration;
+			VideoStream video = stream as VideoStream;
+			MediaValues.SetString(mValues, MediaParam.MediaObjectValue_Path, media.Path);
+			if (video != null)
+			{
+				mVideo = true;
+				bool turned = Math.Abs(video.Rotation) % 180 == 90;
+				int width = video.Width ?? 0, height = video.Height ?? 0;
+				mWidth = turned ? height : width;
+				mHeight = turned ? width : height;
+				long num, den;
+				MediaValues.RateFraction(video.AverageFrameRate > 0 ? video.AverageFrameRate : video.RealFrameRate, out num, out den);
+				MediaValues.SetSize(mValues, MediaParam.ID_FrameSize, mWidth, mHeight);
+				MediaValues.SetLongs(mValues, MediaParam.ID_FrameRate, MediaValueTypes.Rational, num, den);
+				MediaValues.SetLongs(mValues, MediaParam.ID_PixelAspectRatio, MediaValueTypes.Rational, 1, 1);
+				// the duration counted in frames: value and step in units of 1/num seconds
+				long frames = num > 0 ? (long)Math.Round(duration.TotalSeconds * num / den) : 0;
+				MediaValues.SetLongs(mValues, MediaParam.ID_Duration, MediaValueTypes.TimeCode, frames * den, den, num);
+				MediaValues.SetGuid(mValues, MediaParam.ID_MediaFormat, MediaParam.MediaFormat_BGRA_UNIT8);
+			}
+			else
+			{
+				AudioStream audio = (AudioStream)stream;
+				long rate = audio.SampleRateHz ?? 48000;
+				MediaValues.SetLongs(mValues, MediaParam.ID_FrameRate, MediaValueTypes.Rational, rate, 1);
+				MediaValues.SetLongs(mValues, MediaParam.ID_Duration, MediaValueTypes.TimeCode, (long)Math.Round(duration.TotalSeconds * rate), 1, rate);
+				MediaValues.SetString(mValues, MediaParam.MediaCodec_AAC, audio.CodecName);
+			}
+		}
+
+		public void GetValueSet(out object valueSet)
+		{
+			valueSet = mValues;
+		}
+
+		public IMediaVideoCpuFrameDecoder CreateVideoCpuFrameDecoder()
+		{
+			return mVideo ? new FrameDecoderStandIn(mMedia.Path, mWidth, mHeight) : null;
+		}
+	}
+
+	public sealed class FrameDecoderStandIn : IMediaVideoCpuFrameDecoder
+	{
+		private readonly string mPath;
+		private readonly int mWidth, mHeight;
+
+		internal FrameDecoderStandIn(string path, int width, int height)
+		{
+			mPath = path;
+			mWidth = width;
+			mHeight = height;
+		}
+
+		public IMediaFrame GetFrame(double time, Size size, Guid format, Guid purpose)
+		{
+			if (size.Width <= 0 || size.Height <= 0)
+				size = new Size(mWidth, mHeight);
+			string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+			try
+			{
+				if (!FFMpeg.Snapshot(mPath, file, size, TimeSpan.FromSeconds(Math.Max(0.0, time))).ProcessSynchronously().Success || !File.Exists(file))
+					return null;
+				using (Bitmap loaded = new Bitmap(file))
+					return new MediaFrameStandIn(new Bitmap(loaded), time);
+			}
+			catch (Exception)
+			{
+				return null;
+			}
+			finally
+			{
+				if (File.Exists(file))
+					File.Delete(file);
+			}
+		}
+	}
+
+	public sealed class MediaFrameStandIn : IMediaFrame
+	{
+		private readonly ValueSetStandIn mValues = new ValueSetStandIn();
+
+		public Bitmap Bitmap { get; private set; }
+
+		public MediaFrameStandIn(Bitmap bitmap, double time)
+		{
+			Bitmap = bitmap;
+			MediaValues.SetSize(mValues, MediaParam.ID_FrameSize, bitmap.Width, bitmap.Height);
+			MediaValues.SetLongs(mValues, MediaParam.ID_CursorTime, MediaValueTypes.TimeCode, (long)Math.Round(time * 1000000.0), 1, 1000000);
+			MediaValues.SetGuid(mValues, MediaParam.ID_MediaFormat, MediaParam.MediaFormat_BGRA_UNIT8);
+		}
+
+		public void GetValueSet(out object valueSet)
+		{
+			valueSet = mValues;
+		}
+	}
+}
