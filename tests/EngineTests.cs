@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Diagnostics;
 using melveLia.MedullaClr;
+using melveLia.MedullaClr.MediaClr;
 using melveLia.pSystemClr.ContainerClr;
 using Xunit;
 
@@ -100,6 +102,110 @@ namespace Games.Tests {
 
       Assert.Equal("clip", loaded.GetStringName());
       Assert.Equal(id, loaded.GetValueSet(sub).GetGuid(id));
+    }
+
+    static readonly FrameRate Pal = FrameRate.From(25, 1);
+    static readonly FrameRate Ntsc = FrameRate.RateNtsc2997;
+
+    [Fact]
+    public void TimeCodeTextFormsCountDropFrameForNtsc() {
+      Assert.Equal("01:00:02:11", MedullaMedia.SmpteTimeCodeTextFrom(TimeCode.From(90061, Pal)));
+      Assert.Equal("00:01:00;02", MedullaMedia.SmpteTimeCodeTextFrom(TimeCode.From(1800 * 1001, Ntsc)));
+      Assert.Equal("00:10:00;00", MedullaMedia.SmpteTimeCodeTextFrom(TimeCode.From(17982 * 1001, Ntsc)));
+      Assert.Equal("00:01:00:00", MedullaMedia.SmpteTimeCodeTextFrom(TimeCode.From(1800 * 1001, Ntsc), TimeCodeFormatType.SmpteNonDropped));
+      Assert.Equal("--:--:--:--", MedullaMedia.SmpteTimeCodeTextFrom(TimeCode.Disabled));
+    }
+
+    [Fact]
+    public void TimeCodeTextParsesBackAndRefusesWhatIsNoTimeCode() {
+      TimeCode tc;
+      Assert.True(MedullaMedia.TryParseSmpteTimeCode(out tc, "00:01:00;02", Ntsc));
+      Assert.Equal(1800, tc.FrameNumber);
+      Assert.True(MedullaMedia.TryParseSmpteTimeCode(out tc, "1:00:02:11", Pal));
+      Assert.Equal(90061, tc.FrameNumber);
+      Assert.True(MedullaMedia.TryParseSmpteTimeCode(out tc, "12", Pal));
+      Assert.Equal(12, tc.FrameNumber);
+      Assert.False(MedullaMedia.TryParseSmpteTimeCode(out tc, "00:01:00;00", Ntsc));   // a dropped number
+      Assert.False(MedullaMedia.TryParseSmpteTimeCode(out tc, "00:00:00:25", Pal));
+      Assert.False(MedullaMedia.TryParseSmpteTimeCode(out tc, "ab:00", Pal));
+      Assert.True(TimeCode.IsDisabledOrInvalid(tc));
+    }
+
+    [Fact]
+    public void TimeCodesCompareAndAddAcrossTimeBases() {
+      TimeCode oneFrame = new TimeCode(1, 1, 25), twoOf50 = new TimeCode(2, 1, 50);
+      Assert.True(oneFrame == twoOf50);
+      Assert.False(TimeCode.ValueEquals(oneFrame, twoOf50));
+      TimeCode sum = TimeCode.AddAdjust(oneFrame, new TimeCode(1, 1, 50));
+      Assert.Equal(new[] { 2L, 1L, 25L }, new[] { sum.Value, sum.Step, sum.Scale });   // 1.5 frames rounds up
+      Assert.True(TimeCode.IsDisabledOrInvalid(oneFrame + TimeCode.Disabled));
+      Assert.True(TimeCode.CompareTimeCode(TimeCode.Disabled, TimeCode.Zero) < 0);
+      TimeCode t = TimeCode.FromSeconds(1.03);
+      Assert.Equal(25, TimeCode.FloorFrame(t, Pal).FrameNumber);
+      Assert.Equal(26, TimeCode.CeilFrame(t, Pal).FrameNumber);
+      Assert.Equal(TimeCode.Zero, TimeCode.Clamp(-oneFrame, TimeCode.Zero, twoOf50));
+    }
+
+    [Fact]
+    public void ContainsTimeCodeAsksForTheTimeCodeType() {
+      Guid id = Guid.NewGuid();
+      using (var vs = new ValueSetObject()) {
+        vs.Create();
+        vs.SetSINT64(id, 5);
+        Assert.False(MedullaMedia.ContainsTimeCode(vs, id));
+        MedullaMedia.SetTimeCode(vs, id, TimeCode.From(7, Pal));
+        Assert.True(MedullaMedia.ContainsTimeCode(vs, id));
+        Assert.Equal(7, MedullaMedia.GetTimeCode(vs, id).FrameNumber);
+      }
+    }
+
+    static string MakeClip(string name, string size) {
+      string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + name);
+      var p = Process.Start(new ProcessStartInfo("ffmpeg",
+        "-v error -y -f lavfi -i testsrc=duration=1:size=" + size + ":rate=25 -pix_fmt yuv420p " + file) { UseShellExecute = false });
+      p.WaitForExit();
+      Assert.Equal(0, p.ExitCode);
+      return file;
+    }
+
+    [Fact]
+    public void MediaOpensAndDecodesAFrame() {
+      string file = MakeClip(".mp4", "64x48");
+      using (SuperMedia media = SuperMedia.FromPath(file)) {
+        VideoStreamInfo info = media.VideoStreamInf;
+        Assert.Equal(file, media.Path);
+        Assert.Equal(new System.Drawing.Size(64, 48), info.Size);
+        Assert.Equal(25.0, info.FrameRate.Rate, 3);
+        Assert.Equal("00:00:01:00", MedullaMedia.SmpteTimeCodeTextFrom(info.Duration));
+        ISuperVidFrame frame = media.GetVideoFrame(0.5);
+        using (System.Drawing.Bitmap bitmap = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.None)) {
+          Assert.Equal(64, bitmap.Width);
+          Assert.Equal(48, bitmap.Height);
+        }
+        frame.Close();
+      }
+      Assert.Null(SuperMedia.FromPath(file + ".missing"));
+    }
+
+    [Fact]
+    public void SimpleTranscoderWritesTheCutPart() {
+      string source = MakeClip(".mp4", "32x24");
+      string target = Path.ChangeExtension(source, ".cut.mp4");
+      using (var t = new MediaSimpleTranscoderClr {
+        SourceFileName = source, TargetFileName = target, AudioEnabled = false,
+        CutIn = TimeCode.From(5, Pal), CutOut = TimeCode.From(15, Pal) }) {
+        Assert.Equal(0, t.Create());
+        Assert.Equal(0, t.Begin());
+        int hr;
+        while ((hr = t.NextFrame()) == 0) { }
+        Assert.Equal(1, hr);
+        Assert.Equal(0, t.Finish());
+        long done, total;
+        t.GetProgress(out done, out total);
+        Assert.Equal(total, done);
+      }
+      using (SuperMedia cut = SuperMedia.FromPath(target))
+        Assert.Equal(10, cut.VideoStreamInf.Duration.FrameNumber);
     }
 
     [Fact]
