@@ -4,6 +4,9 @@ using System.Linq;
 using System.Windows.Forms;
 using melveLia.Math3D;
 using melveLia.Math3D.Artless;
+using melveLia.UI.FacileCanvas;
+using melveLia.UI.FacileCanvas.Displays;
+using melveLia.UI.FacileCanvas.Gadgets;
 using Xunit;
 
 namespace Games.Tests {
@@ -60,6 +63,84 @@ namespace Games.Tests {
           Assert.NotEqual(Color.Red.ToArgb(), bmp.GetPixel(105, 100).ToArgb());
         }
         Near(new Point3D(0.4f, 0, 0), view.ScreenToWorld(new Point(120, 100)));
+      }
+    }
+
+    // A view and a canvas whose mouse events the test can raise.
+    class MouseView : ArtlessView {
+      public void Mouse(MouseButtons b, int x, int y, bool down = false, bool up = false) {
+        var e = new MouseEventArgs(b, 1, x, y, 0);
+        if (down) OnMouseDown(e); else if (up) OnMouseUp(e); else OnMouseMove(e);
+      }
+    }
+
+    class Canvas : melveLia.UI.FacileCanvas.GUI.FacileCanvas {
+      public void Down(int x, int y) { OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)); }
+    }
+
+    class LogNotify : MouseNotify {
+      public string Log = "";
+      public bool Handle;
+      public override void OnEvent(MouseArgs args) { Log += args.Message + " " + args.Position + " " + args.Gadget.Text; args.Handled = Handle; }
+    }
+
+    [Fact]
+    public void BobManagerSelectsAndDragsTheKnobUnderTheMouse() {
+      using (var view = new MouseView { DisplayMode = View3DDisplayMode.IgnoreSceneNoProjection, EditMode = View3DEditMode.ClickEdit,
+                                        Size = new Size(200, 200) })
+      using (var manager = new BobManangerComponent()) {
+        manager.View = view;
+        var knob = new BobManangerComponent.KnobBob(0.5f, 0);
+        manager.Bobs.Add(knob);
+        manager.Update();
+        Assert.Single(view.Objects);
+        int moved = 0;
+        manager.BobLocationChanged += delegate { moved++; };
+
+        view.Mouse(MouseButtons.Left, 150, 100, down: true);   // Zoom 200: x 0.5 is 50 px right of the center
+        Assert.True(knob.Selected);
+        view.Mouse(MouseButtons.Left, 160, 110);
+        Near(new Point3D(0.6f, 0.1f, 0), knob.Location);
+        Assert.Equal(1, moved);
+        view.Mouse(MouseButtons.Left, 20, 20, down: true);   // empty space deselects
+        Assert.False(knob.Selected);
+      }
+    }
+
+    [Fact]
+    public void CanvasFindsPaintsAndRoutesToItsGadgets() {
+      using (var canvas = new Canvas { Size = new Size(100, 100) }) {
+        var display = new PanZoomDisplay { Zoom = 2 };
+        canvas.Displays.Add(display);
+        var a = new KnobGadget { Text = "a", Location = new PointF(10, 10), Knob = KnobType.RectangleFilled };
+        var b = new KnobGadget { Text = "b", Location = new PointF(30, 30), Priority = 1 };
+        display.Gadgets.Add(a);
+        display.Gadgets.Add(b);
+        Assert.Same(display, a.Display);
+        Assert.Same(canvas, display.Control);
+
+        // A knob is 8 screen pixels about its location, which Zoom 2 puts at twice the model point.
+        Assert.Same(a, display.GadgetAtPosition(new PointF(22, 18)));
+        Assert.Null(display.GadgetAtPosition(new PointF(40, 40)));
+        b.Location = new PointF(11, 10);   // over a: the higher priority comes first
+        Assert.Same(b, display.GadgetAtPosition(new PointF(22, 20)));
+        Assert.Equal(2, display.GadgetsAtPosition(new PointF(22, 20)).Count);
+
+        using (var bmp = new Bitmap(100, 100)) {
+          canvas.DrawToBitmap(bmp, new Rectangle(0, 0, 100, 100));
+          Assert.NotEqual(0, bmp.GetPixel(20, 20).A);
+          Assert.Equal(0, bmp.GetPixel(60, 60).A);
+        }
+
+        var first = new LogNotify { Handle = true };
+        var second = new LogNotify();
+        a.Mouse.Add(first);
+        b.Mouse.Add(second);
+        canvas.Down(5, 6);
+        Assert.Equal("MouseDown {X=5,Y=6} a", first.Log);
+        Assert.Equal("", second.Log);   // handled by a's notify
+        display.Gadgets.Remove(a);
+        Assert.Null(a.Parent);
       }
     }
 

@@ -40,6 +40,11 @@ namespace ComponentFactory.Krypton.Toolkit
             return array;
         }
 
+        public void ForEach(Action<T> action)
+        {
+            foreach (T item in this) action(item);
+        }
+
         public virtual void Dispose() { Clear(); }
 
         protected override void InsertItem(int index, T item)
