@@ -62,7 +62,6 @@ namespace Games.Tests {
           Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(120, 100).ToArgb());
           Assert.NotEqual(Color.Red.ToArgb(), bmp.GetPixel(105, 100).ToArgb());
         }
-        Near(new Point3D(0.4f, 0, 0), view.ScreenToWorld(new Point(120, 100)));
       }
     }
 
@@ -187,7 +186,8 @@ namespace Games.Tests {
 
       m.RotationX(0.3f);
       m.RotationZ(-1.1f, Matrix4Order.Prepend);
-      Assert.True((m.Inverse() * m).IsIdentity || Enumerable.Range(0, 16).All(i => Math.Abs((m.Inverse() * m)[i / 4, i % 4] - (i / 4 == i % 4 ? 1 : 0)) < Eps));
+      Matrix4 one = m.Inverse() * m;
+      Assert.All(Enumerable.Range(0, 16), i => Assert.Equal(i / 4 == i % 4 ? 1f : 0f, one[i / 4, i % 4], 4));
       Assert.False(m.IsIdentity);
       Assert.Throws<ArithmeticException>(() => new Matrix4(0).Inverse());
 
@@ -255,7 +255,7 @@ namespace Games.Tests {
     public void TrackballCarriesThePointUnderTheMouse() {
       var size = new Size(100, 100);
       Matrix4 t = TrackballAxisSimulation.TrackMatrix(new PointF(50, 50), new PointF(70, 50), size);
-      Near(TrackballAxisSimulation.BallPoint(new PointF(70, 50), size), t * TrackballAxisSimulation.BallPoint(new PointF(50, 50), size));
+      Near(new Point3D(0.4f, 0, (float)Math.Sqrt(1 - 0.16)), t * new Point3D(0, 0, 1));   // the ball's front under the pointer
       Assert.True(TrackballAxisSimulation.TrackMatrix(new PointF(5, 5), new PointF(5, 5), size).IsIdentity);
     }
 

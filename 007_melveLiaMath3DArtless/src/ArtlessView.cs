@@ -48,6 +48,7 @@ namespace melveLia.Math3D.Artless
 		float mOverZ = 1;
 		bool mShowAxis = true, mShowCamera = true, mShowFrustumLines = true, mShowNearPlane = true;
 		bool mShowOrigin = true, mShowOrigins = true, mShowViewRect = true;
+		// Turns the camera space; Trackball mode changes it by dragging.
 		Matrix4 mTrackball = Matrix4.Identity;
 		Point mLastMouse;
 		bool Initializing;
@@ -178,24 +179,10 @@ namespace melveLia.Math3D.Artless
 		#endregion
 
 		#region Trackball
-		/// <summary>
-		/// Turns the camera space; Trackball mode changes it by dragging.
-		/// </summary>
-		[Browsable(false)]
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public Matrix4 TrackballMatrix
-		{
-			get { return mTrackball.Clone(); }
-			set
-			{
-				mTrackball = value.Clone();
-				OnPropertyChanged(EventArgs.Empty);
-			}
-		}
-
 		public void ResetTrackballMatrix()
 		{
-			TrackballMatrix = Matrix4.Identity;
+			mTrackball = Matrix4.Identity;
+			OnPropertyChanged(EventArgs.Empty);
 		}
 
 		/// <summary>
@@ -217,7 +204,8 @@ namespace melveLia.Math3D.Artless
 			if (Scene != null)
 			{
 				Matrix4 eyeView = Matrix4.TranslationMatrix(-eye * Scene.EyeSeparation / 2, 0, 0) * Scene.CameraMatrix;
-				TrackballMatrix = eyeView * Scene.SpyCamera.GetMatrix().Inverse();
+				mTrackball = eyeView * Scene.SpyCamera.GetMatrix().Inverse();
+				OnPropertyChanged(EventArgs.Empty);
 			}
 		}
 		#endregion
@@ -301,7 +289,7 @@ namespace melveLia.Math3D.Artless
 		/// Where the ray under a client point meets the plane Z = 0 of the model; a ray along the
 		/// plane gives its point nearest the eye.
 		/// </summary>
-		public Point3D ScreenToWorld(Point p)
+		Point3D ScreenToWorld(Point p)
 		{
 			Matrix4 stage, world, model;
 			GetMatrices(0, out stage, out world, out model);

@@ -13,7 +13,7 @@ namespace melveLia.Math3D
 		/// Maps a client point onto the ball's face towards +Z; points outside the ball land on
 		/// its rim.
 		/// </summary>
-		public static Point3D BallPoint(PointF p, Size size)
+		static Point3D BallPoint(PointF p, Size size)
 		{
 			Point3D v = new Point3D(2 * p.X / size.Width - 1, 2 * p.Y / size.Height - 1, 0);
 			float d = v.X * v.X + v.Y * v.Y;
