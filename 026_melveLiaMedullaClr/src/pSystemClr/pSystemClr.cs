@@ -103,3 +103,9 @@ namespace melveLia.pSystemClr
 		}
 	}
 }
+
+// Namespaces that callers name in using lines; the types they hold come with those callers.
+namespace melveLia.pSystemClr.ApplicationClr { }
+namespace melveLia.pSystemClr.FormControlsClr { }
+namespace melveLia.pSystemClr.PhaseClr { }
+namespace melveLia.pSystemClr.Serializer { }
