@@ -10,15 +10,19 @@ using Xunit;
 namespace Games.Tests {
   [Collection("Engine")]
   public class EngineTests {
-    static EngineTests() {
-      Medulla._IsInDesigner = -1;   // a program run, not the forms designer
-    }
-
+    // What action prints, run as in a program (not in the forms designer).
     static string Output(Action action) {
       TextWriter old = Console.Out;
+      int designer = Medulla._IsInDesigner;
       var w = new StringWriter();
       Console.SetOut(w);
-      try { action(); } finally { Console.SetOut(old); Medulla.DeactivateVerboseDebug(); }
+      Medulla._IsInDesigner = -1;
+      try { action(); }
+      finally {
+        Medulla.DeactivateVerboseDebug();
+        Medulla._IsInDesigner = designer;
+        Console.SetOut(old);
+      }
       return w.ToString();
     }
 

@@ -60,12 +60,5 @@ namespace melveLia.MedullaClr
 			current = t == null ? 0 : t.Current;
 			maximum = t == null ? 0 : t.Maximum;
 		}
-
-		public void Abort()
-		{
-			TaskStandIn t = NativeObject.Target<TaskStandIn>(mAbortable);
-			if (t != null)
-				t.Aborted = true;
-		}
 	}
 }

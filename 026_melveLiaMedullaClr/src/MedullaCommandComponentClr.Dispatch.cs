@@ -27,7 +27,7 @@ namespace melveLia.MedullaClr
 				Register();
 		}
 
-		public void Register()
+		private void Register()
 		{
 			lock (Registered)
 			{
@@ -38,7 +38,7 @@ namespace melveLia.MedullaClr
 			}
 		}
 
-		public void Unregister()
+		private void Unregister()
 		{
 			lock (Registered)
 				Registered.Remove(this);

@@ -75,36 +75,29 @@ namespace melveLia.MedullaClr
 		{
 		}
 
-		private ValueSetStandIn SubSet(ValueSetStandIn page, Guid key, bool create)
+		/// <summary>
+		/// The value set under key in the page (made there when create is set), or null.
+		/// </summary>
+		private static IValueSet* SubSet(ValueSetStandIn page, Guid key, bool create)
 		{
-			ValueSetStandIn sub = ValueSetStandIn.From(page.GetObject(key));
-			if (sub == null && create)
+			IValueSet* sub = (IValueSet*)page.GetObject(key);
+			if (ValueSetStandIn.From(sub) == null && create)
 			{
-				IValueSet* p = ValueSetStandIn.Create();
-				page.SetObject(key, MedullaValueType.Container, p);
-				NativeObject.Release(p);
-				sub = ValueSetStandIn.From(p);
+				sub = ValueSetStandIn.Create();
+				page.SetObject(key, MedullaValueType.Container, sub);
+				NativeObject.Release(sub);
 			}
-			return sub;
+			return ValueSetStandIn.From(sub) == null ? null : sub;
 		}
 
 		private ComObject ObtainMetaObject()
 		{
-			return WrapSet(SubSet(Serializer.Page, PageMetas, true));
+			return new ComObject((IUnknown*)SubSet(Serializer.Page, PageMetas, true));
 		}
 
 		private ComObject ObtainElementObject()
 		{
-			return WrapSet(SubSet(Serializer.Page, PageElements, true));
-		}
-
-		private ComObject WrapSet(ValueSetStandIn set)
-		{
-			ValueSetStandIn page = Serializer.Page;
-			foreach (Guid key in page.Keys)
-				if (ValueSetStandIn.From(page.GetObject(key)) == set)
-					return new ComObject((IUnknown*)page.GetObject(key));
-			return null;
+			return new ComObject((IUnknown*)SubSet(Serializer.Page, PageElements, true));
 		}
 
 		/// <summary>
@@ -113,7 +106,7 @@ namespace melveLia.MedullaClr
 		/// </summary>
 		public bool OpenIfExist(MedullaSerialization parent, Guid pageID)
 		{
-			ValueSetStandIn page = SubSet(parent.Serializer.Page, pageID, false);
+			ValueSetStandIn page = ValueSetStandIn.From(SubSet(parent.Serializer.Page, pageID, false));
 			if (page == null)
 				return false;
 			SerializerStandIn s = NativeObject.Target<SerializerStandIn>(mValueSerializer);
@@ -126,12 +119,12 @@ namespace melveLia.MedullaClr
 
 		internal void WriteValueSet(ValueSetStandIn values)
 		{
-			SubSet(Serializer.Page, PageElements, true).CopyFrom(values);
+			ValueSetStandIn.From(SubSet(Serializer.Page, PageElements, true)).CopyFrom(values);
 		}
 
 		internal void ReadValueSet(ValueSetStandIn values)
 		{
-			ValueSetStandIn elements = SubSet(Serializer.Page, PageElements, false);
+			ValueSetStandIn elements = ValueSetStandIn.From(SubSet(Serializer.Page, PageElements, false));
 			if (elements == null)
 				values.Clear();
 			else

@@ -1,5 +1,5 @@
 // Stand-in for the native Medulla engine (not the real library): the state of a task that
-// runs on (behind ITaskStatus, ITaskProgressable, ITaskDetermineProgress, ITaskAbortable),
+// runs on (behind ITaskStatus, ITaskProgressable, ITaskDetermineProgress),
 // the value editor behind IValueEditor, and the input-device interaction behind
 // IMedullaDeviceInteraction (no input device is attached here).
 using System;
@@ -13,7 +13,6 @@ namespace melveLia.Medulla
 		public bool Assessable;
 		public long Current;
 		public long Maximum;
-		public volatile bool Aborted;
 	}
 
 	public sealed class ValueEditorStandIn
