@@ -99,6 +99,12 @@ namespace Games.Tests {
 
     [Fact]
     public void EncodeGraphWithoutVideoSourceReportsVideoNotEncodable() {
+      // The builder protocols into the default observer, here reloaded from a saved protocol as
+      // the program reloads one: an empty observer would first read the host program's
+      // assembly, which a test runner's app domain has none of.
+      string protocol = Path.GetTempFileName();
+      File.WriteAllText(protocol, "<Observer><Sequences><ObserverSequence><Text>Root</Text></ObserverSequence></Sequences></Observer>");
+      Observer.Default.ReplaceByLoadFromFile(protocol);
       using (DSGraphBuilder gb = DSGraphBuilder.NewGraph())
       using (var enc = new EncodeGraphBuilder(gb)) {
         enc.BuildAviGraph(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".avi"), (DsDevice)null, (DsDevice)null);
