@@ -117,6 +117,9 @@ namespace ComponentFactory.Krypton.Toolkit
         public ColorDepth ColorDepth { get { return GetCoreColorDepth(); } set { SetCoreColorDepth(value); } }
         /// <summary>The time (seconds) of the animation frame the images show.</summary>
         public decimal Time { get; set; }
+
+        /// <summary>Whether the images are animation frames (taken at Time).</summary>
+        public bool Animated { get; set; }
         public virtual bool CanAnimate { get { return false; } }
         public virtual decimal PreferedFrameRate { get { return 25m; } }
         public virtual decimal PreferedDuration { get { return 0m; } }
@@ -131,7 +134,11 @@ namespace ComponentFactory.Krypton.Toolkit
         protected abstract Size GetCoreImageSize();
         protected abstract void SetCoreImageSize(Size size);
 
+        /// <summary>Raised when the images change.</summary>
+        public event EventHandler ImageChanged;
+
         protected virtual void OnFormatChanged(EventArgs e) { FormatChanged?.Invoke(this, e); }
+        protected virtual void OnImageChanged(EventArgs e) { ImageChanged?.Invoke(this, e); }
     }
 
     /// <summary>

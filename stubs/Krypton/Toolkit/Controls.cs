@@ -10,6 +10,8 @@ namespace ComponentFactory.Krypton.Toolkit
 {
     public class KryptonForm : Form
     {
+        public bool AllowFormChrome { get; set; } = true;
+        public PaletteDouble StateCommon { get; } = new PaletteDouble();
     }
 
     public class KryptonPanel : Panel, ISupportInitialize
@@ -447,13 +449,19 @@ namespace ComponentFactory.Krypton.Toolkit
     /// <summary>A context menu item that shows a control.</summary>
     public class KryptonToolStripControlHost : KryptonContextMenuItemBase
     {
+        private IContextMenuProvider mProvider;
+
         public KryptonToolStripControlHost(Control c) { Control = c; }
         public Control Control { get; private set; }
         public bool DrawBorder { get; set; } = true;
         public bool DrawBackground { get; set; } = true;
 
+        /// <summary>Closes the menu that shows this item.</summary>
+        public void Close() { mProvider?.Close(); }
+
         public override ViewBase GenerateView(IContextMenuProvider provider, object parent, ViewLayoutStack columns, bool standardStyle, bool imageColumn)
         {
+            mProvider = provider;
             return View(new ToolStripControlHost(Control));
         }
     }
