@@ -213,6 +213,7 @@ namespace ComponentFactory.Krypton.Navigator
         public IRenderer Renderer { get { return KryptonManager.CurrentGlobalPalette.GetRenderer(); } }
 
         public event EventHandler SelectedPageChanged;
+        // Tabs are not dragged in the stand-in: never raised.
         public event EventHandler<TabMovedEventArgs> TabMoved;
 
         /// <summary>In Panel mode only the selected page shows, without a bar.</summary>
@@ -262,16 +263,6 @@ namespace ComponentFactory.Krypton.Navigator
             return false;
         }
 
-        /// <summary>Moves a page to another index and raises TabMoved.</summary>
-        public void MovePage(KryptonPage page, int index)
-        {
-            mInit++;
-            Pages.Remove(page);
-            Pages.Insert(Math.Min(index, Pages.Count), page);
-            mInit--;
-            Rebuild();
-            TabMoved?.Invoke(this, new TabMovedEventArgs(page, index));
-        }
 
         public void BeginInit() { mInit++; }
         public void EndInit() { if (--mInit == 0) Rebuild(); }

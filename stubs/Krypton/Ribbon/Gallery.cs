@@ -26,7 +26,7 @@ namespace ComponentFactory.Krypton.Ribbon
         private int mTracking = -1;
         private KryptonContextMenu mMenu;
 
-        public KryptonGallery() { DoubleBuffered = true; Size = new Size(240, 60); }
+        public KryptonGallery() { Size = new Size(240, 60); }
 
         public ImageList ImageList { get; set; }
         public IImageList KryptonImageList { get; set; }

@@ -201,7 +201,7 @@ namespace ComponentFactory.Krypton.Ribbon
         }
 
         /// <summary>True when the tab shows: it is visible and has no context or a selected one.</summary>
-        public bool IsTabShown(KryptonRibbonTab tab)
+        internal bool IsTabShown(KryptonRibbonTab tab)
         {
             if (!tab.Visible) return false;
             if (string.IsNullOrEmpty(tab.ContextName)) return true;
@@ -274,9 +274,6 @@ namespace ComponentFactory.Krypton.Ribbon
                         mBody.Controls.Add(group.CreateView());
             ResumeLayout(true);
         }
-
-        /// <summary>The control that shows the group, while the selected tab shows it.</summary>
-        public Control GetGroupView(KryptonRibbonGroup group) { return group.View; }
     }
 
     /// <summary>A tab of the ribbon: its text and groups.</summary>

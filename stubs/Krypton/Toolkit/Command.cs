@@ -83,6 +83,10 @@ namespace ComponentFactory.Krypton.Toolkit
     {
     }
 
+    public class ButtonSpecHeaderGroup : ButtonSpec
+    {
+    }
+
     public class ButtonSpecCollection : TypedCollection<ButtonSpec>
     {
     }
@@ -151,8 +155,6 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public KryptonTrackingController() { }
         public KryptonTrackingController(IContainer container) { container.Add(this); }
-
-        public bool IsTracking { get { return mActive == this; } }
 
         /// <summary>Opens the tracking of this controller, closing any other one first.</summary>
         public void OpenTracking()
@@ -249,7 +251,6 @@ namespace ComponentFactory.Krypton.Toolkit
         {
             mRedirector = redirector;
             mContent = content;
-            DoubleBuffered = true;
         }
 
         public CloseReasonMode CloseReason { get; set; }

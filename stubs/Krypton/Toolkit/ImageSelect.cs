@@ -120,7 +120,6 @@ namespace ComponentFactory.Krypton.Toolkit
             {
                 mOwner = owner;
                 mProvider = provider;
-                DoubleBuffered = true;
                 int count = Math.Max(1, Last - owner.ImageIndexStart + 1);
                 int columns = Math.Max(1, owner.LineItems);
                 Size = new Size(columns * Cell.Width, ((count + columns - 1) / columns) * Cell.Height);

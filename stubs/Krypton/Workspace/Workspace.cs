@@ -191,6 +191,7 @@ namespace ComponentFactory.Krypton.Workspace
         public event EventHandler<ActiveCellChangedEventArgs> ActiveCellChanged;
         public event EventHandler<ActivePageChangedEventArgs> ActivePageChanged;
         public event EventHandler<WorkspaceCellEventArgs> WorkspaceCellAdding;
+        // Pages are not dragged in the stand-in: these two are never raised.
         public event EventHandler<PageDragCancelEventArgs> BeforePageDrag;
         public event EventHandler<PageDragEndEventArgs> AfterPageDrag;
 
@@ -221,7 +222,7 @@ namespace ComponentFactory.Krypton.Workspace
         }
 
         /// <summary>The cells in layout order.</summary>
-        public IEnumerable<KryptonWorkspaceCell> Cells()
+        private IEnumerable<KryptonWorkspaceCell> Cells()
         {
             List<KryptonWorkspaceCell> cells = new List<KryptonWorkspaceCell>();
             Collect(Root, cells);
@@ -258,13 +259,6 @@ namespace ComponentFactory.Krypton.Workspace
             return null;
         }
 
-        public KryptonPage PageForUniqueName(string uniqueName)
-        {
-            foreach (KryptonWorkspaceCell cell in Cells())
-                foreach (KryptonPage page in cell.Pages)
-                    if (page.UniqueName == uniqueName) return page;
-            return null;
-        }
 
         /// <summary>Removes the page from its cell and disposes it.</summary>
         public void ClosePage(KryptonPage page)
@@ -276,20 +270,6 @@ namespace ComponentFactory.Krypton.Workspace
             UpdateActivePage();
         }
 
-        /// <summary>Moves pages to another cell, as a drag of them does.</summary>
-        public bool MovePages(KryptonPage[] pages, KryptonWorkspaceCell target)
-        {
-            PageDragCancelEventArgs before = new PageDragCancelEventArgs(pages);
-            BeforePageDrag?.Invoke(this, before);
-            if (!before.Cancel)
-                foreach (KryptonPage page in pages)
-                {
-                    CellForPage(page)?.Pages.Remove(page);
-                    target.Pages.Add(page);
-                }
-            AfterPageDrag?.Invoke(this, new PageDragEndEventArgs(!before.Cancel, pages));
-            return !before.Cancel;
-        }
 
         protected virtual void OnActiveCellChanged(ActiveCellChangedEventArgs e) { ActiveCellChanged?.Invoke(this, e); }
         protected virtual void OnActivePageChanged(ActivePageChangedEventArgs e) { ActivePageChanged?.Invoke(this, e); }
