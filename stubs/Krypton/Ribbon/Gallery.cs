@@ -172,8 +172,8 @@ namespace ComponentFactory.Krypton.Ribbon
         public Image ImageSelectRootGroupImage { get; set; }
         public string ImageSelectRootGroupText { get; set; } = "";
         public Image ImageLarge { get; set; }
-        public string TextLine1 { get; set; } = "Gallery";
-        public string KeyTip { get; set; } = "X";
+        public string TextLine1 { get; set; } = "";
+        public string KeyTip { get; set; } = "";
         public int LargeItemCount { get { return Gallery.PreferredItemSize.Width; } set { Gallery.PreferredItemSize = new Size(value, 1); } }
         public int MediumItemCount { get; set; } = 3;
         public int DropButtonItemWidth { get; set; } = 9;

@@ -149,6 +149,7 @@ namespace ComponentFactory.Krypton.Ribbon
         private readonly FlowLayoutPanel mBody = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
         private readonly KryptonContextMenu mAppMenu = new KryptonContextMenu();
         private KryptonRibbonTab mSelectedTab;
+        private Form mForm;
         private string mSelectedContext = "";
         private int mInit;
 
@@ -233,6 +234,48 @@ namespace ComponentFactory.Krypton.Ribbon
             if (--mInit == 0) Rebuild();
         }
 
+        /// <summary>The form of the ribbon hands its keys to the ribbon first, for the items' shortcut keys.</summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Form form = FindForm();
+            if (form != null && form != mForm)
+            {
+                if (mForm != null) mForm.KeyDown -= Form_KeyDown;
+                mForm = form;
+                mForm.KeyPreview = true;
+                mForm.KeyDown += Form_KeyDown;
+            }
+        }
+
+        /// <summary>Clicks the visible, enabled item (button, check box or QAT button) whose shortcut keys are pressed.</summary>
+        private bool ProcessShortcut(Keys keyData)
+        {
+            foreach (Component c in QATButtons)
+            {
+                KryptonRibbonQATButton qat = c as KryptonRibbonQATButton;
+                if (qat != null && qat.Visible && qat.Enabled && qat.ShortcutKeys == keyData) { qat.PerformClick(); return true; }
+            }
+            foreach (KryptonRibbonTab tab in RibbonTabs)
+                foreach (KryptonRibbonGroup group in tab.Groups)
+                    foreach (KryptonRibbonGroupContainer container in group.Items)
+                        if (container is KryptonRibbonGroupFlow)
+                            foreach (KryptonRibbonGroupItem item in ((KryptonRibbonGroupFlow)container).Items)
+                            {
+                                KryptonRibbonGroupButton button = item as KryptonRibbonGroupButton;
+                                KryptonRibbonGroupCheckBox check = item as KryptonRibbonGroupCheckBox;
+                                if (button != null && button.Visible && button.Enabled && button.ShortcutKeys == keyData) { button.PerformClick(); return true; }
+                                if (check != null && check.Visible && check.Enabled && check.ShortcutKeys == keyData) { check.PerformClick(); return true; }
+                            }
+            return false;
+        }
+
+        private void Form_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyData != Keys.None && Enabled && ProcessShortcut(e.KeyData))
+                e.Handled = e.SuppressKeyPress = true;
+        }
+
         /// <summary>Builds the tab headers and the selected tab's groups again.</summary>
         internal void Rebuild()
         {
@@ -279,7 +322,7 @@ namespace ComponentFactory.Krypton.Ribbon
     /// <summary>A tab of the ribbon: its text and groups.</summary>
     public class KryptonRibbonTab : KryptonRibbonNode
     {
-        private string mText = "Tab";
+        private string mText = "";
 
         public KryptonRibbonTab() { Groups = new KryptonRibbonNodeCollection<KryptonRibbonGroup>(this); }
 
@@ -287,14 +330,14 @@ namespace ComponentFactory.Krypton.Ribbon
         public override KryptonRibbon Ribbon { get { return OwnerRibbon; } }
         public KryptonRibbonNodeCollection<KryptonRibbonGroup> Groups { get; private set; }
         public string Text { get { return mText; } set { mText = value; Changed(); } }
-        public string KeyTip { get; set; } = "T";
+        public string KeyTip { get; set; } = "";
         public string ContextName { get; set; } = "";
     }
 
     /// <summary>A group of a tab: a titled box of containers.</summary>
     public class KryptonRibbonGroup : KryptonRibbonNode
     {
-        private string mTextLine1 = "Group";
+        private string mTextLine1 = "";
 
         public KryptonRibbonGroup() { Items = new KryptonRibbonNodeCollection<KryptonRibbonGroupContainer>(this); }
 
@@ -305,7 +348,7 @@ namespace ComponentFactory.Krypton.Ribbon
         public bool AllowCollapsed { get; set; } = true;
         public bool DialogBoxLauncher { get; set; } = true;
         public int MinimumWidth { get; set; } = -1;
-        public string KeyTipGroup { get; set; } = "G";
+        public string KeyTipGroup { get; set; } = "";
         public event EventHandler DialogBoxLauncherClick;
 
         internal GroupBox View { get; private set; }
@@ -401,7 +444,7 @@ namespace ComponentFactory.Krypton.Ribbon
     {
         private bool mEnabled = true;
         private bool mChecked;
-        private string mTextLine1 = "Button";
+        private string mTextLine1 = "";
         private KryptonCommand mCommand;
         private ButtonBase mView;
 
@@ -412,7 +455,7 @@ namespace ComponentFactory.Krypton.Ribbon
         public Image ImageSmall { get; set; }
         public Image ImageLarge { get; set; }
         public GroupButtonType ButtonType { get; set; } = GroupButtonType.Push;
-        public string KeyTip { get; set; } = "B";
+        public string KeyTip { get; set; } = "";
         public Keys ShortcutKeys { get; set; }
         public bool Marked { get; set; }
         public KryptonContextMenu KryptonContextMenu { get; set; }
@@ -510,7 +553,7 @@ namespace ComponentFactory.Krypton.Ribbon
             if (mView == null) return;
             string text = mCommand != null && !string.IsNullOrEmpty(mCommand.TextLine1) ? mCommand.TextLine1 : TextLine1;
             mView.Text = text;
-            mView.Image = ImageSmall ?? mCommand?.ImageSmall;
+            mView.Image = ImageSmall ?? ImageLarge ?? mCommand?.ImageSmall ?? mCommand?.ImageLarge;
             mView.Enabled = Enabled;
             if (mView is CheckBox) ((CheckBox)mView).Checked = Checked;
         }
@@ -571,7 +614,6 @@ namespace ComponentFactory.Krypton.Ribbon
 
         public KryptonRibbonGroupCheckBox()
         {
-            TextLine1 = "CheckBox";
             mCheckBox.CheckedChanged += delegate
             {
                 if (mCommand != null) mCommand.Checked = mCheckBox.Checked;
@@ -584,7 +626,7 @@ namespace ComponentFactory.Krypton.Ribbon
         public string TextLine1 { get { return mCheckBox.Text; } set { mCheckBox.Text = value; } }
         public string TextLine2 { get; set; } = "";
         public string ToolTipBody { get; set; } = "";
-        public string KeyTip { get; set; } = "C";
+        public string KeyTip { get; set; } = "";
         public Keys ShortcutKeys { get; set; }
         public bool Checked { get { return mCheckBox.Checked; } set { mCheckBox.Checked = value; } }
         public CheckState CheckState { get { return mCheckBox.CheckState; } set { mCheckBox.CheckState = value; } }
@@ -655,7 +697,7 @@ namespace ComponentFactory.Krypton.Ribbon
         public Size MinimumSize { get { return ComboBox.MinimumSize; } set { ComboBox.MinimumSize = value; } }
         public Size MaximumSize { get { return ComboBox.MaximumSize; } set { ComboBox.MaximumSize = value; } }
         public double UiScaleCompensation { get; set; }
-        public string KeyTip { get; set; } = "C";
+        public string KeyTip { get; set; } = "";
 
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
@@ -702,7 +744,7 @@ namespace ComponentFactory.Krypton.Ribbon
     /// <summary>A label of a group.</summary>
     public class KryptonRibbonGroupLabel : KryptonRibbonGroupItem
     {
-        private readonly Label mLabel = new Label { AutoSize = true, Text = "Label" };
+        private readonly Label mLabel = new Label { AutoSize = true };
         public string TextLine1 { get { return mLabel.Text; } set { mLabel.Text = value; } }
         public string TextLine2 { get; set; } = "";
         internal override Control CreateView() { return mLabel; }

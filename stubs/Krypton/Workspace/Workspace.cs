@@ -286,6 +286,9 @@ namespace ComponentFactory.Krypton.Workspace
 
         internal void ChildAdded(Component child)
         {
+            if (child is KryptonWorkspaceSequence)
+                foreach (Component c in ((KryptonWorkspaceSequence)child).Children)
+                    ChildAdded(c);
             KryptonWorkspaceCell cell = child as KryptonWorkspaceCell;
             if (cell != null)
             {
