@@ -89,14 +89,24 @@ namespace ComponentFactory.Krypton.Toolkit
         public IPalette Palette { get; set; }
         public PaletteMode PaletteMode { get; set; }
 
+        /// <summary>The command the button runs; the button takes its enabled state and text.</summary>
         public KryptonCommand KryptonCommand
         {
             get { return mCommand; }
             set
             {
+                if (mCommand != null) mCommand.PropertyChanged -= Command_PropertyChanged;
                 mCommand = value;
-                if (value != null) { Enabled = value.Enabled; if (!string.IsNullOrEmpty(value.Text)) Text = value.Text; }
+                if (mCommand != null) mCommand.PropertyChanged += Command_PropertyChanged;
+                Command_PropertyChanged(this, null);
             }
+        }
+
+        private void Command_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (mCommand == null) return;
+            Enabled = mCommand.Enabled;
+            if (!string.IsNullOrEmpty(mCommand.Text)) Text = mCommand.Text;
         }
 
         protected override void OnClick(EventArgs e)
