@@ -101,7 +101,7 @@ namespace ComponentFactory.Krypton.Navigator
         public PaletteNavButtonSpecStyle TypeRestricted { get; set; }
     }
 
-    public class NavigatorButtonSpecCollection : TypedCollection<ButtonSpec>
+    public class NavigatorButtonSpecCollection : ButtonSpecCollection
     {
     }
 
@@ -289,6 +289,8 @@ namespace ComponentFactory.Krypton.Navigator
                 tab.Click += delegate { SelectedPage = p; };
                 mBar.Controls.Add(tab);
             }
+            if (mSelectedPage != null) mBar.Controls.Add(mSelectedPage.ButtonSpecs.Strip);
+            mBar.Controls.Add(Button.ButtonSpecs.Strip);
             if (mSelectedPage == null || mSelectedPage.Parent != mContent)
             {
                 mContent.Controls.Clear();

@@ -145,7 +145,8 @@ namespace ComponentFactory.Krypton.Ribbon
     /// </summary>
     public class KryptonRibbon : Control, ISupportInitialize
     {
-        private readonly FlowLayoutPanel mHeader = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 28, WrapContents = false };
+        private readonly Panel mTop = new Panel { Dock = DockStyle.Top, Height = 28 };
+        private readonly FlowLayoutPanel mHeader = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false };
         private readonly FlowLayoutPanel mBody = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
         private readonly KryptonContextMenu mAppMenu = new KryptonContextMenu();
         private KryptonRibbonTab mSelectedTab;
@@ -159,8 +160,10 @@ namespace ComponentFactory.Krypton.Ribbon
             RibbonContexts = new TypedCollection<KryptonRibbonContext>();
             Dock = DockStyle.Top;
             Height = 115;
+            mTop.Controls.Add(mHeader);
+            mTop.Controls.Add(ButtonSpecs.Strip);
             Controls.Add(mBody);
-            Controls.Add(mHeader);
+            Controls.Add(mTop);
             mAppMenu.Opening += delegate(object s, CancelEventArgs e) { AppButtonMenuOpening?.Invoke(this, e); };
             mAppMenu.Closed += delegate(object s, ToolStripDropDownClosedEventArgs e) { AppButtonMenuClosed?.Invoke(this, e); };
         }
@@ -311,10 +314,16 @@ namespace ComponentFactory.Krypton.Ribbon
                 header.Click += delegate { SelectedTab = t; };
                 mHeader.Controls.Add(header);
             }
+            int height = 0;
             if (mSelectedTab != null)
                 foreach (KryptonRibbonGroup group in mSelectedTab.Groups)
                     if (group.Visible)
-                        mBody.Controls.Add(group.CreateView());
+                    {
+                        Control view = group.CreateView();
+                        mBody.Controls.Add(view);
+                        height = Math.Max(height, view.PreferredSize.Height + view.Margin.Vertical);
+                    }
+            if (height > 0) Height = mTop.Height + height + SystemInformation.HorizontalScrollBarHeight;
             ResumeLayout(true);
         }
     }
@@ -351,26 +360,31 @@ namespace ComponentFactory.Krypton.Ribbon
         public string KeyTipGroup { get; set; } = "";
         public event EventHandler DialogBoxLauncherClick;
 
-        internal GroupBox View { get; private set; }
+        internal Label View { get; private set; }
 
         public void PerformDialogBoxLauncherClick() { DialogBoxLauncherClick?.Invoke(this, EventArgs.Empty); }
 
+        /// <summary>Makes the group's view: its containers side by side over its caption.</summary>
         internal Control CreateView()
         {
-            View = new GroupBox { Text = TextLine1, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Dock = DockStyle.Left };
-            FlowLayoutPanel flow = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Dock = DockStyle.Fill };
-            if (MinimumWidth > 0) View.MinimumSize = new Size(MinimumWidth, 0);
+            FlowLayoutPanel box = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, WrapContents = false, BorderStyle = BorderStyle.FixedSingle, Margin = new Padding(2) };
+            FlowLayoutPanel flow = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Margin = new Padding(0) };
+            if (MinimumWidth > 0) flow.MinimumSize = new Size(MinimumWidth, 0);
             foreach (KryptonRibbonGroupContainer container in Items)
                 if (container.Visible)
                     flow.Controls.Add(container.CreateView());
+            FlowLayoutPanel caption = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Margin = new Padding(0) };
+            View = new Label { Text = TextLine1, AutoSize = true };
+            caption.Controls.Add(View);
             if (DialogBoxLauncher && DialogBoxLauncherClick != null)
             {
-                Button launcher = new Button { Text = "...", AutoSize = true };
+                Button launcher = new Button { Text = "...", AutoSize = true, Margin = new Padding(0) };
                 launcher.Click += delegate { PerformDialogBoxLauncherClick(); };
-                flow.Controls.Add(launcher);
+                caption.Controls.Add(launcher);
             }
-            View.Controls.Add(flow);
-            return View;
+            box.Controls.Add(flow);
+            box.Controls.Add(caption);
+            return box;
         }
     }
 
@@ -402,7 +416,7 @@ namespace ComponentFactory.Krypton.Ribbon
 
         internal override Control CreateView()
         {
-            FlowLayoutPanel flow = new FlowLayoutPanel { FlowDirection = mDirection, AutoSize = true, WrapContents = mDirection == FlowDirection.TopDown, Margin = new Padding(0) };
+            FlowLayoutPanel flow = new FlowLayoutPanel { FlowDirection = mDirection, AutoSize = true, WrapContents = false, Margin = new Padding(0) };
             foreach (KryptonRibbonGroupItem item in Items)
                 if (item.Visible)
                     flow.Controls.Add(item.CreateView());
@@ -535,6 +549,7 @@ namespace ComponentFactory.Krypton.Ribbon
             else
                 mView = new Button();
             mView.AutoSize = true;
+            mView.Margin = new Padding(1);
             mView.TextImageRelation = TextImageRelation.ImageBeforeText;
             mView.Click += delegate { PerformClick(); };
             Update();

@@ -87,8 +87,56 @@ namespace ComponentFactory.Krypton.Toolkit
     {
     }
 
+    /// <summary>The button specs of a control; its Strip shows them as buttons.</summary>
     public class ButtonSpecCollection : TypedCollection<ButtonSpec>
     {
+        private FlowLayoutPanel mStrip;
+
+        /// <summary>A strip with a button for each visible spec; a click clicks the spec.</summary>
+        public Control Strip
+        {
+            get
+            {
+                if (mStrip == null)
+                {
+                    mStrip = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Dock = DockStyle.Right, Margin = new Padding(0) };
+                    ShowButtons();
+                }
+                return mStrip;
+            }
+        }
+
+        protected override void OnInserted(TypedCollectionEventArgs<ButtonSpec> e) { base.OnInserted(e); ShowButtons(); }
+        protected override void OnRemoved(TypedCollectionEventArgs<ButtonSpec> e) { base.OnRemoved(e); ShowButtons(); }
+        protected override void OnCleared(EventArgs e) { base.OnCleared(e); ShowButtons(); }
+
+        private void ShowButtons()
+        {
+            if (mStrip == null) return;
+            mStrip.Controls.Clear();
+            foreach (ButtonSpec spec in this)
+            {
+                if (!spec.Visible) continue;
+                ButtonSpec s = spec;
+                if (s.Owner == null) s.Owner = mStrip;
+                Button b = new Button { Size = new Size(24, 22), Margin = new Padding(1), Image = s.Image, Text = s.Image != null ? "" : s.Text ?? Glyph(s.Type), Enabled = s.Enabled != ButtonEnabled.False };
+                b.Click += delegate { s.PerformClick(); ShowButtons(); };
+                mStrip.Controls.Add(b);
+            }
+        }
+
+        private static string Glyph(PaletteButtonSpecStyle type)
+        {
+            switch (type)
+            {
+                case PaletteButtonSpecStyle.ArrowUp: return "\u25B2";
+                case PaletteButtonSpecStyle.ArrowDown: return "\u25BC";
+                case PaletteButtonSpecStyle.ArrowLeft: return "\u25C0";
+                case PaletteButtonSpecStyle.ArrowRight: return "\u25B6";
+                case PaletteButtonSpecStyle.Close: return "\u00D7";
+                default: return "\u25BE";
+            }
+        }
     }
 
     /// <summary>A list of images: Images reads them, ImageSize and ColorDepth set their format.</summary>

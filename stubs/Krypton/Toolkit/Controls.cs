@@ -217,6 +217,8 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class KryptonTextBox : TextBox
     {
+        public KryptonTextBox() { Controls.Add(ButtonSpecs.Strip); }
+
         public PaletteTriple StateCommon { get; } = new PaletteTriple();
         public PaletteTriple StateNormal { get; } = new PaletteTriple();
         public PaletteTriple StateActive { get; } = new PaletteTriple();
@@ -234,6 +236,8 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class KryptonNumericUpDown : NumericUpDown
     {
+        public KryptonNumericUpDown() { Controls.Add(ButtonSpecs.Strip); }
+
         public PaletteTriple StateCommon { get; } = new PaletteTriple();
         public PaletteTriple StateNormal { get; } = new PaletteTriple();
         public PaletteTriple StateActive { get; } = new PaletteTriple();
@@ -266,6 +270,8 @@ namespace ComponentFactory.Krypton.Toolkit
         private bool mFixedActive;
 
         public class ComboBoxButtonSpecCollection : ButtonSpecCollection { }
+
+        public KryptonComboBox() { Controls.Add(ButtonSpecs.Strip); }
 
         public PaletteComboBoxStates StateCommon { get; } = new PaletteComboBoxStates();
         public PaletteComboBoxStates StateNormal { get; } = new PaletteComboBoxStates();
@@ -369,43 +375,13 @@ namespace ComponentFactory.Krypton.Toolkit
         public KryptonHeader()
         {
             Values = new HeaderValues(this);
-            ButtonSpecs.Inserted += delegate { ShowButtonSpecs(); };
-            ButtonSpecs.Removed += delegate { ShowButtonSpecs(); };
-            ButtonSpecs.Cleared += delegate { ShowButtonSpecs(); };
+            Controls.Add(ButtonSpecs.Strip);
         }
 
         public HeaderValues Values { get; private set; }
         public HeaderStyle HeaderStyle { get; set; } = HeaderStyle.Primary;
         public bool AllowButtonSpecToolTips { get; set; }
         public ButtonSpecCollection ButtonSpecs { get; } = new ButtonSpecCollection();
-
-        /// <summary>Shows a button at the right for each visible button spec; a click clicks the spec.</summary>
-        private void ShowButtonSpecs()
-        {
-            Controls.Clear();
-            foreach (ButtonSpec spec in ButtonSpecs)
-            {
-                if (!spec.Visible) continue;
-                ButtonSpec s = spec;
-                s.Owner = this;
-                Button b = new Button { Dock = DockStyle.Right, Width = Height, Image = spec.Image, Text = spec.Image != null ? "" : spec.Text ?? Glyph(spec.Type) };
-                b.Click += delegate { s.PerformClick(); ShowButtonSpecs(); };
-                Controls.Add(b);
-            }
-        }
-
-        private static string Glyph(PaletteButtonSpecStyle type)
-        {
-            switch (type)
-            {
-                case PaletteButtonSpecStyle.ArrowUp: return "\u25B2";
-                case PaletteButtonSpecStyle.ArrowDown: return "\u25BC";
-                case PaletteButtonSpecStyle.ArrowLeft: return "\u25C0";
-                case PaletteButtonSpecStyle.ArrowRight: return "\u25B6";
-                case PaletteButtonSpecStyle.Close: return "\u00D7";
-                default: return "\u25BE";
-            }
-        }
     }
 
     /// <summary>A group with a primary and a secondary header around its panel; it collapses to its header.</summary>
