@@ -648,14 +648,24 @@ namespace ComponentFactory.Krypton.Ribbon
         public bool AutoCheck { get { return mCheckBox.AutoCheck; } set { mCheckBox.AutoCheck = value; } }
         public bool Enabled { get { return mCheckBox.Enabled; } set { mCheckBox.Enabled = value; } }
 
+        /// <summary>The command the check box runs; the check box follows its checked and enabled state.</summary>
         public KryptonCommand KryptonCommand
         {
             get { return mCommand; }
             set
             {
+                if (mCommand != null) mCommand.PropertyChanged -= Command_PropertyChanged;
                 mCommand = value;
-                if (value != null) { Checked = value.Checked; Enabled = value.Enabled; }
+                if (mCommand != null) mCommand.PropertyChanged += Command_PropertyChanged;
+                Command_PropertyChanged(this, null);
             }
+        }
+
+        private void Command_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (mCommand == null) return;
+            Checked = mCommand.Checked;
+            Enabled = mCommand.Enabled;
         }
 
         public event EventHandler Click;
