@@ -70,3 +70,37 @@ namespace Games.Tests {
     }
   }
 }
+
+namespace Games.Tests {
+  public class MediaProgressBarTests {
+    static System.Drawing.Bitmap Paint(melveLia.MedullaClr.MediaClr.FormControls.MediaProgressBar bar) {
+      var bmp = new System.Drawing.Bitmap(bar.Width, bar.Height);
+      bar.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, bar.Width, bar.Height));
+      return bmp;
+    }
+
+    static int Count(System.Drawing.Bitmap bmp, System.Drawing.Color c) {
+      int n = 0;
+      for (int y = 0; y < bmp.Height; y++)
+        for (int x = 0; x < bmp.Width; x++)
+          if (bmp.GetPixel(x, y).ToArgb() == c.ToArgb()) n++;
+      return n;
+    }
+
+    [Fact]
+    public void MarqueeDrawsKnobsInForeColorAndBlocksDrawNone() {
+      using (var bar = new melveLia.MedullaClr.MediaClr.FormControls.MediaProgressBar()) {
+        bar.Size = new System.Drawing.Size(90, 12);
+        bar.BackColor = System.Drawing.Color.White;
+        bar.ForeColor = System.Drawing.Color.Red;
+        Xunit.Assert.Equal(0, Count(Paint(bar), System.Drawing.Color.Red));
+        bar.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
+        int red = Count(Paint(bar), System.Drawing.Color.Red);
+        // three knobs of 20 in every 30 pixels: about two thirds of the bar
+        Xunit.Assert.InRange(red, 90 * 12 / 2, 90 * 12 * 4 / 5);
+        bar.MarqueeKnobSize = 0;   // clamped to 2: thin knobs
+        Xunit.Assert.InRange(Count(Paint(bar), System.Drawing.Color.Red), 1, 90 * 12 / 4);
+      }
+    }
+  }
+}

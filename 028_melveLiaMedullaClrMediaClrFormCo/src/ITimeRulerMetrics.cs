@@ -59,3 +59,4 @@ namespace melveLia.MedullaClr.MediaClr
 namespace melveLia.MedullaClr.ContainerClr { }
 namespace melveLia.MedullaClr.MediaClr.MediaCommands { }
 namespace melveLia.MedullaClr.MediaClr.Resourcers { }
+namespace melveLia.MedullaClr.MediaClr.Service { }
