@@ -21,7 +21,7 @@ namespace melveLia.MedullaClr
 	/// <summary>
 	/// A point in time as the engine keeps it (UTC), or the disabled marker.
 	/// </summary>
-	public struct MedullaDateTime
+	public partial struct MedullaDateTime
 	{
 		public static readonly MedullaDateTime Disabled = new MedullaDateTime(DateTime.MinValue);
 

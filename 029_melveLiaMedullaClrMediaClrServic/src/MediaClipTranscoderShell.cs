@@ -1,4 +1,5 @@
 using System;
+using melveLia.MedullaClr.MediaClr.TranscodeClr;
 
 namespace melveLia.MedullaClr.MediaClr.Service {
  /// <summary>

@@ -276,6 +276,9 @@ namespace melveLia.MedullaClr.MediaClr
 			RoundFrame = 4,
 			FloorFrame = 5,
 			CeilFrame = 6,
+			NEAREST = Round,
+			FLOOR = Floor,
+			CEIL = Ceil,
 		}
 
 		public override string ToString()

@@ -163,7 +163,7 @@ namespace melveLia.MedullaClr.MediaClr
     }
 
     [DebuggerDisplay("Size: {Size} Rate: {FrameRate.Rate} Duration:{Duration.Time} PAR: {PixelAspectRatio.Rate}")]
-    public class VideoStreamInfo
+    public partial class VideoStreamInfo
     {
         public Size            Size;
         public TimeCode        TimeCodeOrigin;
@@ -379,7 +379,7 @@ namespace melveLia.MedullaClr.MediaClr
         }
     }
 
-    public class AudioStreamInfo
+    public partial class AudioStreamInfo
     {
         public TimeCode       TimeCodeOrigin;
         public TimeCode       Duration;

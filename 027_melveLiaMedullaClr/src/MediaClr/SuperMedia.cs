@@ -115,6 +115,17 @@ namespace melveLia.MedullaClr.MediaClr
             return media;
         }
 
+        /// <summary>
+        /// The media of the first file, with the properties given; the engine here reads one
+        /// file a media. forExporting opens it the same way.
+        /// </summary>
+        public static SuperMedia FromPath(OpenMediaParam[] p, ValueItem[] properties, bool forExporting)
+        {
+            OpenMediaParam first = p[0];
+            first.Properties = properties;
+            return FromPath(first);
+        }
+
         public static SuperMedia FromPath(OpenMediaParam p)
         {
             SuperMedia media = null;

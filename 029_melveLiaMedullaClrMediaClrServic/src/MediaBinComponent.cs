@@ -1,0 +1,444 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using melveLia.pProject;
+
+namespace melveLia.MedullaClr.MediaClr.Service
+{
+	/// <summary>
+	/// A bin of media clips: the clips, the selected ones and the caret clip, whose media the
+	/// linked media service opens and the linked media property shows. The clips are saved to and
+	/// read from a project file.
+	/// </summary>
+	[DefaultEvent("BinClipsChanged")]
+	public class MediaBinComponent : Component, ISupportInitialize
+	{
+		public const string ClipProperty_OffsetTimeCode = "OffsetTimeCode";
+		public const string ClipProperty_MediaOrStream = "MediaOrStream";
+		public const string ClipProperty_TimeRange = "TimeRange";
+		public const string ClipProperty_MarkRange = "MarkRange";
+
+		private static readonly Guid PageID = new Guid("3a9d5e71-6c2b-4f08-a1d4-8e7f6a5b4c31");
+
+		private IMediaClipCollection mBinClips;
+		private readonly MediaClipCollection mSelectedClips = new MediaClipCollection();
+		private readonly MediaClipCollection mBinCaretClips = new MediaClipCollection();
+		private MediaClip mCaretClip;
+		private bool Initialized = true;
+		private int DisableNotifyCount;
+		private bool PendingBinClips, PendingSelected, PendingCaret;
+		private int mTouchCount;
+
+		public MediaBinComponent()
+		{
+			Defaults();
+			mSelectedClips.Modifiled += SelectedClips_Modifiled;
+		}
+
+		public MediaBinComponent(IContainer container) : this()
+		{
+			container.Add(this);
+		}
+
+		public event EventHandler BinClipsChanged;
+		public event EventHandler SelectedClipsChanged;
+		public event EventHandler CaretClipChanged;
+		public event EventHandler TouchCountChanged;
+		public event EventHandler<MediaClipEventArgs> ClipPropertyChanged;
+
+		[Category("Linking")]
+		public MediaServiceComponent CaretMediaService { get; set; }
+
+		[Category("Linking")]
+		public MediaPropertyComponent CaretMediaProperty { get; set; }
+
+		[Category("Linking")]
+		public IProjectManager ProjectManager { get; set; }
+
+		[Category("Linking")]
+		public melveLia.MedullaClr.MedullaUndoServiceComponentClr UndoService { get; set; }
+
+		[DefaultValue(true)]
+		public bool MultiSelectEnabled { get; set; } = true;
+
+		public bool AllowIdenticalFileNames { get; set; }
+
+		public bool EditTimeRangeForAllClips { get; set; }
+
+		public bool Config_UndoRecord_MarkIO { get; set; }
+
+		/// <summary>
+		/// Whether a saved project keeps the bin's media; a bin of transcoded clips does not.
+		/// </summary>
+		[DefaultValue(true)]
+		public bool ExportMediaEnabled { get; set; } = true;
+
+		[Browsable(false)]
+		public int TouchCount
+		{
+			get { return mTouchCount; }
+		}
+
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public IMediaClipCollection BinClips
+		{
+			get { return mBinClips; }
+			set
+			{
+				if (value == null)
+					value = new MediaClipCollection();
+				if (mBinClips == value)
+					return;
+				if (mBinClips != null)
+					mBinClips.Modifiled -= BinClips_Modifiled;
+				mBinClips = value;
+				mBinClips.Modifiled += BinClips_Modifiled;
+				BinClips_Modifiled(this, EventArgs.Empty);
+			}
+		}
+
+		[Browsable(false)]
+		public IMediaClipCollection SelectedClips
+		{
+			get { return mSelectedClips; }
+		}
+
+		/// <summary>
+		/// The caret clip alone, as a collection.
+		/// </summary>
+		[Browsable(false)]
+		public IMediaClipCollection BinCaretClips
+		{
+			get { return mBinCaretClips; }
+		}
+
+		[Browsable(false)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public MediaClip CaretClip
+		{
+			get { return mCaretClip; }
+			set
+			{
+				if (value != null && !mBinClips.Contains(value))
+					value = null;
+				if (mCaretClip == value)
+					return;
+				mCaretClip = value;
+				mBinCaretClips.Clear();
+				if (value != null)
+					mBinCaretClips.Add(value);
+				OpenCaretClip();
+				Raise(ref PendingCaret, CaretClipChanged);
+			}
+		}
+
+		/// <summary>
+		/// An empty bin, no selection and no caret clip.
+		/// </summary>
+		public void Defaults()
+		{
+			BinClips = new MediaClipCollection();
+		}
+
+		public void ClearBin()
+		{
+			ClearBin(true);
+		}
+
+		/// <summary>
+		/// Removes every clip; touchProject marks the project as changed.
+		/// </summary>
+		public void ClearBin(bool touchProject)
+		{
+			mBinClips.Clear();
+			if (touchProject)
+				Touch();
+		}
+
+		/// <summary>
+		/// Adds a clip for each media file that opens (a repeated name only when identical names
+		/// are allowed) and makes the first one added the caret clip. The clips added are returned.
+		/// </summary>
+		public MediaClip[] AddMediaRange(string[] fileNames)
+		{
+			List<MediaClip> added = new List<MediaClip>();
+			foreach (string fileName in fileNames)
+			{
+				if (!AllowIdenticalFileNames && mBinClips.ContainsFileName(fileName))
+					continue;
+				MediaClip clip = new MediaClip(fileName);
+				if (!ReadMediaInfos(clip))
+					continue;
+				added.Add(clip);
+			}
+			if (added.Count > 0)
+			{
+				mBinClips.AddRange(added);
+				CaretClip = added[0];
+				Touch();
+			}
+			return added.ToArray();
+		}
+
+		public MediaClip AddMedia(string fileName)
+		{
+			MediaClip[] added = AddMediaRange(new string[] { fileName });
+			return added.Length > 0 ? added[0] : null;
+		}
+
+		public void RemoveSelectedClips()
+		{
+			mBinClips.RemoveRange(mSelectedClips.ToArray());
+			Touch();
+		}
+
+		/// <summary>
+		/// Reads the stream infos of the clip's media; false when it does not open.
+		/// </summary>
+		public static bool ReadMediaInfos(MediaClip clip)
+		{
+			using (SuperMedia media = SuperMedia.FromPath(clip.GetFullFileName(), clip.CryptType, clip.CryptKey))
+			{
+				if (media == null)
+				{
+					clip.Status = MediaClip.StatusType.Offline;
+					return false;
+				}
+				clip.SetMediaInfos(media.MediaFileInf, media.VideoStreamInf, media.AudioStreamInf);
+				clip.Status = MediaClip.StatusType.Ready;
+				return true;
+			}
+		}
+
+		/// <summary>
+		/// Makes the first clip the caret clip when none is.
+		/// </summary>
+		public void AutoChooseCaretClip()
+		{
+			if (CaretClip == null && mBinClips.Count > 0)
+				CaretClip = mBinClips[0];
+		}
+
+		public void SelectNextOrFirstClip()
+		{
+			SelectClipAt(CaretClip == null ? 0 : (mBinClips.IndexOf(CaretClip) + 1) % Math.Max(1, mBinClips.Count));
+		}
+
+		public void SelectPredOrFirstClip()
+		{
+			int i = CaretClip == null ? 0 : mBinClips.IndexOf(CaretClip) - 1;
+			SelectClipAt(i < 0 ? 0 : i);
+		}
+
+		private void SelectClipAt(int index)
+		{
+			if (index >= mBinClips.Count)
+				return;
+			MediaClip clip = mBinClips[index];
+			mSelectedClips.Clear();
+			mSelectedClips.Add(clip);
+			CaretClip = clip;
+		}
+
+		/// <summary>
+		/// Tells the listeners that a property of the clip changed.
+		/// </summary>
+		public void OnClipPropertyChanged(MediaClipEventArgs e)
+		{
+			Touch();
+			if (ClipPropertyChanged != null)
+				ClipPropertyChanged(this, e);
+		}
+
+		public void SetCutInOut(MediaClip clip, TimeCode cutIn, TimeCode cutOut)
+		{
+			clip.SetCutInOut(cutIn, cutOut);
+			OnClipPropertyChanged(new MediaClipEventArgs(clip, ClipProperty_TimeRange));
+		}
+
+		public void SetMarkInOut(MediaClip clip, TimeCode markIn, TimeCode markOut)
+		{
+			clip.SetMarkInOut(markIn, markOut);
+			OnClipPropertyChanged(new MediaClipEventArgs(clip, ClipProperty_MarkRange));
+		}
+
+		#region Project file
+
+		/// <summary>
+		/// Writes the bin's clips to a page of the writer, one element each; info may rename the
+		/// files written.
+		/// </summary>
+		public void SerializeBinClips(MedullaSerialization writer, ExportMediaClipCollectionInfo info)
+		{
+			using (MedullaSerialization page = new MedullaSerialization())
+			{
+				page.Create(writer, PageID);
+				foreach (MediaClip bin in mBinClips)
+				{
+					MediaClip clip = bin;
+					ExportMediaClipInfo overwrite;
+					if (info != null && info.ClipOverwrite != null && info.ClipOverwrite.TryGetValue(bin.GID, out overwrite))
+					{
+						clip = bin.Clone();
+						clip.FileName = overwrite.OutFileName;
+						clip.SetCryptType(overwrite.CryptType, overwrite.CryptKey);
+					}
+					using (ValueSetObject elements = page.ObtainElements())
+						clip.SerializeValue(elements);
+					page.CommitContinue();
+				}
+				page.CommitFinished();
+			}
+		}
+
+		/// <summary>
+		/// Reads the clips of a project file into the bin. A clip whose id is in the bin already
+		/// is skipped (IgnoreExistClips) or gets a new id; new clips are left out when
+		/// IgnoreNewClips is set. info.ClipInfos tells each clip's old and new id.
+		/// </summary>
+		public void DeserializeBinClips(MedullaSerialization reader, ImportMediaClipCollectionInfo info)
+		{
+			List<ImportMediaClipInfo> infos = new List<ImportMediaClipInfo>();
+			List<MediaClip> added = new List<MediaClip>();
+			using (MedullaSerialization page = new MedullaSerialization())
+			{
+				if (page.OpenIfExist(reader, PageID))
+				{
+					int count = page.GetCount();
+					for (int i = 0; i < count; i++)
+					{
+						page.Select(i);
+						MediaClip clip = new MediaClip();
+						using (ValueSetObject elements = page.ObtainElements())
+							clip.DeserializeValue(elements);
+						ImportMediaClipInfo ci = new ImportMediaClipInfo { OriginalGID = clip.GID, CurrentGID = clip.GID };
+						bool exists = mBinClips.FindByGID(clip.GID) != null;
+						if (exists)
+						{
+							if (info.IgnoreExistClips)
+							{
+								infos.Add(ci);
+								continue;
+							}
+							clip.ForceOverwriteGID(Guid.NewGuid());
+							ci.CurrentGID = clip.GID;
+						}
+						else if (info.IgnoreNewClips)
+						{
+							info.AddMeta_IgnoredNewClip(clip.GID);
+							continue;
+						}
+						ReadMediaInfos(clip);
+						info.AddMeta_NewClip(clip.GID);
+						infos.Add(ci);
+						added.Add(clip);
+					}
+				}
+			}
+			info.ClipInfos = infos.ToArray();
+			if (added.Count > 0)
+			{
+				if (info.InsertIndex < 0)
+					mBinClips.AddRange(added);
+				else
+					for (int i = 0; i < added.Count; i++)
+						mBinClips.Insert(Math.Min(info.InsertIndex + i, mBinClips.Count), added[i]);
+			}
+			if (info.SetCaretClip && added.Count > 0)
+				CaretClip = added[0];
+		}
+
+		#endregion
+
+		#region Notify
+
+		public void DisableNotify()
+		{
+			DisableNotifyCount++;
+		}
+
+		public void EnableNotify()
+		{
+			DisableNotifyCount--;
+		}
+
+		/// <summary>
+		/// Raises the events held back while notifying was disabled.
+		/// </summary>
+		public void RaiseEventsAfterDeserializeClips()
+		{
+			if (DisableNotifyCount > 0)
+				return;
+			Flush(ref PendingBinClips, BinClipsChanged);
+			Flush(ref PendingSelected, SelectedClipsChanged);
+			Flush(ref PendingCaret, CaretClipChanged);
+		}
+
+		private void Raise(ref bool pending, EventHandler handler)
+		{
+			pending = true;
+			if (DisableNotifyCount == 0 && Initialized)
+				Flush(ref pending, handler);
+		}
+
+		private void Flush(ref bool pending, EventHandler handler)
+		{
+			if (!pending)
+				return;
+			pending = false;
+			if (handler != null)
+				handler(this, EventArgs.Empty);
+		}
+
+		private void Touch()
+		{
+			mTouchCount++;
+			if (ProjectManager != null && ProjectManager.CurrentProject != null)
+				ProjectManager.CurrentProject.Touch();
+			if (TouchCountChanged != null)
+				TouchCountChanged(this, EventArgs.Empty);
+		}
+
+		private void BinClips_Modifiled(object sender, EventArgs e)
+		{
+			// Clips no longer in the bin leave the selection and the caret.
+			foreach (MediaClip clip in mSelectedClips.ToArray())
+				if (!mBinClips.Contains(clip))
+					mSelectedClips.Remove(clip);
+			if (mCaretClip != null && !mBinClips.Contains(mCaretClip))
+				CaretClip = null;
+			Raise(ref PendingBinClips, BinClipsChanged);
+		}
+
+		private void SelectedClips_Modifiled(object sender, EventArgs e)
+		{
+			Raise(ref PendingSelected, SelectedClipsChanged);
+		}
+
+		/// <summary>
+		/// Opens the caret clip's media in the caret media service, or closes it.
+		/// </summary>
+		private void OpenCaretClip()
+		{
+			if (CaretMediaService == null || DesignMode)
+				return;
+			if (mCaretClip == null)
+				CaretMediaService.Close();
+			else if (!CaretMediaService.IsClipLoaded(mCaretClip))
+				mCaretClip.Status = CaretMediaService.OpenFromFileName(mCaretClip);
+		}
+
+		#endregion
+
+		public void BeginInit()
+		{
+			Initialized = false;
+		}
+
+		public void EndInit()
+		{
+			Initialized = true;
+		}
+	}
+}
