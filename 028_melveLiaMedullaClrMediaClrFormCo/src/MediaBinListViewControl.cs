@@ -238,8 +238,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         {
             if (MediaBinService == null)
                 return;
-            foreach (MediaClip clip in MarkedClips)
-                MediaBinService.BinClips.Remove(clip);
+            MediaBinService.BinClips.RemoveRange(MarkedClips);
         }
 
         void UpdateColumns()
@@ -308,7 +307,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                 foreach (ListViewItem item in listView.Items)
                 {
                     var clip = (MediaClip)item.Tag;
-                    item.Selected = clip.Selected || clip == MediaBinService.CaretClip;
+                    item.Selected = MediaBinService.SelectedClips.Contains(clip) || clip == MediaBinService.CaretClip;
                     if (clip == MediaBinService.CaretClip)
                         item.Focused = true;
                 }
@@ -340,13 +339,12 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
             {
                 DisableNotifyCount++;
                 MediaClip caret = null;
-                foreach (ListViewItem item in listView.Items)
-                {
-                    var clip = (MediaClip)item.Tag;
-                    clip.Selected = item.Selected;
-                    if (item.Selected && (caret == null || item.Focused))
-                        caret = clip;
-                }
+                MediaClip[] marked = MarkedClips;
+                foreach (ListViewItem item in listView.SelectedItems)
+                    if (caret == null || item.Focused)
+                        caret = (MediaClip)item.Tag;
+                MediaBinService.SelectedClips.Clear();
+                MediaBinService.SelectedClips.AddRange(marked);
                 if (caret != null)
                     MediaBinService.CaretClip = caret;
             }

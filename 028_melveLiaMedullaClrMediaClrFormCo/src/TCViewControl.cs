@@ -154,7 +154,7 @@ public class TCViewControl : UserControl
       if(this.DisableNotifyCount == 0)
          {
          this.DisableNotifyCount++;
-         if(MediaProperty != null && MediaProperty.Online && MedullaMedia.TryParseSmpteTimeCode(ref tc, this.textBox.Text, this.MediaProperty.FrameRate))
+         if(MediaProperty != null && MediaProperty.Online && MedullaMedia.TryParseSmpteTimeCode(out tc, this.textBox.Text, this.MediaProperty.FrameRate))
             {
             this.MediaProperty.MediaTimeCode = tc;
             }

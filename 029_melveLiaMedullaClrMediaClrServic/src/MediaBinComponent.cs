@@ -194,6 +194,22 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		}
 
 		/// <summary>
+		/// Puts a copy of the caret clip, as a clip of its own, right after it; makeCaret makes the
+		/// copy the caret clip.
+		/// </summary>
+		public void DuplicateCaretClip(bool makeCaret)
+		{
+			if (mCaretClip == null)
+				return;
+			MediaClip copy = mCaretClip.Clone();
+			copy.ForceOverwriteGID(Guid.NewGuid());
+			mBinClips.Insert(mBinClips.IndexOf(mCaretClip) + 1, copy);
+			if (makeCaret)
+				CaretClip = copy;
+			Touch();
+		}
+
+		/// <summary>
 		/// Reads the stream infos of the clip's media; false when it does not open.
 		/// </summary>
 		public static bool ReadMediaInfos(MediaClip clip)

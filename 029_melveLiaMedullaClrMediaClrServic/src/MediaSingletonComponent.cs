@@ -48,6 +48,23 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			}
 		}
 
+		/// <summary>
+		/// The unit of the time rulers; every timeline ruler service follows it.
+		/// </summary>
+		public TimeMeasureType TimeMeasure
+		{
+			get { return mTimeMeasure; }
+			set
+			{
+				if (mTimeMeasure != value)
+				{
+					mTimeMeasure = value;
+					OnPropertyChanged(EventArgs.Empty);
+				}
+			}
+		}
+		private TimeMeasureType mTimeMeasure = TimeMeasureType.Auto;
+
 		public bool MouseWheelForward { get; set; }
 
 		public bool TimelineShowTimeSpan { get; set; }

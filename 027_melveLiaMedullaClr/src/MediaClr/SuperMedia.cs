@@ -221,6 +221,13 @@ namespace melveLia.MedullaClr.MediaClr
 
         public override MediaFileInfo MediaFileInf
         {
+            get
+            {
+                // An open media has file infos; the engine stand-in reads no capture date.
+                if (mCacheMediaFileInfo == null && mMedia != null)
+                    mCacheMediaFileInfo = new MediaFileInfo();
+                return mCacheMediaFileInfo;
+            }
             set
             {
                 mCacheMediaFileInfo = value;
