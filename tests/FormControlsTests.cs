@@ -68,7 +68,7 @@ namespace Games.Tests {
     }
 
     [Fact]
-    public void BinToolsMoveDuplicateAndRemoveTheCaretClip() {
+    public void BinToolsMoveAndDuplicateTheCaretClip() {
       string a = MakeClip("32x24"), b = MakeClip("32x24");
       using (var bin = new MediaBinComponent())
       using (var tools = new MediaBinTools()) {
@@ -152,6 +152,14 @@ namespace Games.Tests {
         Assert.Equal(1, ruler.NoniusScale, 6);
         rulers.ZoomOut();                      // Auto never shows less than the whole media
         Assert.Equal(1, ruler.NoniusScale, 6);
+
+        // a slave ruler follows the scale of the ruler it syncs from
+        var slave = new Ruler();
+        rulers.Slave1 = slave;
+        ruler.DisplayPixelPerSecond = 300;
+        ruler.Changed();
+        Assert.Equal(300, slave.DisplayPixelPerSecond, 6);
+        Assert.Equal(ruler.NoniusScale, slave.NoniusScale, 6);
       }
     }
 
@@ -256,6 +264,29 @@ namespace Games.Tests {
       public ListViewColumnDsc[] Columns { get; } = { new ListViewColumnDsc("Layers", Layers, 60) };
       public string ItemText(Guid columnID, int index, object handle) { return "L" + index; }
       public int CompareItem(Guid columnID, int indexA, object itemA, int indexB, object itemB) { return indexA - indexB; }
+    }
+
+    static int CountPixels(MediaProgressBar bar, Color color) {
+      using (var bmp = new Bitmap(bar.Width, bar.Height)) {
+        bar.DrawToBitmap(bmp, new Rectangle(0, 0, bar.Width, bar.Height));
+        int n = 0;
+        for (int y = 0; y < bmp.Height; y++)
+          for (int x = 0; x < bmp.Width; x++)
+            if (bmp.GetPixel(x, y).ToArgb() == color.ToArgb()) n++;
+        return n;
+      }
+    }
+
+    [Fact]
+    public void ProgressBarMarqueeDrawsKnobsInForeColorAndBlocksDrawNone() {
+      using (var bar = new MediaProgressBar { Size = new Size(90, 12), BackColor = Color.White, ForeColor = Color.Red }) {
+        Assert.Equal(0, CountPixels(bar, Color.Red));
+        bar.Style = ProgressBarStyle.Marquee;
+        // knobs of 20 in every 30 pixels: about two thirds of the bar
+        Assert.InRange(CountPixels(bar, Color.Red), 90 * 12 / 2, 90 * 12 * 4 / 5);
+        bar.MarqueeKnobSize = 0;   // clamped to 2: thin knobs
+        Assert.InRange(CountPixels(bar, Color.Red), 1, 90 * 12 / 4);
+      }
     }
 
     [Fact]
