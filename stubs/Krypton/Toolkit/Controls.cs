@@ -10,6 +10,8 @@ namespace ComponentFactory.Krypton.Toolkit
 {
     public class KryptonForm : Form
     {
+        public bool AllowFormChrome { get; set; } = true;
+        public PaletteDouble StateCommon { get; } = new PaletteDouble();
     }
 
     public class KryptonPanel : Panel, ISupportInitialize
@@ -87,14 +89,24 @@ namespace ComponentFactory.Krypton.Toolkit
         public IPalette Palette { get; set; }
         public PaletteMode PaletteMode { get; set; }
 
+        /// <summary>The command the button runs; the button takes its enabled state and text.</summary>
         public KryptonCommand KryptonCommand
         {
             get { return mCommand; }
             set
             {
+                if (mCommand != null) mCommand.PropertyChanged -= Command_PropertyChanged;
                 mCommand = value;
-                if (value != null) { Enabled = value.Enabled; if (!string.IsNullOrEmpty(value.Text)) Text = value.Text; }
+                if (mCommand != null) mCommand.PropertyChanged += Command_PropertyChanged;
+                Command_PropertyChanged(this, null);
             }
+        }
+
+        private void Command_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (mCommand == null) return;
+            Enabled = mCommand.Enabled;
+            if (!string.IsNullOrEmpty(mCommand.Text)) Text = mCommand.Text;
         }
 
         protected override void OnClick(EventArgs e)
@@ -205,6 +217,8 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class KryptonTextBox : TextBox
     {
+        public KryptonTextBox() { Controls.Add(ButtonSpecs.Strip); }
+
         public PaletteTriple StateCommon { get; } = new PaletteTriple();
         public PaletteTriple StateNormal { get; } = new PaletteTriple();
         public PaletteTriple StateActive { get; } = new PaletteTriple();
@@ -222,6 +236,8 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class KryptonNumericUpDown : NumericUpDown
     {
+        public KryptonNumericUpDown() { Controls.Add(ButtonSpecs.Strip); }
+
         public PaletteTriple StateCommon { get; } = new PaletteTriple();
         public PaletteTriple StateNormal { get; } = new PaletteTriple();
         public PaletteTriple StateActive { get; } = new PaletteTriple();
@@ -254,6 +270,8 @@ namespace ComponentFactory.Krypton.Toolkit
         private bool mFixedActive;
 
         public class ComboBoxButtonSpecCollection : ButtonSpecCollection { }
+
+        public KryptonComboBox() { Controls.Add(ButtonSpecs.Strip); }
 
         public PaletteComboBoxStates StateCommon { get; } = new PaletteComboBoxStates();
         public PaletteComboBoxStates StateNormal { get; } = new PaletteComboBoxStates();
@@ -354,7 +372,12 @@ namespace ComponentFactory.Krypton.Toolkit
     /// <summary>A header bar: heading and description text with its button specs.</summary>
     public class KryptonHeader : Label
     {
-        public KryptonHeader() { Values = new HeaderValues(this); Dock = DockStyle.Top; }
+        public KryptonHeader()
+        {
+            Values = new HeaderValues(this);
+            Controls.Add(ButtonSpecs.Strip);
+        }
+
         public HeaderValues Values { get; private set; }
         public HeaderStyle HeaderStyle { get; set; } = HeaderStyle.Primary;
         public bool AllowButtonSpecToolTips { get; set; }
@@ -364,7 +387,7 @@ namespace ComponentFactory.Krypton.Toolkit
     /// <summary>A group with a primary and a secondary header around its panel; it collapses to its header.</summary>
     public class KryptonHeaderGroup : Panel, ISupportInitialize
     {
-        private readonly KryptonHeader mPrimary = new KryptonHeader();
+        private readonly KryptonHeader mPrimary = new KryptonHeader { Dock = DockStyle.Top };
         private readonly KryptonHeader mSecondary = new KryptonHeader { Dock = DockStyle.Bottom, HeaderStyle = HeaderStyle.Secondary };
         private bool mCollapsed;
         private int mExpandedHeight;
@@ -447,13 +470,19 @@ namespace ComponentFactory.Krypton.Toolkit
     /// <summary>A context menu item that shows a control.</summary>
     public class KryptonToolStripControlHost : KryptonContextMenuItemBase
     {
+        private IContextMenuProvider mProvider;
+
         public KryptonToolStripControlHost(Control c) { Control = c; }
         public Control Control { get; private set; }
         public bool DrawBorder { get; set; } = true;
         public bool DrawBackground { get; set; } = true;
 
+        /// <summary>Closes the menu that shows this item.</summary>
+        public void Close() { mProvider?.Close(); }
+
         public override ViewBase GenerateView(IContextMenuProvider provider, object parent, ViewLayoutStack columns, bool standardStyle, bool imageColumn)
         {
+            mProvider = provider;
             return View(new ToolStripControlHost(Control));
         }
     }
