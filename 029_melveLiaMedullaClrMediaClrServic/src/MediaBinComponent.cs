@@ -236,25 +236,29 @@ namespace melveLia.MedullaClr.MediaClr.Service
 				CaretClip = mBinClips[0];
 		}
 
-		public void SelectNextOrFirstClip()
+		public bool SelectNextOrFirstClip()
 		{
-			SelectClipAt(CaretClip == null ? 0 : (mBinClips.IndexOf(CaretClip) + 1) % Math.Max(1, mBinClips.Count));
+			return SelectClipAt(CaretClip == null ? 0 : (mBinClips.IndexOf(CaretClip) + 1) % Math.Max(1, mBinClips.Count));
 		}
 
-		public void SelectPredOrFirstClip()
+		public bool SelectPredOrFirstClip()
 		{
 			int i = CaretClip == null ? 0 : mBinClips.IndexOf(CaretClip) - 1;
-			SelectClipAt(i < 0 ? 0 : i);
+			return SelectClipAt(i < 0 ? 0 : i);
 		}
 
-		private void SelectClipAt(int index)
+		/// <summary>
+		/// Selects the clip at the index and makes it the caret clip; false when there is none.
+		/// </summary>
+		private bool SelectClipAt(int index)
 		{
 			if (index >= mBinClips.Count)
-				return;
+				return false;
 			MediaClip clip = mBinClips[index];
 			mSelectedClips.Clear();
 			mSelectedClips.Add(clip);
 			CaretClip = clip;
+			return true;
 		}
 
 		/// <summary>

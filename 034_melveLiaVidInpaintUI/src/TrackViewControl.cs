@@ -15,6 +15,7 @@ using melveLia.MedullaClr.MediaClr.FormControls;
 
 namespace melveLia.VidInpaintUI
 {
+  using Medulla = melveLia.MedullaClr.Medulla;
   public partial class TrackViewControl : System.Windows.Forms.UserControl, System.ComponentModel.ISupportInitialize
   {
 

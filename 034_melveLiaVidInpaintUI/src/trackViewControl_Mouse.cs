@@ -10,6 +10,7 @@ using melveLia.MedullaClr.MediaClr.FormControls;
 
 namespace melveLia.VidInpaintUI
 {
+  using Medulla = melveLia.MedullaClr.Medulla;
   public partial class TrackViewControl
   {
     TrackViewControl.EditMode mMouseEditMode = TrackViewControl.EditMode.None;

@@ -32,11 +32,23 @@ namespace melveLia.pSystemClr.ContainerClr
 	}
 
 	/// <summary>
+	/// Counts a collection's changes; while DisableModifyEventCount is above zero the changes are
+	/// counted but Modifiled is not raised.
+	/// </summary>
+	public interface IModifyTrigger
+	{
+		int ModifyCount { get; }
+		int DisableModifyEventCount { get; set; }
+	}
+
+	/// <summary>
 	/// A list that raises ItemInserted, ItemRemoving and ItemRemoved for every item that comes
 	/// or goes, and Modifiled once for each change of the whole (a range, a clear, a move).
 	/// </summary>
 	public class ContainerCollection<T> : Collection<T>, IContainerCollection<T>
 	{
+		public int ModifyCount { get; private set; }
+		public int DisableModifyEventCount { get; set; }
 		private int mModifyLock;
 		private bool mModifyPending;
 
@@ -44,6 +56,7 @@ namespace melveLia.pSystemClr.ContainerClr
 		public event ContainerCollectionItemHandler<T> ItemRemoving;
 		public event ContainerCollectionItemHandler<T> ItemRemoved;
 		public event EventHandler Modifiled;
+		public event EventHandler Reordered;
 
 		protected virtual void OnItemInserted(ContainerCollectionItemEventArgs<T> e)
 		{
@@ -67,9 +80,10 @@ namespace melveLia.pSystemClr.ContainerClr
 
 		private void Modified()
 		{
+			ModifyCount++;
 			if (mModifyLock > 0)
 				mModifyPending = true;
-			else
+			else if (DisableModifyEventCount == 0)
 				OnModifiled(EventArgs.Empty);
 		}
 
@@ -83,7 +97,8 @@ namespace melveLia.pSystemClr.ContainerClr
 			if (--mModifyLock == 0 && mModifyPending)
 			{
 				mModifyPending = false;
-				OnModifiled(EventArgs.Empty);
+				if (DisableModifyEventCount == 0)
+					OnModifiled(EventArgs.Empty);
 			}
 		}
 
@@ -195,6 +210,7 @@ namespace melveLia.pSystemClr.ContainerClr
 			if (from > 0 && to >= from)
 			{
 				Items.Insert(to, TakeAt(from - 1));
+				Reordered?.Invoke(this, EventArgs.Empty);
 				Modified();
 			}
 		}
@@ -209,6 +225,7 @@ namespace melveLia.pSystemClr.ContainerClr
 			if (from >= 0 && to >= from && to < Count - 1)
 			{
 				Items.Insert(from, TakeAt(to + 1));
+				Reordered?.Invoke(this, EventArgs.Empty);
 				Modified();
 			}
 		}
@@ -244,6 +261,7 @@ namespace melveLia.pSystemClr.ContainerClr
 			ItemRemoving = null;
 			ItemRemoved = null;
 			Modifiled = null;
+			Reordered = null;
 			Items.Clear();
 		}
 	}

@@ -1,0 +1,21 @@
+using System;
+using System.Drawing;
+
+namespace melveLia.VidInpaintUI
+{
+  /// <summary>
+  /// Scales sizes given for a 96 dpi display to the pixels of the screen in use.
+  /// </summary>
+  internal static class HighDpiSupport
+  {
+    static float mScale = 0;
+
+    public static int ToPixelDisplay( int value)
+    {
+      if( mScale == 0)
+        using( Graphics g = Graphics.FromHwnd( IntPtr.Zero))
+          mScale = g.DpiX / 96f;
+      return (int)Math.Round( value * mScale);
+    }
+  }
+}
