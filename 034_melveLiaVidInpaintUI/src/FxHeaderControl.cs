@@ -9,6 +9,7 @@ using melveLia.MedullaClr;
 
 namespace melveLia.VidInpaintUI
 {
+    using Medulla = melveLia.MedullaClr.Medulla;
     /// <summary>
     /// User control that shows a single docked Krypton header and lets a host put plus and minus
     /// buttons on it.
