@@ -984,11 +984,12 @@ public partial class Medulla
     }
 
     /// <summary>
-    /// Converts milliseconds to seconds. Example: 500 ms gives 0.5.
+    /// Converts milliseconds to seconds. Example: 500 ms gives 0.5. Read through Windows Forms,
+    /// which also answers where user32 is not there (Mono).
     /// </summary>
     public static double GetDoubleClickTime()
     {
-        return (double)NativeMethods.GetDoubleClickTime() * 0.001;
+        return (double)System.Windows.Forms.SystemInformation.DoubleClickTime * 0.001;
     }
 
     /// <summary>
