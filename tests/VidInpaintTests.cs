@@ -115,6 +115,75 @@ namespace Games.Tests {
       Assert.Equal(new PointF(100, 50), pts[0]);
     }
 
+    static string MakeClip() {
+      string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
+      var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("ffmpeg",
+        "-v error -y -f lavfi -i testsrc=duration=1:size=32x24:rate=25 -pix_fmt yuv420p " + file) { UseShellExecute = false });
+      p.WaitForExit();
+      Assert.Equal(0, p.ExitCode);
+      return file;
+    }
+
+    [Fact]
+    public void NeedEditListKeepsTheCaretClipAndTimeAndGoesBackThere() {
+      string a = MakeClip(), b = MakeClip();
+      using (new MediaSingletonComponent())
+      using (var bin = new MediaBinComponent())
+      using (var property = new MediaPropertyComponent { MediaBin = bin })
+      using (var service = new VidInpaintMediaServiceComponent { SourceMediaBin = bin, MediaProperty = property })
+      using (var control = new NeedEditControl()) {
+        bin.AddMediaRange(new[] { a, b });
+        control.BeginInit();
+        control.EndInit();
+        control.VidInpaintMediaService = service;
+        Assert.NotEqual(IntPtr.Zero, control.Handle);
+        var tools = (ToolStrip)control.Controls["toolStrip"];
+
+        TimeCode at = TimeCode.FromRoundSeconds(0.4, property.FrameDuration);
+        property.MediaTimeCode = at;
+        tools.Items["addToolStripButton"].PerformClick();
+        NeedEditItem item = Assert.Single(service.NeedEditItems);
+        Assert.Equal(bin.BinClips[0].GID, item.ClipID);
+        Assert.Equal(at.Time, item.TC.Time, 3);
+
+        bin.CaretClip = bin.BinClips[1];
+        property.MediaTimeCode = TimeCode.FromRoundSeconds(0.8, property.FrameDuration);
+        int redraws = 0;
+        service.RedrawRequired += (s, e) => redraws++;
+        tools.Items["applyRemoveToolStripButton"].PerformClick();
+        Assert.Same(bin.BinClips[0], bin.CaretClip);
+        Assert.Equal(at.Time, property.MediaTimeCode.Time, 3);
+        Assert.Equal(1, redraws);
+        Assert.Empty(service.NeedEditItems);
+      }
+    }
+
+    [Fact]
+    public void WorkAreaButtonLeavesTrimmingAndGivesTheMarkRange() {
+      using (new MediaSingletonComponent())
+      using (var property = new MediaPropertyComponent())
+      using (var service = new VidInpaintMediaServiceComponent { MediaProperty = property })
+      using (var control = new ActivateWorkAreaControl()) {
+        control.VidInpaintMediaService = service;
+        Assert.Same(property, control.MediaProperty);
+        property.Trimming = true;
+        control.CreateControl();
+        Control button = control.Controls[0].Controls[0].Controls["activateCheckButton"];
+        var click = typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        Assert.False(((CheckBox)button).Checked);     // trimming was on: the work area starts off
+        Assert.Equal(TimeBounds.Disabled.Start.Value, control.TimeRange.Start.Value);
+
+        click.Invoke(button, new object[] { EventArgs.Empty });
+        Assert.False(property.Trimming);
+        Assert.NotEqual(TimeBounds.Disabled.Start.Value, control.TimeRange.Start.Value);
+        Assert.Equal(property.ClippedLevel.MarkRange.Start.Value, control.TimeRange.Start.Value);
+        Assert.Equal(property.ClippedLevel.MarkRange.Duration.Value, control.TimeRange.Duration.Value);
+
+        click.Invoke(button, new object[] { EventArgs.Empty });
+        Assert.Equal(TimeBounds.Disabled.Start.Value, control.TimeRange.Start.Value);
+      }
+    }
+
     [Fact]
     public void TrackBinReportsAddedChangedAndRemovedTracks() {
       using (var bin = new TimelineTrackBinComponent()) {

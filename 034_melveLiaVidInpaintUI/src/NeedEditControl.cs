@@ -18,6 +18,7 @@ using System.Windows.Forms;
 
 namespace melveLia.VidInpaintUI
 {
+    using Medulla = melveLia.MedullaClr.Medulla;
     public class NeedEditControl : UserControl, ISupportInitialize
     {
         public class ItemSorter : IComparer<NeedEditItem>
@@ -569,7 +570,7 @@ namespace melveLia.VidInpaintUI
             }
             // Time codes are always read at the 29.97 NTSC rate, whatever the clip's own rate. A
             // time code that fails to parse leaves the item with a disabled time.
-            if (!string.IsNullOrEmpty(smptetimecode) && !MedullaMedia.TryParseSmpteTimeCode(ref tc, smptetimecode, FrameRate.RateNtsc2997))
+            if (!string.IsNullOrEmpty(smptetimecode) && !MedullaMedia.TryParseSmpteTimeCode(out tc, smptetimecode, FrameRate.RateNtsc2997))
             {
                 tc = TimeCode.Disabled;
             }
@@ -601,7 +602,7 @@ namespace melveLia.VidInpaintUI
             string timecode = name.Substring(33).Replace('-', ':');
             TimeCode tc = default;
             // If the text does not parse, the item is still kept, but with a disabled time code.
-            if (!MedullaMedia.TryParseSmpteTimeCode(ref tc, timecode, FrameRate.RateNtsc2997))
+            if (!MedullaMedia.TryParseSmpteTimeCode(out tc, timecode, FrameRate.RateNtsc2997))
             {
                 tc = TimeCode.Disabled;
             }
