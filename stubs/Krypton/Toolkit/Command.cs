@@ -288,7 +288,7 @@ namespace ComponentFactory.Krypton.Toolkit
     }
 
     /// <summary>A popup that shows a content (its image and texts) as a large tool tip.</summary>
-    public class VisualPopupBetterToolTip : VisualPopup
+    public partial class VisualPopupBetterToolTip : VisualPopup
     {
         public enum CloseReasonMode { None, CloseOnAny, PopupLost }
 

@@ -1,0 +1,113 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Navigator;
+using melveLia.UI;
+using melveLia.UI.Controls;
+using melveLia.UI.KryptonWizard;
+using melveLia.UI.Video;
+using Xunit;
+
+namespace Games.Tests {
+  public class UITests {
+    // A wizard page as the wizards build them: a control on a KryptonPage that accepts or
+    // refuses its input in Apply.
+    class StepPage : UserControl, IPage {
+      public bool Accept = true;
+      public int Undone;
+      public PageNavigationStatus PageNavigationStatus { get; } = new PageNavigationStatus();
+      public void OnActivated(INavigation navi) { }
+      public void OnDeactivated(INavigation navi) { }
+      public bool Apply() { return Accept; }
+      public void Undo() { Undone++; }
+    }
+
+    static StepPage AddPage(WizardNavigator navigator) {
+      var step = new StepPage { Dock = DockStyle.Fill };
+      var page = new KryptonPage();
+      page.Controls.Add(step);
+      navigator.KryptonPages.Add(page);
+      return step;
+    }
+
+    [Fact]
+    public void WizardMovesBetweenItsPagesAndFinishes() {
+      using (var form = new Form())
+      using (var wizard = new WizardComponent()) {
+        var navigator = new WizardNavigator { Dock = DockStyle.Fill, NextPanelWipeEnabled = false, BackPanelWipeEnabled = false };
+        StepPage first = AddPage(navigator), second = AddPage(navigator), third = AddPage(navigator);
+        navigator.Wizard = wizard;
+        form.Controls.Add(navigator);
+        bool finished = false, unhandled = false;
+        wizard.Finished += (s, e) => finished = true;
+        wizard.UnhandledNextPage += (s, e) => unhandled = true;
+        form.Show();                                  // Load starts the wizard on its first page
+
+        Assert.Same(first, wizard.ActivePage);
+        Assert.True(wizard.FirstPageVisible);
+        wizard.PerformWizardNext();
+        Assert.Same(second, wizard.ActivePage);
+        Assert.Same(second, navigator.SelectedKryptonPage.Controls[0]);
+
+        second.Accept = false;                        // a page that refuses its input keeps the wizard
+        wizard.PerformWizardNext();
+        Assert.Same(second, wizard.ActivePage);
+        Assert.True(unhandled);
+
+        wizard.PerformBackPage();                     // going back undoes the page left
+        Assert.Same(first, wizard.ActivePage);
+        Assert.Equal(1, second.Undone);
+
+        third.Visible = false;                        // hidden pages are skipped
+        second.Accept = true;
+        wizard.PerformWizardNext();
+        Assert.True(wizard.LastPageVisible);
+        navigator.NextButtonAsFinish = true;
+        wizard.PerformWizardNext();
+        Assert.True(finished);
+      }
+    }
+
+    [Fact]
+    public void VideoWallPresetsAreBuiltFromTheGridRules() {
+      using (var presets = new VideoWallGridPresetsControl()) {
+        presets.CreatePresets();
+        VideoWallGrid mosaic = presets.Grids[0];      // "Classic" 2x2 mosaic: one texture a cell
+        Assert.Equal(new Size(2, 2), mosaic.Fields);
+        Assert.Equal(new[] { 0, 1, 2, 3 }, mosaic.Cells.Cast<VideoWallCell>().Select(c => c.TextureID));
+      }
+
+      // Inlay: the border shares texture 0 across the block, the inner cells count up from 1.
+      VideoWallGrid inlay = VideoWallGrid.MakeInlay(new Size(3, 3), new Padding(1), "c", "t",
+        VideoWallTextureAligment.Block, false, VideoWallTextureAligment.Cell, true);
+      VideoWallCell centre = inlay.Cells.Cast<VideoWallCell>().Single(c => c.TextureAligment == VideoWallTextureAligment.Cell);
+      Assert.Equal(new Point(1, 1), centre.Location);
+      Assert.Equal(1, centre.TextureID);
+      Assert.All(inlay.Cells.Cast<VideoWallCell>().Where(c => c != centre), c => Assert.Equal(0, c.TextureID));
+
+      // Checker board: white squares (row + column even) and black squares alternate.
+      VideoWallGrid board = VideoWallGrid.MakeCheckerBoard(new Size(2, 2), "c", "t",
+        VideoWallTextureAligment.Block, false, VideoWallTextureAligment.Cell, false);
+      Assert.Equal(new[] { 1, 0, 0, 1 }, board.Cells.Cast<VideoWallCell>().Select(c => c.TextureID));
+    }
+
+    [Fact]
+    public void TimeValuesAreShownAsSecondsOrTimecode() {
+      Assert.Equal("01:01;12", VideoTimeConverter.ToString(61.5f, VideoTimeFormat.TimeCode24));
+      Assert.Equal("75:00;00", VideoTimeConverter.ToString(4500f, VideoTimeFormat.TimeCode25));
+      Assert.Equal(0.04f, VideoTimeConverter.StepWith(VideoTimeFormat.TimeCode25));
+      Assert.Throws<Exception>(() => VideoTimeConverter.TryParse("1", VideoTimeFormat.TimeCode30, out float _));
+    }
+
+    [Fact]
+    public void FileNameMarkersAreReadAndChanged() {
+      string issue = System.IO.Path.Combine("a", "+Issue_x.png");
+      Assert.Equal(ConditionMarker.Issue, Ut.MarkerFromFileName(issue));
+      string solved = Ut.ChangeMarkerFromFileName(issue, ConditionMarker.Solved);
+      Assert.Equal(System.IO.Path.Combine("a", "+Solved_x.png"), solved);
+      Assert.Equal(ConditionMarker.None, Ut.MarkerFromFileName(Ut.ChangeMarkerFromFileName(solved, ConditionMarker.None)));
+      Assert.Equal(ConditionMarker.Unknown, Ut.MarkerFromFileName(null));
+    }
+  }
+}
