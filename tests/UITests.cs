@@ -7,6 +7,8 @@ using melveLia.UI;
 using melveLia.UI.Controls;
 using melveLia.UI.KryptonWizard;
 using melveLia.UI.Video;
+using melveLia.UI.Workspace;
+using ComponentFactory.Krypton.Workspace;
 using Xunit;
 
 namespace Games.Tests {
@@ -90,6 +92,49 @@ namespace Games.Tests {
       VideoWallGrid board = VideoWallGrid.MakeCheckerBoard(new Size(2, 2), "c", "t",
         VideoWallTextureAligment.Block, false, VideoWallTextureAligment.Cell, false);
       Assert.Equal(new[] { 1, 0, 0, 1 }, board.Cells.Cast<VideoWallCell>().Select(c => c.TextureID));
+    }
+
+    [Fact]
+    public void WorkspaceOpensPagesInTheirCellsAndRestoresItsLayout() {
+      using (var form = new Form())
+      using (var ws = new WiseWorkspace { Dock = DockStyle.Fill }) {
+        // As the Heroglyph window does: "Layers" and "Storyboard" share the cell "Foils".
+        ws.PageCell += (string layout, WiseWorkspaceProperty prop, out KryptonWorkspaceCell cell) => {
+          string name = prop.UniqueName == "Canvas" ? "Canvas" : "Foils";
+          cell = ws.CellOfName(name);
+          if (cell == null) {
+            cell = ws.MakeCell(name);
+            ws.AddCell(cell);
+          }
+        };
+        ws.MakePage += (string layout, WiseWorkspaceProperty prop, out KryptonPage page) => {
+          if (prop.StarSize == null) prop.FixedWidthSize = 190;
+          page = new KryptonPage { Text = prop.UniqueName };
+        };
+        form.Controls.Add(ws);
+        form.Show();
+        Assert.True(ws.OpenPage("Canvas"));
+        Assert.True(ws.OpenPage("Layers"));
+        Assert.True(ws.OpenPage("Storyboard"));
+        Application.DoEvents();                       // the cells join the workspace, sized to their pages
+        Assert.Equal("Storyboard", ws.ActiveName);
+        Assert.Same(ws.CellOfName("Foils"), ws.CellOfNames("Layers", "Foils"));
+        Assert.Equal(2, ws.CellOfName("Foils").Pages.Count);
+        Assert.Equal("190,50*", ws.PropertyFromName("Layers").StarSize);
+        Assert.Equal("190,50*", ws.CellOfName("Foils").StarSize);
+        Assert.True(ws.PropertyFromName("Layers").WidthFixed);
+        Assert.False(ws.PropertyFromName("Layers").HeightFixed);
+
+        string xml = ws.CaptureWorkspaceAsXmlString();
+        ws.ClosePage("Layers");
+        Assert.False(ws.ContainsPageName("Layers"));
+        ws.RestoreWorkspaceFromXmlString(xml);
+        Application.DoEvents();
+
+        Assert.Equal(new[] { "Canvas", "Layers", "Storyboard" }, ws.UniqueNames.OrderBy(n => n));
+        Assert.Equal(2, ws.CellOfName("Foils").Pages.Count);
+        Assert.Equal(190, ws.PropertyFromName("Layers").FixedWidthSize);
+      }
     }
 
     [Fact]

@@ -292,11 +292,18 @@ namespace ComponentFactory.Krypton.Workspace
             KryptonWorkspaceCell cell = child as KryptonWorkspaceCell;
             if (cell != null)
             {
-                OnWorkspaceCellAdding(new WorkspaceCellEventArgs(cell));
                 cell.Enter += Cell_Enter;
                 cell.SelectedPageChanged += Cell_SelectedPageChanged;
             }
-            if (mInit == 0) PerformLayout();
+            // Laid out once the message loop runs (like a paint), so a cell the caller fills
+            // with pages right after adding it joins with them.
+            if (mInit == 0 && IsHandleCreated) BeginInvoke((MethodInvoker)PerformLayout);
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            PerformLayout();
         }
 
         private void Cell_Enter(object sender, EventArgs e) { ActiveCell = (KryptonWorkspaceCell)sender; }
@@ -323,6 +330,9 @@ namespace ComponentFactory.Krypton.Workspace
         {
             base.OnLayout(levent);
             if (mInit > 0) return;
+            // A cell joins the workspace's controls here, announced first (WorkspaceCellAdding).
+            for (KryptonWorkspaceCell cell = FirstCell(); cell != null; cell = NextCell(cell))
+                if (cell.Parent != this) OnWorkspaceCellAdding(new WorkspaceCellEventArgs(cell));
             List<Control> placed = new List<Control>();
             Place(Root, ClientRectangle, placed);
             foreach (Control c in new List<Control>(placed))
