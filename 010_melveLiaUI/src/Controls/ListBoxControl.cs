@@ -26,7 +26,7 @@ namespace melveLia.UI.Controls
         {
             this.DrawMode = DrawMode.OwnerDrawVariable;
             this.mInsertionMark = new ListBoxInsertionMark(this);
-            mItems.Inserting += new TypedHandler<ListBoxItem>(mItems_Inserting);
+            mItems.Inserted += new TypedHandler<ListBoxItem>(mItems_Inserted);
             mItems.Removing += new TypedHandler<ListBoxItem>(mItems_Removing);
             mItems.Clearing += new EventHandler(mItems_Clearing);
         }
@@ -121,10 +121,10 @@ namespace melveLia.UI.Controls
         }
 
         #region Items
-        private void mItems_Inserting(object sender, TypedCollectionEventArgs<ListBoxItem> e)
+        private void mItems_Inserted(object sender, TypedCollectionEventArgs<ListBoxItem> e)
         {
-            base.Items.Insert(e.Index, e.Item);
             e.Item.ListBox = this;
+            base.Items.Insert(e.Index, e.Item);
         }
 
         private void mItems_Removing(object sender, TypedCollectionEventArgs<ListBoxItem> e)
