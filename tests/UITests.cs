@@ -48,7 +48,12 @@ namespace Games.Tests {
 
         Assert.Same(first, wizard.ActivePage);
         Assert.True(wizard.FirstPageVisible);
+        var previews = new VideoWallGridImageList();   // a preview shows a grid's picture
+        previews.Grids.Add(VideoWallGrid.MakeGrid(new Size(2, 2)));
+        wizard.OpenPreview(previews, 0);
+        Assert.True(navigator.Previewing);
         wizard.PerformWizardNext();
+        Assert.False(navigator.Previewing);           // changing the page closes the preview
         Assert.Same(second, wizard.ActivePage);
         Assert.Same(second, navigator.SelectedKryptonPage.Controls[0]);
 
