@@ -6,6 +6,7 @@ using ComponentFactory.Krypton.Navigator;
 using melveLia.UI;
 using melveLia.UI.Controls;
 using melveLia.UI.KryptonWizard;
+using melveLia.UI.KryptonWizard.Assortment;
 using melveLia.UI.Video;
 using melveLia.UI.Workspace;
 using ComponentFactory.Krypton.Workspace;
@@ -73,6 +74,30 @@ namespace Games.Tests {
         navigator.NextButtonAsFinish = true;
         wizard.PerformWizardNext();
         Assert.True(finished);
+      }
+    }
+
+    [Fact]
+    public void AssortmentPageListsTheItemsItsFilterLetThrough() {
+      using (var form = new Form())
+      using (var navigator = new WizardNavigator())
+      using (var page = new AssortmentWizardPage { Dock = DockStyle.Fill }) {
+        page.MakeDemoAssortment();                    // items A to D in three groups of two clusters
+        form.Controls.Add(page);
+        page.OnActivated(navigator);
+        form.Show();
+        Assert.Equal(4, page.PresetTotalCount);
+        Assert.Equal(4, page.PresetAvailCount);
+
+        page.Filter = new AssortmentFilter { IncludePatterns = new[] { "EM b" }, IncludeTags = new string[0] };
+        Assert.Equal(1, page.PresetAvailCount);       // substring, any case
+
+        page.FilterMatch += (s, e) => e.Match = e.Item.Text == "Item D";
+        page.Filter = new AssortmentFilter { IncludePatterns = new[] { "none" }, IncludeTags = new string[0] };
+        Assert.Equal(1, page.PresetAvailCount);       // the handler may accept what the text did not
+
+        page.Filter = new AssortmentFilter { IncludePatterns = new string[0], IncludeTags = new[] { "red" } };
+        Assert.Equal(0, page.PresetAvailCount);       // a tag filter rejects items without tags
       }
     }
 
