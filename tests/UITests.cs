@@ -7,6 +7,7 @@ using melveLia.UI;
 using melveLia.UI.Controls;
 using melveLia.UI.KryptonWizard;
 using melveLia.UI.KryptonWizard.Assortment;
+using melveLia.UI.Picture;
 using melveLia.UI.Video;
 using melveLia.UI.Workspace;
 using ComponentFactory.Krypton.Workspace;
@@ -164,6 +165,21 @@ namespace Games.Tests {
         Assert.Equal(new[] { "Canvas", "Layers", "Storyboard" }, ws.UniqueNames.OrderBy(n => n));
         Assert.Equal(2, ws.CellOfName("Foils").Pages.Count);
         Assert.Equal(190, ws.PropertyFromName("Layers").FixedWidthSize);
+      }
+    }
+
+    [Fact]
+    public void PictureDecoratorsPaintBehindTheImage() {
+      using (var src = new Bitmap(8, 8)) {            // transparent but for its left half
+        for (int x = 0; x < 4; x++) for (int y = 0; y < 8; y++) src.SetPixel(x, y, Color.Red);
+        var decos = new ImageDecoraterCollection { new ImageHatchBackgroundDecor(Color.Blue) };
+        using (var img = (Bitmap)Provide.MakeImage(src, new Size(8, 8), decos)) {
+          Assert.Equal(Color.Red.ToArgb(), img.GetPixel(1, 4).ToArgb());
+          Assert.Equal(Color.Blue.ToArgb(), img.GetPixel(6, 4).ToArgb());
+        }
+        decos[0].Visible = false;                     // a hidden decorator paints nothing
+        using (var img = (Bitmap)Provide.MakeImage(src, new Size(8, 8), decos))
+          Assert.Equal(0, img.GetPixel(6, 4).A);
       }
     }
 
