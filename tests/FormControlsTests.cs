@@ -225,6 +225,47 @@ namespace Games.Tests {
       }
     }
 
+    static Bitmap Shot(Control view) {
+      var bmp = new Bitmap(view.Width, view.Height);
+      view.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
+      return bmp;
+    }
+
+    static int Differing(Bitmap a, Bitmap b) {
+      int n = 0;
+      for (int y = 0; y < a.Height; y++)
+        for (int x = 0; x < a.Width; x++)
+          if (a.GetPixel(x, y) != b.GetPixel(x, y)) n++;
+      return n;
+    }
+
+    [Fact]
+    public void FrameViewShowsTheDecodedFrameAtTheMediaTime() {
+      string file = MakeClip("64x48");
+      using (var form = new Form { ClientSize = new Size(128, 96) })
+      using (var service = new MediaServiceComponent())
+      using (var property = new MediaPropertyComponent { MediaService = service })
+      using (var view = new FrameViewControl { Dock = DockStyle.Fill, AsynRefresh = false, BackColor = Color.Black }) {
+        view.MediaService = service;
+        view.MediaProperty = property;
+        form.Controls.Add(view);
+        form.Show();
+        Assert.True(service.OpenFromPath(file));
+        Assert.Same(service.Media, view.Media);
+        Assert.Equal(file, view.MediaFileName);
+        Bitmap first = Shot(view);
+        // testsrc's colour bars fill the middle of the view
+        Color c = first.GetPixel(view.Width / 2, view.Height / 2);
+        Assert.True(c.R + c.G + c.B > 100, c.ToString());
+        // another media time shows another frame (testsrc counts its frames)
+        property.MediaTimeCode = TimeCode.From(20, property.FrameRate);
+        Bitmap later = Shot(view);
+        Assert.True(Differing(first, later) > 0);
+        property.MediaTimeCode = TimeCode.From(0, property.FrameRate);
+        Assert.Equal(0, Differing(first, Shot(view)));
+      }
+    }
+
     [Fact]
     public void TimeCodeViewShowsAndSetsTheMediaTime() {
       string file = MakeClip("32x24");

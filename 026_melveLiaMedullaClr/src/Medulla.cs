@@ -988,7 +988,7 @@ public partial class Medulla
     /// </summary>
     public static double GetDoubleClickTime()
     {
-        return (double)NativeMethods.GetDoubleClickTime() * 0.001;
+        return (double)System.Windows.Forms.SystemInformation.DoubleClickTime * 0.001;
     }
 
     /// <summary>

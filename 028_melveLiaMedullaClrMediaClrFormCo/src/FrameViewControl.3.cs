@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Collections.Specialized;
+using System.Diagnostics;
 using System.Text;
 using System.Collections.Generic;
 using System.IO;

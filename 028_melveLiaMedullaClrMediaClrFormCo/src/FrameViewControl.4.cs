@@ -21,35 +21,6 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
     public partial class FrameViewControl : UserControl, ISupportInitialize, IAppKeyCodeHandler
     {
         /// <summary>
-        /// Bit flags that select verbose log output. Each is tested with a mask, as done below.
-        /// </summary>
-        [Flags]
-        public enum VerboseFlagsType
-        {
-            PlayStat = 1,
-            PaintFrame = 2,
-            UpdatePlaybackTimeResult = 8,
-            AddFramePushDropFrame = 16,
-            AddFramePushSkipped = 32,
-            ResetPlayTimer = 64,
-            AddFrameAccepted = 128,
-            AddFrameDropOut = 256,
-            AddFrameSyncDrop = 512,
-            AddFrameDropExceed10 = 1024,
-            /// <summary>
-            /// Adding distinct single bits gives the same value as OR-ing them.
-            /// </summary>
-            AddFrameAll = AddFrameAccepted + AddFrameDropOut + AddFrameSyncDrop + AddFrameDropExceed10 + AddFramePushDropFrame
-            + AddFramePushSkipped,
-            RemoveUglyFrame = 2048,
-            DrawBitmap = 4096,
-            /// <summary>
-            /// Covers the low 20 bits, which include every defined flag.
-            /// </summary>
-            All = 0xFFFFF
-        }
-
-        /// <summary>
         /// Paints one dequeued playback frame on the trigger thread, through DX graphics when given
         /// and otherwise through the HDC. Returns true only when a blit was made. displayOption is
         /// replaced only when frame info could be read.

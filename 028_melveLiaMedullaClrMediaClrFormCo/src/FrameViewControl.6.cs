@@ -1092,7 +1092,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         public enum InvalidateModeType
         {
             NewRenderFrame,
-            CacheRenderFrame
+            CacheRenderFrame,
+            Force
         }
 
         [ FlagsAttribute ]

@@ -8,7 +8,7 @@ using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
 using System.Threading;
-using MedullaMedia;
+using static melveLia.MedullaClr.MediaClr.MedullaMedia;
 using System.Runtime.CompilerServices;
 
 namespace melveLia.MedullaClr.MediaClr.FormControls

@@ -160,7 +160,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		/// Adds a clip for each media file that opens (a repeated name only when identical names
 		/// are allowed) and makes the first one added the caret clip. The clips added are returned.
 		/// </summary>
-		public MediaClip[] AddMediaRange(string[] fileNames)
+		public MediaClip[] AddMediaRange(IEnumerable<string> fileNames)
 		{
 			List<MediaClip> added = new List<MediaClip>();
 			foreach (string fileName in fileNames)

@@ -22,6 +22,10 @@ namespace melveLia.MedullaClr.MediaClr
             None           = 0,
             OnlyTopField   = 1,
             OnlyBottomField= 2,
+            TopField       = OnlyTopField,
+            BottomField    = OnlyBottomField,
+            Field1         = OnlyTopField,
+            Frame          = None,
         }
 
         public static global::System.Guid CLSID_MediaTranscoder;
