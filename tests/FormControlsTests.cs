@@ -266,6 +266,34 @@ namespace Games.Tests {
       }
     }
 
+    static void Collect(ToolStripItemCollection items, Dictionary<string, ToolStripMenuItem> found) {
+      foreach (ToolStripItem item in items) {
+        var menuItem = item as ToolStripMenuItem;
+        if (menuItem == null) continue;
+        found[menuItem.Name] = menuItem;
+        Collect(menuItem.DropDownItems, found);
+      }
+    }
+
+    [Fact]
+    public void FrameViewMenuFollowsAndSetsTheViewsFieldsAndRenderSizes() {
+      using (var view = new FrameViewControl())
+      using (var menu = new FrameViewOptionMenuComponent { FrameView = view }) {
+        var items = new Dictionary<string, ToolStripMenuItem>();
+        Collect(view.ContextMenuStrip.Items, items);
+        view.DisplayFieldType = MedullaMedia.DeinterlaceModeType.OnlyBottomField;
+        Assert.True(items["bottomFieldToolStripMenuItem"].Checked);
+        Assert.False(items["topFieldToolStripMenuItem"].Checked);
+        items["frameToolStripMenuItem"].PerformClick();
+        Assert.Equal(MedullaMedia.DeinterlaceModeType.None, view.DisplayFieldType);
+        Assert.True(items["frameToolStripMenuItem"].Checked);
+        items["playbackSize13ToolStripMenuItem"].PerformClick();
+        Assert.Equal(1f / 3, view.MaximumPlaybackRenderScale, 4);
+        menu.FrameView = null;
+        Assert.Null(view.ContextMenuStrip);
+      }
+    }
+
     [Fact]
     public void TimeCodeViewShowsAndSetsTheMediaTime() {
       string file = MakeClip("32x24");
