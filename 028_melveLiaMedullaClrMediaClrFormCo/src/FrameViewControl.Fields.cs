@@ -311,7 +311,22 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         SmartMetric Metric;
         VideoStreamInfo VideoStreamInf;
         MediaDisplayClr MediaDisplay;
-        TimeBounds PlayTimeBounds;
+        TimeBounds mPlayTimeBounds;
+        /// <summary>
+        /// The range playback runs in: from its start to its last frame.
+        /// </summary>
+        TimeBounds PlayTimeBounds
+        {
+            get { return mPlayTimeBounds; }
+            set
+            {
+                mPlayTimeBounds = value;
+                TimeCode end = value.Start + value.Duration;
+                PlaybackStartTimeCode = value.Start;
+                PlaybackLastTimeCode = new TimeCode(end.Value - end.Step, end.Step, end.Scale);
+                PlaybackDurationTime = value.Duration.Time;
+            }
+        }
 
         #endregion
 
