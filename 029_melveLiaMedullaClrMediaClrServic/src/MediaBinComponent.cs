@@ -160,7 +160,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		/// Adds a clip for each media file that opens (a repeated name only when identical names
 		/// are allowed) and makes the first one added the caret clip. The clips added are returned.
 		/// </summary>
-		public MediaClip[] AddMediaRange(string[] fileNames)
+		public MediaClip[] AddMediaRange(IEnumerable<string> fileNames)
 		{
 			List<MediaClip> added = new List<MediaClip>();
 			foreach (string fileName in fileNames)
@@ -190,6 +190,22 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		public void RemoveSelectedClips()
 		{
 			mBinClips.RemoveRange(mSelectedClips.ToArray());
+			Touch();
+		}
+
+		/// <summary>
+		/// Puts a copy of the caret clip, as a clip of its own, right after it; makeCaret makes the
+		/// copy the caret clip.
+		/// </summary>
+		public void DuplicateCaretClip(bool makeCaret)
+		{
+			if (mCaretClip == null)
+				return;
+			MediaClip copy = mCaretClip.Clone();
+			copy.ForceOverwriteGID(Guid.NewGuid());
+			mBinClips.Insert(mBinClips.IndexOf(mCaretClip) + 1, copy);
+			if (makeCaret)
+				CaretClip = copy;
 			Touch();
 		}
 
