@@ -17,7 +17,7 @@ namespace DirectShowLib.Conversion
         /// </summary>
         /// <param name="err">The ConversionError that is meant.</param>
         /// <returns>The Message of the received Error.</returns>
-        public static string GetErrorText(ConversionError err)
+        public static string GetErrorText(this ConversionError err)
         {
             // The resource key is "Error_" plus the enum member name, so renaming a
             // ConversionError member silently drops its translated text.
@@ -35,7 +35,7 @@ namespace DirectShowLib.Conversion
         /// </summary>
         /// <param name="e">The enlisted ConversionException.</param>
         /// <returns>The reenlisted ConversionException.</returns>
-        public static ConversionException Forward(ConversionException e)
+        public static ConversionException Forward(this ConversionException e)
         {
             // The original exception becomes the InnerException while its message and Error are
             // carried over, so the stack trace of the first throw is kept.
@@ -47,7 +47,7 @@ namespace DirectShowLib.Conversion
         /// </summary>
         /// <param name="e">The enlisted Exception.</param>
         /// <returns>The new generated ConversionException.</returns>
-        public static ConversionException Forward(Exception e)
+        public static ConversionException Forward(this Exception e)
         {
             // Any non-conversion exception is tagged ConversionError.Unknown and keeps its own
             // message and the exception itself as inner exception.

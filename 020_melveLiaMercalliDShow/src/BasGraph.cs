@@ -346,9 +346,9 @@ namespace melveLia.Mercalli.DShow
                 {
                     case FieldOrderMode.Auto:
                         break;
-                    case FieldOrderMode.BottomFirst:
+                    case FieldOrderMode.WeavedEvenFieldFirst:
                         return true;
-                    case FieldOrderMode.TopFirst:
+                    case FieldOrderMode.WeavedOddFieldFirst:
                         return true;
                     case FieldOrderMode.Progessive:
                         return false;
@@ -632,7 +632,7 @@ namespace melveLia.Mercalli.DShow
             int hr = IGraphBuilder.SetDefaultSyncSource();
             if (hr < 0)
             {
-                Observer.Default.WriteEventForHR(ObserverInterest.Negative, null, hr, "SetDefaultSyncSource()");
+                Observer.Default.WriteEventForHR(ObserverInterest.Warning, null, hr, "SetDefaultSyncSource()");
             }
         }
         public void SetUnsyncSource()
@@ -641,7 +641,7 @@ namespace melveLia.Mercalli.DShow
             int hr = IMediaFilter.SetSyncSource(null);
             if (hr < 0)
             {
-                Observer.Default.WriteEventForHR(ObserverInterest.Negative, null, hr, "SetSyncSource(null)");
+                Observer.Default.WriteEventForHR(ObserverInterest.Warning, null, hr, "SetSyncSource(null)");
             }
         }
         #endregion

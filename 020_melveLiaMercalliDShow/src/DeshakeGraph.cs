@@ -39,7 +39,7 @@ namespace melveLia.Mercalli.DShow
                 deshakeGraph.IMediaPosition.put_PrerollTime(0);
                 deshakeGraph.EnableTimingAndAudio();
 
-                hr = deshakeGraph.Mercalli.put_WorkMode(dsc.Bypass ? WorkModeType.Bypass : WorkModeType.Active);
+                hr = deshakeGraph.Mercalli.put_WorkMode(dsc.Bypass ? WorkModeType.Bypass : WorkModeType.Preview);
                 if (hr < 0)
                 {
                     // Dispose runs twice on this path, once here and once in the catch, which is

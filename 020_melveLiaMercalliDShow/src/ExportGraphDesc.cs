@@ -126,7 +126,7 @@ namespace melveLia.Mercalli.DShow
 
 			// A failing HRESULT throws before any encoder setting is touched, so a bypass change
 			// that fails leaves the field order and aspect ratio unchanged.
-			hr = Mercalli.put_WorkMode(dsc.Bypass ? WorkModeType.Bypass : WorkModeType.FrameByFrame);
+			hr = Mercalli.put_WorkMode(dsc.Bypass ? WorkModeType.Bypass : WorkModeType.Export);
 			DsError.ThrowExceptionForHR(hr);
 
 			EncodeGraphBuilder.Settings.AspectRatio = dsc.PixelAspectRatio;
@@ -142,11 +142,11 @@ namespace melveLia.Mercalli.DShow
 			// even first and the reverse. Do not "straighten" this mapping without checking the
 			// encoder's field numbering.
 			case FieldOrderMode.WeavedOddFieldFirst:
-				EncodeGraphBuilder.Settings.FieldOrder = DirectShowLib.Conversion.FieldOrderMode.WeavedEvenFieldFirst;
+				EncodeGraphBuilder.Settings.FieldOrder = DirectShowLib.Conversion.FieldOrderMode.Even;
 				break;
 
 			case FieldOrderMode.WeavedEvenFieldFirst:
-				EncodeGraphBuilder.Settings.FieldOrder = DirectShowLib.Conversion.FieldOrderMode.WeavedOddFieldFirst;
+				EncodeGraphBuilder.Settings.FieldOrder = DirectShowLib.Conversion.FieldOrderMode.Odd;
 				break;
 			} // switch (dsc.FieldOrder)
 		} // public void Update(ExportGraphDesc dsc)

@@ -476,7 +476,15 @@ namespace melveLia.Mercalli.DShow
             {
                 //---MercalliFilter----
 
-                CreateMercalliFilter(mercalliFilterClass, out mMercalliObject);
+                try
+                {
+                    CreateMercalliFilter(mercalliFilterClass, out mMercalliObject);
+                }
+                catch (DllNotFoundException)
+                {
+                    // Without the filter's library the class is looked up where DirectShow finds its filters.
+                    mMercalliObject = DirectShowLib.DsUtils.CreateObjectFromClsid(mercalliFilterClass);
+                }
                 if (mMercalliObject != null)
                 {
                     melveLia.Mercalli.DShow.IMercalliBaseFilter filter = (melveLia.Mercalli.DShow.IMercalliBaseFilter)mMercalliObject;

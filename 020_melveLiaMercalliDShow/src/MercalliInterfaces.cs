@@ -24,7 +24,8 @@ public enum WorkModeType
   	Unknown, //!< unknown work mode
   	Scanning, //!< scan/analysis mode
   	Preview, //!< preview
-  	Export //!< export the transform
+  	Export, //!< export the transform
+  	Bypass //!< pass frames on untouched
 };
 
 /// <summary>

@@ -1439,10 +1439,10 @@ namespace melveLia.Mercalli.DShow
                             if (ReallyCancelAnalysis)
                             {
                                 System.Diagnostics.Trace.WriteLine("Cancel analysing!");
-                                Observer.Default.WriteEvent(ObserverInterest.Info, null, "Workflow Cancel Analysis");
+                                Observer.Default.WriteEvent(ObserverInterest.Information, null, "Workflow Cancel Analysis");
                                 Cancled = true;
                                 Analysis.Stop();
-                                Status = WorkflowStatus.Cancled;
+                                Status = WorkflowStatus.AnalysisCancled;
                             }
                             else
                             {
@@ -1455,10 +1455,10 @@ namespace melveLia.Mercalli.DShow
                         if ((Export != null) && Export.Running)
                         {
                             System.Diagnostics.Trace.WriteLine("Cancel exporting!");
-                            Observer.Default.WriteEvent(ObserverInterest.Info, null, "Workflow Cancel Export");
+                            Observer.Default.WriteEvent(ObserverInterest.Information, null, "Workflow Cancel Export");
                             Cancled = true;
                             Export.Stop();
-                            Status = WorkflowStatus.ExportCanceld;
+                            Status = WorkflowStatus.ExportCancled;
                             PerformExportCancelAction();
                         }
                         break;

@@ -294,7 +294,7 @@ namespace DirectShowLib
         {
             get
             {
-                if (writtenPosition >= 0) return completed ? Duration : Math.Min(writtenPosition, Duration);
+                if (writtenPosition >= 0) return completed ? Duration : Math.Min(writtenPosition, Duration - 1);
                 long stop = stopPosition >= 0 ? Math.Min(stopPosition, Duration) : Duration;
                 long pos = startPosition + (long)(clock.Elapsed.Ticks * rate);
                 return Math.Max(0, Math.Min(pos, stop));

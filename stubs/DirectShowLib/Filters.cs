@@ -616,9 +616,25 @@ namespace DirectShowLib
             return f;
         }
 
+        /// <summary>A catalogued filter, else a filter class of a loaded assembly registered under that class id (never picked by intelligent connect).</summary>
         internal static Entry Find(Guid clsid)
         {
-            return Entries.Find(e => e.Clsid == clsid);
+            Entry found = Entries.Find(e => e.Clsid == clsid);
+            if (found != null || clsid == Guid.Empty) return found;
+            foreach (System.Reflection.Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                if (a.IsDynamic || a == typeof(FilterCatalog).Assembly) continue;
+                Type[] types;
+                try { types = a.GetTypes(); } catch (System.Reflection.ReflectionTypeLoadException ex) { types = ex.Types; }
+                foreach (Type t in types)
+                {
+                    if (t == null || !t.IsSubclassOf(typeof(StandInFilter)) || t.IsAbstract || t.GUID != clsid || t.GetConstructor(Type.EmptyTypes) == null) continue;
+                    found = Add(t.Name, clsid, () => (StandInFilter)Activator.CreateInstance(t));
+                    found.Merit = Merit.DoNotUse;
+                    return found;
+                }
+            }
+            return null;
         }
 
         internal static Entry Find(string name)

@@ -1,0 +1,293 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using DirectShowLib.Conversion;
+using DirectShowLib.Conversion.Export;
+
+namespace melveLia.Mercalli.DShow
+{
+    /// <summary>
+    /// Writes the stabilised clip: an export graph decodes the clip through the Mercalli filter and
+    /// the selected exporter's graph builder encodes it into the export file. A timer follows the
+    /// writing and ends it at the stop time.
+    /// </summary>
+    public class ExportComponent : Component
+    {
+        private System.ComponentModel.IContainer components;
+        private System.Windows.Forms.Timer progressTimer;
+        private bool mRunning;
+        private string mSourceFileName;
+        private string mExportFileName;
+        private Exporter mSelectedExporter;
+        private ExporterList mAvailableExporters;
+
+        public ExportComponent()
+        {
+            InitializeComponent();
+        }
+
+        public ExportComponent(IContainer container)
+        {
+            container.Add(this);
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.progressTimer = new System.Windows.Forms.Timer(this.components);
+            this.progressTimer.Interval = 250;
+            this.progressTimer.Tick += new EventHandler(this.progressTimer_Tick);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                CloseMedia();
+                if (components != null)
+                    components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Events
+        public event EventHandler ExportAbleChanged;
+        public event EventHandler ExportDscChanged;
+        public event EventHandler RunningChanged;
+        public event EventHandler GraphChanged;
+        public event EventHandler SourceFileNameChanged;
+        public event EventHandler AvailableExportersChanged;
+        public event EventHandler SelectedExporterChanged;
+
+        private void Raise(EventHandler handler)
+        {
+            if (handler != null)
+                handler(this, EventArgs.Empty);
+        }
+        #endregion
+
+        #region Properties
+        [Category("Linking")]
+        public FilterGraphComponent FilterGraphComponent { get; set; }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public ExportGraph Graph { get; private set; }
+
+        /// <summary>The selected exporter's graph builder for the open graph, else null.</summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public ExportGraphBuilder ExportGraphBuilder { get; private set; }
+
+        [Browsable(false)]
+        public bool ExportGraphAvailable
+        {
+            get { return Graph != null && ExportGraphBuilder != null && ExportGraphBuilder.GraphStatus != ProductionStatus.Error; }
+        }
+
+        [Browsable(false)]
+        public bool Running
+        {
+            get { return mRunning; }
+            private set
+            {
+                if (mRunning != value)
+                {
+                    mRunning = value;
+                    Raise(RunningChanged);
+                }
+            }
+        }
+
+        [Browsable(false)]
+        public string SourceFileName
+        {
+            get { return mSourceFileName; }
+            private set
+            {
+                if (mSourceFileName != value)
+                {
+                    mSourceFileName = value;
+                    Raise(SourceFileNameChanged);
+                }
+            }
+        }
+
+        /// <summary>The file written; a change rebuilds the open export graph.</summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public string ExportFileName
+        {
+            get { return mExportFileName; }
+            set
+            {
+                if (mExportFileName != value)
+                {
+                    mExportFileName = value;
+                    UpdateExportGraph();
+                }
+            }
+        }
+
+        /// <summary>The exporters this machine can create.</summary>
+        [Browsable(false)]
+        public ExporterList AvailableExporters
+        {
+            get
+            {
+                if (mAvailableExporters == null)
+                {
+                    mAvailableExporters = new ExporterList();
+                    foreach (Exporter ex in ExportConfiguration.AvailableExpoters)
+                    {
+                        if (ex.Creatable)
+                            mAvailableExporters.Add(ex);
+                    }
+                    Raise(AvailableExportersChanged);
+                }
+                return mAvailableExporters;
+            }
+        }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Exporter SelectedExporter
+        {
+            get
+            {
+                if (mSelectedExporter == null && AvailableExporters.Count > 0)
+                    mSelectedExporter = AvailableExporters[0];
+                return mSelectedExporter;
+            }
+            set
+            {
+                if (mSelectedExporter != value)
+                {
+                    mSelectedExporter = value;
+                    Raise(SelectedExporterChanged);
+                    if (!string.IsNullOrEmpty(mExportFileName) && value != null)
+                        mExportFileName = Path.ChangeExtension(mExportFileName, value.Suffix);
+                    UpdateExportGraph();
+                }
+            }
+        }
+        #endregion
+
+        #region Methods
+        /// <summary>The export file proposed for a clip: beside it, "_stabilized" added, with the exporter's suffix.</summary>
+        public string GetExportFileName(string sourceFileName)
+        {
+            if (string.IsNullOrEmpty(sourceFileName))
+                return "";
+            string suffix = SelectedExporter == null ? "avi" : SelectedExporter.Suffix;
+            return Path.Combine(Path.GetDirectoryName(sourceFileName), Path.GetFileNameWithoutExtension(sourceFileName) + "_stabilized." + suffix);
+        }
+
+        public void OpenMedia(string fileName)
+        {
+            CloseMedia();
+            if (FilterGraphComponent == null)
+                throw new NullReferenceException("FilterGraphComponent");
+            SourceFileName = fileName;
+            if (string.IsNullOrEmpty(mExportFileName))
+                mExportFileName = GetExportFileName(fileName);
+            Graph = ExportGraph.FromMedia(FilterGraphComponent, fileName);
+            Graph.FileName = fileName;
+            Raise(GraphChanged);
+            UpdateExportGraph();
+        }
+
+        public void CloseMedia()
+        {
+            if (Running)
+                Stop();
+            DisposeExportGraphBuilder();
+            if (Graph == null)
+                return;
+            Graph.Dispose();
+            Graph = null;
+            if (FilterGraphComponent != null)
+                FilterGraphComponent.Close();
+            Raise(GraphChanged);
+            Raise(ExportAbleChanged);
+        }
+
+        public void SetStartStopTime(decimal startTime, decimal stopTime)
+        {
+            if (Graph != null)
+                Graph.SetStartStopTime(startTime, stopTime);
+        }
+
+        /// <summary>True when the export file is new, or its owner agrees to replace it.</summary>
+        public bool CheckOverwrite()
+        {
+            if (string.IsNullOrEmpty(ExportFileName) || !File.Exists(ExportFileName))
+                return true;
+            return MessageBox.Show(ExportFileName, "Overwrite?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+        }
+
+        public void Start()
+        {
+            if (!ExportGraphAvailable)
+                throw new InvalidOperationException("No export graph");
+            DirectShowLib.DsError.ThrowExceptionForHR(Graph.Run());
+            Running = true;
+            progressTimer.Start();
+        }
+
+        public void Stop()
+        {
+            progressTimer.Stop();
+            if (Graph != null)
+                Graph.Stop();
+            Running = false;
+        }
+
+        /// <summary>Builds the encode part for the selected exporter and file, from the open graph's format.</summary>
+        private void UpdateExportGraph()
+        {
+            if (Graph == null || Running)
+                return;
+            DisposeExportGraphBuilder();
+            if (SelectedExporter != null && !string.IsNullOrEmpty(ExportFileName))
+            {
+                ExportGraphDesc dsc = new ExportGraphDesc();
+                dsc.OutputFileName = ExportFileName;
+                dsc.Exporter = SelectedExporter;
+                dsc.VideoSize = Graph.PixelVideoSize;
+                dsc.DisplaySize = Graph.DisplayVideoSize;
+                dsc.FrameRate = Graph.Fps;
+                dsc.PixelAspectRatio = Graph.PixelAspectRatio;
+                dsc.FieldOrder = Graph.FieldOrder;
+                Graph.Update(dsc);
+                ExportGraphBuilder = SelectedExporter.FileWriterGraphBuilder(Graph.EncodeGraphBuilder, ExportFileName);
+                ExportGraphBuilder.BuildGraph(true);
+                Trace.WriteLine("Export graph " + ExportGraphBuilder.GraphStatus + ": " + ExportGraphBuilder.LastErrorText);
+            }
+            Raise(ExportDscChanged);
+            Raise(ExportAbleChanged);
+        }
+
+        private void DisposeExportGraphBuilder()
+        {
+            if (ExportGraphBuilder != null)
+            {
+                ExportGraphBuilder.Dispose();
+                ExportGraphBuilder = null;
+            }
+        }
+
+        private void progressTimer_Tick(object sender, EventArgs e)
+        {
+            if (Running && Graph != null && Graph.CurrentTime >= Graph.StopTime)
+            {
+                Trace.WriteLine("Export finished: " + ExportFileName);
+                Stop();
+            }
+        }
+        #endregion
+    }
+}
