@@ -89,5 +89,34 @@ namespace Games.Tests {
         Assert.False(w.Deshake.DeshakeDesc.Bypass);
       }
     }
+    [Fact]
+    public void WorkflowExportsTheClipThroughTheFilterIntoTheSelectedFormat() {
+      string clip = MakeClip(".mp4");
+      using (var w = new Workflow()) {
+        w.Flow.OpenMedia(clip);
+        w.Export.SelectedExporter = w.Export.AvailableExporters.Find(e => e.Suffix == "avi");
+        w.Export.ExportFileName = Path.ChangeExtension(clip, ".export.avi");
+
+        w.Flow.PerformAndStartExport();
+        Assert.Equal(WorkflowStatus.Export, w.Flow.Status);
+        Assert.True(w.Export.ExportGraphAvailable);
+        Assert.True(w.Export.Running);
+        PumpUntil(() => !w.Export.Running, 20);
+
+        Assert.False(w.Export.Running);
+        var probe = Process.Start(new ProcessStartInfo("ffprobe", "-v error -show_entries stream=codec_type,width -of csv=p=0 " + w.Export.ExportFileName) { UseShellExecute = false, RedirectStandardOutput = true });
+        string streams = probe.StandardOutput.ReadToEnd().Trim();
+        probe.WaitForExit();
+        Assert.Equal("video,160", streams);
+      }
+    }
+
+    [Fact]
+    public void ViewRotationTurnsByQuarters() {
+      Assert.Equal(ViewRotation.Deg_90, TransformComponent.Turn(ViewRotation.Deg_0, 1));
+      Assert.Equal(ViewRotation.Deg_0, TransformComponent.Turn(ViewRotation.Deg_270, 1));
+      Assert.Equal(ViewRotation.Deg_270, TransformComponent.Turn(ViewRotation.Deg_0, 3));
+      Assert.Equal(ViewRotation.Deg_270, TransformComponent.Turn(ViewRotation.Undef, 3));
+    }
   }
 }

@@ -114,10 +114,10 @@ namespace melveLia.Mercalli.DShow
             Open(fileName, true, AudioEnabled);
         }
 
-        /// <summary>Decodes the file through the Mercalli filter and hands the results to an encode graph as its sources.</summary>
+        /// <summary>Renders the file through the Mercalli filter, then hands the filters before the renderers to an encode graph as its sources.</summary>
         public void OpenExport(string fileName)
         {
-            Open(fileName, false, false);
+            Open(fileName, true, AudioEnabled);
             EncodeGraphBuilder = new EncodeGraphBuilder(GraphBuilder);
             EncodeGraphBuilder.SetVideoSourceFilter(RenderGraphBuilder.VideoResultFilter, false);
             if (AudioEnabled && RenderGraphBuilder.AudioResultFilter != null)
