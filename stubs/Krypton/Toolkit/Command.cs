@@ -83,6 +83,10 @@ namespace ComponentFactory.Krypton.Toolkit
     {
     }
 
+    public class ButtonSpecHeaderGroup : ButtonSpec
+    {
+    }
+
     public class ButtonSpecCollection : TypedCollection<ButtonSpec>
     {
     }
@@ -117,6 +121,9 @@ namespace ComponentFactory.Krypton.Toolkit
         public ColorDepth ColorDepth { get { return GetCoreColorDepth(); } set { SetCoreColorDepth(value); } }
         /// <summary>The time (seconds) of the animation frame the images show.</summary>
         public decimal Time { get; set; }
+
+        /// <summary>Whether the images are animation frames (taken at Time).</summary>
+        public bool Animated { get; set; }
         public virtual bool CanAnimate { get { return false; } }
         public virtual decimal PreferedFrameRate { get { return 25m; } }
         public virtual decimal PreferedDuration { get { return 0m; } }
@@ -131,7 +138,11 @@ namespace ComponentFactory.Krypton.Toolkit
         protected abstract Size GetCoreImageSize();
         protected abstract void SetCoreImageSize(Size size);
 
+        /// <summary>Raised when the images change.</summary>
+        public event EventHandler ImageChanged;
+
         protected virtual void OnFormatChanged(EventArgs e) { FormatChanged?.Invoke(this, e); }
+        protected virtual void OnImageChanged(EventArgs e) { ImageChanged?.Invoke(this, e); }
     }
 
     /// <summary>
@@ -144,8 +155,6 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public KryptonTrackingController() { }
         public KryptonTrackingController(IContainer container) { container.Add(this); }
-
-        public bool IsTracking { get { return mActive == this; } }
 
         /// <summary>Opens the tracking of this controller, closing any other one first.</summary>
         public void OpenTracking()
@@ -242,7 +251,6 @@ namespace ComponentFactory.Krypton.Toolkit
         {
             mRedirector = redirector;
             mContent = content;
-            DoubleBuffered = true;
         }
 
         public CloseReasonMode CloseReason { get; set; }

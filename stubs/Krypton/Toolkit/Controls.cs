@@ -10,6 +10,8 @@ namespace ComponentFactory.Krypton.Toolkit
 {
     public class KryptonForm : Form
     {
+        public bool AllowFormChrome { get; set; } = true;
+        public PaletteDouble StateCommon { get; } = new PaletteDouble();
     }
 
     public class KryptonPanel : Panel, ISupportInitialize
@@ -87,14 +89,24 @@ namespace ComponentFactory.Krypton.Toolkit
         public IPalette Palette { get; set; }
         public PaletteMode PaletteMode { get; set; }
 
+        /// <summary>The command the button runs; the button takes its enabled state and text.</summary>
         public KryptonCommand KryptonCommand
         {
             get { return mCommand; }
             set
             {
+                if (mCommand != null) mCommand.PropertyChanged -= Command_PropertyChanged;
                 mCommand = value;
-                if (value != null) { Enabled = value.Enabled; if (!string.IsNullOrEmpty(value.Text)) Text = value.Text; }
+                if (mCommand != null) mCommand.PropertyChanged += Command_PropertyChanged;
+                Command_PropertyChanged(this, null);
             }
+        }
+
+        private void Command_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (mCommand == null) return;
+            Enabled = mCommand.Enabled;
+            if (!string.IsNullOrEmpty(mCommand.Text)) Text = mCommand.Text;
         }
 
         protected override void OnClick(EventArgs e)
@@ -354,17 +366,52 @@ namespace ComponentFactory.Krypton.Toolkit
     /// <summary>A header bar: heading and description text with its button specs.</summary>
     public class KryptonHeader : Label
     {
-        public KryptonHeader() { Values = new HeaderValues(this); Dock = DockStyle.Top; }
+        public KryptonHeader()
+        {
+            Values = new HeaderValues(this);
+            ButtonSpecs.Inserted += delegate { ShowButtonSpecs(); };
+            ButtonSpecs.Removed += delegate { ShowButtonSpecs(); };
+            ButtonSpecs.Cleared += delegate { ShowButtonSpecs(); };
+        }
+
         public HeaderValues Values { get; private set; }
         public HeaderStyle HeaderStyle { get; set; } = HeaderStyle.Primary;
         public bool AllowButtonSpecToolTips { get; set; }
         public ButtonSpecCollection ButtonSpecs { get; } = new ButtonSpecCollection();
+
+        /// <summary>Shows a button at the right for each visible button spec; a click clicks the spec.</summary>
+        private void ShowButtonSpecs()
+        {
+            Controls.Clear();
+            foreach (ButtonSpec spec in ButtonSpecs)
+            {
+                if (!spec.Visible) continue;
+                ButtonSpec s = spec;
+                s.Owner = this;
+                Button b = new Button { Dock = DockStyle.Right, Width = Height, Image = spec.Image, Text = spec.Image != null ? "" : spec.Text ?? Glyph(spec.Type) };
+                b.Click += delegate { s.PerformClick(); ShowButtonSpecs(); };
+                Controls.Add(b);
+            }
+        }
+
+        private static string Glyph(PaletteButtonSpecStyle type)
+        {
+            switch (type)
+            {
+                case PaletteButtonSpecStyle.ArrowUp: return "\u25B2";
+                case PaletteButtonSpecStyle.ArrowDown: return "\u25BC";
+                case PaletteButtonSpecStyle.ArrowLeft: return "\u25C0";
+                case PaletteButtonSpecStyle.ArrowRight: return "\u25B6";
+                case PaletteButtonSpecStyle.Close: return "\u00D7";
+                default: return "\u25BE";
+            }
+        }
     }
 
     /// <summary>A group with a primary and a secondary header around its panel; it collapses to its header.</summary>
     public class KryptonHeaderGroup : Panel, ISupportInitialize
     {
-        private readonly KryptonHeader mPrimary = new KryptonHeader();
+        private readonly KryptonHeader mPrimary = new KryptonHeader { Dock = DockStyle.Top };
         private readonly KryptonHeader mSecondary = new KryptonHeader { Dock = DockStyle.Bottom, HeaderStyle = HeaderStyle.Secondary };
         private bool mCollapsed;
         private int mExpandedHeight;
@@ -447,13 +494,19 @@ namespace ComponentFactory.Krypton.Toolkit
     /// <summary>A context menu item that shows a control.</summary>
     public class KryptonToolStripControlHost : KryptonContextMenuItemBase
     {
+        private IContextMenuProvider mProvider;
+
         public KryptonToolStripControlHost(Control c) { Control = c; }
         public Control Control { get; private set; }
         public bool DrawBorder { get; set; } = true;
         public bool DrawBackground { get; set; } = true;
 
+        /// <summary>Closes the menu that shows this item.</summary>
+        public void Close() { mProvider?.Close(); }
+
         public override ViewBase GenerateView(IContextMenuProvider provider, object parent, ViewLayoutStack columns, bool standardStyle, bool imageColumn)
         {
+            mProvider = provider;
             return View(new ToolStripControlHost(Control));
         }
     }
