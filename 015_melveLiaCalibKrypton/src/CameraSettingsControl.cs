@@ -1371,7 +1371,9 @@ namespace melveLia.Calib.Krypton
 		{
 			Normal,
 			Hover,
-			Edit
+			Edit,
+			None = Normal,
+			Focus = Edit
 		}
 		#endregion
     }

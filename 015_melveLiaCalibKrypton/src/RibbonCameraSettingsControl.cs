@@ -7,6 +7,8 @@ using melveLia.SDK.CameraCalibrationClr.Service;
 using melveLia.MedullaClr;
 
 namespace melveLia.Calib.Krypton {
+    using Medulla = melveLia.MedullaClr.Medulla;
+
     public partial class RibbonCameraSettingsControl : UserControl {
 
         #region management of linked components

@@ -74,7 +74,7 @@ namespace ComponentFactory.Krypton.Toolkit
     }
 
     /// <summary>A push button whose click also runs its KryptonCommand.</summary>
-    public class KryptonButton : Button
+    public partial class KryptonButton : Button
     {
         private KryptonCommand mCommand;
 
