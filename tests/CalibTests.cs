@@ -142,7 +142,7 @@ namespace Games.Tests {
         clips.Clips.Remove(clips.CaretClip);
         Assert.Null(clips.CaretClip);
         Assert.Equal(new[] { b }, clips.SelectedClips.Select(c => c.FileName).ToArray());
-        Assert.Equal(1, export.Clips.Count);
+        Assert.Single(export.Clips);
 
         export.Clips[0].VideoStreamInf = new VideoStreamInfo();
         export.Start();
@@ -185,9 +185,9 @@ namespace Games.Tests {
         Click(ruler, 108);                               // the middle: one second
         Assert.Equal(1.0, property.MediaTime, 2);
         Assert.Equal("00:00:01:00", edit.Text);
-        Click(ruler, 8, 58);                             // the cut-in bob, dragged to 0.5 s
-        Assert.Equal(0.5, property.MediaCutInTime, 2);
-        Assert.Equal(0.5, ruler.CutIn.Time, 2);
+        Click(ruler, 8, 56);                             // the cut-in bob, dragged to 0.48 s
+        Assert.Equal(0.48, property.MediaCutInTime, 2);
+        Assert.Equal(0.48, ruler.CutIn.Time, 2);
 
         edit.Text = "00:00:01:12";
         edit.ApplyText();
