@@ -289,8 +289,8 @@ namespace melveLia.Calib.Krypton {
 				m1.Scale(1, (float)CornerHistoData.Resolution.Height/(float)CornerHistoData.Resolution.Width, 1, Matrix4Order.Prepend);
 
 				m2.Multiply(m1, Matrix4Order.Append);
-				m2.Translate(-0.5f*CornerHistoData.Resolution.Width, -0.5f*CornerHistoData.Resolution.Height, -4f);
-				m2.Scale(2.0f/CornerHistoData.Resolution.Width, 2.0f/CornerHistoData.Resolution.Height, 1, Matrix4Order.Prepend);
+				m2.Translate(-0.5f*CornerHistoData.Resolution.Width, -0.5f*CornerHistoData.Resolution.Height, -4f, Matrix4Order.Prepend);
+				m2.Scale(2.0f/CornerHistoData.Resolution.Width, 2.0f/CornerHistoData.Resolution.Height, 1, Matrix4Order.Append);
 
 				ArtlessConture3D ct1 = new ArtlessConture3D(Color.FromArgb(110, Color.Blue));
 				ArtlessConture3D ct2 = new ArtlessConture3D(Color.FromArgb(30, Color.BlueViolet));
