@@ -210,6 +210,21 @@ namespace Games.Tests {
     }
 
     [Fact]
+    public void ExportTranscoderWritesTheCutClip() {
+      string source = MakeClip("32x24");
+      string target = Path.ChangeExtension(source, ".out.mp4");
+      using (var t = new melveLia.MedullaClr.MediaClr.SDKClr.CameraCalibrationClr.CalibExportTranscoder(Lens("Wide"), Guid.Empty, MediaTranscodeProfile.Medium) {
+        SourceFileName = source, TargetFileName = target, CutIn = TimeCode.Disabled, CutOut = TimeCode.From(25, FrameRate.From(25, 1)) }) {
+        Assert.True(t.Begin());
+        while (t.NextFrame()) { }
+        t.Finish();
+        Assert.Equal(1f, t.GetProgress());
+      }
+      using (SuperMedia media = SuperMedia.FromPath(target))
+        Assert.Equal(25, media.VideoStreamInf.Duration.FrameNumber);
+    }
+
+    [Fact]
     public void ActivationIsRefusedAndTheLicenceStaysUnheld() {
       var service = new CalibMediaServiceComponent();
       Assert.True(service.SetSerial("ABCDABCDABCDABCDABCDABCDAAP0") >= 0);
