@@ -172,6 +172,10 @@ namespace melveLia.SDK.CameraCalibrationClr.Service
          /// Splitscreen Anzeige links/rechts
          /// </summary>
          LeftToRight = 2,
+         // The names the calibrator program uses.
+         TargetOnly = OnlyTarget,
+         SourceOnly = OnlySource,
+         LeftToRoght = LeftToRight,
       }
    }
 }

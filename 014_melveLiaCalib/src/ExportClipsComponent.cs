@@ -14,6 +14,9 @@ namespace melveLia.Calib
         {
             IntoSourcePath
             , ExtraTragetPath
+            // The names the undistort program uses.
+            , SourceDirectory = IntoSourcePath
+            , TargetDirectory = ExtraTragetPath
         }
 
         public enum ExportStatus

@@ -30,6 +30,9 @@ namespace melveLia.Calib.Krypton
             /// Select a ListView Item via the Checkboxes.
             /// </summary>
             SelectClipsViaCheckboxes,
+
+            // The name the undistort program uses.
+            Checked = SelectClipsViaCheckboxes,
         }
 
         /// <summary>
