@@ -210,6 +210,68 @@ namespace Games.Tests {
     }
 
     [Fact]
+    public void CornerChartPlacesTheCornersOnItsGrid() {
+      string file = MakeClip("64x48");
+      using (var service = new MediaServiceComponent())
+      using (var property = new MediaPropertyComponent { MediaService = service })
+      using (var chart = new AVChartControl()) {
+        var fc = new FrameCharacterComponent { MediaService = service, MediaProperty = property };
+        Assert.True(service.OpenMedia(service.CreateMedia(file), Guid.NewGuid()));
+        chart.BeginInit();
+        chart.FrameCharacterService = fc;
+        chart.EndInit();
+        fc.AddFrameCharacteristics(new[] { new CalibratorFrameCharacteristics { TC = TimeCode.From(1, FrameRate.From(25, 1)), Ready = true,
+          Corners = Enumerable.Repeat(new PointF(32, 24), 72).ToArray() } });
+        var view = (melveLia.Math3D.Artless.ArtlessView)chart.Controls[0];
+        var markers = view.Objects.Cast<melveLia.Math3D.Artless.ArtlessObject3D>().SelectMany(o => o.Contures)
+          .Where(c => c.ContureType == melveLia.Math3D.Artless.ArtlessContureType.OverlayCube).SelectMany(c => c.Points).ToArray();
+        Assert.Single(markers);                          // the middle cell, a frame's width being 2
+        Assert.InRange(markers[0].X, 0f, 0.1f);
+        Assert.InRange(markers[0].Y, 0f, 0.1f);
+      }
+    }
+
+    [Fact]
+    public void CalibrationGridShowsAChessboardOfTheCalibratorsGrid() {
+      using (var grid = new CalibrationGridControl { BackColor = Color.White, Size = new Size(300, 180) })
+      using (var bitmap = new Bitmap(300, 180))
+      using (Graphics g = Graphics.FromImage(bitmap)) {
+        typeof(Control).GetMethod("OnPaint", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+          .Invoke(grid, new object[] { new PaintEventArgs(g, new Rectangle(0, 0, 300, 180)) });
+        Rectangle b = grid.SquareBounds;
+        int side = b.Width / 13;
+        Assert.Equal(7 * side, b.Height);
+        Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(b.X + side / 2, b.Y + side / 2).ToArgb());
+        Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(b.X + side * 3 / 2, b.Y + side / 2).ToArgb());
+        Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(b.X - 2, b.Y + side / 2).ToArgb());
+      }
+    }
+
+    [Fact]
+    public void PlayControlPlaysAndStepsToTheCuts() {
+      string file = MakeClip("32x24");
+      using (var service = new MediaServiceComponent())
+      using (var property = new MediaPropertyComponent { MediaService = service })
+      using (var playback = new MediaPlaybackComponent { MediaPropertyService = property })
+      using (var play = new PlayCtrlControl { MediaPlaybackService = playback }) {
+        Assert.True(service.OpenMedia(service.CreateMedia(file), Guid.NewGuid()));
+        var buttons = play.Controls[0].Controls.Cast<Control>().ToArray();
+        Action<int> click = i => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+          .Invoke(buttons[i], new object[] { EventArgs.Empty });
+        click(1);
+        Assert.True(playback.Playing);
+        Assert.Equal("||", buttons[1].Text);
+        Assert.False(buttons[2].Enabled);
+        playback.Stop();
+        click(2);
+        Assert.Equal(property.MediaCutOutTime, property.MediaTime);
+        click(0);
+        Assert.Equal(property.MediaCutInTime, property.MediaTime);
+        Assert.Equal(">", buttons[1].Text);
+      }
+    }
+
+    [Fact]
     public void ExportTranscoderWritesTheCutClip() {
       string source = MakeClip("32x24");
       string target = Path.ChangeExtension(source, ".out.mp4");
