@@ -272,6 +272,44 @@ namespace Games.Tests {
     }
 
     [Fact]
+    public void RibbonSettingsEditTheCameraAndResetToThePreset() {
+      using (var container = new Container())
+      using (var ribbon = new RibbonCameraSettingsControl()) {
+        var camera = new CameraIntrinsicComponent();
+        var presets = new CameraIntrinsicPresetsComponent(container) { CurrentCameraIntrinsic = camera };
+        presets.AddAndSelect(Lens("Wide"));
+        ribbon.CameraIntrinsicService = camera;
+        ribbon.CameraIntrinsicPresets = presets;
+        Func<string, object> field = name => typeof(RibbonCameraSettingsControl)
+          .GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(ribbon);
+        ((ComponentFactory.Krypton.Toolkit.KryptonNumericUpDown)field("lensNumericUpDown")).Value = 15;
+        Assert.Equal(1.5f, camera.FocalDistanceFactor);
+        var reset = (Control)field("resetButton");
+        Assert.True(reset.Enabled);
+        typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+          .Invoke(reset, new object[] { EventArgs.Empty });
+        Assert.Equal(Lens("Wide"), camera.Camera);
+        Assert.False(reset.Enabled);
+      }
+    }
+
+    [Fact]
+    public void ClipListShowsTheClipsAndChecksSelectThem() {
+      using (var container = new Container())
+      using (var list = new AVClipListViewControl { SelectionMode = AVClipListViewControl.SelectionModeTypes.Checked }) {
+        var clips = new ProjectClipsComponent(container);
+        list.ClipsService = clips;
+        clips.NewClips(new[] { "/tmp/a.mp4", "/tmp/b.mp4" }, true, false);
+        var view = (ListView)typeof(AVClipListViewControl).GetField("listView", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(list);
+        Assert.Equal(new[] { "a.mp4", "b.mp4" }, view.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
+        view.Items[1].Checked = true;
+        Assert.Equal(new[] { "/tmp/b.mp4" }, clips.SelectedClips.Select(c => c.FileName).ToArray());
+        clips.Clips.RemoveAt(0);
+        Assert.Single(view.Items);
+      }
+    }
+
+    [Fact]
     public void ExportTranscoderWritesTheCutClip() {
       string source = MakeClip("32x24");
       string target = Path.ChangeExtension(source, ".out.mp4");
