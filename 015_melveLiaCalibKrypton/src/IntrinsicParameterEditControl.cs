@@ -7,9 +7,8 @@ using melveLia.SDK.CameraCalibrationClr.Service;
 namespace melveLia.Calib.Krypton
 {
     /// <summary>
-    /// Edits the parameters of the linked camera intrinsic (its "Camera" and "Undistort"
-    /// properties) in a property grid, and shows them again whenever the intrinsic or the
-    /// selected preset changes.
+    /// Edits the lens parameters of the linked camera intrinsic (its "Camera" properties) in a
+    /// property grid, and shows them again whenever the intrinsic or the selected preset changes.
     /// </summary>
     public class IntrinsicParameterEditControl : UserControl
     {
@@ -22,7 +21,8 @@ namespace melveLia.Calib.Krypton
             propertyGrid = new PropertyGrid();
             propertyGrid.Dock = DockStyle.Fill;
             propertyGrid.ToolbarVisible = false;
-            propertyGrid.PropertySort = PropertySort.Categorized;
+            propertyGrid.PropertySort = PropertySort.Alphabetical;
+            propertyGrid.BrowsableAttributes = new AttributeCollection(new CategoryAttribute("Camera"));
             Controls.Add(propertyGrid);
         }
 
