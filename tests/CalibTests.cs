@@ -310,6 +310,21 @@ namespace Games.Tests {
     }
 
     [Fact]
+    public void EmbeddedPlayerOpensItsClipAndPlaysOnClick() {
+      string file = MakeClip("32x24");
+      using (var player = new EmbeddedPlayerControl()) {
+        player.Open(file);
+        Assert.Equal(file, player.FileName);
+        Control view = player.Controls[0];
+        var click = typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+        click.Invoke(view, new object[] { EventArgs.Empty });
+        Assert.True(player.Playing);
+        click.Invoke(view, new object[] { EventArgs.Empty });
+        Assert.False(player.Playing);
+      }
+    }
+
+    [Fact]
     public void ExportTranscoderWritesTheCutClip() {
       string source = MakeClip("32x24");
       string target = Path.ChangeExtension(source, ".out.mp4");
