@@ -2,6 +2,7 @@ using System;
 using melveLia;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr.Service;
+using melveLia.MedullaClr.MediaClr.TranscodeClr;
 using melveLia.Medulla.Base;
 using melveLia.Medulla.Mercalli;
 using melveLia.Medulla.Media;

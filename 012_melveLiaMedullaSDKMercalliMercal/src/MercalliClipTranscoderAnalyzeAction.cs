@@ -1,12 +1,13 @@
 using System;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr.Service;
+using melveLia.MedullaClr.MediaClr.TranscodeClr;
 
 namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr {
 /// <summary>
 /// Extra transcode step that runs shake analysis frame by frame.
 /// </summary>
-public class MercalliClipTranscoderAnalyzeAction : MediaClipTranscoderExtraAction, IDisposable {
+public partial class MercalliClipTranscoderAnalyzeAction : MediaClipTranscoderExtraAction, IDisposable {
 	public unsafe MercalliClipTranscoderAnalyzeAction ( MediaClip sourceClip, MediaClip targetClip,
 			Object mercalliUnit, MercalliAnalyzeRangeMode rangeMode ) 
 		: base ( sourceClip, targetClip ) {

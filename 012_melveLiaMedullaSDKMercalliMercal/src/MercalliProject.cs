@@ -54,5 +54,32 @@ public class MercalliProject : IProject {
 	}
 	MercalliProjectExt mMercalliProject;
 	MediaProjectExt mMediaProject;
+	int mTouchCount;
+	int mLastSaveTouchCount;
+	public event EventHandler TouchChanged;
+	public int TouchCount {
+		get { return mTouchCount; }
+	}
+	public int LastSaveTouchCount {
+		get { return mLastSaveTouchCount; }
+	}
+	/// <summary>
+	/// Each change raises the count by one; the project is unsaved while it differs from the
+	/// count at the last save.
+	/// </summary>
+	public void Touch ( ) {
+		++mTouchCount;
+		if ( TouchChanged != null ) {
+			TouchChanged ( this, EventArgs.Empty );
+		}
+	}
+	public void Saved ( ) {
+		if ( mLastSaveTouchCount != mTouchCount ) {
+			mLastSaveTouchCount = mTouchCount;
+			if ( TouchChanged != null ) {
+				TouchChanged ( this, EventArgs.Empty );
+			}
+		}
+	}
 }
 }

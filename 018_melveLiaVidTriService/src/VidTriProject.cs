@@ -71,5 +71,38 @@ namespace melveLia.VidTriService {
                         Dispose(true);
                         System.GC.SuppressFinalize(this);
                 }
+
+                private int mTouchCount;
+                private int mLastSaveTouchCount;
+
+                public event System.EventHandler TouchChanged;
+
+                public int TouchCount {
+                        get { return mTouchCount; }
+                }
+
+                public int LastSaveTouchCount {
+                        get { return mLastSaveTouchCount; }
+                }
+
+                /// <summary>
+                /// Each change raises the count by one; the project is unsaved while it differs
+                /// from the count at the last save.
+                /// </summary>
+                public void Touch() {
+                        ++mTouchCount;
+                        if (TouchChanged != null) {
+                                TouchChanged(this, System.EventArgs.Empty);
+                        }
+                }
+
+                public void Saved() {
+                        if (mLastSaveTouchCount != mTouchCount) {
+                                mLastSaveTouchCount = mTouchCount;
+                                if (TouchChanged != null) {
+                                        TouchChanged(this, System.EventArgs.Empty);
+                                }
+                        }
+                }
         }
 }

@@ -111,6 +111,11 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			OnTranscodeRequiredChanged(EventArgs.Empty);
 		}
 
+		public void SetExportIdentity(Guid id, string identity, string name)
+		{
+			SetExportIdentity(id, Encoding.UTF8.GetBytes(identity), name);
+		}
+
 		public MediaClip NewTranscodeTargetClipFrom(MediaClip sourceClip, string targetFileName)
 		{
 			MediaClip target = new MediaClip(targetFileName);

@@ -161,7 +161,7 @@ namespace melveLia.Medulla.Media
 			valueSet = mValues;
 		}
 
-		public IMediaStream GetStream(Guid streamType)
+		public MedullaClr.MediaClr.IMediaStream GetStream(Guid streamType)
 		{
 			if (streamType == MediaParam.StreamType_Video)
 				return mVideo;
@@ -171,7 +171,7 @@ namespace melveLia.Medulla.Media
 		}
 	}
 
-	public sealed class MediaStreamStandIn : IMediaStream
+	public sealed class MediaStreamStandIn : MedullaClr.MediaClr.IMediaStream
 	{
 		private readonly ValueSetStandIn mValues = new ValueSetStandIn();
 		private readonly MediaStandIn mMedia;

@@ -1,0 +1,25 @@
+using System;
+
+namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr {
+public partial class MercalliProjectExt {
+	/// <summary>
+	/// Drops the units; they stay with whoever else holds them.
+	/// </summary>
+	void ObjectDisposeInternal ( ) {
+		if ( Units != null ) {
+			Units.Clear ( );
+		}
+	}
+}
+}
+
+namespace melveLia.MedullaClr {
+public partial class Medulla {
+	/// <summary>
+	/// Disposes an engine object handed on as an object; one that is not disposable stays.
+	/// </summary>
+	public static void DisposeObject ( Object obj ) {
+		DisposeObject ( obj as IDisposable );
+	}
+}
+}
