@@ -68,7 +68,7 @@ namespace Games.Tests {
     }
 
     [Fact]
-    public void BinToolsMoveDuplicateAndRemoveTheCaretClip() {
+    public void BinToolsMoveAndDuplicateTheCaretClip() {
       string a = MakeClip("32x24"), b = MakeClip("32x24");
       using (var bin = new MediaBinComponent())
       using (var tools = new MediaBinTools()) {
@@ -152,6 +152,14 @@ namespace Games.Tests {
         Assert.Equal(1, ruler.NoniusScale, 6);
         rulers.ZoomOut();                      // Auto never shows less than the whole media
         Assert.Equal(1, ruler.NoniusScale, 6);
+
+        // a slave ruler follows the scale of the ruler it syncs from
+        var slave = new Ruler();
+        rulers.Slave1 = slave;
+        ruler.DisplayPixelPerSecond = 300;
+        ruler.Changed();
+        Assert.Equal(300, slave.DisplayPixelPerSecond, 6);
+        Assert.Equal(ruler.NoniusScale, slave.NoniusScale, 6);
       }
     }
 
@@ -217,6 +225,75 @@ namespace Games.Tests {
       }
     }
 
+    static Bitmap Shot(Control view) {
+      var bmp = new Bitmap(view.Width, view.Height);
+      view.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
+      return bmp;
+    }
+
+    static int Differing(Bitmap a, Bitmap b) {
+      int n = 0;
+      for (int y = 0; y < a.Height; y++)
+        for (int x = 0; x < a.Width; x++)
+          if (a.GetPixel(x, y) != b.GetPixel(x, y)) n++;
+      return n;
+    }
+
+    [Fact]
+    public void FrameViewShowsTheDecodedFrameAtTheMediaTime() {
+      string file = MakeClip("64x48");
+      using (var form = new Form { ClientSize = new Size(128, 96) })
+      using (var service = new MediaServiceComponent())
+      using (var property = new MediaPropertyComponent { MediaService = service })
+      using (var view = new FrameViewControl { Dock = DockStyle.Fill, AsynRefresh = false, BackColor = Color.Black }) {
+        view.MediaService = service;
+        view.MediaProperty = property;
+        form.Controls.Add(view);
+        form.Show();
+        Assert.True(service.OpenFromPath(file));
+        Assert.Same(service.Media, view.Media);
+        Assert.Equal(file, view.MediaFileName);
+        Bitmap first = Shot(view);
+        // testsrc's colour bars fill the middle of the view
+        Color c = first.GetPixel(view.Width / 2, view.Height / 2);
+        Assert.True(c.R + c.G + c.B > 100, c.ToString());
+        // another media time shows another frame (testsrc counts its frames)
+        property.MediaTimeCode = TimeCode.From(20, property.FrameRate);
+        Bitmap later = Shot(view);
+        Assert.True(Differing(first, later) > 0);
+        property.MediaTimeCode = TimeCode.From(0, property.FrameRate);
+        Assert.Equal(0, Differing(first, Shot(view)));
+      }
+    }
+
+    static void Collect(ToolStripItemCollection items, Dictionary<string, ToolStripMenuItem> found) {
+      foreach (ToolStripItem item in items) {
+        var menuItem = item as ToolStripMenuItem;
+        if (menuItem == null) continue;
+        found[menuItem.Name] = menuItem;
+        Collect(menuItem.DropDownItems, found);
+      }
+    }
+
+    [Fact]
+    public void FrameViewMenuFollowsAndSetsTheViewsFieldsAndRenderSizes() {
+      using (var view = new FrameViewControl())
+      using (var menu = new FrameViewOptionMenuComponent { FrameView = view }) {
+        var items = new Dictionary<string, ToolStripMenuItem>();
+        Collect(view.ContextMenuStrip.Items, items);
+        view.DisplayFieldType = MedullaMedia.DeinterlaceModeType.OnlyBottomField;
+        Assert.True(items["bottomFieldToolStripMenuItem"].Checked);
+        Assert.False(items["topFieldToolStripMenuItem"].Checked);
+        items["frameToolStripMenuItem"].PerformClick();
+        Assert.Equal(MedullaMedia.DeinterlaceModeType.None, view.DisplayFieldType);
+        Assert.True(items["frameToolStripMenuItem"].Checked);
+        items["playbackSize13ToolStripMenuItem"].PerformClick();
+        Assert.Equal(1f / 3, view.MaximumPlaybackRenderScale, 4);
+        menu.FrameView = null;
+        Assert.Null(view.ContextMenuStrip);
+      }
+    }
+
     [Fact]
     public void TimeCodeViewShowsAndSetsTheMediaTime() {
       string file = MakeClip("32x24");
@@ -256,6 +333,29 @@ namespace Games.Tests {
       public ListViewColumnDsc[] Columns { get; } = { new ListViewColumnDsc("Layers", Layers, 60) };
       public string ItemText(Guid columnID, int index, object handle) { return "L" + index; }
       public int CompareItem(Guid columnID, int indexA, object itemA, int indexB, object itemB) { return indexA - indexB; }
+    }
+
+    static int CountPixels(MediaProgressBar bar, Color color) {
+      using (var bmp = new Bitmap(bar.Width, bar.Height)) {
+        bar.DrawToBitmap(bmp, new Rectangle(0, 0, bar.Width, bar.Height));
+        int n = 0;
+        for (int y = 0; y < bmp.Height; y++)
+          for (int x = 0; x < bmp.Width; x++)
+            if (bmp.GetPixel(x, y).ToArgb() == color.ToArgb()) n++;
+        return n;
+      }
+    }
+
+    [Fact]
+    public void ProgressBarMarqueeDrawsKnobsInForeColorAndBlocksDrawNone() {
+      using (var bar = new MediaProgressBar { Size = new Size(90, 12), BackColor = Color.White, ForeColor = Color.Red }) {
+        Assert.Equal(0, CountPixels(bar, Color.Red));
+        bar.Style = ProgressBarStyle.Marquee;
+        // knobs of 20 in every 30 pixels: about two thirds of the bar
+        Assert.InRange(CountPixels(bar, Color.Red), 90 * 12 / 2, 90 * 12 * 4 / 5);
+        bar.MarqueeKnobSize = 0;   // clamped to 2: thin knobs
+        Assert.InRange(CountPixels(bar, Color.Red), 1, 90 * 12 / 4);
+      }
     }
 
     [Fact]

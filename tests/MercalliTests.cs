@@ -1,0 +1,122 @@
+using System;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using DirectShowLib.Conversion;
+using melveLia.Mercalli.Core;
+using melveLia.Mercalli.DShow;
+using Xunit;
+
+namespace Games.Tests {
+  public class MercalliTests {
+    static MercalliTests() {
+      // Graph builders protocol into the default observer: load one as the program does.
+      string protocol = Path.GetTempFileName();
+      File.WriteAllText(protocol, "<Observer><Sequences><ObserverSequence><Text>Root</Text></ObserverSequence></Sequences></Observer>");
+      Observer.Default.ReplaceByLoadFromFile(protocol);
+    }
+
+    static string MakeClip(string name) {
+      string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + name);
+      var p = Process.Start(new ProcessStartInfo("ffmpeg",
+        "-v error -y -f lavfi -i testsrc=duration=1:size=160x120:rate=25 -pix_fmt yuv420p " + file) { UseShellExecute = false });
+      p.WaitForExit();
+      Assert.Equal(0, p.ExitCode);
+      return file;
+    }
+
+    static void PumpUntil(Func<bool> done, int seconds) {
+      Stopwatch sw = Stopwatch.StartNew();
+      while (!done() && sw.Elapsed.TotalSeconds < seconds) {
+        Application.DoEvents();
+        System.Threading.Thread.Sleep(20);
+      }
+    }
+
+    // The components of the workflow, linked as the program links them.
+    sealed class Workflow : IDisposable {
+      public readonly Container Container = new Container();
+      public readonly MercalliBaseFilterComponent Mercalli;
+      public readonly FilterGraphComponent FilterGraph;
+      public readonly AnalysisComponent Analysis;
+      public readonly DeshakeComponent Deshake;
+      public readonly ExportComponent Export;
+      public readonly WorkflowComponent Flow;
+
+      public Workflow() {
+        // The components follow their graphs with Windows Forms timers, which tick only on a
+        // thread with a message queue, as a program's UI thread has.
+        Application.DoEvents();
+        Mercalli = new MercalliBaseFilterComponent(Container);
+        FilterGraph = new FilterGraphComponent(Container) { MercalliComponent = Mercalli };
+        Analysis = new AnalysisComponent(Container) { FilterGraphComponent = FilterGraph, Deshaker = Mercalli };
+        Deshake = new DeshakeComponent(Container) { FilterGraphComponent = FilterGraph };
+        Export = new ExportComponent(Container) { FilterGraphComponent = FilterGraph };
+        Flow = new WorkflowComponent(Container) { Mercalli = Mercalli, FilterGraphComponent = FilterGraph, Analysis = Analysis, Deshake = Deshake, Export = Export };
+      }
+
+      public void Dispose() { Container.Dispose(); }
+    }
+
+    [Fact]
+    public void WorkflowAnalysesAClipThroughTheFilterThenPreviewsIt() {
+      string clip = MakeClip(".mp4");
+      using (var w = new Workflow()) {
+        CancelEventArgs analized = null;
+        w.Flow.Analized += (s, e) => analized = e;
+        w.Flow.OpenMedia(clip);
+        Assert.True(w.Flow.AnalysisRequired);
+
+        w.Flow.PerformAnalysis();
+        Assert.Equal(WorkflowStatus.Analysis, w.Flow.Status);
+        Assert.True(w.Analysis.Running);
+        Assert.Equal(1M, Math.Round(w.Analysis.Graph.DurationTime, 1));
+        Assert.Equal(25M, Math.Round(w.Analysis.Graph.Fps));
+        Assert.Equal(new System.Drawing.Size(160, 120), w.Analysis.Graph.PixelVideoSize);
+        PumpUntil(() => analized != null, 15);
+
+        Assert.NotNull(analized);
+        Assert.False(analized.Cancel);
+        Assert.True(w.Analysis.AnalysedFrames >= 20);
+        Assert.True(w.Flow.DeshakeAvailable);
+        Assert.False(w.Flow.AnalysisRequired);
+
+        w.Flow.ActivateStatus(WorkflowStatus.Deshake);
+        Assert.Equal(WorkflowStatus.Deshake, w.Flow.Status);
+        Assert.NotNull(w.Deshake.Graph);
+        Assert.Null(w.Analysis.Graph);
+        Assert.False(w.Deshake.DeshakeDesc.Bypass);
+      }
+    }
+    [Fact]
+    public void WorkflowExportsTheClipThroughTheFilterIntoTheSelectedFormat() {
+      string clip = MakeClip(".mp4");
+      using (var w = new Workflow()) {
+        w.Flow.OpenMedia(clip);
+        w.Export.SelectedExporter = w.Export.AvailableExporters.Find(e => e.Suffix == "avi");
+        w.Export.ExportFileName = Path.ChangeExtension(clip, ".export.avi");
+
+        w.Flow.PerformAndStartExport();
+        Assert.Equal(WorkflowStatus.Export, w.Flow.Status);
+        Assert.True(w.Export.ExportGraphAvailable);
+        Assert.True(w.Export.Running);
+        PumpUntil(() => !w.Export.Running, 20);
+
+        Assert.False(w.Export.Running);
+        var probe = Process.Start(new ProcessStartInfo("ffprobe", "-v error -show_entries stream=codec_type,width -of csv=p=0 " + w.Export.ExportFileName) { UseShellExecute = false, RedirectStandardOutput = true });
+        string streams = probe.StandardOutput.ReadToEnd().Trim();
+        probe.WaitForExit();
+        Assert.Equal("video,160", streams);
+      }
+    }
+
+    [Fact]
+    public void ViewRotationTurnsByQuarters() {
+      Assert.Equal(ViewRotation.Deg_90, TransformComponent.Turn(ViewRotation.Deg_0, 1));
+      Assert.Equal(ViewRotation.Deg_0, TransformComponent.Turn(ViewRotation.Deg_270, 1));
+      Assert.Equal(ViewRotation.Deg_270, TransformComponent.Turn(ViewRotation.Deg_0, 3));
+      Assert.Equal(ViewRotation.Deg_270, TransformComponent.Turn(ViewRotation.Undef, 3));
+    }
+  }
+}
