@@ -142,7 +142,7 @@ namespace Games.Tests {
         clips.Clips.Remove(clips.CaretClip);
         Assert.Null(clips.CaretClip);
         Assert.Equal(new[] { b }, clips.SelectedClips.Select(c => c.FileName).ToArray());
-        Assert.Equal(1, export.Clips.Count);
+        Assert.Single(export.Clips);
 
         export.Clips[0].VideoStreamInf = new VideoStreamInfo();
         export.Start();
@@ -185,9 +185,9 @@ namespace Games.Tests {
         Click(ruler, 108);                               // the middle: one second
         Assert.Equal(1.0, property.MediaTime, 2);
         Assert.Equal("00:00:01:00", edit.Text);
-        Click(ruler, 8, 58);                             // the cut-in bob, dragged to 0.5 s
-        Assert.Equal(0.5, property.MediaCutInTime, 2);
-        Assert.Equal(0.5, ruler.CutIn.Time, 2);
+        Click(ruler, 8, 56);                             // the cut-in bob, dragged to 0.48 s
+        Assert.Equal(0.48, property.MediaCutInTime, 2);
+        Assert.Equal(0.48, ruler.CutIn.Time, 2);
 
         edit.Text = "00:00:01:12";
         edit.ApplyText();
@@ -207,6 +207,136 @@ namespace Games.Tests {
       Mouse(c, "Down", x);
       if (to >= 0) Mouse(c, "Move", to);
       Mouse(c, "Up", to >= 0 ? to : x);
+    }
+
+    [Fact]
+    public void CornerChartPlacesTheCornersOnItsGrid() {
+      string file = MakeClip("64x48");
+      using (var service = new MediaServiceComponent())
+      using (var property = new MediaPropertyComponent { MediaService = service })
+      using (var chart = new AVChartControl()) {
+        var fc = new FrameCharacterComponent { MediaService = service, MediaProperty = property };
+        Assert.True(service.OpenMedia(service.CreateMedia(file), Guid.NewGuid()));
+        chart.BeginInit();
+        chart.FrameCharacterService = fc;
+        chart.EndInit();
+        fc.AddFrameCharacteristics(new[] { new CalibratorFrameCharacteristics { TC = TimeCode.From(1, FrameRate.From(25, 1)), Ready = true,
+          Corners = Enumerable.Repeat(new PointF(32, 24), 72).ToArray() } });
+        var view = (melveLia.Math3D.Artless.ArtlessView)chart.Controls[0];
+        var markers = view.Objects.Cast<melveLia.Math3D.Artless.ArtlessObject3D>().SelectMany(o => o.Contures)
+          .Where(c => c.ContureType == melveLia.Math3D.Artless.ArtlessContureType.OverlayCube).SelectMany(c => c.Points).ToArray();
+        Assert.Single(markers);                          // the middle cell, a frame's width being 2
+        Assert.InRange(markers[0].X, 0f, 0.1f);
+        Assert.InRange(markers[0].Y, 0f, 0.1f);
+      }
+    }
+
+    [Fact]
+    public void CalibrationGridShowsAChessboardOfTheCalibratorsGrid() {
+      using (var grid = new CalibrationGridControl { BackColor = Color.White, Size = new Size(300, 180) })
+      using (var bitmap = new Bitmap(300, 180))
+      using (Graphics g = Graphics.FromImage(bitmap)) {
+        typeof(Control).GetMethod("OnPaint", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+          .Invoke(grid, new object[] { new PaintEventArgs(g, new Rectangle(0, 0, 300, 180)) });
+        Rectangle b = grid.SquareBounds;
+        int side = b.Width / 13;
+        Assert.Equal(7 * side, b.Height);
+        Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(b.X + side / 2, b.Y + side / 2).ToArgb());
+        Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(b.X + side * 3 / 2, b.Y + side / 2).ToArgb());
+        Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(b.X - 2, b.Y + side / 2).ToArgb());
+      }
+    }
+
+    [Fact]
+    public void PlayControlPlaysAndStepsToTheCuts() {
+      string file = MakeClip("32x24");
+      using (var service = new MediaServiceComponent())
+      using (var property = new MediaPropertyComponent { MediaService = service })
+      using (var playback = new MediaPlaybackComponent { MediaPropertyService = property })
+      using (var play = new PlayCtrlControl { MediaPlaybackService = playback }) {
+        Assert.True(service.OpenMedia(service.CreateMedia(file), Guid.NewGuid()));
+        var buttons = play.Controls[0].Controls.Cast<Control>().ToArray();
+        Action<int> click = i => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+          .Invoke(buttons[i], new object[] { EventArgs.Empty });
+        click(1);
+        Assert.True(playback.Playing);
+        Assert.Equal("||", buttons[1].Text);
+        Assert.False(buttons[2].Enabled);
+        playback.Stop();
+        click(2);
+        Assert.Equal(property.MediaCutOutTime, property.MediaTime);
+        click(0);
+        Assert.Equal(property.MediaCutInTime, property.MediaTime);
+        Assert.Equal(">", buttons[1].Text);
+      }
+    }
+
+    [Fact]
+    public void RibbonSettingsEditTheCameraAndResetToThePreset() {
+      using (var container = new Container())
+      using (var ribbon = new RibbonCameraSettingsControl()) {
+        var camera = new CameraIntrinsicComponent();
+        var presets = new CameraIntrinsicPresetsComponent(container) { CurrentCameraIntrinsic = camera };
+        presets.AddAndSelect(Lens("Wide"));
+        ribbon.CameraIntrinsicService = camera;
+        ribbon.CameraIntrinsicPresets = presets;
+        Func<string, object> field = name => typeof(RibbonCameraSettingsControl)
+          .GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(ribbon);
+        ((ComponentFactory.Krypton.Toolkit.KryptonNumericUpDown)field("lensNumericUpDown")).Value = 15;
+        Assert.Equal(1.5f, camera.FocalDistanceFactor);
+        var reset = (Control)field("resetButton");
+        Assert.True(reset.Enabled);
+        typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+          .Invoke(reset, new object[] { EventArgs.Empty });
+        Assert.Equal(Lens("Wide"), camera.Camera);
+        Assert.False(reset.Enabled);
+      }
+    }
+
+    [Fact]
+    public void ClipListShowsTheClipsAndChecksSelectThem() {
+      using (var container = new Container())
+      using (var list = new AVClipListViewControl { SelectionMode = AVClipListViewControl.SelectionModeTypes.Checked }) {
+        var clips = new ProjectClipsComponent(container);
+        list.ClipsService = clips;
+        clips.NewClips(new[] { "/tmp/a.mp4", "/tmp/b.mp4" }, true, false);
+        var view = (ListView)typeof(AVClipListViewControl).GetField("listView", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(list);
+        Assert.Equal(new[] { "a.mp4", "b.mp4" }, view.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
+        view.Items[1].Checked = true;
+        Assert.Equal(new[] { "/tmp/b.mp4" }, clips.SelectedClips.Select(c => c.FileName).ToArray());
+        clips.Clips.RemoveAt(0);
+        Assert.Single(view.Items);
+      }
+    }
+
+    [Fact]
+    public void EmbeddedPlayerOpensItsClipAndPlaysOnClick() {
+      string file = MakeClip("32x24");
+      using (var player = new EmbeddedPlayerControl()) {
+        player.Open(file);
+        Assert.Equal(file, player.FileName);
+        Control view = player.Controls[0];
+        var click = typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+        click.Invoke(view, new object[] { EventArgs.Empty });
+        Assert.True(player.Playing);
+        click.Invoke(view, new object[] { EventArgs.Empty });
+        Assert.False(player.Playing);
+      }
+    }
+
+    [Fact]
+    public void ExportTranscoderWritesTheCutClip() {
+      string source = MakeClip("32x24");
+      string target = Path.ChangeExtension(source, ".out.mp4");
+      using (var t = new melveLia.MedullaClr.MediaClr.SDKClr.CameraCalibrationClr.CalibExportTranscoder(Lens("Wide"), Guid.Empty, MediaTranscodeProfile.Medium) {
+        SourceFileName = source, TargetFileName = target, CutIn = TimeCode.Disabled, CutOut = TimeCode.From(25, FrameRate.From(25, 1)) }) {
+        Assert.True(t.Begin());
+        while (t.NextFrame()) { }
+        t.Finish();
+        Assert.Equal(1f, t.GetProgress());
+      }
+      using (SuperMedia media = SuperMedia.FromPath(target))
+        Assert.Equal(25, media.VideoStreamInf.Duration.FrameNumber);
     }
 
     [Fact]
