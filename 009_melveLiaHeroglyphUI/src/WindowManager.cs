@@ -1,0 +1,426 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using melveLiaIntuiUiV1;
+
+namespace melveLia.Heroglyph.UI
+{
+	/// <summary>
+	/// The values the engine keeps by key. A value read is cached until it is flushed; the cache
+	/// and the engine's store hold the same objects here.
+	/// </summary>
+	public class WindowManagerValues
+	{
+		private readonly Dictionary<EnumValues, IGenomeValue> mStore = new Dictionary<EnumValues, IGenomeValue>();
+		private readonly IGenomeBase mBase;
+
+		public WindowManagerValues(IGenomeBase genomeBase)
+		{
+			mBase = genomeBase;
+		}
+
+		public IGenomeValue this[EnumValues key]
+		{
+			get
+			{
+				IGenomeValue value;
+				if (!mStore.TryGetValue(key, out value)) {
+					value = mBase.MakeValue();
+					mStore[key] = value;
+				}
+				return value;
+			}
+		}
+
+		internal void Store(EnumValues key, IGenomeValue value)
+		{
+			mStore[key] = value;
+		}
+
+		public void Flush(EnumValues key)
+		{
+		}
+
+		public void FlushValueCache()
+		{
+		}
+	}
+
+	/// <summary>
+	/// Links the titling program's windows to the engine: values sent and read by key, commands,
+	/// the texts, the options, the project and the engine's notifications. The renderer itself is
+	/// not here: values sent are kept as the engine's state and read back as they were sent.
+	/// </summary>
+	public class WindowManager : IDisposable
+	{
+		private static int sIdelForbidden;
+		private readonly GenomeBase mGenomeBase = new GenomeBase();
+		private readonly Dictionary<EnumOptions, bool> mOptions = new Dictionary<EnumOptions, bool>();
+		private readonly List<EnumValues> mDelayedCommands = new List<EnumValues>();
+		private int mOpenWizardFormCount;
+		private int mParenthesisCount;
+		private ImageCache mImageCache;
+
+		public WindowManager()
+		{
+			Values = new WindowManagerValues(mGenomeBase);
+			ValuesApplication = new WindowManagerValues(mGenomeBase);
+			AppEnvValue = mGenomeBase.MakeValue();
+			PrjEnvValue = mGenomeBase.MakeValue();
+			mImageCache = new ImageCache(this);
+		}
+
+		public void Dispose()
+		{
+			mImageCache.Dispose();
+		}
+
+		#region Errors and idle handling
+
+		/// <summary>Shows an error that a handler caught.</summary>
+		public static void HandleError(Exception e)
+		{
+			melveLia.UI.Protocol.PrintError(e.ToString());
+		}
+
+		public static void ForbidIdelHandling()
+		{
+			sIdelForbidden++;
+		}
+
+		public static void PermitIdelHandling()
+		{
+			if (sIdelForbidden > 0)
+				sIdelForbidden--;
+		}
+
+		/// <summary>Raises Idel, and IdelOneShot once, unless idle handling is forbidden.</summary>
+		public void OnIdel()
+		{
+			if (sIdelForbidden > 0)
+				return;
+			EventHandler<NotifyArgs> oneShot = IdelOneShot;
+			IdelOneShot = null;
+			if (oneShot != null)
+				oneShot(this, new NotifyArgs("IdelOneShot"));
+			if (Idel != null)
+				Idel(this, new NotifyArgs("Idel"));
+		}
+
+		#endregion
+
+		#region Values
+
+		public WindowManagerValues Values { get; private set; }
+		public WindowManagerValues ValuesApplication { get; private set; }
+		public IGenomeValue AppEnvValue { get; private set; }
+		public IGenomeValue PrjEnvValue { get; private set; }
+
+		public IGenomeValue MakeValue()
+		{
+			return mGenomeBase.MakeValue();
+		}
+
+		/// <summary>Hands a value to the engine, which keeps it as the current one of its key.</summary>
+		public void SendAndDisposeValue(EnumValues key, IGenomeValue value)
+		{
+			Values.Store(key, value);
+		}
+
+		public void SendRequestValue(EnumValues key, IGenomeValue value)
+		{
+			Values.Store(key, value);
+		}
+
+		public ProjectStatus ProjectStatus
+		{
+			get { return ProjectStatus.Current(this); }
+		}
+
+		public ProjectStatus CurrentProjectStatus
+		{
+			get { return ProjectStatus.CurrentNoCached(this); }
+		}
+
+		public bool ProjectCreated
+		{
+			get { return ProjectStatus.Created; }
+		}
+
+		public DomainStatus DomainStatus
+		{
+			get { return DomainStatus.Current(this); }
+		}
+
+		public TimeLocator TimeLocator
+		{
+			get { return new TimeLocator(Values[EnumValues.TimeLocator]); }
+		}
+
+		public bool Developer { get; set; }
+
+		public bool PluginMode
+		{
+			get { return ProjectStatus.Plugin; }
+		}
+
+		public ImageCache ImageCache
+		{
+			get { return mImageCache; }
+		}
+
+		public Image LoadImage(string fileName)
+		{
+			return mImageCache.LoadImage(fileName);
+		}
+
+		#endregion
+
+		#region Texts
+
+		/// <summary>The engine's text for an id; here the id's name.</summary>
+		public string LocalizedText(EnumTxt txt)
+		{
+			return txt.ToString();
+		}
+
+		public string LocalizedLabelText(EnumValues value)
+		{
+			return value.ToString();
+		}
+
+		public string LocalizedLabelText(EnumOptions option)
+		{
+			return option.ToString();
+		}
+
+		public string LocalizedTooltipText(EnumValues value)
+		{
+			return value.ToString();
+		}
+
+		public string LocalizedTooltipText(EnumOptions option)
+		{
+			return option.ToString();
+		}
+
+		public string LocalizedExtraText(EnumValues value)
+		{
+			return "";
+		}
+
+		#endregion
+
+		#region Options
+
+		public bool GetBoolOption(EnumOptions option)
+		{
+			bool value;
+			return mOptions.TryGetValue(option, out value) && value;
+		}
+
+		public void SetBoolOption(EnumOptions option, bool value)
+		{
+			mOptions[option] = value;
+			if (OptionChanged != null)
+				OptionChanged(this, new NotifyArgs(option.ToString()));
+		}
+
+		#endregion
+
+		#region Commands
+
+		/// <summary>Offers a command to the Execute subscribers until one handles it.</summary>
+		public bool ExecuteCommand(EnumValues command)
+		{
+			ExecuteArgs args = new ExecuteArgs(command);
+			if (Execute != null) {
+				foreach (EventHandler<ExecuteArgs> handler in Execute.GetInvocationList()) {
+					handler(this, args);
+					if (args.Handled)
+						break;
+				}
+			}
+			if (!args.Handled)
+				mDelayedCommands.Add(command);
+			return args.Handled;
+		}
+
+		/// <summary>Offers the commands no subscriber handled once more.</summary>
+		public void ExecuteDelayedCommands()
+		{
+			EnumValues[] commands = mDelayedCommands.ToArray();
+			mDelayedCommands.Clear();
+			foreach (EnumValues command in commands) {
+				ExecuteArgs args = new ExecuteArgs(command);
+				if (Execute != null)
+					Execute(this, args);
+			}
+		}
+
+		public void CmdActivateEditMode(EditMode.Modes mode)
+		{
+			EditMode.ActivateMode(this, mode);
+			if (EditModeChanged != null)
+				EditModeChanged(this, new NotifyArgs(mode.ToString()));
+		}
+
+		public void CmdActivateCanvasControl()
+		{
+			ExecuteCommand(EnumValues.ActivateCanvasControl);
+		}
+
+		public void ShowMainGui(string name)
+		{
+			ExecuteCommand(EnumValues.ShowMainGui);
+		}
+
+		public void FormClosing(object sender, FormClosingEventArgs e)
+		{
+			ExecuteCommand(EnumValues.Quit);
+		}
+
+		#endregion
+
+		#region Parenthesis (one undo step for several changes)
+
+		public bool Parenthesis
+		{
+			get { return mParenthesisCount > 0; }
+		}
+
+		public void SetupParenthesis()
+		{
+			mParenthesisCount++;
+		}
+
+		public void SetupParenthesis(ParenthesisModifyMode mode)
+		{
+			mParenthesisCount++;
+		}
+
+		public void DestroyParenthesis()
+		{
+			if (mParenthesisCount > 0)
+				mParenthesisCount--;
+		}
+
+		public void InterruptParenthesis()
+		{
+			mParenthesisCount = 0;
+		}
+
+		#endregion
+
+		#region Project
+
+		/// <summary>Creates the project; the engine tells it by the project status.</summary>
+		public void NewProject()
+		{
+			IGenomeValue status = MakeValue();
+			status.SetInt32("Created", 1);
+			status.SetInt32("SaveAsProject", 1);
+			SendAndDisposeValue(EnumValues.ProjectStatus, status);
+			OnProjectStatusChanged();
+		}
+
+		public void OpenProject(string fileName)
+		{
+			IGenomeValue status = MakeValue();
+			status.SetInt32("Created", 1);
+			status.SetInt32("SaveProject", 1);
+			status.SetInt32("SaveAsProject", 1);
+			status.SetString("Filename", fileName);
+			SendAndDisposeValue(EnumValues.ProjectStatus, status);
+			OnProjectStatusChanged();
+		}
+
+		public void DiscardProject()
+		{
+			SendAndDisposeValue(EnumValues.ProjectStatus, MakeValue());
+			OnProjectStatusChanged();
+		}
+
+		public void DefaultProject()
+		{
+			if (!ProjectCreated)
+				NewProject();
+		}
+
+		public void OnNewEmptyProject(object sender, NotifyArgs e)
+		{
+			if (NewEmptyProject != null)
+				NewEmptyProject(sender, e);
+		}
+
+		private void OnProjectStatusChanged()
+		{
+			if (ProjectStatusChanged != null)
+				ProjectStatusChanged(this, new NotifyArgs("ProjectStatus"));
+		}
+
+		public void IncrementOpenWizardFormCount()
+		{
+			mOpenWizardFormCount++;
+		}
+
+		public void DecrementOpenWizardFormCount()
+		{
+			mOpenWizardFormCount--;
+		}
+
+		#endregion
+
+		#region Notifications of the engine
+
+		public event EventHandler<ExecuteArgs> Execute;
+		public event EventHandler<NotifyArgs> ApplicationStarted;
+		public event EventHandler<NotifyArgs> Idel;
+		public event EventHandler<NotifyArgs> IdelOneShot;
+		public event EventHandler<NotifyArgs> ProjectStatusChanged;
+		public event EventHandler<NotifyArgs> NewEmptyProject;
+		public event EventHandler<NotifyArgs> OptionChanged;
+		public event EventHandler<NotifyArgs> EditModeChanged;
+		public event EventHandler<NotifyArgs> BevelDesignInfoChanged;
+		public event EventHandler<NotifyArgs> BlockDeepStatusChanged;
+		public event EventHandler<NotifyArgs> BlockMetricInfoChanged;
+		public event EventHandler<NotifyArgs> ClipboardStatusChanged;
+		public event EventHandler<NotifyArgs> DisplayOptionChanged;
+		public event EventHandler<NotifyArgs> DomainChanged;
+		public event EventHandler<NotifyArgs> EffectLevelChanged;
+		public event EventHandler<NotifyArgs> EffectLevelStatusChanged;
+		public event EventHandler<NotifyArgs> FontInfoChanged;
+		public event EventHandler<NotifyArgs> FrontDesignInfoChanged;
+		public event EventHandler<NotifyArgs> GfxBoxSelected;
+		public event EventHandler<NotifyArgs> GlowDesignInfoChanged;
+		public event EventHandler<NotifyArgs> GlyphFlipStatusChanged;
+		public event EventHandler<NotifyArgs> HideRgvs;
+		public event EventHandler<NotifyArgs> ViewRgvs;
+		public event EventHandler<NotifyArgs> LocalizeChanged;
+		public event EventHandler<NotifyArgs> MaskDesignInfoChanged;
+		public event EventHandler<NotifyArgs> OpenInsertCollectionWizard;
+		public event EventHandler<NotifyArgs> OpenInsertComponentWizard;
+		public event EventHandler<NotifyArgs> OpenInsertProjectWizard;
+		public event EventHandler<NotifyArgs> OpenNewProjectWizard;
+		public event EventHandler<NotifyArgs> OutlineDesignInfoChanged;
+		public event EventHandler<NotifyArgs> PersDesignInfoChanged;
+		public event EventHandler<NotifyArgs> PluginRenderChanged;
+		public event EventHandler<NotifyArgs> ShadowDesignInfoChanged;
+		public event EventHandler<NotifyArgs> SyncEnvDatas;
+		public event EventHandler<NotifyArgs> TextJustifyChanged;
+		public event EventHandler<NotifyArgs> TimeLocatorChanged;
+		public event EventHandler<NotifyArgs> TimelineObjectStatusChanged;
+		public event EventHandler<NotifyArgs> UndoRedoChanged;
+		public event EventHandler<NotifyArgs> VideoFormatChanged;
+
+		/// <summary>The engine has started: the windows may read its values now.</summary>
+		public void OnApplicationStarted()
+		{
+			if (ApplicationStarted != null)
+				ApplicationStarted(this, new NotifyArgs("ApplicationStarted"));
+		}
+
+		#endregion
+	}
+}
