@@ -323,7 +323,11 @@ namespace melveLia.Heroglyph.UI
         /// <summary>
         /// The last member carries no trailing comma; adding one after it needs a comma here first.
         /// </summary>
-        AdjustObjectImageSize = 218
+        AdjustObjectImageSize = 218,
+
+        // A preset source or domain attribute that names no value.
+        Undefined = 219,
+        __None = 220
 
 	}
 

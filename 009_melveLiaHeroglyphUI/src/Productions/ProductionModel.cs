@@ -1,0 +1,308 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using melveLiaIntuiUiV1;
+
+namespace melveLia.Heroglyph.UI.Productions
+{
+	/// <summary>
+	/// A list that owns its items: ClearDispose and Dispose dispose every item that can be.
+	/// </summary>
+	public class ProductionCollection<T> : List<T>, IDisposable
+	{
+		public void ClearDispose()
+		{
+			foreach (T item in this) {
+				IDisposable d = item as IDisposable;
+				if (d != null)
+					d.Dispose();
+			}
+			Clear();
+		}
+
+		public void Dispose()
+		{
+			ClearDispose();
+		}
+	}
+
+	/// <summary>One place of a template project that a behavior fills ("gloc").</summary>
+	public class Target
+	{
+		public string GLoc { get; set; }
+	}
+
+	public class TargetCollection : ProductionCollection<Target>
+	{
+	}
+
+	/// <summary>
+	/// What a production template lets the user fill in: its type, the preset it starts from,
+	/// the group it is shown in, and the targets in the template it goes to.
+	/// </summary>
+	public class Behavior
+	{
+		private readonly TargetCollection mTargets = new TargetCollection();
+
+		public string ID { get; set; }
+		public BehaviorType Type { get; set; }
+		public string GroupID { get; set; }
+		public EnumValues PresetSource { get; set; }
+		public string BlockAlign { get; set; }
+		public string Exclude { get; set; }
+
+		public TargetCollection Targets
+		{
+			get { return mTargets; }
+		}
+
+		/// <summary>Design and effect behaviors take a preset.</summary>
+		public static bool ContainsPreset(BehaviorType type)
+		{
+			return type == BehaviorType.TextboxDesign || type == BehaviorType.TextlineDesign ||
+				type == BehaviorType.Design || type == BehaviorType.Effect;
+		}
+
+		public static bool ContainsImage(BehaviorType type)
+		{
+			return type == BehaviorType.Image;
+		}
+
+		/// <summary>
+		/// Reads one entry: "id", "type", "group", "preset", "blockalign", "exclude" and the
+		/// "targets" list, each child holding "gloc".
+		/// </summary>
+		internal static Behavior ReadFrom(IGenomeValue value)
+		{
+			Behavior b = new Behavior();
+			b.ID = value.ReadString("id");
+			b.Type = (BehaviorType)EnumOf(typeof(BehaviorType), value.ReadString("type"), BehaviorType.Unknown);
+			b.GroupID = value.ReadString("group");
+			b.PresetSource = (EnumValues)EnumOf(typeof(EnumValues), value.ReadString("preset"), EnumValues.Undefined);
+			b.BlockAlign = value.ReadString("blockalign");
+			b.Exclude = value.ReadString("exclude");
+			using (IGenomeValue targets = value.GetValue("targets")) {
+				if (targets != null && targets.Begin()) {
+					do {
+						b.Targets.Add(new Target { GLoc = targets.ReadString("gloc") });
+					} while (targets.Next());
+				}
+			}
+			return b;
+		}
+
+		static object EnumOf(Type enumType, string name, object defaultValue)
+		{
+			return Enum.IsDefined(enumType, name ?? "") ? Enum.Parse(enumType, name) : defaultValue;
+		}
+	}
+
+	public class BehaviorCollection : ProductionCollection<Behavior>
+	{
+		public Behavior Find(string id)
+		{
+			return Find(b => b.ID == id);
+		}
+
+		/// <summary>Adds a behavior for every child of value.</summary>
+		public void ReadFrom(IGenomeValue value, BehaviorCollection known)
+		{
+			if (value.Begin()) {
+				do {
+					Add(Behavior.ReadFrom(value));
+				} while (value.Next());
+			}
+		}
+	}
+
+	/// <summary>
+	/// A production template: the project file it is made from and the behaviors a user fills.
+	/// </summary>
+	public class PresetProject : IDisposable
+	{
+		private readonly BehaviorCollection mBehaviors = new BehaviorCollection();
+
+		public string FileName { get; set; }
+
+		/// <summary>The template's behaviors; they belong to the production's collection.</summary>
+		public BehaviorCollection Behaviors
+		{
+			get { return mBehaviors; }
+		}
+
+		public override string ToString()
+		{
+			return System.IO.Path.GetFileNameWithoutExtension(FileName ?? "");
+		}
+
+		public void Dispose()
+		{
+			mBehaviors.Clear();
+		}
+	}
+
+	public class PresetProjectCollection : ProductionCollection<PresetProject>
+	{
+		/// <summary>
+		/// Adds a template for every child of value: its "filename" and the "behaviors" list,
+		/// whose children name behaviors of the given collection by id.
+		/// </summary>
+		public void ReadFrom(IGenomeValue value, BehaviorCollection behaviors)
+		{
+			if (value.Begin()) {
+				do {
+					PresetProject p = new PresetProject();
+					p.FileName = value.ReadString("filename");
+					using (IGenomeValue ids = value.GetValue("behaviors")) {
+						if (ids != null && ids.Begin()) {
+							do {
+								Behavior b = behaviors.Find(ids.ReadString(""));
+								if (b != null)
+									p.Behaviors.Add(b);
+							} while (ids.Next());
+						}
+					}
+					Add(p);
+				} while (value.Next());
+			}
+		}
+	}
+
+	/// <summary>What the user set for one behavior of a template on one page.</summary>
+	public class Stock
+	{
+		public Behavior Behavior { get; set; }
+		public int PageIndex { get; set; }
+		public string Text { get; set; }
+		public string ImagePath { get; set; }
+		public string PresetID { get; set; }
+		public string Texture { get; set; }
+		public string Alignment { get; set; }
+		public decimal Time { get; set; }
+		public decimal TextScale { get; set; }
+		public bool Enabled { get; set; }
+
+		public Stock()
+		{
+			Enabled = true;
+			TextScale = 1;
+		}
+
+		public BehaviorType Type
+		{
+			get { return Behavior == null ? BehaviorType.Unknown : Behavior.Type; }
+		}
+
+		/// <summary>Takes the user's values of another stock, not its behavior or page.</summary>
+		public void AssignFromMaster(Stock master)
+		{
+			Text = master.Text;
+			ImagePath = master.ImagePath;
+			PresetID = master.PresetID;
+			Texture = master.Texture;
+			Alignment = master.Alignment;
+			Time = master.Time;
+			TextScale = master.TextScale;
+			Enabled = master.Enabled;
+		}
+	}
+
+	public class StockCollection : ProductionCollection<Stock>
+	{
+	}
+
+	/// <summary>
+	/// Edits one stock: every value set is written to the stock and raises PropertyChanged.
+	/// </summary>
+	public class StockEdit : INotifyPropertyChanged, IDisposable
+	{
+		private Stock mStock;
+
+		public StockEdit(Stock stock)
+		{
+			mStock = stock;
+		}
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		public Stock Stock
+		{
+			get { return mStock; }
+		}
+
+		void Changed(string name)
+		{
+			if (PropertyChanged != null)
+				PropertyChanged(this, new PropertyChangedEventArgs(name));
+		}
+
+		public string Text
+		{
+			get { return mStock.Text; }
+			set { mStock.Text = value; Changed("Text"); }
+		}
+
+		public string ImagePath
+		{
+			get { return mStock.ImagePath; }
+			set { mStock.ImagePath = value; Changed("ImagePath"); }
+		}
+
+		public string PresetID
+		{
+			get { return mStock.PresetID; }
+			set { mStock.PresetID = value; Changed("PresetID"); }
+		}
+
+		public string Texture
+		{
+			get { return mStock.Texture; }
+			set { mStock.Texture = value; Changed("Texture"); }
+		}
+
+		public string Alignment
+		{
+			get { return mStock.Alignment; }
+			set { mStock.Alignment = value; Changed("Alignment"); }
+		}
+
+		public decimal Time
+		{
+			get { return mStock.Time; }
+			set { mStock.Time = value; Changed("Time"); }
+		}
+
+		public decimal TextScale
+		{
+			get { return mStock.TextScale; }
+			set { mStock.TextScale = value; Changed("TextScale"); }
+		}
+
+		public void Dispose()
+		{
+			PropertyChanged = null;
+		}
+	}
+
+	/// <summary>
+	/// One page of a production: the template it is made from, its stocks, its length and
+	/// whether the template's background is left out.
+	/// </summary>
+	public class ResultProject
+	{
+		private readonly StockCollection mStocks = new StockCollection();
+
+		public PresetProject Preset { get; set; }
+		public bool RemoveBackground { get; set; }
+		public decimal Duration { get; set; }
+
+		public StockCollection Stocks
+		{
+			get { return mStocks; }
+		}
+	}
+
+	public class ResultProjectCollection : ProductionCollection<ResultProject>
+	{
+	}
+}
