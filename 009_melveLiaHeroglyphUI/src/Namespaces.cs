@@ -44,7 +44,6 @@ namespace melveLia.Heroglyph.UI.Tracker { }
 namespace melveLia.Heroglyph.UI.Windows { }
 namespace melveLia.InstallationUserData { }
 namespace melveLia.Interop.Rendering { }
-namespace melveLia.Intui.UI { }
 namespace melveLia.UI.CommonControl { }
 namespace melveLia.UI.Components { }
 namespace melveLia.UI.Consts { }

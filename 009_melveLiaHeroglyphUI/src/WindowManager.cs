@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using melveLiaIntuiUiV1;
 
@@ -122,10 +123,17 @@ namespace melveLia.Heroglyph.UI
 			return mGenomeBase.MakeValue();
 		}
 
-		/// <summary>Hands a value to the engine, which keeps it as the current one of its key.</summary>
+		/// <summary>
+		/// Hands a value to the engine, which keeps it as the current one of its key and tells it
+		/// by the key's notification ("FontInfo" raises FontInfoChanged), where there is one.
+		/// </summary>
 		public void SendAndDisposeValue(EnumValues key, IGenomeValue value)
 		{
 			Values.Store(key, value);
+			FieldInfo field = typeof(WindowManager).GetField(key + "Changed", BindingFlags.Instance | BindingFlags.NonPublic);
+			EventHandler<NotifyArgs> changed = field == null ? null : field.GetValue(this) as EventHandler<NotifyArgs>;
+			if (changed != null)
+				changed(this, new NotifyArgs(key.ToString()));
 		}
 
 		public void SendRequestValue(EnumValues key, IGenomeValue value)
@@ -262,8 +270,6 @@ namespace melveLia.Heroglyph.UI
 		public void CmdActivateEditMode(EditMode.Modes mode)
 		{
 			EditMode.ActivateMode(this, mode);
-			if (EditModeChanged != null)
-				EditModeChanged(this, new NotifyArgs(mode.ToString()));
 		}
 
 		public void CmdActivateCanvasControl()
@@ -322,7 +328,6 @@ namespace melveLia.Heroglyph.UI
 			status.SetInt32("Created", 1);
 			status.SetInt32("SaveAsProject", 1);
 			SendAndDisposeValue(EnumValues.ProjectStatus, status);
-			OnProjectStatusChanged();
 		}
 
 		public void OpenProject(string fileName)
@@ -333,13 +338,11 @@ namespace melveLia.Heroglyph.UI
 			status.SetInt32("SaveAsProject", 1);
 			status.SetString("Filename", fileName);
 			SendAndDisposeValue(EnumValues.ProjectStatus, status);
-			OnProjectStatusChanged();
 		}
 
 		public void DiscardProject()
 		{
 			SendAndDisposeValue(EnumValues.ProjectStatus, MakeValue());
-			OnProjectStatusChanged();
 		}
 
 		public void DefaultProject()
@@ -352,12 +355,6 @@ namespace melveLia.Heroglyph.UI
 		{
 			if (NewEmptyProject != null)
 				NewEmptyProject(sender, e);
-		}
-
-		private void OnProjectStatusChanged()
-		{
-			if (ProjectStatusChanged != null)
-				ProjectStatusChanged(this, new NotifyArgs("ProjectStatus"));
 		}
 
 		public void IncrementOpenWizardFormCount()
