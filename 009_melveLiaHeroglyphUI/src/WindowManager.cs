@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using melveLiaIntuiUiV1;
+using melveLia.UI.Video;
 
 namespace melveLia.Heroglyph.UI
 {
@@ -178,6 +179,30 @@ namespace melveLia.Heroglyph.UI
 			get { return mImageCache; }
 		}
 
+		/// <summary>The previews of a named set of presets.</summary>
+		public IImageProvider ImageProvider(string name)
+		{
+			return new melveLiaIntuiUiV1.ImageProvider();
+		}
+
+		/// <summary>The previews of projects.</summary>
+		public IImageProvider ProjectImageProvider()
+		{
+			return new melveLiaIntuiUiV1.ImageProvider();
+		}
+
+		/// <summary>The frames of the current project around the locator; the renderer has none here.</summary>
+		public IImageValueProvider ProjectLocatorImageValueProvider()
+		{
+			return null;
+		}
+
+		/// <summary>The project's video format, as the project status keeps it.</summary>
+		public VideoFormat VideoFormat
+		{
+			get { return ValueHelper.GetVideoFormat(Values[EnumValues.ProjectStatus]); }
+		}
+
 		public Image LoadImage(string fileName)
 		{
 			return mImageCache.LoadImage(fileName);
@@ -328,6 +353,18 @@ namespace melveLia.Heroglyph.UI
 			status.SetInt32("Created", 1);
 			status.SetInt32("SaveAsProject", 1);
 			SendAndDisposeValue(EnumValues.ProjectStatus, status);
+		}
+
+		/// <summary>Creates the project in the given format.</summary>
+		public void NewProject(VideoFormat format)
+		{
+			IGenomeValue status = MakeValue();
+			status.SetInt32("Created", 1);
+			status.SetInt32("SaveAsProject", 1);
+			ValueHelper.SetVideoFormat(status, format);
+			SendAndDisposeValue(EnumValues.ProjectStatus, status);
+			if (VideoFormatChanged != null)
+				VideoFormatChanged(this, new NotifyArgs("VideoFormat"));
 		}
 
 		public void OpenProject(string fileName)

@@ -185,3 +185,35 @@ namespace melveLiaIntuiUiV1
         public void Dispose() { }
     }
 }
+
+namespace melveLiaIntuiUiV1
+{
+    /// <summary>Hands out an image value provider for a named source (a preset, a project).</summary>
+    public interface IImageProvider : System.IDisposable
+    {
+        IImageValueProvider ImageValueProviderFromName(string name);
+    }
+
+    /// <summary>A window of the engine hosted in a control's window.</summary>
+    public interface IWin32Control : System.IDisposable
+    {
+        void CreateHwnd(IntPtr parent);
+        void DeleteHwnd();
+        IntPtr GetHwnd();
+        void SetSize(int width, int height);
+        int WndProc(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam);
+    }
+
+    /// <summary>The renderer's previews: there is no renderer here, so no source has pictures.</summary>
+    public class ImageProvider : IImageProvider
+    {
+        public IImageValueProvider ImageValueProviderFromName(string name)
+        {
+            return null;
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+}

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using melveLia.UI.KryptonWizard;
 using ComponentFactory.Krypton.Toolkit;
-using melveLia.UI.Controls.ImageListViewControl;
+using static melveLia.UI.Controls.ImageListViewControl;
 
 namespace melveLia.Heroglyph.UI.Wizard {
     public partial class DiashowWizard : WizardComponent, IWindowManagerRef {

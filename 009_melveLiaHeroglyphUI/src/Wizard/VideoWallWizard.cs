@@ -1,6 +1,6 @@
 namespace melveLia.Heroglyph.UI.Wizard {
 	using melveLia.UI;
-	using melveLia.UI.Controls.VideoWallPageControl;
+	using static melveLia.UI.Controls.VideoWallPageControl;
 	using melveLia.UI.Video;
 	using melveLia.UI.KryptonWizard;
 
