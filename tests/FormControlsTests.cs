@@ -266,6 +266,46 @@ namespace Games.Tests {
       }
     }
 
+    static Bitmap ScreenShot(Control view) {
+      var screen = new Bitmap(view.Width, view.Height);
+      using (Graphics g = Graphics.FromImage(screen))
+        g.CopyFromScreen(view.PointToScreen(Point.Empty), Point.Empty, screen.Size);
+      return screen;
+    }
+
+    [Fact]
+    public void FrameViewPlaysTheClipOnTheScreen() {
+      string file = MakeClip("64x48");
+      using (var form = new Form { ClientSize = new Size(128, 96), StartPosition = FormStartPosition.Manual, Location = new Point(0, 0) })
+      using (var service = new MediaServiceComponent())
+      using (var property = new MediaPropertyComponent { MediaService = service })
+      using (var playback = new MediaPlaybackComponent { MediaPropertyService = property, Repeating = true })
+      using (var view = new FrameViewControl { Dock = DockStyle.Fill, BackColor = Color.Black }) {
+        view.MediaService = service;
+        view.MediaProperty = property;
+        view.MediaPlayback = playback;
+        form.Controls.Add(view);
+        form.Show();
+        Assert.True(service.OpenFromPath(file));
+        for (int i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+        Bitmap paused = ScreenShot(view);
+        playback.Play();
+        Assert.True(view.IsPlayback);
+        // the playback threads paint later frames (testsrc counts them) on the window
+        var clock = Stopwatch.StartNew();
+        int differing = 0;
+        while (clock.ElapsedMilliseconds < 5000 && differing == 0) {
+          Application.DoEvents();
+          System.Threading.Thread.Sleep(50);
+          using (Bitmap now = ScreenShot(view))
+            differing = Differing(paused, now);
+        }
+        Assert.True(differing > 0, "the paused frame stays on the screen while playing");
+        playback.Stop();
+        Assert.False(view.IsPlayback);
+      }
+    }
+
     static void Collect(ToolStripItemCollection items, Dictionary<string, ToolStripMenuItem> found) {
       foreach (ToolStripItem item in items) {
         var menuItem = item as ToolStripMenuItem;
