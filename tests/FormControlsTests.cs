@@ -263,6 +263,20 @@ namespace Games.Tests {
         Assert.True(Differing(first, later) > 0);
         property.MediaTimeCode = TimeCode.From(0, property.FrameRate);
         Assert.Equal(0, Differing(first, Shot(view)));
+
+        // the frame shown saves as a picture, unless a handler of the save stops it
+        string jpg = Path.ChangeExtension(file, ".jpg");
+        int steps = 0;
+        EventHandler<MSSaveImage.Args> handler = (s, e) => steps++;
+        view.SaveImage += handler;
+        Assert.True(view.SaveJpgFrame(jpg));
+        Assert.Equal(2, steps);
+        using (var saved = new Bitmap(jpg))
+          Assert.Equal(new Size(64, 48), saved.Size);
+        File.Delete(jpg);
+        view.SaveImage += (s, e) => { if (e.Step == MSSaveImage.Step.SaveJpgImage) e.Status = 1; };
+        Assert.True(view.SaveJpgFrame(jpg));
+        Assert.False(File.Exists(jpg));
       }
     }
 

@@ -395,8 +395,14 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         bool NeedShowDirectMsg;
         bool CtrlLoaded;
         bool IgnoreNextOpenContextMenu;
-        /// <summary>Set once the window is gone, so a late paint does nothing.</summary>
-        new bool Disposing;
+        /// <summary>True while the control is disposed, and once its window is gone, so a late
+        /// paint does nothing.</summary>
+        new bool Disposing
+        {
+            get { return mHandleGone || base.Disposing; }
+            set { mHandleGone = value; }
+        }
+        bool mHandleGone;
         double LastMouseDownTime0, LastMouseDownTime1, LastDoubleClickTime;
         Point LastMouseDownLocation0, LastMouseDownLocation1;
         MouseButtons LastMouseDownButtons;
