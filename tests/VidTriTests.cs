@@ -17,10 +17,10 @@ namespace Games.Tests {
   public class VidTriTests {
     static readonly FrameRate Pal = FrameRate.From(25, 1);
 
-    static string MakeClip() {
+    static string MakeClip(int seconds = 1) {
       string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
       var p = Process.Start(new ProcessStartInfo("ffmpeg",
-        "-v error -y -f lavfi -i testsrc=duration=1:size=32x24:rate=25 -pix_fmt yuv420p " + file) { UseShellExecute = false });
+        "-v error -y -f lavfi -i testsrc=duration=" + seconds + ":size=32x24:rate=25 -pix_fmt yuv420p " + file) { UseShellExecute = false });
       p.WaitForExit();
       Assert.Equal(0, p.ExitCode);
       return file;
@@ -113,6 +113,42 @@ namespace Games.Tests {
         }
         using (SuperMedia cut = SuperMedia.FromPath(target))
           Assert.Equal(10, cut.VideoStreamInf.Duration.FrameNumber);
+      }
+    }
+
+    [Fact]
+    public void TryoutExportAnalysesTheClipThenWritesItsFirstTwoSeconds() {
+      string source = MakeClip(3);
+      var project = new VidTriProject();
+      using (var singleton = new MediaSingletonComponent())
+      using (var manager = new ProjectManagerComponent())
+      using (var bin = new MediaBinComponent())
+      using (var exportBin = new MediaExportBinServiceComponent { SourceMediaBin = bin })
+      using (var mercalli = new MercalliMediaServiceComponent { DefaultOperationEnabled = true, ExportBinService = exportBin })
+      using (var mercalliProject = new MercalliProjectServiceComponent { ProjectManager = manager, MediaBinService = bin, MercalliMediaService = mercalli })
+      using (var vidTri = new VidTriMediaServiceComponent { ProjectManager = manager, SourceMediaBin = bin, ExportBinService = exportBin, MercalliMediaService = mercalli })
+      using (var transcode = new MediaTranscodeServiceComponent { ExportBinService = exportBin, TryoutMode = !VidTriMediaServiceComponent.CheckLiz() }) {
+        manager.OpenProject(project);
+        bin.AddMediaRange(new[] { source });
+        transcode.SourceClips = bin.BinClips;
+        MediaClip target = null;
+        // as the program hands the export its transcoder and analysis
+        transcode.CreateClipTranscoder += (s, e) => {
+          var ext = (IVidTriProjectExt)project.GetObject(typeof(IVidTriProjectExt));
+          object unit = mercalliProject.MercalliUnitFor(e.SourceClip);
+          mercalli.UpdateExportClipIdentity(e.SourceClip, unit);
+          e.Transcoder = new VidTriClipTranscoder(e.SourceClip, e.TargetClip, e.Profile, e.TryoutMode, null, null, vidTri.Unit,
+            vidTri.GetCommonDisplayAttributs(), unit, null, ext.GetFilterUnitDenoiseFor(e.SourceClip), ext.GetFilterUnitCBSFor(e.SourceClip));
+          if (mercalliProject.AnalysisRequired(e.SourceClip, mercalli.AnalyzeRangeMode))
+            e.PreAction = new MercalliClipTranscoderAnalyzeAction(e.SourceClip, e.TargetClip, unit, mercalli.AnalyzeRangeMode);
+          target = e.TargetClip;
+        };
+        Assert.True(mercalliProject.AnalysisRequired(bin.BinClips[0], MercalliAnalyzeRangeMode.MediaRange));
+        Assert.True(transcode.Start());
+        Assert.False(mercalliProject.AnalysisRequired(bin.BinClips[0], MercalliAnalyzeRangeMode.MediaRange));
+        Assert.Contains("-tryout", target.FileName);
+        using (SuperMedia written = SuperMedia.FromPath(target.GetFullFileName()))
+          Assert.Equal(50, written.VideoStreamInf.Duration.FrameNumber);
       }
     }
 

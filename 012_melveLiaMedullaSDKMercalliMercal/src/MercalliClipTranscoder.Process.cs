@@ -6,7 +6,7 @@ using melveLia.MedullaClr.MediaClr.Service;
 namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr {
 /// <summary>
 /// The engine's transcode process of the clip, through the stabiliser unit, between the cut
-/// points.
+/// points; in tryout mode at most the first two seconds.
 /// </summary>
 public partial class MercalliClipTranscoder {
 	public override unsafe float Progress {
@@ -15,6 +15,10 @@ public partial class MercalliClipTranscoder {
 	public override unsafe void Create ( ) {
 		double start = TimeCode.IsDisabledOrInvalid ( CutInTimeCode ) ? 0 : CutInTimeCode.Time;
 		double end = TimeCode.IsDisabledOrInvalid ( CutOutTimeCode ) ? -1 : CutOutTimeCode.Time;
+		// A tryout exports at most the first two seconds.
+		if ( Tryout && ( end < 0 || end - start > 2.0 ) ) {
+			end = start + 2.0;
+		}
 		mTranscoderProcess = IMediaTranscoderProcess.Create ( SourceFileName, TargetFileName, start, end );
 	}
 	public override unsafe void Begin ( ) {
