@@ -50,6 +50,16 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			FileName = fileName;
 		}
 
+		/// <summary>
+		/// A clip of the file that carries the given id (the clip it stands for elsewhere).
+		/// </summary>
+		public MediaClip(string fileName, Guid gid) : this(fileName)
+		{
+			GID = gid;
+		}
+
+		public bool Selected { get; set; }
+
 		public Guid GID { get; private set; }
 
 		/// <summary>
@@ -182,6 +192,15 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			foreach (KeyValuePair<Guid, object> p in mProperties)
 				target.mProperties[p.Key] = p.Value;
 			target.OffsetTimeCode = OffsetTimeCode;
+		}
+
+		/// <summary>
+		/// Copies the cut and mark points onto target.
+		/// </summary>
+		public void CopyTimeValuesTo(MediaClip target)
+		{
+			target.SetCutInOut(CutInTimeCode, CutOutTimeCode);
+			target.SetMarkInOut(MarkInTimeCode, MarkOutTimeCode);
 		}
 
 		public MediaClip Clone()

@@ -1524,7 +1524,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
                     string rootName = Path.GetPathRoot(path);
                     // Share roots starting with two backslashes count as accessible without any
                     // check.
-                    if (rootName.Substring(0, 2) == @"\\")
+                    if (rootName.StartsWith(@"\\"))
                     {
                         return true;
                     }
@@ -2717,7 +2717,6 @@ namespace melveLia.MedullaClr.MediaClr.Service
             // Runs after every task. The collection and the finalizer wait block the UI thread,
             // which adds time per clip.
             System.GC.Collect();
-            System.GC.WaitForFullGCComplete();
             System.GC.WaitForPendingFinalizers();
         }
 

@@ -8,12 +8,13 @@ using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.FormControls;
 using melveLia.MedullaClr.MediaClr.Service;
-using melveLia.pSystemClr;
 using melveLia.pSystemClr.ContainerClr;
 using melveLia.MedullaClr.MediaClr.Krypton;
 
 namespace melveLia.VidInpaintUI
 {
+  using Medulla = melveLia.MedullaClr.Medulla;
+
   public class TeamMediaTranscoderComponent : Component, ISupportInitialize
   {
     private IContainer mComponents;
@@ -128,8 +129,7 @@ namespace melveLia.VidInpaintUI
     {
       foreach (var ci in cis)
       {
-        // The bin clip's ID is the entry's own Guid, not a clip GID. Tag holds the entry because
-        // the service links source clips by Tag.
+        // The bin clip's ID is the entry's own Guid, not a clip GID. Tag holds the entry.
         MediaClip binClip = new MediaClip(ci.FullFileName, ci.ID)
         {
           Tag = ci,
@@ -231,7 +231,7 @@ namespace melveLia.VidInpaintUI
 
     private void MediaTranscodeProgress_CreateProgressForm(object sender, MediaTranscodeProgressComponent.CreateProgressFormEventArgs e)
     {
-      var pf = new FormExportProgress();
+      var pf = new FormTranscodeProgress();
       pf.MediaTranscodeService = MediaTranscodeService;
       e.ProgressForm = pf;
     }
@@ -265,10 +265,10 @@ namespace melveLia.VidInpaintUI
       this.mMediaTranscodeService.ClearTargetBin = true;
       this.mMediaTranscodeService.RegistryPersistentPath = "MediaTranscodeServiceTeamProject";
       this.mMediaTranscodeService.RemoveExistsFiles = false;
-      this.mMediaTranscodeService.SourceClipsLinkedTo = MediaTranscodeServiceComponent.BinClipsLinking.Tag;
+      this.mMediaTranscodeService.SourceClipsLinkedTo = MediaTranscodeServiceComponent.BinClipsLinking.BinClips;
       this.mMediaTranscodeService.SourceMediaBin = this.mSourceMediaBin;
       this.mMediaTranscodeService.TargetMediaBin = this.mTargetMediaBin;
-      this.mMediaTranscodeService.TargetPathMode = MediaTranscodeServiceComponent.TargetPathModeType.TargetDirectory;
+      this.mMediaTranscodeService.TargetPathMode = MediaTranscodeServiceComponent.TargetPathModeType.ExtraTragetPath;
       this.mMediaTranscodeService.UseSourceFileDateStamp = true;
       // 
       // mMediaTranscodeProgress
