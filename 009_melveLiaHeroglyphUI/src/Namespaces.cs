@@ -1,3 +1,7 @@
+// A bare IDisposable is the .NET one, also in files that import the engine's namespace
+// (melveLiaIntuiUiV1, which has its own IDisposable, always named in full).
+global using IDisposable = System.IDisposable;
+
 // Namespaces that the files name in using lines and that hold no type of the commit.
 namespace HeroglyphUIControl { }
 namespace MelveLia.Common.AppControl.Ribbon.Controls { }

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 namespace melveLia.Heroglyph.UI {
     [ComVisible(true)]
-    public class Notify : INotify, System.IDisposable {
+    public class Notify : INotify, melveLiaIntuiUiV1.IDisposable {
         private readonly string mName;
 
         public Notify(string name) {

@@ -16,7 +16,7 @@ namespace melveLia.Heroglyph.UI
     /// Krypton image list filled from a PresetImageProvider; images are cached per index only when
     /// the list is not animated.
     /// </summary>
-    public class PresetImageList : KryptonBaseImageList, IDisposable
+    public class PresetImageList : KryptonBaseImageList, System.IDisposable
         {
         PresetImageProvider     ImageProvider;
 
@@ -53,7 +53,7 @@ namespace melveLia.Heroglyph.UI
             {
             }
 
-        void IDisposable.Dispose()
+        void System.IDisposable.Dispose()
             {
             ClearImageCache();
             if(ImageProvider != null)

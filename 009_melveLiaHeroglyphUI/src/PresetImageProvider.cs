@@ -15,7 +15,7 @@ namespace melveLia.Heroglyph.UI
     /// Turns preset ids into preview images; owns the IImageProvider it is given and disposes it
     /// with itself.
     /// </summary>
-    public class PresetImageProvider : IDisposable
+    public class PresetImageProvider : System.IDisposable
         {
         IImageProvider 			mImageProvider;
         public PresetImageProvider( IImageProvider ip )

@@ -7,6 +7,11 @@ namespace melveLia.Heroglyph.UI
     {
         Normal = 0,
         Undefed = 1,
-        Ambivalent = 2
+        Ambivalent = 2,
+        // Names the components use for a single defined value.
+        Defed = Normal,
+        Equal = Normal,
+        Valid = Normal,
+        Value = Normal
     }
 }

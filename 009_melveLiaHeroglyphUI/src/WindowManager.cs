@@ -185,6 +185,12 @@ namespace melveLia.Heroglyph.UI
 			return new melveLiaIntuiUiV1.ImageProvider();
 		}
 
+		/// <summary>The previews of the presets of a preset file.</summary>
+		public PresetImageProvider PresetImageProvider(string fileName)
+		{
+			return new PresetImageProvider(new melveLiaIntuiUiV1.ImageProvider());
+		}
+
 		/// <summary>The previews of projects.</summary>
 		public IImageProvider ProjectImageProvider()
 		{
@@ -267,7 +273,11 @@ namespace melveLia.Heroglyph.UI
 		/// <summary>Offers a command to the Execute subscribers until one handles it.</summary>
 		public bool ExecuteCommand(EnumValues command)
 		{
-			ExecuteArgs args = new ExecuteArgs(command);
+			return ExecuteCommand(new ExecuteArgs(command));
+		}
+
+		public bool ExecuteCommand(ExecuteArgs args)
+		{
 			if (Execute != null) {
 				foreach (EventHandler<ExecuteArgs> handler in Execute.GetInvocationList()) {
 					handler(this, args);
@@ -276,7 +286,7 @@ namespace melveLia.Heroglyph.UI
 				}
 			}
 			if (!args.Handled)
-				mDelayedCommands.Add(command);
+				mDelayedCommands.Add(args.Command);
 			return args.Handled;
 		}
 
@@ -404,6 +414,14 @@ namespace melveLia.Heroglyph.UI
 			mOpenWizardFormCount--;
 		}
 
+		public bool WizardFormOpend
+		{
+			get { return mOpenWizardFormCount > 0; }
+		}
+
+		/// <summary>Whether the tool windows take input; the main window clears it while modal.</summary>
+		public bool ToolWindowEnabled { get; set; }
+
 		#endregion
 
 		#region Notifications of the engine
@@ -417,6 +435,14 @@ namespace melveLia.Heroglyph.UI
 		public event EventHandler<NotifyArgs> OptionChanged;
 		public event EventHandler<NotifyArgs> EditModeChanged;
 		public event EventHandler<NotifyArgs> BevelDesignInfoChanged;
+		public event EventHandler<NotifyArgs> BlurInfoChanged;
+		public event EventHandler<NotifyArgs> BoldInfoChanged;
+		public event EventHandler<NotifyArgs> DashInfoChanged;
+		public event EventHandler<NotifyArgs> ItalicInfoChanged;
+		public event EventHandler<NotifyArgs> OpacityInfoChanged;
+		public event EventHandler<NotifyArgs> RotationInfoChanged;
+		public event EventHandler<NotifyArgs> TubeInfoChanged;
+		public event EventHandler<NotifyArgs> PieceSelected;
 		public event EventHandler<NotifyArgs> BlockDeepStatusChanged;
 		public event EventHandler<NotifyArgs> BlockMetricInfoChanged;
 		public event EventHandler<NotifyArgs> ClipboardStatusChanged;

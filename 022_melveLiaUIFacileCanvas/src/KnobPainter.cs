@@ -22,6 +22,22 @@ namespace melveLia.UI.FacileCanvas
         /// Draw a rectangular filled with a background color and an outline.
         /// </summary>
         RectangleFilled,
+        /// <summary>
+        /// Draw nothing.
+        /// </summary>
+        None,
+        /// <summary>
+        /// Draw a circle filled with the background color and an outline.
+        /// </summary>
+        Circle,
+        /// <summary>
+        /// Draw a filled circle with an outline and a cross in it.
+        /// </summary>
+        CircleX,
+        /// <summary>
+        /// Draw a rhombus filled with the background color and an outline.
+        /// </summary>
+        Rhombus,
     }
 }
 
@@ -126,6 +142,27 @@ namespace melveLia.UI.FacileCanvas.Painters
                 case KnobType.RectangleFilled:
                     DrawRectangleFill(args.Graphics, rect, Style.BackgroundColor(args.Gadget));
                     DrawRectangleOutline(args.Graphics, rect, color, outlineSize, outlineDashStyle);
+                    break;
+                case KnobType.Circle:
+                case KnobType.CircleX:
+                    DrawCycleFill(args.Graphics, rect, Style.BackgroundColor(args.Gadget));
+                    DrawCycleOutline(args.Graphics, rect, color, outlineSize, outlineDashStyle);
+                    if (Knob == KnobType.CircleX)
+                        using (Pen p = new Pen(color, outlineSize))
+                        {
+                            float d = rect.Width * 0.15f, e = rect.Height * 0.15f;
+                            args.Graphics.DrawLine(p, rect.Left + 2 * d, rect.Top + 2 * e, rect.Right - 2 * d, rect.Bottom - 2 * e);
+                            args.Graphics.DrawLine(p, rect.Right - 2 * d, rect.Top + 2 * e, rect.Left + 2 * d, rect.Bottom - 2 * e);
+                        }
+                    break;
+                case KnobType.Rhombus:
+                    PointF[] corners = {
+                        new PointF(rect.Left + rect.Width / 2, rect.Top), new PointF(rect.Right, rect.Top + rect.Height / 2),
+                        new PointF(rect.Left + rect.Width / 2, rect.Bottom), new PointF(rect.Left, rect.Top + rect.Height / 2) };
+                    using (Brush b = new SolidBrush(Style.BackgroundColor(args.Gadget)))
+                        args.Graphics.FillPolygon(b, corners);
+                    using (Pen p = new Pen(color, outlineSize) { DashStyle = outlineDashStyle })
+                        args.Graphics.DrawPolygon(p, corners);
                     break;
             }
 		}

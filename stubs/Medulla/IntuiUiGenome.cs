@@ -6,6 +6,12 @@ using System.Globalization;
 
 namespace melveLiaIntuiUiV1
 {
+    /// <summary>The engine's own dispose interface for objects it holds.</summary>
+    public interface IDisposable
+    {
+        void Dispose();
+    }
+
     /// <summary>A named trigger the engine calls back.</summary>
     public interface INotify
     {

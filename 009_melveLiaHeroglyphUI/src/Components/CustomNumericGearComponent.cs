@@ -405,7 +405,7 @@ namespace melveLia.Heroglyph.UI.Components
       
       KryptonContextMenuItem showMoreColors = new KryptonContextMenuItem(
         WindowManager.LocalizedText(EnumTxt.Color));
-      showMoreColors.Image                    = Resources.Colors16;
+      showMoreColors.Image                    = Properties.Resources.Colors16;
       showMoreColors.SubMenuGhosting          = true;
       showMoreColors.SubMenuHorizontalPosition = KryptonContextMenuPositionH.Before;
       showMoreColors.SubMenuVerticalPosition   = KryptonContextMenuPositionV.Bottom;
@@ -441,7 +441,7 @@ namespace melveLia.Heroglyph.UI.Components
     {
       KryptonContextMenuItem resetItem = new KryptonContextMenuItem(WindowManager.LocalizedText(EnumTxt.ResetAttributs));
       resetItem.SubMenuIndicatorVisible       = false;
-      resetItem.Image                         = Resources.ClipboardDelete16;
+      resetItem.Image                         = Properties.Resources.ClipboardDelete16;
       // Uses the shared tracking controller so the reset takes part in the same tracking and
       // parenthesis handling as the gallery.
       resetItem.TrackingController            = TrackingController;

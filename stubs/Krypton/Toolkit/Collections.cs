@@ -27,7 +27,7 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public bool Contains(object value) { return value is T && base.Contains((T)value); }
 
-        public void AddRange(T[] items)
+        public void AddRange(IEnumerable<T> items)
         {
             if (items != null)
                 foreach (T item in items) Add(item);

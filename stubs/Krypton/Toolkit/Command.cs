@@ -243,6 +243,13 @@ namespace ComponentFactory.Krypton.Toolkit
 
         /// <summary>Lays the popup out again after its content changed.</summary>
         public void ReLayout() { PerformLayout(); Invalidate(); }
+
+        /// <summary>Shows the popup over the given screen rectangle.</summary>
+        public void Show(Rectangle screenRect)
+        {
+            Bounds = screenRect;
+            Show();
+        }
     }
 
     /// <summary>The texts and image a view shows.</summary>
@@ -306,13 +313,6 @@ namespace ComponentFactory.Krypton.Toolkit
         public static VisualPopupBetterToolTip CreateToolTip(PaletteRedirect redirector, IRenderer renderer, IContentValues content)
         {
             return new VisualPopupBetterToolTip(redirector, renderer, content);
-        }
-
-        /// <summary>Shows the popup over the given screen rectangle.</summary>
-        public void Show(Rectangle screenRect)
-        {
-            Bounds = screenRect;
-            Show();
         }
 
         protected override void OnDeactivate(EventArgs e)
