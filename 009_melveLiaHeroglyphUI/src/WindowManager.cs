@@ -224,6 +224,11 @@ namespace melveLia.Heroglyph.UI
 			return txt.ToString();
 		}
 
+		public string LocalizedText(Productions.StockAligment align)
+		{
+			return align.ToString().Replace('_', ' ');
+		}
+
 		public string LocalizedLabelText(EnumValues value)
 		{
 			return value.ToString();
@@ -443,6 +448,8 @@ namespace melveLia.Heroglyph.UI
 		public event EventHandler<NotifyArgs> RotationInfoChanged;
 		public event EventHandler<NotifyArgs> TubeInfoChanged;
 		public event EventHandler<NotifyArgs> PieceSelected;
+		public event EventHandler<NotifyArgs> PlayStatusChanged;
+		public event EventHandler<NotifyArgs> TimeCursorChanged;
 		public event EventHandler<NotifyArgs> BlockDeepStatusChanged;
 		public event EventHandler<NotifyArgs> BlockMetricInfoChanged;
 		public event EventHandler<NotifyArgs> ClipboardStatusChanged;

@@ -5,7 +5,7 @@ using System;
 namespace melveLiaIntuiUiV1
 {
     /// <summary>One picture in memory: its buffer, row stride, size and pixel format.</summary>
-    public interface IImageValue : IDisposable
+    public interface IImageValue : System.IDisposable
     {
         IntPtr Buffer { get; }
         int Stride { get; }
@@ -15,7 +15,7 @@ namespace melveLiaIntuiUiV1
     }
 
     /// <summary>Makes image values of one source, frame by frame, at a nominal size and format.</summary>
-    public interface IImageValueProvider : IDisposable
+    public interface IImageValueProvider : System.IDisposable
     {
         int FrameCount { get; }
         int FrameNumber { get; set; }

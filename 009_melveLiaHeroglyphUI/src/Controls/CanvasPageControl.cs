@@ -65,8 +65,8 @@ namespace melveLia.Heroglyph.UI.Controls
         /// </summary>
         private void InitializeComponent()
         {
-            this.win32Control = new melveLia.Heroglyph.UI.Forms.Win32Control();
-            this.playControl = new melveLia.Heroglyph.UI.Forms.PlayControl();
+            this.win32Control = new melveLia.Heroglyph.UI.Win32Control();
+            this.playControl = new melveLia.Heroglyph.UI.Controls.PlayControl();
             this.SuspendLayout();
             // 
             // win32Control

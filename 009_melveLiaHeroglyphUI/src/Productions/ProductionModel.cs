@@ -68,6 +68,25 @@ namespace melveLia.Heroglyph.UI.Productions
 			return type == BehaviorType.Image;
 		}
 
+		public static bool ContainsText(BehaviorType type)
+		{
+			return type == BehaviorType.Textbox || type == BehaviorType.Textline;
+		}
+
+		public static bool ContainsTextScale(BehaviorType type)
+		{
+			return ContainsText(type);
+		}
+
+		public static bool ContainsTime(BehaviorType type)
+		{
+			return type == BehaviorType.Time || type == BehaviorType.ProjectOverlapTime;
+		}
+
+		/// <summary>The shortest and longest time a time behavior takes, in seconds ("mintime", "maxtime").</summary>
+		public decimal MinTime { get; set; }
+		public decimal MaxTime { get; set; }
+
 		/// <summary>
 		/// Reads one entry: "id", "type", "group", "preset", "blockalign", "exclude" and the
 		/// "targets" list, each child holding "gloc".
@@ -81,6 +100,8 @@ namespace melveLia.Heroglyph.UI.Productions
 			b.PresetSource = (EnumValues)EnumOf(typeof(EnumValues), value.ReadString("preset"), EnumValues.Undefined);
 			b.BlockAlign = value.ReadString("blockalign");
 			b.Exclude = value.ReadString("exclude");
+			b.MinTime = (decimal)value.ReadFloat("mintime");
+			b.MaxTime = (decimal)value.ReadFloat("maxtime");
 			using (IGenomeValue targets = value.GetValue("targets")) {
 				if (targets != null && targets.Begin()) {
 					do {
@@ -192,6 +213,98 @@ namespace melveLia.Heroglyph.UI.Productions
 		{
 			get { return Behavior == null ? BehaviorType.Unknown : Behavior.Type; }
 		}
+
+		#region Alignment text: parts "Mode" or "Mode=value", separated by ';'
+
+		const char AlignmentSeparator = ';';
+
+		public static string AligmentToString(StockAligment mode)
+		{
+			return mode.ToString();
+		}
+
+		public static string ComposeAlignmentString(StockAligment mode, decimal value)
+		{
+			return AligmentToString(mode) + "=" + value.ToString(System.Globalization.CultureInfo.InvariantCulture);
+		}
+
+		static string PartName(string part)
+		{
+			int i = part.IndexOf('=');
+			return (i < 0 ? part : part.Substring(0, i)).Trim();
+		}
+
+		static List<string> Parts(string alignment)
+		{
+			return new List<string>((alignment ?? "").Split(new[] { AlignmentSeparator }, StringSplitOptions.RemoveEmptyEntries));
+		}
+
+		/// <summary>The part of the alignment for the mode, or null.</summary>
+		public static string FindAlignment(string alignment, StockAligment mode)
+		{
+			return Parts(alignment).Find(p => PartName(p) == AligmentToString(mode));
+		}
+
+		public static bool ContainsAlignment(string alignment, StockAligment mode)
+		{
+			return FindAlignment(alignment, mode) != null;
+		}
+
+		/// <summary>The value of a part "Mode=value"; 0 for none.</summary>
+		public static decimal ExtractAlignmentDecimalData(string part)
+		{
+			decimal value;
+			int i = part == null ? -1 : part.IndexOf('=');
+			return i >= 0 && decimal.TryParse(part.Substring(i + 1), System.Globalization.NumberStyles.Number,
+				System.Globalization.CultureInfo.InvariantCulture, out value) ? value : 0;
+		}
+
+		/// <summary>Puts the part in, in place of a part of the same mode.</summary>
+		public static string AddAlignment(string alignment, string part)
+		{
+			List<string> parts = Parts(alignment);
+			int i = parts.FindIndex(p => PartName(p) == PartName(part));
+			if (i < 0)
+				parts.Add(part);
+			else
+				parts[i] = part;
+			return string.Join(AlignmentSeparator.ToString(), parts.ToArray());
+		}
+
+		public static string AddAlignment(string alignment, StockAligment mode)
+		{
+			return AddAlignment(alignment, AligmentToString(mode));
+		}
+
+		public static string RemoveAlignment(string alignment, string[] modes)
+		{
+			List<string> parts = Parts(alignment);
+			parts.RemoveAll(p => Array.IndexOf(modes, PartName(p)) >= 0);
+			return string.Join(AlignmentSeparator.ToString(), parts.ToArray());
+		}
+
+		#endregion
+
+		#region Texture of a plain colour: "#RRGGBB"
+
+		public static string TextureFrom(System.Drawing.Color color)
+		{
+			return System.Drawing.ColorTranslator.ToHtml(System.Drawing.Color.FromArgb(color.R, color.G, color.B));
+		}
+
+		public static bool TryColorFromTexture(string texture, out System.Drawing.Color color)
+		{
+			color = System.Drawing.Color.Empty;
+			if (string.IsNullOrEmpty(texture) || texture[0] != '#' || texture.Length != 7)
+				return false;
+			int rgb;
+			if (!int.TryParse(texture.Substring(1), System.Globalization.NumberStyles.HexNumber, null, out rgb))
+				return false;
+			color = System.Drawing.Color.FromArgb(255, System.Drawing.Color.FromArgb(rgb));
+			return true;
+		}
+
+		#endregion
 
 		/// <summary>Takes the user's values of another stock, not its behavior or page.</summary>
 		public void AssignFromMaster(Stock master)
