@@ -614,8 +614,8 @@ namespace melveLia.Heroglyph.UI
 			// saveProjectCommand
 			//
 			this.saveProjectCommand.Command = melveLia.Heroglyph.UI.EnumValues.SaveProject;
-			this.saveProjectCommand.ImageLarge = Resources.SaveProject24;
-			this.saveProjectCommand.ImageSmall = Resources.SaveProject16;
+			this.saveProjectCommand.ImageLarge = Properties.Resources.SaveProject24;
+			this.saveProjectCommand.ImageSmall = Properties.Resources.SaveProject16;
 			this.saveProjectCommand.WindowManagerComponent = this.windowManagerComponent;
 			this.windowManagerComponent.WindowManager = null;
 			//
@@ -628,7 +628,7 @@ namespace melveLia.Heroglyph.UI
 			// undoCommand
 			//
 			this.undoCommand.Command = melveLia.Heroglyph.UI.EnumValues.Undo;
-			this.undoCommand.ImageSmall = Resources.Undo16;
+			this.undoCommand.ImageSmall = Properties.Resources.Undo16;
 			this.undoCommand.WindowManagerComponent = this.windowManagerComponent;
 			//
 			// redoRibbonQATButton
@@ -639,7 +639,7 @@ namespace melveLia.Heroglyph.UI
 			// redoCommand
 			//
 			this.redoCommand.Command = melveLia.Heroglyph.UI.EnumValues.Redo;
-			this.redoCommand.ImageSmall = Resources.Redo16;
+			this.redoCommand.ImageSmall = Properties.Resources.Redo16;
 			this.redoCommand.WindowManagerComponent = this.windowManagerComponent;
 			//
 			// clipboardDeleteRibbonQATButton
@@ -651,7 +651,7 @@ namespace melveLia.Heroglyph.UI
 			// clipboardDeleteCommand
 			//
 			this.clipboardDeleteCommand.Command = melveLia.Heroglyph.UI.EnumValues.Delete;
-			this.clipboardDeleteCommand.ImageSmall = Resources.ClipboardDelete16;
+			this.clipboardDeleteCommand.ImageSmall = Properties.Resources.ClipboardDelete16;
 			this.clipboardDeleteCommand.WindowManagerComponent = this.windowManagerComponent;
 			//
 			// saveProjectAndExitRibbonQATButton
@@ -664,8 +664,8 @@ namespace melveLia.Heroglyph.UI
 			// saveProjectAndExitCommand
 			//
 			this.saveProjectAndExitCommand.Command = melveLia.Heroglyph.UI.EnumValues.SaveProjectAndExit;
-			this.saveProjectAndExitCommand.ImageLarge = Resources.Plugin32;
-			this.saveProjectAndExitCommand.ImageSmall = Resources.Plugin16;
+			this.saveProjectAndExitCommand.ImageLarge = Properties.Resources.Plugin32;
+			this.saveProjectAndExitCommand.ImageSmall = Properties.Resources.Plugin16;
 			this.saveProjectAndExitCommand.WindowManagerComponent = this.windowManagerComponent;
 			this.saveProjectAndExitCommand.Execute += new System.EventHandler(this.saveProjectAndExitCommand_Execute);
 			//
@@ -678,8 +678,8 @@ namespace melveLia.Heroglyph.UI
 			//
 			// newProjectWizardCommand
 			//
-			this.newProjectWizardCommand.ImageLarge = Resources.NewProject24;
-			this.newProjectWizardCommand.ImageSmall = Resources.NewProject24;
+			this.newProjectWizardCommand.ImageLarge = Properties.Resources.NewProject24;
+			this.newProjectWizardCommand.ImageSmall = Properties.Resources.NewProject24;
 
 			this.InitializeComponentPart2();
 			this.InitializeComponentPart3();

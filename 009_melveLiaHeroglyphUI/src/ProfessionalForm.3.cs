@@ -14,7 +14,6 @@ using ComponentFactory.Krypton.Toolkit;
 using melveLia.Heroglyph.Core;
 using melveLia.Heroglyph.Data;
 using melveLia.Heroglyph.UI;
-using melveLia.Intui.UI;
 using melveLia.UI.Controls.ZoomSlider;
 using melveLia.UI.FacileCanvas;
 

@@ -18,7 +18,6 @@ namespace melveLia.Heroglyph.UI
     {
         #region Fields (2) 
 
-        private IContainer components = null;
 
         #endregion Fields 
 

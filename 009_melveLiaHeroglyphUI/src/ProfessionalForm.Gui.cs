@@ -249,7 +249,7 @@ namespace melveLia.Heroglyph.UI
             FoilLayerViewControl = new Controls.FoilViewControl();
             // Storyboard and layer panes are the same control type. Only this FoilKind setting
             // makes this instance the layer view.
-            FoilLayerViewControl.FoilKind = Controls.FoilViewControl.FoilType.Layer;
+            FoilLayerViewControl.FoilKind = UI.Controls.FoilViewControl.FoilType.Layer;
             global::ComponentFactory.Krypton.Navigator.KryptonPage page = new global::ComponentFactory.Krypton.Navigator.KryptonPage(WindowManager.LocalizedText(EnumTxt.WorkspaceLayers));
             FoilLayerViewControl.Dock = DockStyle.Fill;
             FoilLayerViewControl.WindowManager = WindowManager;
@@ -669,7 +669,7 @@ namespace melveLia.Heroglyph.UI
                 mLicUpgradeRibbonGroup.MinimumWidth = 100;
                 mLicRibbonTab.Groups.Add(mLicUpgradeRibbonGroup);
 
-                LicenseInfo.Upgrade[] upgrades = info.Upgrades;
+                var upgrades = info.Upgrades;
                 foreach (var upgrade in upgrades)
                 {
                     MakeLicUpgrate(mLicUpgradeRibbonGroup, upgrade);

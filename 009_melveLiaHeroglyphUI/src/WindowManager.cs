@@ -281,6 +281,12 @@ namespace melveLia.Heroglyph.UI
 			return ExecuteCommand(new ExecuteArgs(command));
 		}
 
+		/// <summary>A command by its name, as a command's Tag holds it.</summary>
+		public bool ExecuteCommand(string command)
+		{
+			return ExecuteCommand((EnumValues)Enum.Parse(typeof(EnumValues), command));
+		}
+
 		public bool ExecuteCommand(ExecuteArgs args)
 		{
 			if (Execute != null) {
@@ -362,12 +368,13 @@ namespace melveLia.Heroglyph.UI
 		#region Project
 
 		/// <summary>Creates the project; the engine tells it by the project status.</summary>
-		public void NewProject()
+		public bool NewProject()
 		{
 			IGenomeValue status = MakeValue();
 			status.SetInt32("Created", 1);
 			status.SetInt32("SaveAsProject", 1);
 			SendAndDisposeValue(EnumValues.ProjectStatus, status);
+			return ProjectCreated;
 		}
 
 		/// <summary>Creates the project in the given format.</summary>
@@ -409,6 +416,59 @@ namespace melveLia.Heroglyph.UI
 				NewEmptyProject(sender, e);
 		}
 
+		/// <summary>Opens the generic wizard with the given options, over the main window.</summary>
+		public DialogResult Wizard(WizardGenForm.Options options)
+		{
+			return WizardGenForm.ModalDialog(WizardParent(null), this, options);
+		}
+
+		/// <summary>The owner given, else the program's first window.</summary>
+		static Control WizardParent(IWin32Window owner)
+		{
+			FormCollection forms = System.Windows.Forms.Application.OpenForms;
+			return (owner as Control) ?? (forms.Count > 0 ? forms[0] : null);
+		}
+
+		/// <summary>
+		/// Starts a new project: the new-project wizard offers the engine's collection of new
+		/// projects and the video format, and makes the project the chosen job describes.
+		/// </summary>
+		public DialogResult PerformNewProject(IWin32Window owner, bool startup)
+		{
+			WizardGenForm.Options opt = new WizardGenForm.Options();
+			opt.Assortment = EnumValues.WizardNewProjectAssortments;
+			opt.VideoFormatVisible = true;
+			opt.HideMainForm = startup;
+			opt.Job = new Jobs.NewProjectJob();
+			opt.FormTitle = LocalizedLabelText(EnumValues.NewProject);
+			return WizardGenForm.ModalDialog(WizardParent(owner), this, opt);
+		}
+
+		public DialogResult PerformNewProject(bool startup)
+		{
+			return PerformNewProject(null, startup);
+		}
+
+		public DialogResult PerformNewProject()
+		{
+			return PerformNewProject(null, false);
+		}
+
+		/// <summary>Asks the engine for a slide show project.</summary>
+		public void PerformNewDiashowProject()
+		{
+			ExecuteCommand(EnumValues.OpenInsertDiashowWizard);
+		}
+
+		/// <summary>Asks the engine to change the project's format.</summary>
+		public void PerformChangeProjectFormat()
+		{
+			ExecuteCommand(EnumValues.ChangeProjectFormat);
+		}
+
+		/// <summary>The engine's application, which makes the engine's windows.</summary>
+		public IApplication Application { get; } = new melveLiaIntuiUiV1.EngineApplication();
+
 		public void IncrementOpenWizardFormCount()
 		{
 			mOpenWizardFormCount++;
@@ -440,6 +500,9 @@ namespace melveLia.Heroglyph.UI
 		public event EventHandler<NotifyArgs> OptionChanged;
 		public event EventHandler<NotifyArgs> EditModeChanged;
 		public event EventHandler<NotifyArgs> BevelDesignInfoChanged;
+		public event EventHandler<NotifyArgs> AuraDesignInfoChanged;
+		public event EventHandler<NotifyArgs> BlockAlignStatusChanged;
+		public event EventHandler<NotifyArgs> KerningChanged;
 		public event EventHandler<NotifyArgs> BlurInfoChanged;
 		public event EventHandler<NotifyArgs> BoldInfoChanged;
 		public event EventHandler<NotifyArgs> DashInfoChanged;

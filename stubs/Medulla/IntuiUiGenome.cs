@@ -223,3 +223,21 @@ namespace melveLiaIntuiUiV1
         }
     }
 }
+
+namespace melveLiaIntuiUiV1
+{
+    /// <summary>The engine's application: it makes the engine's own windows by name.</summary>
+    public interface IApplication
+    {
+        IWin32Control MakeWin32Control(string name);
+    }
+
+    /// <summary>The renderer's application stand-in: there is no renderer here, so it makes no windows.</summary>
+    public class EngineApplication : IApplication
+    {
+        public IWin32Control MakeWin32Control(string name)
+        {
+            return null;
+        }
+    }
+}

@@ -590,7 +590,7 @@ namespace ComponentFactory.Krypton.Ribbon
 
         public bool VisibleMoreColors { get; set; } = true;
         public bool VisibleNoColor { get; set; } = true;
-        public int RecentColors { get; set; } = 10;
+        public Color[] RecentColors { get; set; } = new Color[0];
         public event EventHandler<ColorEventArgs> SelectedColorChanged;
         public event EventHandler<ColorEventArgs> TrackingColor;
 
