@@ -71,11 +71,19 @@ namespace melveLia.Heroglyph.UI
 			AppEnvValue = mGenomeBase.MakeValue();
 			PrjEnvValue = mGenomeBase.MakeValue();
 			mImageCache = new ImageCache(this);
+			System.Windows.Forms.Application.Idle += Application_Idle;
 		}
 
 		public void Dispose()
 		{
+			System.Windows.Forms.Application.Idle -= Application_Idle;
 			mImageCache.Dispose();
+		}
+
+		/// <summary>The engine's idle turn comes with the message loop's.</summary>
+		void Application_Idle(object sender, EventArgs e)
+		{
+			OnIdel();
 		}
 
 		#region Errors and idle handling
@@ -84,6 +92,7 @@ namespace melveLia.Heroglyph.UI
 		public static void HandleError(Exception e)
 		{
 			melveLia.UI.Protocol.PrintError(e.ToString());
+			Console.Error.WriteLine(e);
 		}
 
 		public static void ForbidIdelHandling()
@@ -296,6 +305,10 @@ namespace melveLia.Heroglyph.UI
 						break;
 				}
 			}
+			if (!args.Handled && (args.Command == EnumValues.Quit || args.Command == EnumValues.Shutdown)) {
+				System.Windows.Forms.Application.Exit();
+				args.Handled = true;
+			}
 			if (!args.Handled)
 				mDelayedCommands.Add(args.Command);
 			return args.Handled;
@@ -328,9 +341,9 @@ namespace melveLia.Heroglyph.UI
 			ExecuteCommand(EnumValues.ShowMainGui);
 		}
 
+		/// <summary>The main window closes: the engine lets it.</summary>
 		public void FormClosing(object sender, FormClosingEventArgs e)
 		{
-			ExecuteCommand(EnumValues.Quit);
 		}
 
 		#endregion
@@ -422,11 +435,13 @@ namespace melveLia.Heroglyph.UI
 			return WizardGenForm.ModalDialog(WizardParent(null), this, options);
 		}
 
-		/// <summary>The owner given, else the program's first window.</summary>
-		static Control WizardParent(IWin32Window owner)
+		/// <summary>The program's main window, which owns its wizards.</summary>
+		public Form MainWindow { get; set; }
+
+		/// <summary>The owner given, else the main window.</summary>
+		Control WizardParent(IWin32Window owner)
 		{
-			FormCollection forms = System.Windows.Forms.Application.OpenForms;
-			return (owner as Control) ?? (forms.Count > 0 ? forms[0] : null);
+			return (owner as Control) ?? MainWindow;
 		}
 
 		/// <summary>
