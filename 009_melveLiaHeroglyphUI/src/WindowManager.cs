@@ -92,7 +92,30 @@ namespace melveLia.Heroglyph.UI
 		public static void HandleError(Exception e)
 		{
 			melveLia.UI.Protocol.PrintError(e.ToString());
+			// An error that comes again (as on every idle turn) is written once.
+			lock (sErrorsShown)
+				if (!sErrorsShown.Add(e.GetType() + e.Message + e.StackTrace))
+					return;
 			Console.Error.WriteLine(e);
+		}
+
+		private static readonly HashSet<string> sErrorsShown = new HashSet<string>();
+
+		/// <summary>
+		/// Tells a notification to each handler, as the engine does through its notify objects: an
+		/// error of one handler is shown, and the next handler still runs.
+		/// </summary>
+		private void Raise(EventHandler<NotifyArgs> handlers, string trigger)
+		{
+			if (handlers == null)
+				return;
+			foreach (EventHandler<NotifyArgs> handler in handlers.GetInvocationList()) {
+				try {
+					handler(this, new NotifyArgs(trigger));
+				} catch (Exception e) {
+					HandleError(e);
+				}
+			}
 		}
 
 		public static void ForbidIdelHandling()
@@ -113,10 +136,8 @@ namespace melveLia.Heroglyph.UI
 				return;
 			EventHandler<NotifyArgs> oneShot = IdelOneShot;
 			IdelOneShot = null;
-			if (oneShot != null)
-				oneShot(this, new NotifyArgs("IdelOneShot"));
-			if (Idel != null)
-				Idel(this, new NotifyArgs("Idel"));
+			Raise(oneShot, "IdelOneShot");
+			Raise(Idel, "Idel");
 		}
 
 		#endregion
@@ -142,8 +163,7 @@ namespace melveLia.Heroglyph.UI
 			Values.Store(key, value);
 			FieldInfo field = typeof(WindowManager).GetField(key + "Changed", BindingFlags.Instance | BindingFlags.NonPublic);
 			EventHandler<NotifyArgs> changed = field == null ? null : field.GetValue(this) as EventHandler<NotifyArgs>;
-			if (changed != null)
-				changed(this, new NotifyArgs(key.ToString()));
+			Raise(changed, key.ToString());
 		}
 
 		public void SendRequestValue(EnumValues key, IGenomeValue value)
@@ -276,8 +296,7 @@ namespace melveLia.Heroglyph.UI
 		public void SetBoolOption(EnumOptions option, bool value)
 		{
 			mOptions[option] = value;
-			if (OptionChanged != null)
-				OptionChanged(this, new NotifyArgs(option.ToString()));
+			Raise(OptionChanged, option.ToString());
 		}
 
 		#endregion
@@ -398,8 +417,7 @@ namespace melveLia.Heroglyph.UI
 			status.SetInt32("SaveAsProject", 1);
 			ValueHelper.SetVideoFormat(status, format);
 			SendAndDisposeValue(EnumValues.ProjectStatus, status);
-			if (VideoFormatChanged != null)
-				VideoFormatChanged(this, new NotifyArgs("VideoFormat"));
+			Raise(VideoFormatChanged, "VideoFormat");
 		}
 
 		public void OpenProject(string fileName)
@@ -562,8 +580,7 @@ namespace melveLia.Heroglyph.UI
 		/// <summary>The engine has started: the windows may read its values now.</summary>
 		public void OnApplicationStarted()
 		{
-			if (ApplicationStarted != null)
-				ApplicationStarted(this, new NotifyArgs("ApplicationStarted"));
+			Raise(ApplicationStarted, "ApplicationStarted");
 		}
 
 		#endregion
