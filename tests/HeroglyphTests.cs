@@ -163,6 +163,26 @@ namespace Games.Tests
             Assert.Equal(new[] { "first", "second" }, seen);
         }
 
+        // The main window shows itself once the engine has started with a project open, and
+        // stays hidden while there is none (the new-project wizard comes first).
+        [Fact]
+        public void MainWindowShowsWhenTheEngineStartsWithAProject()
+        {
+            using (var wm = new WindowManager())
+            using (var form = new ProfessionalForm())
+            {
+                wm.MainWindow = form;
+                form.WindowManager = wm;
+                form.Show();
+                Assert.False(form.Visible);
+
+                wm.NewProject();
+                wm.OnApplicationStarted();
+                Assert.True(form.Visible);
+                form.WindowManager = null;
+            }
+        }
+
         static string[] ToArray(StringCollection strings)
         {
             var list = new string[strings.Count];
