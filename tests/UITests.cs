@@ -6,6 +6,8 @@ using ComponentFactory.Krypton.Navigator;
 using melveLia.UI;
 using melveLia.UI.Controls;
 using melveLia.UI.KryptonWizard;
+using melveLia.UI.KryptonWizard.Assortment;
+using melveLia.UI.Picture;
 using melveLia.UI.Video;
 using melveLia.UI.Workspace;
 using ComponentFactory.Krypton.Workspace;
@@ -48,7 +50,12 @@ namespace Games.Tests {
 
         Assert.Same(first, wizard.ActivePage);
         Assert.True(wizard.FirstPageVisible);
+        var previews = new VideoWallGridImageList();   // a preview shows a grid's picture
+        previews.Grids.Add(VideoWallGrid.MakeGrid(new Size(2, 2)));
+        wizard.OpenPreview(previews, 0);
+        Assert.True(navigator.Previewing);
         wizard.PerformWizardNext();
+        Assert.False(navigator.Previewing);           // changing the page closes the preview
         Assert.Same(second, wizard.ActivePage);
         Assert.Same(second, navigator.SelectedKryptonPage.Controls[0]);
 
@@ -68,6 +75,30 @@ namespace Games.Tests {
         navigator.NextButtonAsFinish = true;
         wizard.PerformWizardNext();
         Assert.True(finished);
+      }
+    }
+
+    [Fact]
+    public void AssortmentPageListsTheItemsItsFilterLetThrough() {
+      using (var form = new Form())
+      using (var navigator = new WizardNavigator())
+      using (var page = new AssortmentWizardPage { Dock = DockStyle.Fill }) {
+        page.MakeDemoAssortment();                    // items A to D in three groups of two clusters
+        form.Controls.Add(page);
+        page.OnActivated(navigator);
+        form.Show();
+        Assert.Equal(4, page.PresetTotalCount);
+        Assert.Equal(4, page.PresetAvailCount);
+
+        page.Filter = new AssortmentFilter { IncludePatterns = new[] { "EM b" }, IncludeTags = new string[0] };
+        Assert.Equal(1, page.PresetAvailCount);       // substring, any case
+
+        page.FilterMatch += (s, e) => e.Match = e.Item.Text == "Item D";
+        page.Filter = new AssortmentFilter { IncludePatterns = new[] { "none" }, IncludeTags = new string[0] };
+        Assert.Equal(1, page.PresetAvailCount);       // the handler may accept what the text did not
+
+        page.Filter = new AssortmentFilter { IncludePatterns = new string[0], IncludeTags = new[] { "red" } };
+        Assert.Equal(0, page.PresetAvailCount);       // a tag filter rejects items without tags
       }
     }
 
@@ -134,6 +165,21 @@ namespace Games.Tests {
         Assert.Equal(new[] { "Canvas", "Layers", "Storyboard" }, ws.UniqueNames.OrderBy(n => n));
         Assert.Equal(2, ws.CellOfName("Foils").Pages.Count);
         Assert.Equal(190, ws.PropertyFromName("Layers").FixedWidthSize);
+      }
+    }
+
+    [Fact]
+    public void PictureDecoratorsPaintBehindTheImage() {
+      using (var src = new Bitmap(8, 8)) {            // transparent but for its left half
+        for (int x = 0; x < 4; x++) for (int y = 0; y < 8; y++) src.SetPixel(x, y, Color.Red);
+        var decos = new ImageDecoraterCollection { new ImageHatchBackgroundDecor(Color.Blue) };
+        using (var img = (Bitmap)Provide.MakeImage(src, new Size(8, 8), decos)) {
+          Assert.Equal(Color.Red.ToArgb(), img.GetPixel(1, 4).ToArgb());
+          Assert.Equal(Color.Blue.ToArgb(), img.GetPixel(6, 4).ToArgb());
+        }
+        decos[0].Visible = false;                     // a hidden decorator paints nothing
+        using (var img = (Bitmap)Provide.MakeImage(src, new Size(8, 8), decos))
+          Assert.Equal(0, img.GetPixel(6, 4).A);
       }
     }
 

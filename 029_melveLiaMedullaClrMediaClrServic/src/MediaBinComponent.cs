@@ -160,7 +160,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		/// Adds a clip for each media file that opens (a repeated name only when identical names
 		/// are allowed) and makes the first one added the caret clip. The clips added are returned.
 		/// </summary>
-		public MediaClip[] AddMediaRange(string[] fileNames)
+		public MediaClip[] AddMediaRange(IEnumerable<string> fileNames)
 		{
 			List<MediaClip> added = new List<MediaClip>();
 			foreach (string fileName in fileNames)
@@ -194,6 +194,22 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		}
 
 		/// <summary>
+		/// Puts a copy of the caret clip, as a clip of its own, right after it; makeCaret makes the
+		/// copy the caret clip.
+		/// </summary>
+		public void DuplicateCaretClip(bool makeCaret)
+		{
+			if (mCaretClip == null)
+				return;
+			MediaClip copy = mCaretClip.Clone();
+			copy.ForceOverwriteGID(Guid.NewGuid());
+			mBinClips.Insert(mBinClips.IndexOf(mCaretClip) + 1, copy);
+			if (makeCaret)
+				CaretClip = copy;
+			Touch();
+		}
+
+		/// <summary>
 		/// Reads the stream infos of the clip's media; false when it does not open.
 		/// </summary>
 		public static bool ReadMediaInfos(MediaClip clip)
@@ -220,25 +236,29 @@ namespace melveLia.MedullaClr.MediaClr.Service
 				CaretClip = mBinClips[0];
 		}
 
-		public void SelectNextOrFirstClip()
+		public bool SelectNextOrFirstClip()
 		{
-			SelectClipAt(CaretClip == null ? 0 : (mBinClips.IndexOf(CaretClip) + 1) % Math.Max(1, mBinClips.Count));
+			return SelectClipAt(CaretClip == null ? 0 : (mBinClips.IndexOf(CaretClip) + 1) % Math.Max(1, mBinClips.Count));
 		}
 
-		public void SelectPredOrFirstClip()
+		public bool SelectPredOrFirstClip()
 		{
 			int i = CaretClip == null ? 0 : mBinClips.IndexOf(CaretClip) - 1;
-			SelectClipAt(i < 0 ? 0 : i);
+			return SelectClipAt(i < 0 ? 0 : i);
 		}
 
-		private void SelectClipAt(int index)
+		/// <summary>
+		/// Selects the clip at the index and makes it the caret clip; false when there is none.
+		/// </summary>
+		private bool SelectClipAt(int index)
 		{
 			if (index >= mBinClips.Count)
-				return;
+				return false;
 			MediaClip clip = mBinClips[index];
 			mSelectedClips.Clear();
 			mSelectedClips.Add(clip);
 			CaretClip = clip;
+			return true;
 		}
 
 		/// <summary>
