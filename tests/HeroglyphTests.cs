@@ -163,6 +163,25 @@ namespace Games.Tests
             Assert.Equal(new[] { "first", "second" }, seen);
         }
 
+        // The new-project job (what the new-project wizard performs) makes the project in the
+        // chosen format and starts text editing.
+        [Fact]
+        public void NewProjectJobMakesTheProjectInTheChosenFormat()
+        {
+            var wm = new WindowManager();
+            int formatChanges = 0;
+            wm.VideoFormatChanged += (s, e) => formatChanges++;
+            var format = new melveLia.UI.Video.VideoFormat("HD", new Size(1920, 1080), 25, 1, melveLia.UI.Video.FormatClassification.Custom);
+
+            PerformObject.Perform(new melveLia.Heroglyph.UI.Jobs.NewProjectJob(), wm, format, null);
+
+            Assert.True(wm.ProjectCreated);
+            Assert.Equal(new Size(1920, 1080), wm.VideoFormat.Resolution);
+            Assert.Equal(25m, wm.VideoFormat.FramesPerSecond);
+            Assert.Equal(1, formatChanges);
+            Assert.Equal(EditMode.Modes.Text, EditMode.ActivatedMode(wm));
+        }
+
         // The main window shows itself once the engine has started with a project open, and
         // stays hidden while there is none (the new-project wizard comes first).
         [Fact]

@@ -160,6 +160,8 @@ namespace melveLia.Heroglyph.UI
 		/// </summary>
 		public void SendAndDisposeValue(EnumValues key, IGenomeValue value)
 		{
+			if (key == EnumValues.NewProject)
+				MakeProject(value);
 			Values.Store(key, value);
 			FieldInfo field = typeof(WindowManager).GetField(key + "Changed", BindingFlags.Instance | BindingFlags.NonPublic);
 			EventHandler<NotifyArgs> changed = field == null ? null : field.GetValue(this) as EventHandler<NotifyArgs>;
@@ -235,7 +237,7 @@ namespace melveLia.Heroglyph.UI
 		/// <summary>The project's video format, as the project status keeps it.</summary>
 		public VideoFormat VideoFormat
 		{
-			get { return ValueHelper.GetVideoFormat(Values[EnumValues.ProjectStatus]); }
+			get { return VideoFormatInfo.Current(this).VideoFormat; }
 		}
 
 		public Image LoadImage(string fileName)
@@ -399,25 +401,41 @@ namespace melveLia.Heroglyph.UI
 
 		#region Project
 
-		/// <summary>Creates the project; the engine tells it by the project status.</summary>
+		/// <summary>Asks the engine for a new project in its current format.</summary>
 		public bool NewProject()
 		{
-			IGenomeValue status = MakeValue();
-			status.SetInt32("Created", 1);
-			status.SetInt32("SaveAsProject", 1);
-			SendAndDisposeValue(EnumValues.ProjectStatus, status);
+			return NewProject(null);
+		}
+
+		/// <summary>Asks the engine for a new project in the given format.</summary>
+		public bool NewProject(VideoFormat format)
+		{
+			melveLia.Heroglyph.UI.NewProject request = melveLia.Heroglyph.UI.NewProject.Empty(this);
+			if (format != null)
+				request.VideoFormat = format;
+			request.SendAndDispose(this);
 			return ProjectCreated;
 		}
 
-		/// <summary>Creates the project in the given format.</summary>
-		public void NewProject(VideoFormat format)
+		/// <summary>
+		/// The engine's side of a new-project request: the project is created, in the requested
+		/// format where the request names one.
+		/// </summary>
+		private void MakeProject(IGenomeValue request)
 		{
+			if (request.Exists("width")) {
+				IGenomeValue format = MakeValue();
+				format.SetInt32("width", request.ReadInt32("width"));
+				format.SetInt32("height", request.ReadInt32("height"));
+				format.SetFloat("fps", request.ReadFloat("fps"));
+				format.SetFloat("pra", request.ReadFloat("pra"));
+				SendAndDisposeValue(EnumValues.VideoFormatInfo, format);
+				Raise(VideoFormatChanged, "VideoFormat");
+			}
 			IGenomeValue status = MakeValue();
 			status.SetInt32("Created", 1);
 			status.SetInt32("SaveAsProject", 1);
-			ValueHelper.SetVideoFormat(status, format);
 			SendAndDisposeValue(EnumValues.ProjectStatus, status);
-			Raise(VideoFormatChanged, "VideoFormat");
 		}
 
 		public void OpenProject(string fileName)

@@ -37,6 +37,8 @@ namespace melveLia.Heroglyph.UI.Wizard
 			mNavigator.Wizard = mWizard;
 			mWizard.Finished += delegate { if (Finished != null) Finished(this, EventArgs.Empty); };
 			mWizard.Canceled += delegate { if (Canceled != null) Canceled(this, EventArgs.Empty); };
+			// Next on the last page ends the wizard.
+			mWizard.UnhandledNextPage += delegate { mWizard.PerformFinish(); };
 			Controls.Add(mNavigator);
 		}
 
