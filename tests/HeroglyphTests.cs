@@ -202,6 +202,28 @@ namespace Games.Tests
             }
         }
 
+        // A stock's alignment text holds one part per mode; a control replaces or strips only its
+        // own modes. A plain colour texture reads back as its colour.
+        [Fact]
+        public void StockAlignmentPartsAndColourTextures()
+        {
+            string a = Stock.AddAlignment("", StockAligment.Center);
+            a = Stock.AddAlignment(a, Stock.ComposeAlignmentString(StockAligment.Translate_Horizontal, 0.5m));
+            a = Stock.AddAlignment(a, Stock.ComposeAlignmentString(StockAligment.Translate_Horizontal, -2m));
+            Assert.Equal("Center;Translate_Horizontal=-2", a);
+            Assert.Equal(-2m, Stock.ExtractAlignmentDecimalData(Stock.FindAlignment(a, StockAligment.Translate_Horizontal)));
+            Assert.Equal(0m, Stock.ExtractAlignmentDecimalData(Stock.FindAlignment(a, StockAligment.Translate_Vertical)));
+            Assert.False(Stock.ContainsAlignment(a, StockAligment.Horizontal_Center));
+
+            a = Stock.RemoveAlignment(a, new[] { "Center", "Scale" });
+            Assert.Equal("Translate_Horizontal=-2", a);
+
+            Color c;
+            Assert.True(Stock.TryColorFromTexture(Stock.TextureFrom(Color.FromArgb(10, 200, 30)), out c));
+            Assert.Equal(Color.FromArgb(10, 200, 30).ToArgb(), c.ToArgb());
+            Assert.False(Stock.TryColorFromTexture("stone.png", out c));
+        }
+
         static string[] ToArray(StringCollection strings)
         {
             var list = new string[strings.Count];
