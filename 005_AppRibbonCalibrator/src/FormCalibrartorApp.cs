@@ -67,38 +67,38 @@ namespace AppRibbonCalibrator
             videoFrameView.FrameViewControl.FrameToBitmap = FrameToBitmap;
             videoFrameView.FrameViewControl.DrawBitmap = DrawBitmapOverlay;
 
-			this.startRibbonTab.Text = melveLia.Calib.Krypton.Properties.Localize.Txt_Ribbon_Start_32A47C07C8954B778F499E331D8CC44B;
+			this.startRibbonTab.Text = Localize.Txt_Ribbon_Start_32A47C07C8954B778F499E331D8CC44B;
 			this.mediaRibbonGroup.TextLine1 = Localize.Txt_Title_MediaBin_FF358E8E9DAC4F2C9541E213EE7EE090;
-			this.openMediaRibbonGroupButton.TextLine1 = melveLia.Calib.Krypton.Properties.Localize.Txt_Button_ImportMedia_2D7461E58A9F4249B74614AC2C3E5127 + "...";
-			this.clearMediaBinRibbonGroupButton.TextLine1 = melveLia.Calib.Krypton.Properties.Localize.Txt_Button_Clear_6546011913A94C1B9EC6E0E15CB2B3AA;
-			this.cameraRibbonGroup.TextLine1 = melveLia.Calib.Krypton.Properties.Localize.Txt_Title_CameraProfile_726EF19290B946B0BE9E8B032D982494;
-			this.analysisRibbonGroupButton.TextLine1 = melveLia.Calib.Krypton.Properties.Localize.Txt_Button_AnalyzeCalibrationVideo_5658D14145B44DDEA61090364B4A16E0 + "...";
-			this.analysisRibbonGroupButton.ToolTipBody = melveLia.Calib.Krypton.Properties.Localize.Txt_Info_AnalyzesVideoFile_A74B347C7D5849DD9C0DAEA6964AAFE5;
-			this.editCameraRibbonGroupButton.TextLine1 = melveLia.Calib.Krypton.Properties.Localize.Txt_Button_Edit_3A3E98B6035F4DB5BD6BEE317044D685 + "...";
-			this.editCameraRibbonGroupButton.ToolTipBody = melveLia.Calib.Krypton.Properties.Localize.Txt_Info_EditExistingProfile_29CA53FA732845B6B423BB1DE1204A9B;
-			this.viewRibbonGroup.TextLine1 = melveLia.Calib.Krypton.Properties.Localize.Txt_Title_ViewMode_C132DBAB88844B24A750E26902D98786;
-			this.splitscreenOnlyTargetRibbonGroupButton.TextLine1 = melveLia.Calib.Krypton.Properties.Localize.Txt_Button_ViewResult_A4FB86D228084A72BE3BD33AB94A8355;
-			this.splitscreenOnlyTargetRibbonGroupButton.ToolTipBody = melveLia.Calib.Krypton.Properties.Localize.Txt_Info_ViewCorrectedVideo_9E874C8FE8C94A34A766EE9691E126B8;
-			this.splitscreenLeftToRightRibbonGroupButton.TextLine1 = melveLia.Calib.Krypton.Properties.Localize.Txt_Button_CompareView_46A0E90C3DB6488A9BD2384E1ED60239;
-			this.splitscreenLeftToRightRibbonGroupButton.ToolTipBody = melveLia.Calib.Krypton.Properties.Localize.Txt_Info_ViewCompareVideo_EF290EC06029474BAA69A6AE417752F3;
-			this.splitscreenOnlySourceRibbonGroupButton.TextLine1 = melveLia.Calib.Krypton.Properties.Localize.Txt_Button_ViewSource_91738D2011B74C6EA696F722140DA153;
-			this.splitscreenOnlySourceRibbonGroupButton.ToolTipBody = melveLia.Calib.Krypton.Properties.Localize.Txt_Info_ViewSourceVideo_EFD5E3F95DCD4BE79ABA51656BF9D6A0;
-			this.intrinsicsRibbonTab.Text = melveLia.Calib.Krypton.Properties.Localize.Txt_Title_CustomizeCamera_078583AD2A3343BD8C0387546DCED9C4;
-			this.intrinsicsAdditionalRibbonGroup.TextLine1 = melveLia.Calib.Krypton.Properties.Localize.Txt_Ribbon_AdditionalCorrection_5EE92FF62EE44D02B8441915AD22F5ED;
-			this.calibrartionGridPage.Text = melveLia.Calib.Krypton.Properties.Localize.Txt_Title_CalibrationGrid_56577E5D7A334AE3B89EA9A384F9C5C8;
-			this.mediabinPage.Text = melveLia.Calib.Krypton.Properties.Localize.Txt_Title_MediaBin_FF358E8E9DAC4F2C9541E213EE7EE090;
-			this.graphPage.Text = melveLia.Calib.Krypton.Properties.Localize.Txt_Title_Graph_FCAD19F461324B82B0625778818212E7;
-			this.distortionCharacteristicLabel.Values.Text = melveLia.Calib.Krypton.Properties.Localize.Txt_Title_DistortionCharacteristic_A05D67FCE2B343B4AAAE86DF226484BF;
-			this.distortionGridLabel.Values.Text = melveLia.Calib.Krypton.Properties.Localize.Txt_Title_DistortionGrid_A480775598B34276B2222FC35CE80426;
-			this.cornerChartPage.Text = melveLia.Calib.Krypton.Properties.Localize.Txt_Title_GridHistogram_14C7CC1097B84329A6E575DBA60DA921;
-			this.tipLinkLabel.Values.Text = melveLia.Calib.Krypton.Properties.Localize.Txt_Button_LearnMoreHistogram_129E7F23AD734E43841B7418CA91B1C9;
-			this.parameterPage.Text = melveLia.Calib.Krypton.Properties.Localize.Txt_Title_Parameter_45DA52B7A642422BA93C4597268F2F09;
-            this.tipsPage.Text = melveLia.Calib.Krypton.Properties.Localize.Txt_Title_Tips_22D494D491DA4C508ED1496195B03C46 + "!";
-            this.recordTipLinkLabel.Values.Text = melveLia.Calib.Krypton.Properties.Localize.Txt_Button_TipsRecordingCalibVideo_C2330113B67D46C88B872AF587DDFE13;
-            this.kryptonGroupBox1.Values.Heading = melveLia.Calib.Krypton.Properties.Localize.Txt_Title_InstructionVideo_C3A9F1D0E8D44664B77D0E020671C7C8;
+			this.openMediaRibbonGroupButton.TextLine1 = Localize.Txt_Button_ImportMedia_2D7461E58A9F4249B74614AC2C3E5127 + "...";
+			this.clearMediaBinRibbonGroupButton.TextLine1 = Localize.Txt_Button_Clear_6546011913A94C1B9EC6E0E15CB2B3AA;
+			this.cameraRibbonGroup.TextLine1 = Localize.Txt_Title_CameraProfile_726EF19290B946B0BE9E8B032D982494;
+			this.analysisRibbonGroupButton.TextLine1 = Localize.Txt_Button_AnalyzeCalibrationVideo_5658D14145B44DDEA61090364B4A16E0 + "...";
+			this.analysisRibbonGroupButton.ToolTipBody = Localize.Txt_Info_AnalyzesVideoFile_A74B347C7D5849DD9C0DAEA6964AAFE5;
+			this.editCameraRibbonGroupButton.TextLine1 = Localize.Txt_Button_Edit_3A3E98B6035F4DB5BD6BEE317044D685 + "...";
+			this.editCameraRibbonGroupButton.ToolTipBody = Localize.Txt_Info_EditExistingProfile_29CA53FA732845B6B423BB1DE1204A9B;
+			this.viewRibbonGroup.TextLine1 = Localize.Txt_Title_ViewMode_C132DBAB88844B24A750E26902D98786;
+			this.splitscreenOnlyTargetRibbonGroupButton.TextLine1 = Localize.Txt_Button_ViewResult_A4FB86D228084A72BE3BD33AB94A8355;
+			this.splitscreenOnlyTargetRibbonGroupButton.ToolTipBody = Localize.Txt_Info_ViewCorrectedVideo_9E874C8FE8C94A34A766EE9691E126B8;
+			this.splitscreenLeftToRightRibbonGroupButton.TextLine1 = Localize.Txt_Button_CompareView_46A0E90C3DB6488A9BD2384E1ED60239;
+			this.splitscreenLeftToRightRibbonGroupButton.ToolTipBody = Localize.Txt_Info_ViewCompareVideo_EF290EC06029474BAA69A6AE417752F3;
+			this.splitscreenOnlySourceRibbonGroupButton.TextLine1 = Localize.Txt_Button_ViewSource_91738D2011B74C6EA696F722140DA153;
+			this.splitscreenOnlySourceRibbonGroupButton.ToolTipBody = Localize.Txt_Info_ViewSourceVideo_EFD5E3F95DCD4BE79ABA51656BF9D6A0;
+			this.intrinsicsRibbonTab.Text = Localize.Txt_Title_CustomizeCamera_078583AD2A3343BD8C0387546DCED9C4;
+			this.intrinsicsAdditionalRibbonGroup.TextLine1 = Localize.Txt_Ribbon_AdditionalCorrection_5EE92FF62EE44D02B8441915AD22F5ED;
+			this.calibrartionGridPage.Text = Localize.Txt_Title_CalibrationGrid_56577E5D7A334AE3B89EA9A384F9C5C8;
+			this.mediabinPage.Text = Localize.Txt_Title_MediaBin_FF358E8E9DAC4F2C9541E213EE7EE090;
+			this.graphPage.Text = Localize.Txt_Title_Graph_FCAD19F461324B82B0625778818212E7;
+			this.distortionCharacteristicLabel.Values.Text = Localize.Txt_Title_DistortionCharacteristic_A05D67FCE2B343B4AAAE86DF226484BF;
+			this.distortionGridLabel.Values.Text = Localize.Txt_Title_DistortionGrid_A480775598B34276B2222FC35CE80426;
+			this.cornerChartPage.Text = Localize.Txt_Title_GridHistogram_14C7CC1097B84329A6E575DBA60DA921;
+			this.tipLinkLabel.Values.Text = Localize.Txt_Button_LearnMoreHistogram_129E7F23AD734E43841B7418CA91B1C9;
+			this.parameterPage.Text = Localize.Txt_Title_Parameter_45DA52B7A642422BA93C4597268F2F09;
+            this.tipsPage.Text = Localize.Txt_Title_Tips_22D494D491DA4C508ED1496195B03C46 + "!";
+            this.recordTipLinkLabel.Values.Text = Localize.Txt_Button_TipsRecordingCalibVideo_C2330113B67D46C88B872AF587DDFE13;
+            this.kryptonGroupBox1.Values.Heading = Localize.Txt_Title_InstructionVideo_C3A9F1D0E8D44664B77D0E020671C7C8;
             // The built-in filter text is replaced so the media pattern comes from the media
             // library and the labels are localized.
-            openMediaFileDialog.Filter = melveLia.Calib.Krypton.Properties.Localize.Txt_Standard_MediaFile_9F8FB9DC1BA14EB5B8D88FCF964A1797 + "|" + melveLia.MedullaClr.MediaClr.MedullaMedia.MediaSuffixPattern + "|" + melveLia.Calib.Krypton.Properties.Localize.Txt_Standard_All_D8EA5B65003B44BD971652C20725D398 + "|*.*";
+            openMediaFileDialog.Filter = Localize.Txt_Standard_MediaFile_9F8FB9DC1BA14EB5B8D88FCF964A1797 + "|" + melveLia.MedullaClr.MediaClr.MedullaMedia.MediaSuffixPattern + "|" + Localize.Txt_Standard_All_D8EA5B65003B44BD971652C20725D398 + "|*.*";
         }
 
 		#region Help File
@@ -225,7 +225,7 @@ namespace AppRibbonCalibrator
 
 			// Aperture is in radians and 180 / 3.1415 turns it into degrees, so 1.0 shows as about
 			// 57.3°.
-			angularApertureStatusLabel.Text = String.Format( melveLia.Calib.Krypton.Properties.Localize.Txt_Status_AngularAperture_2DEFF8D7D317489CA61AACB2822B1571 + ": {0:0.0}° " + melveLia.Calib.Krypton.Properties.Localize.Txt_Status_RangeTo_4428D15E872441BD98C6464393C761F9 + " {1:0.0}°", 180.0 / 3.1415 * CameraIntrinsic.Camera.AngularAperture, 180.0 / 3.1415 * CameraIntrinsic.Camera.AngularApertureUndistort );
+			angularApertureStatusLabel.Text = String.Format( Localize.Txt_Status_AngularAperture_2DEFF8D7D317489CA61AACB2822B1571 + ": {0:0.0}° " + Localize.Txt_Status_RangeTo_4428D15E872441BD98C6464393C761F9 + " {1:0.0}°", 180.0 / 3.1415 * CameraIntrinsic.Camera.AngularAperture, 180.0 / 3.1415 * CameraIntrinsic.Camera.AngularApertureUndistort );
 
 			// With no clip or no stream info yet, both media labels are blanked instead of showing
 			// stale values.
@@ -234,7 +234,7 @@ namespace AppRibbonCalibrator
 				mediaRangeStatusLabel.Text = "";
 			}
 			else {
-				mediaSizeStatusLabel.Text = String.Format( "{0}x{1}{2}   {3:0.00}" + melveLia.Calib.Krypton.Properties.Localize.Txt_Unit_ShortFps_230AB11961204AB98A3C794A47E61755 + "   {4:0.00}" + melveLia.Calib.Krypton.Properties.Localize.Txt_Unit_ShortPar_8FA0A5EDC5F64FC38C2D6691D452473A + "   {5:0.00}" + melveLia.Calib.Krypton.Properties.Localize.Txt_Unit_ShortSeconds_48A297126460429D8765CEE88DBDDA13
+				mediaSizeStatusLabel.Text = String.Format( "{0}x{1}{2}   {3:0.00}" + Localize.Txt_Unit_ShortFps_230AB11961204AB98A3C794A47E61755 + "   {4:0.00}" + Localize.Txt_Unit_ShortPar_8FA0A5EDC5F64FC38C2D6691D452473A + "   {5:0.00}" + Localize.Txt_Unit_ShortSeconds_48A297126460429D8765CEE88DBDDA13
 				, avClip.VideoStreamInf.Size.Width
 				, avClip.VideoStreamInf.Size.Height
 				, avClip.VideoStreamInf.Interlaced ? "i" : "p"
@@ -242,7 +242,7 @@ namespace AppRibbonCalibrator
 				, avClip.VideoStreamInf.PixelAspectRatio.Rate
 				, avClip.VideoStreamInf.Duration.Time
 				);
-				mediaRangeStatusLabel.Text = String.Format( melveLia.Calib.Krypton.Properties.Localize.Txt_Status_Range_2B65AA649A0C40B78336AC0E73AB6C3E + ": {0} " + melveLia.Calib.Krypton.Properties.Localize.Txt_Status_RangeTo_4428D15E872441BD98C6464393C761F9 + " {1}   " + melveLia.Calib.Krypton.Properties.Localize.Txt_Status_Duration_C9E927C6141C4D2EAE29EC1E5A431888 + ": {2:0.00}" + melveLia.Calib.Krypton.Properties.Localize.Txt_Unit_ShortSeconds_48A297126460429D8765CEE88DBDDA13
+				mediaRangeStatusLabel.Text = String.Format( Localize.Txt_Status_Range_2B65AA649A0C40B78336AC0E73AB6C3E + ": {0} " + Localize.Txt_Status_RangeTo_4428D15E872441BD98C6464393C761F9 + " {1}   " + Localize.Txt_Status_Duration_C9E927C6141C4D2EAE29EC1E5A431888 + ": {2:0.00}" + Localize.Txt_Unit_ShortSeconds_48A297126460429D8765CEE88DBDDA13
 				, MedullaMedia.SmpteTimeCodeTextFrom( avClip.CutInTimeCode )
 				, MedullaMedia.SmpteTimeCodeTextFrom( avClip.CutOutTimeCode )
 				, avClip.CutOutTimeCode.Time - avClip.CutInTimeCode.Time
@@ -401,7 +401,7 @@ namespace AppRibbonCalibrator
 				}
 			}
 			catch( Exception ex ) {
-				MessageBox.Show( ex.Message, melveLia.Calib.Krypton.Properties.Localize.Txt_Title_Error_7866AE3950D24762939DF1163877635E, MessageBoxButtons.OK, MessageBoxIcon.Error );
+				MessageBox.Show( ex.Message, Localize.Txt_Title_Error_7866AE3950D24762939DF1163877635E, MessageBoxButtons.OK, MessageBoxIcon.Error );
 			}
 		}
 
@@ -421,7 +421,7 @@ namespace AppRibbonCalibrator
 				ProjectName = Path.GetFileNameWithoutExtension( fileName );
 			}
 			catch( Exception ex ) {
-				MessageBox.Show( ex.Message, melveLia.Calib.Krypton.Properties.Localize.Txt_Title_Error_7866AE3950D24762939DF1163877635E, MessageBoxButtons.OK, MessageBoxIcon.Error );
+				MessageBox.Show( ex.Message, Localize.Txt_Title_Error_7866AE3950D24762939DF1163877635E, MessageBoxButtons.OK, MessageBoxIcon.Error );
 			}
 		}
 
@@ -439,7 +439,7 @@ namespace AppRibbonCalibrator
 				ProjectName = Path.GetFileNameWithoutExtension( fileName );
 			}
 			catch( Exception ex ) {
-				MessageBox.Show( ex.Message, melveLia.Calib.Krypton.Properties.Localize.Txt_Title_Error_7866AE3950D24762939DF1163877635E, MessageBoxButtons.OK, MessageBoxIcon.Error );
+				MessageBox.Show( ex.Message, Localize.Txt_Title_Error_7866AE3950D24762939DF1163877635E, MessageBoxButtons.OK, MessageBoxIcon.Error );
 			}
 		}
 

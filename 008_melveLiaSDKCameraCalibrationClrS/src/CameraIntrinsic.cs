@@ -12,7 +12,7 @@ namespace melveLia.SDK.CameraCalibrationClr
    [Serializable]
    public struct CameraIntrinsic
    {
-      public string Text;
+      public string Text { get; set; }
       public double F1;
       public double F2;
       public double PX;

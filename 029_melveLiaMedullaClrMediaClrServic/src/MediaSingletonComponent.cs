@@ -8,7 +8,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 	/// The media settings the whole program shares (time-code format, mouse wheel, logging);
 	/// the last one made is the Singleton. They are saved with a project.
 	/// </summary>
-	public class MediaSingletonComponent : Component
+	public class MediaSingletonComponent : Component, ISupportInitialize
 	{
 		private static readonly Guid PageID = new Guid("5e0c7a3b-1d2f-4b8e-9a6c-7d8e9f0a1b21");
 		private static readonly Guid Key_TimeCodeFormat = new Guid("5e0c7a3b-1d2f-4b8e-9a6c-7d8e9f0a1b22");
@@ -26,6 +26,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		{
 			container.Add(this);
 		}
+
+		public void BeginInit() { }
+		public void EndInit() { }
 
 		public event EventHandler PropertyChanged;
 

@@ -27,6 +27,15 @@ namespace melveLia.MedullaClr.MediaClr
 				return true;
 			}
 
+			/// <summary>
+			/// Exports are written by ffmpeg: there when it can encode H.264, the video of an
+			/// exported mp4.
+			/// </summary>
+			public static bool HasInstalledMediaTranscoder()
+			{
+				return EncoderStandIn.CanEncode("h264");
+			}
+
 			// The stand-in engine keeps no media cache, so there is nothing to flush.
 			public static void FlushMedia() { }
 			public static void FlushCacheSink() { }

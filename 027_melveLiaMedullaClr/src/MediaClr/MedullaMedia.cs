@@ -88,6 +88,16 @@ namespace melveLia.MedullaClr.MediaClr
             return Helper.HasInstalledMediaFileImportService();
         }
 
+        public static bool HasInstalledMediaTranscoder()
+        {
+            ValidateClsids();
+            if (DisableInstalledMediaTranscoder)
+            {
+                return false;
+            }
+            return Helper.HasInstalledMediaTranscoder();
+        }
+
         public static bool TryOpenMedia(out object media, ValueSetObject param)
         {
             if (param == null)
