@@ -18,7 +18,7 @@ using Xunit;
 namespace Games.Tests {
   [Collection("Engine")]
   public class CalibTests {
-    static string MakeClip(string size) {
+    internal static string MakeClip(string size) {
       string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
       var p = Process.Start(new ProcessStartInfo("ffmpeg",
         "-v error -y -f lavfi -i testsrc=duration=2:size=" + size + ":rate=25 -pix_fmt yuv420p " + file) { UseShellExecute = false });

@@ -596,9 +596,9 @@ namespace melveLia.Calib
             // Clips with fewer than 2 frames are written as a still image. A clip with unknown
             // stream information always gets mp4.
             if ((clip.VideoStreamInf != null) && (clip.VideoStreamInf.Duration.FrameNumber < 2))
-                FileName = Path.ChangeExtension(FileName, "jpg");
+                FileName += ".jpg";
             else
-                FileName = Path.ChangeExtension(FileName, "mp4");
+                FileName += ".mp4";
             return FileName;
         }
 

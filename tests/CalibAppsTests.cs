@@ -1,0 +1,141 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Navigator;
+using ComponentFactory.Krypton.Ribbon;
+using ComponentFactory.Krypton.Toolkit;
+using melveLia.Calib;
+using melveLia.MedullaClr.MediaClr;
+using melveLia.MedullaClr.MediaClr.Service;
+using melveLia.SDK.CameraCalibrationClr;
+using melveLia.SDK.CameraCalibrationClr.Service;
+using AppRibbonCalibrator;
+using AppRibbonUndistort;
+using Xunit;
+
+namespace Games.Tests {
+  // The calibrator (005) and the undistort program (016), through their own forms.
+  [Collection("Engine")]
+  public class CalibAppsTests {
+    const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+    static T Get<T>(object form, string field) {
+      return (T)form.GetType().GetField(field, Private).GetValue(form);
+    }
+
+    static object Call(object form, string method, params object[] args) {
+      return form.GetType().GetMethod(method, Private).Invoke(form, args);
+    }
+
+    static string Clip(string duration) {
+      string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
+      var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("ffmpeg",
+        "-v error -y -f lavfi -i testsrc=duration=" + duration + ":size=32x24:rate=25 -pix_fmt yuv420p " + file) { UseShellExecute = false });
+      p.WaitForExit();
+      return file;
+    }
+
+    [Fact]
+    public void CalibratorOpensAClipAndItsRibbonChoosesProfileAndView() {
+      using (var form = new FormCalibrartorApp()) {
+        var split = Get<SplitscreenControlComponent>(form, "SplitscreenControl");
+        Assert.False(Get<KryptonRibbonGroupButton>(form, "analysisRibbonGroupButton").Enabled);
+        form.OpenMediaFiles(new[] { CalibTests.MakeClip("32x24") });
+        Assert.NotNull(Get<MediaServiceComponent>(form, "CaretMediaService").Media);
+        Assert.StartsWith("32x24p", Get<ToolStripStatusLabel>(form, "mediaSizeStatusLabel").Text);
+        Assert.True(Get<KryptonRibbonGroupButton>(form, "analysisRibbonGroupButton").Enabled);
+
+        Get<KryptonRibbonGroupComboBox>(form, "cameraRibbonGroupComboBox").SelectedIndex = 1;
+        Assert.Equal(1, Get<CameraIntrinsicPresetsComponent>(form, "CameraIntrinsicPresets").SelectedIndex);
+        Assert.Equal(SplitscreenControlComponent.SplitscreenMode.TargetOnly, split.SelectedMode);
+        var compare = Get<KryptonRibbonGroupButton>(form, "splitscreenLeftToRightRibbonGroupButton");
+        compare.PerformClick();
+        Assert.Equal(SplitscreenControlComponent.SplitscreenMode.LeftToRoght, split.SelectedMode);
+        Assert.True(compare.Checked);
+      }
+    }
+
+    [Fact]
+    public void AnalysisOfAVideoWithoutAGridFindsTooFewFramesAndAddsNoProfile() {
+      using (var media = new MediaServiceComponent())
+      using (var presets = new CameraIntrinsicPresetsComponent())
+      using (var dialog = new FormAnalysis()) {
+        Assert.True(media.OpenFromPath(Clip("0.4")));
+        int count = presets.Intrinsics.Count;
+        dialog.MediaService = media;
+        dialog.SetTimeRange(TimeCode.FromRoundSeconds(0, 1, 25), media.Media.VideoStreamInf.Duration);
+        dialog.IntrinsicPresets = presets;
+        Call(dialog, "Start");
+        Assert.Equal(AppRibbonCalibrator.Localize.Txt_Status_InsufficientFrames_9B6C4706EF4C4A89A82335C943965F39, Get<KryptonLabel>(dialog, "statusText").Text);
+        Assert.Equal("0", Get<KryptonLabel>(dialog, "goodFramesText").Text);
+        Assert.False(Get<KryptonButton>(dialog, "okButton").Visible);
+        Assert.Equal(count, presets.Intrinsics.Count);
+      }
+    }
+
+    [Fact]
+    public void UndistortRibbonRotatesTheCameraAndSetsTheExportQuality() {
+      using (var form = new FormUndistortApp()) {
+        var camera = Get<CameraIntrinsicComponent>(form, "CameraIntrinsic");
+        var right = Get<KryptonRibbonGroupButton>(form, "rotateRightViewRibbonGroupButton");
+        Assert.False(right.Enabled);
+        form.OpenMediaFiles(new[] { CalibTests.MakeClip("32x24") });
+        right.PerformClick();
+        Assert.Equal(Math.PI / 2, camera.RollAngle, 4);
+        Get<KryptonRibbonGroupButton>(form, "rotateLeftViewRibbonGroupButton").PerformClick();
+        Get<KryptonRibbonGroupButton>(form, "rotateLeftViewRibbonGroupButton").PerformClick();
+        Assert.Equal(3 * Math.PI / 2, camera.RollAngle, 4);
+
+        Get<KryptonRibbonGroupComboBox>(form, "exportQualityRibbonGroupComboBox").SelectedIndex = 0;
+        Assert.Equal(MediaTranscodeProfile.High, Get<ExportClipsComponent>(form, "ExportClipsService").Profile);
+      }
+    }
+
+    [Fact]
+    public void UndistortExportsTheSelectedClipCutToTwoSecondsWithoutALicence() {
+      string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+      string source = Clip("3");
+      using (var form = new FormUndistortApp()) {
+        form.OpenMediaFiles(new[] { source });
+        var clips = Get<ProjectClipsComponent>(form, "ProjectClipsService");
+        clips.SelectedClips.Add(clips.CaretClip);
+        var export = Get<ExportClipsComponent>(form, "ExportClipsService");
+        export.TargetPathMode = ExportClipsComponent.TargetPathModeType.TargetDirectory;
+        export.TargetDirectoryPath = dir;
+        export.TryoutMode = !CalibPA.CheckLiz();
+        using (var dialog = new FormExport { ExportClipsService = export })
+          Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+        string target = Path.Combine(dir, Path.GetFileNameWithoutExtension(source) + "-tryout.mp4");
+        Assert.Equal(new[] { target }, export.FinishedClips.Select(c => c.FileName).ToArray());
+        Assert.True(Get<KryptonPage>(form, "exportedMediaPage").Visible);
+        using (SuperMedia media = SuperMedia.FromPath(target))
+          Assert.Equal(50, media.VideoStreamInf.Duration.FrameNumber);
+      }
+    }
+
+    [Fact]
+    public void ProjectSavedWithItsClipsAndCameraOpensInANewWindow() {
+      string source = CalibTests.MakeClip("32x24");
+      string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".xml");
+      using (var form = new FormUndistortApp()) {
+        form.OpenMediaFiles(new[] { source });
+        Get<ProjectClipsComponent>(form, "ProjectClipsService").CaretClip.CutInTimeCode = TimeCode.FromRoundSeconds(1, 1, 25);
+        CameraIntrinsic lens = CameraIntrinsic.Zero;
+        lens.Text = "Wide";
+        lens.K1 = -0.25;
+        Get<CameraIntrinsicComponent>(form, "CameraIntrinsic").Camera = lens;
+        Call(form, "SaveProject", file);
+      }
+      using (var form = new FormUndistortApp()) {
+        Call(form, "OpenProject", file);
+        AVClip clip = Get<ProjectClipsComponent>(form, "ProjectClipsService").CaretClip;
+        Assert.Equal(source, clip.FileName);
+        Assert.Equal(25, clip.CutInTimeCode.Value);
+        Assert.Equal(-0.25, Get<CameraIntrinsicComponent>(form, "CameraIntrinsic").Camera.K1);
+        Assert.EndsWith(" -- " + Path.GetFileNameWithoutExtension(file), form.Text);
+      }
+    }
+  }
+}
