@@ -165,7 +165,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			List<MediaClip> added = new List<MediaClip>();
 			foreach (string fileName in fileNames)
 			{
-				if (!AllowIdenticalFileNames && mBinClips.ContainsFileName(fileName))
+				if (!AllowIdenticalFileNames && (mBinClips.ContainsFileName(fileName) || added.Exists(c => string.Equals(c.FileName, fileName, StringComparison.OrdinalIgnoreCase))))
 					continue;
 				MediaClip clip = new MediaClip(fileName);
 				if (!ReadMediaInfos(clip))

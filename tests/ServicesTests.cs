@@ -1,0 +1,185 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using melveLia.MedullaClr;
+using melveLia.MedullaClr.MediaClr;
+using melveLia.MedullaClr.MediaClr.Service;
+using melveLia.pProject;
+using Xunit;
+
+namespace Games.Tests {
+  [Collection("Engine")]
+  public class ServicesTests {
+    static string MakeClip(string name, double seconds) {
+      string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + name);
+      var p = Process.Start(new ProcessStartInfo("ffmpeg",
+        "-v error -y -f lavfi -i testsrc=duration=" + seconds + ":size=64x48:rate=25 -pix_fmt yuv420p " + file) { UseShellExecute = false });
+      p.WaitForExit();
+      Assert.Equal(0, p.ExitCode);
+      return file;
+    }
+
+    static double Seconds(string file) {
+      return FFMpegCore.FFProbe.Analyse(file).Duration.TotalSeconds;
+    }
+
+    [Fact]
+    public void BinAddsTheClipsThatOpenAndOpensTheCaretClip() {
+      string file = MakeClip(".mp4", 1);
+      var service = new MediaServiceComponent();
+      var bin = new MediaBinComponent { CaretMediaService = service };
+      int changed = 0;
+      bin.BinClipsChanged += (s, e) => changed++;
+
+      MediaClip[] added = bin.AddMediaRange(new[] { file, file, file + ".missing.mp4" });
+
+      Assert.Single(added);
+      Assert.Single(bin.BinClips);
+      Assert.Same(added[0], bin.CaretClip);
+      Assert.Equal(MediaClip.StatusType.Ready, bin.CaretClip.Status);
+      Assert.Equal(64, bin.CaretClip.VideoStreamInf.Size.Width);
+      Assert.True(service.IsClipLoaded(bin.CaretClip));
+      Assert.True(changed > 0);
+
+      // a removed caret clip leaves the caret and closes the media
+      bin.ClearBin(false);
+      Assert.Null(bin.CaretClip);
+      Assert.Null(service.Media);
+    }
+
+    [Fact]
+    public void ProjectSavedAndLoadedKeepsTheClipsAndSkipsThoseThereAlready() {
+      string file = MakeClip(".mp4", 1);
+      var source = new MediaBinComponent();
+      MediaClip clip = source.AddMedia(file);
+      var rate = clip.VideoStreamInf.FrameRate;
+      clip.SetCutInOut(TimeCode.FromRoundSeconds(0.2, rate), TimeCode.FromRoundSeconds(0.6, rate));
+      clip.Parts.Add(new MediaClipPart("second.mp4"));
+      var singleton = new MediaSingletonComponent { TimeCodeFormat = TimeCodeFormatType.SmpteDropped };
+
+      byte[] saved;
+      using (var writer = MedullaSerialization.CreateBinaryWriter()) {
+        singleton.Serialize(writer);
+        source.SerializeBinClips(writer, null);
+        saved = writer.SaveToBytes();
+      }
+      singleton.TimeCodeFormat = TimeCodeFormatType.Unspecified;
+
+      var loaded = new MediaBinComponent();
+      var info = new ImportMediaClipCollectionInfo { SetCaretClip = true };
+      using (var reader = MedullaSerialization.BinaryLoadFromObject(saved)) {
+        singleton.Deserialize(reader);
+        loaded.DeserializeBinClips(reader, info);
+      }
+      Assert.Equal(TimeCodeFormatType.SmpteDropped, singleton.TimeCodeFormat);
+      MediaClip back = Assert.Single(loaded.BinClips);
+      Assert.Same(back, loaded.CaretClip);
+      Assert.Equal(clip.GID, back.GID);
+      Assert.Equal(file, back.FileName);
+      Assert.Equal(new[] { file, "second.mp4" }, back.Parts.ConvertAll(p => p.FileName).ToArray());
+      Assert.Equal(clip.CutOutTimeCode.FrameNumber, back.CutOutTimeCode.FrameNumber);
+      Assert.NotNull(back.VideoStreamInf);
+      Assert.Contains(clip.GID, info.GetMeta_NewClipIDs());
+
+      // read again into the same bin: the clip is there, so it is skipped
+      var again = new ImportMediaClipCollectionInfo { IgnoreExistClips = true };
+      using (var reader = MedullaSerialization.BinaryLoadFromObject(saved))
+        loaded.DeserializeBinClips(reader, again);
+      Assert.Single(loaded.BinClips);
+      Assert.Empty(again.GetMeta_NewClipIDs());
+    }
+
+    // The exporter as a program joins it, beside the program's media singleton.
+    static MediaTranscodeServiceComponent Exporter(MediaBinComponent source, MediaBinComponent target) {
+      new MediaSingletonComponent();
+      return new MediaTranscodeServiceComponent {
+        SourceMediaBin = source, SourceClipsLinkedTo = MediaTranscodeServiceComponent.BinClipsLinking.BinClips,
+        TargetMediaBin = target, TargetPathMode = MediaTranscodeServiceComponent.TargetPathModeType.SystemTemp };
+    }
+
+    [Fact]
+    public void ExportTranscodesTheCutOfEachClipIntoTheTargetBin() {
+      string file = MakeClip(".mp4", 2);
+      var source = new MediaBinComponent();
+      MediaClip clip = source.AddMedia(file);
+      clip.SetCutInOut(TimeCode.FromRoundSeconds(0.4, clip.VideoStreamInf.FrameRate), TimeCode.FromRoundSeconds(1.4, clip.VideoStreamInf.FrameRate));
+      var target = new MediaBinComponent();
+
+      Assert.True(Exporter(source, target).Start());
+
+      MediaClip made = Assert.Single(target.BinClips);
+      Assert.Equal(Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(file) + "-new.mp4"), made.FileName);
+      Assert.InRange(Seconds(made.FileName), 0.9, 1.15);
+    }
+
+    [Fact]
+    public void ExportIntoOneFileJoinsTheClips() {
+      string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+      var source = new MediaBinComponent();
+      source.AddMediaRange(new[] { MakeClip(".mp4", 1), MakeClip(".mp4", 1) });
+      var exporter = Exporter(source, new MediaBinComponent());
+      exporter.CreateSingleFiles = false;
+      string joined = Path.Combine(dir, "joined.mp4");
+
+      Assert.True(exporter.Start(joined));
+
+      Assert.InRange(Seconds(joined), 1.9, 2.2);
+    }
+
+    [Fact]
+    public void ExportBinTellsATargetDueUntilMadeWithTheSameSettings() {
+      var request = new MediaExportBinServiceComponent();
+      var source = new MediaClip(MakeClip(".mp4", 1));
+      MediaClip target = request.NewTranscodeTargetClipFrom(source, "out.mp4");
+      Assert.True(request.TranscodeRequired(source, target));
+      request.TranscodeFinished(source, target);
+      Assert.False(request.TranscodeRequired(source, target));
+
+      int changed = 0;
+      request.TranscodeRequiredChanged += (s, e) => changed++;
+      request.SetExportIdentity(Guid.Empty, new byte[] { 1 }, "globals");
+      request.SetExportIdentity(Guid.Empty, new byte[] { 1 }, "globals");
+      Assert.Equal(1, changed);
+      Assert.True(request.TranscodeRequired(source, target));
+    }
+
+    [Fact]
+    public void PlaybackRunsToTheCutOutOrRepeatsFromTheCutIn() {
+      string file = MakeClip(".mp4", 1);
+      var service = new MediaServiceComponent();
+      var property = new MediaPropertyComponent { MediaService = service };
+      service.OpenFromPath(file);
+      var playback = new MediaPlaybackComponent { MediaPropertyService = property };
+      playback.Play();
+      Assert.True(property.Playing);
+
+      Assert.True(playback.Advance(0.4));
+      Assert.Equal(0.4, property.MediaTime, 2);
+      Assert.False(playback.Advance(5));
+      Assert.False(property.Playing);
+
+      playback.Repeating = true;
+      playback.Play();
+      Assert.Equal(property.MediaCutInTime, property.MediaTime, 2);
+      Assert.True(playback.Advance(5));
+      Assert.Equal(property.MediaCutInTime, property.MediaTime, 2);
+    }
+
+    [Fact]
+    public void ProjectGearHandsOutTheBinsEditingClipsAndTheProjectsTargetProperties() {
+      var project = new DefaultProject();
+      var ext = new MediaProjectExt();
+      project.AddInterface(typeof(IMediaProjectExt), ext);
+      project.AddInterface(typeof(IMediaProjectTargetClipProperties), new MediaProjectTargetClipProperties());
+      ext.Clips.Add(new MediaClip("a.mp4"));
+      ext.Clips.Add(new MediaClip("b.mp4"));
+      var bin = new MediaBinComponent();
+      var gear = new MediaProjectGearComponent { SourceMediaBin = bin, Project = project };
+
+      Assert.Same(ext.Clips, bin.BinClips);
+      bin.SelectedClips.Add(ext.Clips[1]);
+      bin.CaretClip = ext.Clips[0];
+      Assert.Equal(new[] { ext.Clips[1], ext.Clips[0] }, gear.EditingClips.ToArray());
+    }
+  }
+}
