@@ -255,6 +255,11 @@ namespace melveLia.Heroglyph.UI
 			return txt.ToString();
 		}
 
+		public string LocalizedText(melveLia.UI.CellSizeAlignMode mode)
+		{
+			return mode.ToString();
+		}
+
 		public string LocalizedText(Productions.StockAligment align)
 		{
 			return align.ToString().Replace('_', ' ');
