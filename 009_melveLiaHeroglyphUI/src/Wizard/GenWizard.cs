@@ -43,7 +43,9 @@ namespace melveLia.Heroglyph.UI.Wizard
 		public bool GenerateAssortments()
 		{
 			DiscardPreviews();
-			if (AssortmentPage == null || WindowManager == null || Assortment == EnumValues.Unknown)
+			// Without the engine's collection there is nothing to choose from.
+			if (AssortmentPage == null || WindowManager == null || Assortment == EnumValues.Unknown ||
+				!WindowManager.ValuesApplication[Assortment].Exists("clusters"))
 				return false;
 			WizardDescription description = Description;
 			WizardAssortment.MakeAssortment(WindowManager, Assortment, AssortmentPage.Clusters,
