@@ -182,6 +182,47 @@ namespace Games.Tests
             Assert.Equal(EditMode.Modes.Text, EditMode.ActivatedMode(wm));
         }
 
+        // The generic wizard lists the engine's collection: clusters, their groups and items,
+        // each item the job it performs.
+        [Fact]
+        public void GenericWizardListsTheEnginesCollection()
+        {
+            var wm = new WindowManager();
+            IGenomeValue c = wm.ValuesApplication[EnumValues.WizardNewProjectAssortments];
+            c.SetString("title", "New project");
+            c.SetString("images", "presets.hgi");
+            c.MakeAnonymous("clusters");
+            c.MakeDir("clusters/.");
+            c.SetString("clusters/>#/text", "Titles");
+            c.MakeDir("clusters/>#/groups/.");
+            c.SetString("clusters/>#/groups/>#/text", "Simple");
+            c.MakeDir("clusters/>#/groups/>#/items/.");
+            c.SetString("clusters/>#/groups/>#/items/>#/text", "Empty");
+            c.SetString("clusters/>#/groups/>#/items/>#/type", "NewProject");
+            c.SetString("clusters/>#/groups/>#/items/>#/param", "16:9");
+
+            using (var page = new melveLia.UI.KryptonWizard.Assortment.AssortmentWizardPage())
+            using (var wizard = new melveLia.Heroglyph.UI.Wizard.GenWizard())
+            {
+                wizard.WindowManager = wm;
+                wizard.Assortment = EnumValues.WizardNewProjectAssortments;
+                wizard.AssortmentPage = page;
+                Assert.True(wizard.GenerateAssortments());
+
+                Assert.Equal("New project", wizard.Description.FormTitle);
+                var cluster = Assert.Single(page.Clusters);
+                Assert.Equal("Titles", cluster.Text);
+                var item = Assert.Single(Assert.Single(cluster.Groups).Items);
+                var info = Assert.IsType<WizardAssortmentInfo>(item.Object);
+                Assert.Equal("NewProject", info.PerformObjectType);
+                Assert.Equal("16:9", info.PerformObjectParam);
+                Assert.Equal("Simple", info.GroupText);
+
+                wizard.Assortment = EnumValues.WizardInsertProjectAssortments;
+                Assert.False(wizard.GenerateAssortments());
+            }
+        }
+
         // The main window shows itself once the engine has started with a project open, and
         // stays hidden while there is none (the new-project wizard comes first).
         [Fact]
