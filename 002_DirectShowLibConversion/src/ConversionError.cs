@@ -61,5 +61,9 @@ namespace DirectShowLib.Conversion
         IntelMediaSdkEncoderUnsupportedVersion = 32,
 
         ResourceConfigurationNotFound = 33,
+        NotImplemented = 34,
+        IncompleteConversion = 35,
+        FileNotReadable = 36,
+        CouldNotSetExportSettings = 37,
     }   
 }

@@ -72,6 +72,7 @@ namespace melveLia.Mercalli.Core
         LabelStream,
         LabelSplitter,
         LabelCapLimits,
+        Progress,
     }
 
 

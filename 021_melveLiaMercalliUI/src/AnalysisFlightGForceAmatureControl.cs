@@ -117,7 +117,7 @@ namespace melveLia.Mercalli.UI
                     if (mMercalli != null)
                     {
                         object details = null;
-                        mMercalli.get_AnalysisDetails(ref details);
+                        mMercalli.get_AnalysisDetails(out details);
 
                         // get_AnalysisDetails fills a ref object that is cast here. This control
                         // then owns it and releases it when it is replaced.

@@ -100,7 +100,7 @@ namespace melveLia.Mercalli.UI
                     if (mMercalli != null)
                     {
                         object d = null;
-                        mMercalli.get_AnalysisDetails(ref d);
+                        mMercalli.get_AnalysisDetails(out d);
                         AnalysisDetails = (IMercalliAnalysisDetails)d;
                     }
                 }

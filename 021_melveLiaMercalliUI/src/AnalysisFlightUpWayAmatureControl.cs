@@ -144,7 +144,7 @@ namespace melveLia.Mercalli.UI {
                     // -- query analysis details
                     if (mMercalli != null) { 
                         object o = null;
-                        mMercalli.get_AnalysisDetails(ref o);
+                        mMercalli.get_AnalysisDetails(out o);
                         AnalysisDetails = (IMercalliAnalysisDetails)o;
                     }
                 }

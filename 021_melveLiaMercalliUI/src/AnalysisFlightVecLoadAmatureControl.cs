@@ -155,7 +155,7 @@ namespace melveLia.Mercalli.UI
 					if (mMercalli != null)
 					{
 						object addr = null;
-						mMercalli.get_AnalysisDetails(ref addr);
+						mMercalli.get_AnalysisDetails(out addr);
 						AnalysisDetails = (IMercalliAnalysisDetails)addr;
 					}
 				}
@@ -224,7 +224,7 @@ namespace melveLia.Mercalli.UI
 			float lum = 0;
 			for (int i = 0; i < nCheck; i++)
 			{
-				AnalysisDetails.VecEstimation(nframes - i, ref vec, ref lum);
+				AnalysisDetails.VecEstimation(nframes - i, out vec, out lum);
 				maxvec = Math.Max(maxvec, vec);
 
 				if (i == 0)

@@ -457,7 +457,7 @@ namespace melveLia.Mercalli.UI
 		{
             // ShowDialog relies on CheckRequirements having filled ErrorInfos and WaringInfos;
             // calling it first would dereference null arrays.
-            if (ResultStatus == DirectShowLib.Conversion.ProductionStatus.Ok)
+            if (ResultStatus == DirectShowLib.Conversion.ProductionStatus.OK)
 				return;
 
 			// Reset so a URL from an earlier check cannot leak into this dialog when no current
@@ -505,7 +505,7 @@ namespace melveLia.Mercalli.UI
 				// Error stays set after it closes.
 				if (d.Result == DialogResult.None)
 				{
-					this.ResultStatus = DirectShowLib.Conversion.ProductionStatus.Ok;
+					this.ResultStatus = DirectShowLib.Conversion.ProductionStatus.OK;
 				}
 			}
 		}
@@ -733,7 +733,7 @@ namespace melveLia.Mercalli.UI
 			else if (WaringInfos.Length > 0)
 				ResultStatus = DirectShowLib.Conversion.ProductionStatus.Warning;
 			else
-				ResultStatus = DirectShowLib.Conversion.ProductionStatus.Ok;  
+				ResultStatus = DirectShowLib.Conversion.ProductionStatus.OK;  
 		}
 
 		#endregion

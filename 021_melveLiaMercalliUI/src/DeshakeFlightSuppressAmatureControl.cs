@@ -196,7 +196,7 @@ namespace melveLia.Mercalli.UI {
 			if (Profile != null) {
 				// Toggles between Suppress and Unlocked, and any other mode becomes Suppress. Does
 				// nothing without a profile.
-				Profile.Border = Profile.Border == BorderMode.Suppress ? BorderMode.Unlocked : BorderMode.Suppress;
+				Profile.Border = Profile.Border == BorderMode.Suppress ? BorderMode.DynCrop : BorderMode.Suppress;
 			}
 		}
 

@@ -6,12 +6,10 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 
-using melveLia.UI.VideoEffectView;
 
 using ComponentFactory.Krypton.Toolkit;
 
 using melveLia.Mercalli.DShow;
-using melveLia.UI.Interface;
 
 using System.Linq;
 

@@ -9,7 +9,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using DirectShowLib.Conversion;
-using DirectShowLib.Conversion.Exceptions;
+using static DirectShowLib.Conversion.Exceptions;
 using DirectShowLib.GraphMap;
 
 namespace melveLia.Mercalli.UI
@@ -485,7 +485,7 @@ namespace melveLia.Mercalli.UI
       try
       {
         Observer.Default.EnterSequence("Loaded Filter Graph");
-        Observer.Default.WriteEvent(ObserverInterest.Domain, filterGraph.GraphBuilder, "Filter Graph");
+        Observer.Default.WriteEvent(ObserverInterest.Information, filterGraph.GraphBuilder, "Filter Graph");
       }
       finally
       {
@@ -499,7 +499,7 @@ namespace melveLia.Mercalli.UI
       try
       {
         Observer.Default.EnterSequence("Registered DShow Filters");
-        Observer.Default.WriteEvent(ObserverInterest.Domain, CaptureMap.RegisteredFilters(), "Registered DShow Filters");
+        Observer.Default.WriteEvent(ObserverInterest.Information, CaptureMap.RegisteredFilters(), "Registered DShow Filters");
       }
       finally
       {

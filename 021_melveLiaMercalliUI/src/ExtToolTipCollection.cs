@@ -1,4 +1,4 @@
-using melveLia.Util.Container;
+using ComponentFactory.Krypton.Toolkit;
 
 namespace melveLia.Mercalli.UI {
    public class ExtToolTipCollection : TypedCollection<ExtToolTipItem> {

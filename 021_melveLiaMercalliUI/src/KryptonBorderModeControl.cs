@@ -41,8 +41,8 @@ namespace melveLia.Mercalli.UI
             // The order here is the order shown; the first entry, DynamicCrop, is the default and
             // the fallback for modes that have no entry.
             ModeItems = new ModeItem[] { 
-                    new ModeItem(Core.BorderMode.DynamicCrop, Resources.BorderModeDynCrop),
-                    new ModeItem(Core.BorderMode.ForceImagePlane, Resources.BorderModeSuppress),
+                    new ModeItem(Core.BorderMode.DynCrop, Resources.BorderModeDynCrop),
+                    new ModeItem(Core.BorderMode.StaticExpand, Resources.BorderModeSuppress),
                     new ModeItem(Core.BorderMode.Crop, Resources.BorderModeCrop)
                     /* Border::Suppress is reserved for supressing by implicit high framerate */
                 };
@@ -124,11 +124,11 @@ namespace melveLia.Mercalli.UI
             // mode enables both.
             switch (Profile.Border)
             {
-                case Core.BorderMode.Unchanged:
+                case Core.BorderMode.Raw:
                     this.zoomSliderControl.Enabled = false;
                     this.blackBorderCheckBox.Enabled = false;
                     break;
-                case Core.BorderMode.ForceImagePlane:
+                case Core.BorderMode.StaticExpand:
                     this.zoomSliderControl.Enabled = true;
                     this.blackBorderCheckBox.Enabled = false;
                     break;

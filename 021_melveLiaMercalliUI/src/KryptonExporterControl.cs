@@ -355,7 +355,7 @@ namespace melveLia.Mercalli.UI
 
                 switch (ExportGraphBuilder.GraphStatus)
                 {
-                    case ProductionStatus.Clean:
+                    case ProductionStatus.OK:
                         if (ExportWarnings.Length > 0)
                         {
                             it = InfoType.Warning;
@@ -383,7 +383,7 @@ namespace melveLia.Mercalli.UI
                         break;
 
                     // Unknown statuses are also treated as an error with the generic message.
-                    case ProductionStatus.NoErrorInfo:
+                    case ProductionStatus.Unknown:
                     default:
                         it = InfoType.Error;
                         MessageText = Exceptions.GetErrorText(ConversionError.CouldNotSetExportSettings);

@@ -128,13 +128,13 @@ namespace melveLia.Mercalli.UI {
 
         public static string GetFieldOrderText(FieldOrderMode fieldOrder) {
             switch (fieldOrder) {
-                case FieldOrderMode.Progressive:
+                case FieldOrderMode.Progessive:
                     return melveLia.Mercalli.UI.Properties.Resources.FieldOrderProgressive;
 
-                case FieldOrderMode.TopField:
+                case FieldOrderMode.WeavedOddFieldFirst:
                     return melveLia.Mercalli.UI.Properties.Resources.FieldOrderOdd;
 
-                case FieldOrderMode.BottomField:
+                case FieldOrderMode.WeavedEvenFieldFirst:
                     return melveLia.Mercalli.UI.Properties.Resources.FieldOrderEven;
             }
             // Field order values other than the three listed give empty text.
@@ -221,7 +221,7 @@ namespace melveLia.Mercalli.UI {
                     LabelTextDesign();
                     break;
 
-                case InfoFormat.LabelVideoSize:
+                case InfoFormat.LabelVideoMetric:
                     kryptonLabel.Text = Properties.Resources.LabelVideoSize;
                     LabelTextDesign();
                     break;
@@ -363,14 +363,14 @@ namespace melveLia.Mercalli.UI {
                     SetVideoBasisText(vidSize, par, interlaced, fps, duration, videoType);
                     break;
                 }
-                case InfoFormat.VideoSize: {
+                case InfoFormat.VideoMetric: {
                     SetVideoMetricText(vidSize, par, interlaced);
                     break;
                 }
                 case InfoFormat.PixelAspectRatio:
                 case InfoFormat.AudioType:
                 case InfoFormat.AudioCodec:
-                case InfoFormat.SplitterName:
+                case InfoFormat.Splitter:
                 case InfoFormat.CapLimits: {
                     break;
                 }
@@ -390,11 +390,11 @@ namespace melveLia.Mercalli.UI {
                     SetVideoCodecText(videoCodec);
                     break;
                 }
-                case InfoFormat.StreamName: {
+                case InfoFormat.Stream: {
                     SetStreamText(stream);
                     break;
                 }
-                case InfoFormat.FieldOrderName: {
+                case InfoFormat.FieldOrder: {
                     SetFieldOrderText(fieldOrder);
                     break;
                 }
@@ -459,7 +459,7 @@ namespace melveLia.Mercalli.UI {
                     SetVideoBasisText(fc.PixelVideoSize, fc.PixelAspectRatio, fc.Interlaced, fc.Fps, fc.Duration, fc.VideoCodec);
                     break;
                 }
-                case InfoFormat.VideoSize: {
+                case InfoFormat.VideoMetric: {
                     SetVideoMetricText(fc.PixelVideoSize, fc.PixelAspectRatio, fc.Interlaced);
                     break;
                 }
@@ -487,16 +487,16 @@ namespace melveLia.Mercalli.UI {
                     SetAudioCodecText(fc.AudioCodec);
                     break;
                 }
-                case InfoFormat.StreamName: {
+                case InfoFormat.Stream: {
                     SetStreamText(fc.Stream);
                     break;
                 }
-                case InfoFormat.SplitterName: {
+                case InfoFormat.Splitter: {
                     // Splitter text goes through the stream setter; both show "?" when empty.
                     SetStreamText(fc.Splitter);
                     break;
                 }
-                case InfoFormat.FieldOrderName: {
+                case InfoFormat.FieldOrder: {
                     SetFieldOrderText(fc.FieldOrder);
                     break;
                 }

@@ -6,7 +6,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using melveLia.Mercalli.Core;
 using melveLia.Mercalli.DShow;
-using melveLia.Util.Helper;
 
 namespace melveLia.Mercalli.UI
 {

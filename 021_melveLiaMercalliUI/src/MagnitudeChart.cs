@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using melveLia.Util.Container;
+using ComponentFactory.Krypton.Toolkit;
 using System.ComponentModel;
 
 namespace melveLia.Mercalli.UI

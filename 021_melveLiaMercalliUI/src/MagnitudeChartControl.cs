@@ -1,5 +1,5 @@
 using System;
-using melveLia.Util.Container;
+using ComponentFactory.Krypton.Toolkit;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;

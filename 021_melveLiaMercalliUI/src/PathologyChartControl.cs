@@ -1452,7 +1452,7 @@ namespace melveLia.Mercalli.UI
 			[DebuggerStepThrough]
 			get {
 				if (Pathology != null)
-					return Pathology.VideoResolution;
+					return Size.Round(Pathology.VideoResolution);
 				return new Size(720, 480);
 			}
 		}

@@ -16,7 +16,7 @@ namespace ComponentFactory.Krypton.Toolkit
     }
 
     /// <summary>A list that tells before and after each insert, remove and clear.</summary>
-    public class TypedCollection<T> : Collection<T>, IDisposable
+    public partial class TypedCollection<T> : Collection<T>, IDisposable
     {
         public event TypedHandler<T> Inserting;
         public event TypedHandler<T> Inserted;
@@ -25,7 +25,7 @@ namespace ComponentFactory.Krypton.Toolkit
         public event EventHandler Clearing;
         public event EventHandler Cleared;
 
-        public bool Contains(object value) { return value is T && Contains((T)value); }
+        public bool Contains(object value) { return value is T && base.Contains((T)value); }
 
         public void AddRange(T[] items)
         {

@@ -173,7 +173,7 @@ namespace ComponentFactory.Krypton.Toolkit
     }
 
     /// <summary>A button that stays pressed: a check box shown as a button.</summary>
-    public class KryptonCheckButton : CheckBox
+    public partial class KryptonCheckButton : CheckBox
     {
         public KryptonCheckButton() { Appearance = Appearance.Button; Values = new ButtonValues(this); }
         public ButtonValues Values { get; private set; }
