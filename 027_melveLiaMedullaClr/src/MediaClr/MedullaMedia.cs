@@ -22,6 +22,10 @@ namespace melveLia.MedullaClr.MediaClr
             None           = 0,
             OnlyTopField   = 1,
             OnlyBottomField= 2,
+            TopField       = OnlyTopField,
+            BottomField    = OnlyBottomField,
+            Field1         = OnlyTopField,
+            Frame          = None,
         }
 
         public static global::System.Guid CLSID_MediaTranscoder;
@@ -82,6 +86,16 @@ namespace melveLia.MedullaClr.MediaClr
                 return false;
             }
             return Helper.HasInstalledMediaFileImportService();
+        }
+
+        public static bool HasInstalledMediaTranscoder()
+        {
+            ValidateClsids();
+            if (DisableInstalledMediaTranscoder)
+            {
+                return false;
+            }
+            return Helper.HasInstalledMediaTranscoder();
         }
 
         public static bool TryOpenMedia(out object media, ValueSetObject param)

@@ -115,6 +115,17 @@ namespace melveLia.MedullaClr.MediaClr
             return media;
         }
 
+        /// <summary>
+        /// The media of the first file, with the properties given; the engine here reads one
+        /// file a media. forExporting opens it the same way.
+        /// </summary>
+        public static SuperMedia FromPath(OpenMediaParam[] p, ValueItem[] properties, bool forExporting)
+        {
+            OpenMediaParam first = p[0];
+            first.Properties = properties;
+            return FromPath(first);
+        }
+
         public static SuperMedia FromPath(OpenMediaParam p)
         {
             SuperMedia media = null;
@@ -210,6 +221,13 @@ namespace melveLia.MedullaClr.MediaClr
 
         public override MediaFileInfo MediaFileInf
         {
+            get
+            {
+                // An open media has file infos; the engine stand-in reads no capture date.
+                if (mCacheMediaFileInfo == null && mMedia != null)
+                    mCacheMediaFileInfo = new MediaFileInfo();
+                return mCacheMediaFileInfo;
+            }
             set
             {
                 mCacheMediaFileInfo = value;

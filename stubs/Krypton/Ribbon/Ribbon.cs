@@ -145,10 +145,12 @@ namespace ComponentFactory.Krypton.Ribbon
     /// </summary>
     public class KryptonRibbon : Control, ISupportInitialize
     {
-        private readonly FlowLayoutPanel mHeader = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 28, WrapContents = false };
+        private readonly Panel mTop = new Panel { Dock = DockStyle.Top, Height = 28 };
+        private readonly FlowLayoutPanel mHeader = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false };
         private readonly FlowLayoutPanel mBody = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
         private readonly KryptonContextMenu mAppMenu = new KryptonContextMenu();
         private KryptonRibbonTab mSelectedTab;
+        private Form mForm;
         private string mSelectedContext = "";
         private int mInit;
 
@@ -158,8 +160,10 @@ namespace ComponentFactory.Krypton.Ribbon
             RibbonContexts = new TypedCollection<KryptonRibbonContext>();
             Dock = DockStyle.Top;
             Height = 115;
+            mTop.Controls.Add(mHeader);
+            mTop.Controls.Add(ButtonSpecs.Strip);
             Controls.Add(mBody);
-            Controls.Add(mHeader);
+            Controls.Add(mTop);
             mAppMenu.Opening += delegate(object s, CancelEventArgs e) { AppButtonMenuOpening?.Invoke(this, e); };
             mAppMenu.Closed += delegate(object s, ToolStripDropDownClosedEventArgs e) { AppButtonMenuClosed?.Invoke(this, e); };
         }
@@ -201,7 +205,7 @@ namespace ComponentFactory.Krypton.Ribbon
         }
 
         /// <summary>True when the tab shows: it is visible and has no context or a selected one.</summary>
-        public bool IsTabShown(KryptonRibbonTab tab)
+        internal bool IsTabShown(KryptonRibbonTab tab)
         {
             if (!tab.Visible) return false;
             if (string.IsNullOrEmpty(tab.ContextName)) return true;
@@ -231,6 +235,48 @@ namespace ComponentFactory.Krypton.Ribbon
         public void EndInit()
         {
             if (--mInit == 0) Rebuild();
+        }
+
+        /// <summary>The form of the ribbon hands its keys to the ribbon first, for the items' shortcut keys.</summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Form form = FindForm();
+            if (form != null && form != mForm)
+            {
+                if (mForm != null) mForm.KeyDown -= Form_KeyDown;
+                mForm = form;
+                mForm.KeyPreview = true;
+                mForm.KeyDown += Form_KeyDown;
+            }
+        }
+
+        /// <summary>Clicks the visible, enabled item (button, check box or QAT button) whose shortcut keys are pressed.</summary>
+        private bool ProcessShortcut(Keys keyData)
+        {
+            foreach (Component c in QATButtons)
+            {
+                KryptonRibbonQATButton qat = c as KryptonRibbonQATButton;
+                if (qat != null && qat.Visible && qat.Enabled && qat.ShortcutKeys == keyData) { qat.PerformClick(); return true; }
+            }
+            foreach (KryptonRibbonTab tab in RibbonTabs)
+                foreach (KryptonRibbonGroup group in tab.Groups)
+                    foreach (KryptonRibbonGroupContainer container in group.Items)
+                        if (container is KryptonRibbonGroupFlow)
+                            foreach (KryptonRibbonGroupItem item in ((KryptonRibbonGroupFlow)container).Items)
+                            {
+                                KryptonRibbonGroupButton button = item as KryptonRibbonGroupButton;
+                                KryptonRibbonGroupCheckBox check = item as KryptonRibbonGroupCheckBox;
+                                if (button != null && button.Visible && button.Enabled && button.ShortcutKeys == keyData) { button.PerformClick(); return true; }
+                                if (check != null && check.Visible && check.Enabled && check.ShortcutKeys == keyData) { check.PerformClick(); return true; }
+                            }
+            return false;
+        }
+
+        private void Form_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyData != Keys.None && Enabled && ProcessShortcut(e.KeyData))
+                e.Handled = e.SuppressKeyPress = true;
         }
 
         /// <summary>Builds the tab headers and the selected tab's groups again.</summary>
@@ -268,21 +314,24 @@ namespace ComponentFactory.Krypton.Ribbon
                 header.Click += delegate { SelectedTab = t; };
                 mHeader.Controls.Add(header);
             }
+            int height = 0;
             if (mSelectedTab != null)
                 foreach (KryptonRibbonGroup group in mSelectedTab.Groups)
                     if (group.Visible)
-                        mBody.Controls.Add(group.CreateView());
+                    {
+                        Control view = group.CreateView();
+                        mBody.Controls.Add(view);
+                        height = Math.Max(height, view.PreferredSize.Height + view.Margin.Vertical);
+                    }
+            if (height > 0) Height = mTop.Height + height + SystemInformation.HorizontalScrollBarHeight;
             ResumeLayout(true);
         }
-
-        /// <summary>The control that shows the group, while the selected tab shows it.</summary>
-        public Control GetGroupView(KryptonRibbonGroup group) { return group.View; }
     }
 
     /// <summary>A tab of the ribbon: its text and groups.</summary>
     public class KryptonRibbonTab : KryptonRibbonNode
     {
-        private string mText = "Tab";
+        private string mText = "";
 
         public KryptonRibbonTab() { Groups = new KryptonRibbonNodeCollection<KryptonRibbonGroup>(this); }
 
@@ -290,14 +339,14 @@ namespace ComponentFactory.Krypton.Ribbon
         public override KryptonRibbon Ribbon { get { return OwnerRibbon; } }
         public KryptonRibbonNodeCollection<KryptonRibbonGroup> Groups { get; private set; }
         public string Text { get { return mText; } set { mText = value; Changed(); } }
-        public string KeyTip { get; set; } = "T";
+        public string KeyTip { get; set; } = "";
         public string ContextName { get; set; } = "";
     }
 
     /// <summary>A group of a tab: a titled box of containers.</summary>
     public class KryptonRibbonGroup : KryptonRibbonNode
     {
-        private string mTextLine1 = "Group";
+        private string mTextLine1 = "";
 
         public KryptonRibbonGroup() { Items = new KryptonRibbonNodeCollection<KryptonRibbonGroupContainer>(this); }
 
@@ -308,29 +357,34 @@ namespace ComponentFactory.Krypton.Ribbon
         public bool AllowCollapsed { get; set; } = true;
         public bool DialogBoxLauncher { get; set; } = true;
         public int MinimumWidth { get; set; } = -1;
-        public string KeyTipGroup { get; set; } = "G";
+        public string KeyTipGroup { get; set; } = "";
         public event EventHandler DialogBoxLauncherClick;
 
-        internal GroupBox View { get; private set; }
+        internal Label View { get; private set; }
 
         public void PerformDialogBoxLauncherClick() { DialogBoxLauncherClick?.Invoke(this, EventArgs.Empty); }
 
+        /// <summary>Makes the group's view: its containers side by side over its caption.</summary>
         internal Control CreateView()
         {
-            View = new GroupBox { Text = TextLine1, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Dock = DockStyle.Left };
-            FlowLayoutPanel flow = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Dock = DockStyle.Fill };
-            if (MinimumWidth > 0) View.MinimumSize = new Size(MinimumWidth, 0);
+            FlowLayoutPanel box = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, WrapContents = false, BorderStyle = BorderStyle.FixedSingle, Margin = new Padding(2) };
+            FlowLayoutPanel flow = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Margin = new Padding(0) };
+            if (MinimumWidth > 0) flow.MinimumSize = new Size(MinimumWidth, 0);
             foreach (KryptonRibbonGroupContainer container in Items)
                 if (container.Visible)
                     flow.Controls.Add(container.CreateView());
+            FlowLayoutPanel caption = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Margin = new Padding(0) };
+            View = new Label { Text = TextLine1, AutoSize = true };
+            caption.Controls.Add(View);
             if (DialogBoxLauncher && DialogBoxLauncherClick != null)
             {
-                Button launcher = new Button { Text = "...", AutoSize = true };
+                Button launcher = new Button { Text = "...", AutoSize = true, Margin = new Padding(0) };
                 launcher.Click += delegate { PerformDialogBoxLauncherClick(); };
-                flow.Controls.Add(launcher);
+                caption.Controls.Add(launcher);
             }
-            View.Controls.Add(flow);
-            return View;
+            box.Controls.Add(flow);
+            box.Controls.Add(caption);
+            return box;
         }
     }
 
@@ -362,7 +416,7 @@ namespace ComponentFactory.Krypton.Ribbon
 
         internal override Control CreateView()
         {
-            FlowLayoutPanel flow = new FlowLayoutPanel { FlowDirection = mDirection, AutoSize = true, WrapContents = mDirection == FlowDirection.TopDown, Margin = new Padding(0) };
+            FlowLayoutPanel flow = new FlowLayoutPanel { FlowDirection = mDirection, AutoSize = true, WrapContents = false, Margin = new Padding(0) };
             foreach (KryptonRibbonGroupItem item in Items)
                 if (item.Visible)
                     flow.Controls.Add(item.CreateView());
@@ -404,7 +458,7 @@ namespace ComponentFactory.Krypton.Ribbon
     {
         private bool mEnabled = true;
         private bool mChecked;
-        private string mTextLine1 = "Button";
+        private string mTextLine1 = "";
         private KryptonCommand mCommand;
         private ButtonBase mView;
 
@@ -415,7 +469,7 @@ namespace ComponentFactory.Krypton.Ribbon
         public Image ImageSmall { get; set; }
         public Image ImageLarge { get; set; }
         public GroupButtonType ButtonType { get; set; } = GroupButtonType.Push;
-        public string KeyTip { get; set; } = "B";
+        public string KeyTip { get; set; } = "";
         public Keys ShortcutKeys { get; set; }
         public bool Marked { get; set; }
         public KryptonContextMenu KryptonContextMenu { get; set; }
@@ -495,6 +549,7 @@ namespace ComponentFactory.Krypton.Ribbon
             else
                 mView = new Button();
             mView.AutoSize = true;
+            mView.Margin = new Padding(1);
             mView.TextImageRelation = TextImageRelation.ImageBeforeText;
             mView.Click += delegate { PerformClick(); };
             Update();
@@ -513,7 +568,7 @@ namespace ComponentFactory.Krypton.Ribbon
             if (mView == null) return;
             string text = mCommand != null && !string.IsNullOrEmpty(mCommand.TextLine1) ? mCommand.TextLine1 : TextLine1;
             mView.Text = text;
-            mView.Image = ImageSmall ?? mCommand?.ImageSmall;
+            mView.Image = ImageSmall ?? ImageLarge ?? mCommand?.ImageSmall ?? mCommand?.ImageLarge;
             mView.Enabled = Enabled;
             if (mView is CheckBox) ((CheckBox)mView).Checked = Checked;
         }
@@ -535,7 +590,7 @@ namespace ComponentFactory.Krypton.Ribbon
 
         public bool VisibleMoreColors { get; set; } = true;
         public bool VisibleNoColor { get; set; } = true;
-        public int RecentColors { get; set; } = 10;
+        public Color[] RecentColors { get; set; } = new Color[0];
         public event EventHandler<ColorEventArgs> SelectedColorChanged;
         public event EventHandler<ColorEventArgs> TrackingColor;
 
@@ -574,7 +629,6 @@ namespace ComponentFactory.Krypton.Ribbon
 
         public KryptonRibbonGroupCheckBox()
         {
-            TextLine1 = "CheckBox";
             mCheckBox.CheckedChanged += delegate
             {
                 if (mCommand != null) mCommand.Checked = mCheckBox.Checked;
@@ -587,21 +641,31 @@ namespace ComponentFactory.Krypton.Ribbon
         public string TextLine1 { get { return mCheckBox.Text; } set { mCheckBox.Text = value; } }
         public string TextLine2 { get; set; } = "";
         public string ToolTipBody { get; set; } = "";
-        public string KeyTip { get; set; } = "C";
+        public string KeyTip { get; set; } = "";
         public Keys ShortcutKeys { get; set; }
         public bool Checked { get { return mCheckBox.Checked; } set { mCheckBox.Checked = value; } }
         public CheckState CheckState { get { return mCheckBox.CheckState; } set { mCheckBox.CheckState = value; } }
         public bool AutoCheck { get { return mCheckBox.AutoCheck; } set { mCheckBox.AutoCheck = value; } }
         public bool Enabled { get { return mCheckBox.Enabled; } set { mCheckBox.Enabled = value; } }
 
+        /// <summary>The command the check box runs; the check box follows its checked and enabled state.</summary>
         public KryptonCommand KryptonCommand
         {
             get { return mCommand; }
             set
             {
+                if (mCommand != null) mCommand.PropertyChanged -= Command_PropertyChanged;
                 mCommand = value;
-                if (value != null) { Checked = value.Checked; Enabled = value.Enabled; }
+                if (mCommand != null) mCommand.PropertyChanged += Command_PropertyChanged;
+                Command_PropertyChanged(this, null);
             }
+        }
+
+        private void Command_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (mCommand == null) return;
+            Checked = mCommand.Checked;
+            Enabled = mCommand.Enabled;
         }
 
         public event EventHandler Click;
@@ -658,7 +722,7 @@ namespace ComponentFactory.Krypton.Ribbon
         public Size MinimumSize { get { return ComboBox.MinimumSize; } set { ComboBox.MinimumSize = value; } }
         public Size MaximumSize { get { return ComboBox.MaximumSize; } set { ComboBox.MaximumSize = value; } }
         public double UiScaleCompensation { get; set; }
-        public string KeyTip { get; set; } = "C";
+        public string KeyTip { get; set; } = "";
 
         public event EventHandler SelectedIndexChanged;
         public event EventHandler SelectedValueChanged;
@@ -705,7 +769,7 @@ namespace ComponentFactory.Krypton.Ribbon
     /// <summary>A label of a group.</summary>
     public class KryptonRibbonGroupLabel : KryptonRibbonGroupItem
     {
-        private readonly Label mLabel = new Label { AutoSize = true, Text = "Label" };
+        private readonly Label mLabel = new Label { AutoSize = true };
         public string TextLine1 { get { return mLabel.Text; } set { mLabel.Text = value; } }
         public string TextLine2 { get; set; } = "";
         internal override Control CreateView() { return mLabel; }

@@ -83,8 +83,60 @@ namespace ComponentFactory.Krypton.Toolkit
     {
     }
 
+    public class ButtonSpecHeaderGroup : ButtonSpec
+    {
+    }
+
+    /// <summary>The button specs of a control; its Strip shows them as buttons.</summary>
     public class ButtonSpecCollection : TypedCollection<ButtonSpec>
     {
+        private FlowLayoutPanel mStrip;
+
+        /// <summary>A strip with a button for each visible spec; a click clicks the spec.</summary>
+        public Control Strip
+        {
+            get
+            {
+                if (mStrip == null)
+                {
+                    mStrip = new FlowLayoutPanel { AutoSize = true, WrapContents = false, Dock = DockStyle.Right, Margin = new Padding(0) };
+                    ShowButtons();
+                }
+                return mStrip;
+            }
+        }
+
+        protected override void OnInserted(TypedCollectionEventArgs<ButtonSpec> e) { base.OnInserted(e); ShowButtons(); }
+        protected override void OnRemoved(TypedCollectionEventArgs<ButtonSpec> e) { base.OnRemoved(e); ShowButtons(); }
+        protected override void OnCleared(EventArgs e) { base.OnCleared(e); ShowButtons(); }
+
+        private void ShowButtons()
+        {
+            if (mStrip == null) return;
+            mStrip.Controls.Clear();
+            foreach (ButtonSpec spec in this)
+            {
+                if (!spec.Visible) continue;
+                ButtonSpec s = spec;
+                if (s.Owner == null) s.Owner = mStrip;
+                Button b = new Button { Size = new Size(24, 22), Margin = new Padding(1), Image = s.Image, Text = s.Image != null ? "" : s.Text ?? Glyph(s.Type), Enabled = s.Enabled != ButtonEnabled.False };
+                b.Click += delegate { s.PerformClick(); ShowButtons(); };
+                mStrip.Controls.Add(b);
+            }
+        }
+
+        private static string Glyph(PaletteButtonSpecStyle type)
+        {
+            switch (type)
+            {
+                case PaletteButtonSpecStyle.ArrowUp: return "\u25B2";
+                case PaletteButtonSpecStyle.ArrowDown: return "\u25BC";
+                case PaletteButtonSpecStyle.ArrowLeft: return "\u25C0";
+                case PaletteButtonSpecStyle.ArrowRight: return "\u25B6";
+                case PaletteButtonSpecStyle.Close: return "\u00D7";
+                default: return "\u25BE";
+            }
+        }
     }
 
     /// <summary>A list of images: Images reads them, ImageSize and ColorDepth set their format.</summary>
@@ -117,6 +169,9 @@ namespace ComponentFactory.Krypton.Toolkit
         public ColorDepth ColorDepth { get { return GetCoreColorDepth(); } set { SetCoreColorDepth(value); } }
         /// <summary>The time (seconds) of the animation frame the images show.</summary>
         public decimal Time { get; set; }
+
+        /// <summary>Whether the images are animation frames (taken at Time).</summary>
+        public bool Animated { get; set; }
         public virtual bool CanAnimate { get { return false; } }
         public virtual decimal PreferedFrameRate { get { return 25m; } }
         public virtual decimal PreferedDuration { get { return 0m; } }
@@ -131,7 +186,11 @@ namespace ComponentFactory.Krypton.Toolkit
         protected abstract Size GetCoreImageSize();
         protected abstract void SetCoreImageSize(Size size);
 
+        /// <summary>Raised when the images change.</summary>
+        public event EventHandler ImageChanged;
+
         protected virtual void OnFormatChanged(EventArgs e) { FormatChanged?.Invoke(this, e); }
+        protected virtual void OnImageChanged(EventArgs e) { ImageChanged?.Invoke(this, e); }
     }
 
     /// <summary>
@@ -144,8 +203,6 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public KryptonTrackingController() { }
         public KryptonTrackingController(IContainer container) { container.Add(this); }
-
-        public bool IsTracking { get { return mActive == this; } }
 
         /// <summary>Opens the tracking of this controller, closing any other one first.</summary>
         public void OpenTracking()
@@ -186,6 +243,13 @@ namespace ComponentFactory.Krypton.Toolkit
 
         /// <summary>Lays the popup out again after its content changed.</summary>
         public void ReLayout() { PerformLayout(); Invalidate(); }
+
+        /// <summary>Shows the popup over the given screen rectangle.</summary>
+        public void Show(Rectangle screenRect)
+        {
+            Bounds = screenRect;
+            Show();
+        }
     }
 
     /// <summary>The texts and image a view shows.</summary>
@@ -231,7 +295,7 @@ namespace ComponentFactory.Krypton.Toolkit
     }
 
     /// <summary>A popup that shows a content (its image and texts) as a large tool tip.</summary>
-    public class VisualPopupBetterToolTip : VisualPopup
+    public partial class VisualPopupBetterToolTip : VisualPopup
     {
         public enum CloseReasonMode { None, CloseOnAny, PopupLost }
 
@@ -242,7 +306,6 @@ namespace ComponentFactory.Krypton.Toolkit
         {
             mRedirector = redirector;
             mContent = content;
-            DoubleBuffered = true;
         }
 
         public CloseReasonMode CloseReason { get; set; }
@@ -250,13 +313,6 @@ namespace ComponentFactory.Krypton.Toolkit
         public static VisualPopupBetterToolTip CreateToolTip(PaletteRedirect redirector, IRenderer renderer, IContentValues content)
         {
             return new VisualPopupBetterToolTip(redirector, renderer, content);
-        }
-
-        /// <summary>Shows the popup over the given screen rectangle.</summary>
-        public void Show(Rectangle screenRect)
-        {
-            Bounds = screenRect;
-            Show();
         }
 
         protected override void OnDeactivate(EventArgs e)

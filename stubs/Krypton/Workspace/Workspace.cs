@@ -191,6 +191,7 @@ namespace ComponentFactory.Krypton.Workspace
         public event EventHandler<ActiveCellChangedEventArgs> ActiveCellChanged;
         public event EventHandler<ActivePageChangedEventArgs> ActivePageChanged;
         public event EventHandler<WorkspaceCellEventArgs> WorkspaceCellAdding;
+        // Pages are not dragged in the stand-in: these two are never raised.
         public event EventHandler<PageDragCancelEventArgs> BeforePageDrag;
         public event EventHandler<PageDragEndEventArgs> AfterPageDrag;
 
@@ -221,7 +222,7 @@ namespace ComponentFactory.Krypton.Workspace
         }
 
         /// <summary>The cells in layout order.</summary>
-        public IEnumerable<KryptonWorkspaceCell> Cells()
+        private IEnumerable<KryptonWorkspaceCell> Cells()
         {
             List<KryptonWorkspaceCell> cells = new List<KryptonWorkspaceCell>();
             Collect(Root, cells);
@@ -258,13 +259,6 @@ namespace ComponentFactory.Krypton.Workspace
             return null;
         }
 
-        public KryptonPage PageForUniqueName(string uniqueName)
-        {
-            foreach (KryptonWorkspaceCell cell in Cells())
-                foreach (KryptonPage page in cell.Pages)
-                    if (page.UniqueName == uniqueName) return page;
-            return null;
-        }
 
         /// <summary>Removes the page from its cell and disposes it.</summary>
         public void ClosePage(KryptonPage page)
@@ -276,20 +270,6 @@ namespace ComponentFactory.Krypton.Workspace
             UpdateActivePage();
         }
 
-        /// <summary>Moves pages to another cell, as a drag of them does.</summary>
-        public bool MovePages(KryptonPage[] pages, KryptonWorkspaceCell target)
-        {
-            PageDragCancelEventArgs before = new PageDragCancelEventArgs(pages);
-            BeforePageDrag?.Invoke(this, before);
-            if (!before.Cancel)
-                foreach (KryptonPage page in pages)
-                {
-                    CellForPage(page)?.Pages.Remove(page);
-                    target.Pages.Add(page);
-                }
-            AfterPageDrag?.Invoke(this, new PageDragEndEventArgs(!before.Cancel, pages));
-            return !before.Cancel;
-        }
 
         protected virtual void OnActiveCellChanged(ActiveCellChangedEventArgs e) { ActiveCellChanged?.Invoke(this, e); }
         protected virtual void OnActivePageChanged(ActivePageChangedEventArgs e) { ActivePageChanged?.Invoke(this, e); }
@@ -306,14 +286,24 @@ namespace ComponentFactory.Krypton.Workspace
 
         internal void ChildAdded(Component child)
         {
+            if (child is KryptonWorkspaceSequence)
+                foreach (Component c in ((KryptonWorkspaceSequence)child).Children)
+                    ChildAdded(c);
             KryptonWorkspaceCell cell = child as KryptonWorkspaceCell;
             if (cell != null)
             {
-                OnWorkspaceCellAdding(new WorkspaceCellEventArgs(cell));
                 cell.Enter += Cell_Enter;
                 cell.SelectedPageChanged += Cell_SelectedPageChanged;
             }
-            if (mInit == 0) PerformLayout();
+            // Laid out once the message loop runs (like a paint), so a cell the caller fills
+            // with pages right after adding it joins with them.
+            if (mInit == 0 && IsHandleCreated) BeginInvoke((MethodInvoker)PerformLayout);
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            PerformLayout();
         }
 
         private void Cell_Enter(object sender, EventArgs e) { ActiveCell = (KryptonWorkspaceCell)sender; }
@@ -330,10 +320,19 @@ namespace ComponentFactory.Krypton.Workspace
             if (--mInit == 0) PerformLayout();
         }
 
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            PerformLayout();
+        }
+
         protected override void OnLayout(LayoutEventArgs levent)
         {
             base.OnLayout(levent);
             if (mInit > 0) return;
+            // A cell joins the workspace's controls here, announced first (WorkspaceCellAdding).
+            for (KryptonWorkspaceCell cell = FirstCell(); cell != null; cell = NextCell(cell))
+                if (cell.Parent != this) OnWorkspaceCellAdding(new WorkspaceCellEventArgs(cell));
             List<Control> placed = new List<Control>();
             Place(Root, ClientRectangle, placed);
             foreach (Control c in new List<Control>(placed))
