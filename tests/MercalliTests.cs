@@ -118,5 +118,84 @@ namespace Games.Tests {
       Assert.Equal(ViewRotation.Deg_270, TransformComponent.Turn(ViewRotation.Deg_0, 3));
       Assert.Equal(ViewRotation.Deg_270, TransformComponent.Turn(ViewRotation.Undef, 3));
     }
+    [Fact]
+    public void ValueSliderTakesTheValueAtThePlaceClickedWithinItsRange() {
+      using (var slider = new melveLia.UI.Controls.ValueSliderControl { Size = new System.Drawing.Size(120, 20), ButtonSize = new System.Drawing.Size(20, 12), Minimum = 0, Maximum = 100 }) {
+        int changes = 0;
+        slider.ValueChanged += (s, e) => changes++;
+        // The track runs between the button's half widths: x 10 to 110.
+        Assert.Equal(50M, slider.ValueAt(new System.Drawing.Point(60, 10)));
+        Assert.Equal(0M, slider.ValueAt(new System.Drawing.Point(-5, 10)));
+        Assert.Equal(100M, slider.ValueAt(new System.Drawing.Point(300, 10)));
+        slider.Value = 150;
+        Assert.Equal(100M, slider.Value);
+        slider.Value = 100;
+        Assert.Equal(1, changes);
+        slider.Orientation = Orientation.Vertical;
+        slider.Size = new System.Drawing.Size(20, 112);
+        // A vertical slider has its minimum at the bottom: y 6 to 106.
+        Assert.Equal(75M, slider.ValueAt(new System.Drawing.Point(10, 31)));
+      }
+    }
+
+    [Fact]
+    public void LedUnitShowsItsLastCharactersAlignedAndLightsTheDigitsSegments() {
+      using (var led = new melveLia.Mercalli.UI.SegmLedUnitControl { TotalCharCount = 3, Text = "7" }) {
+        Assert.Equal("7  ", led.CellText());
+        led.TextAlignment = melveLia.Mercalli.UI.SegmLedUnitControl.Alignment.Right;
+        Assert.Equal("  7", led.CellText());
+        led.Text = "1234";
+        Assert.Equal("234", led.CellText());
+      }
+      Assert.Equal(0x7F, melveLia.Mercalli.UI.SegmLedUnitControl.SegmentMask('8'));
+      Assert.Equal(0x06, melveLia.Mercalli.UI.SegmLedUnitControl.SegmentMask('1'));
+      Assert.Equal(0x40, melveLia.Mercalli.UI.SegmLedUnitControl.SegmentMask('-'));
+      Assert.Equal(0, melveLia.Mercalli.UI.SegmLedUnitControl.SegmentMask(' '));
+    }
+
+    [Fact]
+    public void TachometerNeedleIgnoresChangesWithinItsThreshold() {
+      using (var tacho = new melveLia.Mercalli.UI.TachometerControl { MinValue = 0, MaxValue = 150, ThresholdPercent = 3, Value = 20 }) {
+        tacho.Value = 22;   // 2 of 150 is under 3 percent
+        Assert.Equal(20f, tacho.Value);
+        tacho.Value = 30;
+        Assert.Equal(30f, tacho.Value);
+        Assert.Equal(135f, tacho.ValueToAngle(0));
+        Assert.Equal(405f, tacho.ValueToAngle(150));
+        Assert.Equal(405f, tacho.ValueToAngle(999));
+      }
+    }
+
+    [Fact]
+    public void ClickBlockerStopsClicksOnItsControlsAndCancelsOnTheNextInput() {
+      using (var form = new Form())
+      using (var blocker = new melveLia.Mercalli.UI.ClickBlockerComponent()) {
+        var panel = new Panel();
+        var inner = new Button();
+        var free = new Button();
+        panel.Controls.Add(inner);
+        form.Controls.Add(panel);
+        form.Controls.Add(free);
+        form.Show();
+        blocker.SetBlockerEnabled(panel, true);
+        Control blocked = null;
+        int cancels = 0;
+        blocker.Blocked += (s, e) => blocked = e.Control;
+        blocker.Cancled += (s, e) => cancels++;
+        const int WM_LBUTTONDOWN = 0x0201, WM_KEYDOWN = 0x0100;
+
+        Message click = Message.Create(inner.Handle, WM_LBUTTONDOWN, IntPtr.Zero, IntPtr.Zero);
+        Assert.True(blocker.PerformMessage(ref click));
+        Assert.Same(panel, blocked);
+        Message key = Message.Create(inner.Handle, WM_KEYDOWN, IntPtr.Zero, IntPtr.Zero);
+        Assert.False(blocker.PerformMessage(ref key));
+        Assert.Equal(1, cancels);
+
+        Message other = Message.Create(free.Handle, WM_LBUTTONDOWN, IntPtr.Zero, IntPtr.Zero);
+        Assert.False(blocker.PerformMessage(ref other));
+        blocker.Enabled = false;
+        Assert.False(blocker.PerformMessage(ref click));
+      }
+    }
   }
 }
