@@ -112,6 +112,33 @@ namespace Games.Tests {
     }
 
     [Fact]
+    public void ProfileSettingsReachTheFiltersActiveProfile() {
+      Application.DoEvents();
+      using (var container = new Container()) {
+        var mercalli = new MercalliBaseFilterComponent(container);
+        var profile = new ProfileComponent(container) { Mercalli = mercalli };
+        int settingsChanged = 0;
+        profile.SettingsChanged += (s, e) => settingsChanged++;
+        Assert.True(mercalli.Open());
+        Assert.True(profile.Connected);
+        Assert.Equal(35, profile.ProfileID);
+        Assert.Equal(35, profile.SelectedItem.ID);
+
+        settingsChanged = 0;
+        profile.TranslationSmoothing = 0.7f;
+        profile.Border = BorderMode.Crop;
+        float smoothing;
+        BorderMode border;
+        mercalli.ActiveProfile.get_TranslationSmoothing(out smoothing);
+        mercalli.ActiveProfile.get_BorderMode(out border);
+        Assert.Equal(0.7f, smoothing);
+        Assert.Equal(BorderMode.Crop, border);
+        PumpUntil(() => settingsChanged > 0, 5);
+        Assert.True(settingsChanged > 0);
+      }
+    }
+
+    [Fact]
     public void ViewRotationTurnsByQuarters() {
       Assert.Equal(ViewRotation.Deg_90, TransformComponent.Turn(ViewRotation.Deg_0, 1));
       Assert.Equal(ViewRotation.Deg_0, TransformComponent.Turn(ViewRotation.Deg_270, 1));

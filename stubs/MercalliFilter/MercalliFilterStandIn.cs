@@ -25,6 +25,7 @@ namespace melveLia.Mercalli.DShow
         private ViewRotation viewRotation;
         private FieldOrderMode fieldOrder;
         private long timeOffset;
+        private int selectedProfile;
         private IMediaPosition position;
         private readonly Profile profile;
 
@@ -111,9 +112,9 @@ namespace melveLia.Mercalli.DShow
         public int put_ViewRotation(ViewRotation mode) { viewRotation = mode; return 0; }
         public int get_ViewRotation(out ViewRotation mode) { mode = viewRotation; return 0; }
 
-        // ---- IMercalliProfileManager: one profile, counting its changes
-        public int put_SelectedProfileIndex(int index) { return index == 0 ? 0 : E_InvalidArg; }
-        public int get_SelectedProfileIndex(out int index) { index = 0; return 0; }
+        // ---- IMercalliProfileManager: the selected profile number over one set of settings
+        public int put_SelectedProfileIndex(int index) { if (index < 0) return E_InvalidArg; selectedProfile = index; return 0; }
+        public int get_SelectedProfileIndex(out int index) { index = selectedProfile; return 0; }
         public int get_ProfileCount(out int count) { count = 1; return 0; }
         public int get_ProfileModifyCount(out uint count) { count = profile.ModifyCount; return 0; }
         public int get_ActiveProfile(out object profile) { profile = this.profile.Self; return 0; }
