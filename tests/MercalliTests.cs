@@ -87,6 +87,15 @@ namespace Games.Tests {
         Assert.NotNull(w.Deshake.Graph);
         Assert.Null(w.Analysis.Graph);
         Assert.False(w.Deshake.DeshakeDesc.Bypass);
+
+        // The preview plays through the filter; the position follows.
+        Assert.True(w.Deshake.IsPlayPossible);
+        w.Deshake.Play();
+        PumpUntil(() => w.Deshake.CurrentTime > 0.3M, 5);
+        Assert.True(w.Deshake.Playing);
+        w.Deshake.Pause();
+        Assert.True(w.Deshake.CurrentTime > 0.3M);
+        Assert.False(w.Deshake.Playing);
       }
     }
     [Fact]

@@ -139,6 +139,24 @@ namespace melveLia.Mercalli.DShow
 
         [Browsable(false)]
         public SizeF VideoResolution { get { return Graph == null ? SizeF.Empty : (SizeF)Graph.PixelVideoSize; } }
+
+        /// <summary>The share of the clip the filter has analysed (0..1).</summary>
+        [Browsable(false)]
+        public float ProgressFactor { get { return Graph == null ? 0 : Graph.ProgressFactor; } }
+
+        /// <summary>The time of the frame the filter analysed last, in seconds.</summary>
+        [Browsable(false)]
+        public decimal CurrentTime { get { return Graph == null ? 0 : Graph.CurrentMercalliTime; } }
+
+        [Browsable(false)]
+        public decimal DurationTime { get { return Graph == null ? 0 : Graph.DurationTime; } }
+
+        /// <summary>True when the clip has a length the current time can be told against.</summary>
+        [Browsable(false)]
+        public bool IsCurrentTimeReadable { get { return DurationTime > 0; } }
+
+        [Browsable(false)]
+        public string AnalysisFailedOnStartupErrorText { get { return Properties.Resources.AnalysisFailedOnStartupError; } }
         #endregion
 
         #region Methods

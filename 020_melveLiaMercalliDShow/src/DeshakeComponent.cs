@@ -47,6 +47,7 @@ namespace melveLia.Mercalli.DShow
         }
 
         public event EventHandler CurrentTimeChanged;
+        public event EventHandler CurrentPlaybackFrameRateChanged;
         public event EventHandler GraphChanged;
 
         private void Raise(EventHandler handler)
@@ -76,6 +77,16 @@ namespace melveLia.Mercalli.DShow
 
         [Browsable(false)]
         public bool Playing { get { return mPlaying; } }
+
+        [Browsable(false)]
+        public bool IsPlayPossible { get { return Graph != null && !mPlaying; } }
+
+        [Browsable(false)]
+        public bool IsPausePossible { get { return Graph != null && mPlaying; } }
+
+        /// <summary>Frames a second the filter passed on while playing, measured at each position step.</summary>
+        [Browsable(false)]
+        public decimal CurrentPlaybackFrameRate { get; private set; }
 
         /// <summary>The position of the frame last shown, in seconds.</summary>
         [Browsable(false)]
@@ -133,6 +144,8 @@ namespace melveLia.Mercalli.DShow
                 return;
             DirectShowLib.DsError.ThrowExceptionForHR(Graph.Run());
             mPlaying = true;
+            mLastFrames = ProcessedFrames;
+            mLastFramesTime = DateTime.Now;
             positionTimer.Start();
         }
 
@@ -169,10 +182,28 @@ namespace melveLia.Mercalli.DShow
                 SeekToTime(CurrentTime);
         }
 
+        private int mLastFrames;
+        private DateTime mLastFramesTime;
+
+        private int ProcessedFrames
+        {
+            get { return FilterGraphComponent == null || FilterGraphComponent.MercalliComponent == null ? 0 : FilterGraphComponent.MercalliComponent.ProcessFrameCount; }
+        }
+
         private void positionTimer_Tick(object sender, EventArgs e)
         {
             if (Graph == null)
                 return;
+            int frames = ProcessedFrames;
+            DateTime now = DateTime.Now;
+            double seconds = (now - mLastFramesTime).TotalSeconds;
+            if (seconds > 0)
+            {
+                CurrentPlaybackFrameRate = (decimal)(Math.Max(0, frames - mLastFrames) / seconds);
+                mLastFrames = frames;
+                mLastFramesTime = now;
+                Raise(CurrentPlaybackFrameRateChanged);
+            }
             CurrentTime = Graph.CurrentTime;
             if (CurrentTime >= Graph.StopTime)
             {

@@ -132,6 +132,14 @@ namespace melveLia.Mercalli.DShow
             }
         }
 
+        /// <summary>True once a clip to export is known.</summary>
+        [Browsable(false)]
+        public bool CanConfigureExport { get { return !string.IsNullOrEmpty(SourceFileName); } }
+
+        /// <summary>The share of the clip written (0..1).</summary>
+        [Browsable(false)]
+        public float ProgressFactor { get { return Graph == null ? 0 : Graph.ProgressFactor; } }
+
         /// <summary>The exporters this machine can create.</summary>
         [Browsable(false)]
         public ExporterList AvailableExporters
@@ -184,6 +192,15 @@ namespace melveLia.Mercalli.DShow
                 return "";
             string suffix = SelectedExporter == null ? "avi" : SelectedExporter.Suffix;
             return Path.Combine(Path.GetDirectoryName(sourceFileName), Path.GetFileNameWithoutExtension(sourceFileName) + "_stabilized." + suffix);
+        }
+
+        /// <summary>Takes the clip to export, and proposes its export file, without opening a graph.</summary>
+        public void SetMedia(string fileName)
+        {
+            SourceFileName = fileName;
+            if (string.IsNullOrEmpty(mExportFileName))
+                mExportFileName = GetExportFileName(fileName);
+            Raise(ExportDscChanged);
         }
 
         public void OpenMedia(string fileName)
