@@ -5,6 +5,8 @@ using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.pProject;
+using melveLia.MedullaClr.SDKClr.VidInpaintClr;
+using melveLia.VidInpaintServive;
 using Xunit;
 
 namespace Games.Tests {
@@ -180,6 +182,64 @@ namespace Games.Tests {
       bin.SelectedClips.Add(ext.Clips[1]);
       bin.CaretClip = ext.Clips[0];
       Assert.Equal(new[] { ext.Clips[1], ext.Clips[0] }, gear.EditingClips.ToArray());
+    }
+
+    // The project manager runs the save and the load; the program's handlers write and read the
+    // bin's clips, as AppStudio's do.
+    [Fact]
+    public void ProjectManagerSavesAndLoadsTheBinThroughTheProgramsHandlers() {
+      string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".prj");
+      var manager = new ProjectManagerComponent();
+      var project = new DefaultProject();
+      project.AddInterface(typeof(IMediaProjectExt), new MediaProjectExt());
+      manager.OpenProject(project);
+      var bin = new MediaBinComponent { ProjectManager = manager };
+      bin.BinClips = ((IMediaProjectExt)project.GetObject(typeof(IMediaProjectExt))).Clips;
+      manager.ActionSaveProject += (s, e) => {
+        using (var writer = MedullaSerialization.CreateBinaryWriter()) {
+          bin.SerializeBinClips(writer, null);
+          File.WriteAllBytes(e.FileName, writer.SaveToBytes());
+        }
+      };
+      manager.ActionNewProject += (s, e) => bin.ClearBin(false);
+      manager.ActionLoadProject += (s, e) => {
+        using (var reader = MedullaSerialization.BinaryLoadFromObject(File.ReadAllBytes(e.FileName)))
+          bin.DeserializeBinClips(reader, new ImportMediaClipCollectionInfo { SetCaretClip = true });
+      };
+
+      MediaClip clip = bin.AddMedia(MakeClip(".mp4", 1));
+      Assert.True(manager.CurrentProjectModified);
+      Assert.True(manager.InteractiveSaveProject(file));
+      Assert.False(manager.CurrentProjectModified);
+      Assert.Equal(file, manager.RecentNames[0]);
+
+      bin.ClearBin(true);
+      Assert.True(manager.InteractiveLoadProjectFile(file, false));
+      Assert.Equal(clip.GID, Assert.Single(bin.BinClips).GID);
+      Assert.Same(bin.BinClips[0], bin.CaretClip);
+      Assert.False(manager.CurrentProjectModified);
+    }
+
+    // The data service hands the selected clips, each with its inpainting unit, to the engine's
+    // object filter once a criterion is set; the stand-in filter finds no layers.
+    [Fact]
+    public void DataServiceHandsTheSelectedClipsAndTheirUnitsToTheFilter() {
+      var ext = new VidInpaintProjectExt();
+      var clips = new MediaClipCollection { new MediaClip("a.mp4"), new MediaClip("b.mp4") };
+      var service = new DataServiceComponentClr.CService();
+      service.UpdateSourceMedia(clips, ext, false);
+      Assert.Same(ext.GetVidInpaintUnitFor(clips[0], false), ext.GetVidInpaintUnitFor(clips[0], true));
+      Assert.True(ext.ContainsUnit(clips[1].GID));
+
+      service.StartThread();
+      System.Threading.Thread.Sleep(300);
+      Assert.False(service.Working);   // no criterion: the clips wait
+      service.AddFilterCriteria(ext.GetVidInpaintUnitFor(clips[0], false), Guid.NewGuid(), TimeCode.Disabled, Guid.NewGuid(), DataServiceComponentClr.CriteriaMode.Include);
+      for (int i = 0; i < 50 && !service.FilterProcessFinishedEvent; i++)
+        System.Threading.Thread.Sleep(100);
+      service.StopThread();
+      Assert.True(service.FilterProcessFinishedEvent);
+      Assert.Empty(service.ComposeResultIDs());
     }
   }
 }

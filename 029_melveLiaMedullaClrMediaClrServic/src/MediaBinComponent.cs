@@ -45,6 +45,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		public event EventHandler CaretClipChanged;
 		public event EventHandler TouchCountChanged;
 		public event EventHandler<MediaClipEventArgs> ClipPropertyChanged;
+		public event EventHandler<MediaClipEventArgs> BinClipAdded;
+		public event EventHandler<MediaClipEventArgs> BinClipRemoved;
 
 		[Category("Linking")]
 		public MediaServiceComponent CaretMediaService { get; set; }
@@ -91,9 +93,15 @@ namespace melveLia.MedullaClr.MediaClr.Service
 				if (mBinClips == value)
 					return;
 				if (mBinClips != null)
+				{
 					mBinClips.Modifiled -= BinClips_Modifiled;
+					mBinClips.ItemInserted -= BinClips_ItemInserted;
+					mBinClips.ItemRemoved -= BinClips_ItemRemoved;
+				}
 				mBinClips = value;
 				mBinClips.Modifiled += BinClips_Modifiled;
+				mBinClips.ItemInserted += BinClips_ItemInserted;
+				mBinClips.ItemRemoved += BinClips_ItemRemoved;
 				BinClips_Modifiled(this, EventArgs.Empty);
 			}
 		}
@@ -418,6 +426,18 @@ namespace melveLia.MedullaClr.MediaClr.Service
 				ProjectManager.CurrentProject.Touch();
 			if (TouchCountChanged != null)
 				TouchCountChanged(this, EventArgs.Empty);
+		}
+
+		private void BinClips_ItemInserted(object sender, melveLia.pSystemClr.ContainerClr.ContainerCollectionItemEventArgs<MediaClip> e)
+		{
+			if (BinClipAdded != null)
+				BinClipAdded(this, new MediaClipEventArgs(e.Item));
+		}
+
+		private void BinClips_ItemRemoved(object sender, melveLia.pSystemClr.ContainerClr.ContainerCollectionItemEventArgs<MediaClip> e)
+		{
+			if (BinClipRemoved != null)
+				BinClipRemoved(this, new MediaClipEventArgs(e.Item));
 		}
 
 		private void BinClips_Modifiled(object sender, EventArgs e)

@@ -184,6 +184,17 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			target.OffsetTimeCode = OffsetTimeCode;
 		}
 
+		/// <summary>
+		/// A copy of the clip; newGID gives the copy an id of its own.
+		/// </summary>
+		public MediaClip NewInstance(bool newGID)
+		{
+			MediaClip c = Clone();
+			if (newGID)
+				c.GID = Guid.NewGuid();
+			return c;
+		}
+
 		public MediaClip Clone()
 		{
 			MediaClip c = new MediaClip();

@@ -12,6 +12,13 @@ namespace melveLia.MedullaClr.MediaClr.Service
 	{
 		MediaClip FindByGID(Guid gid);
 
+		bool ContainsGID(Guid gid);
+
+		/// <summary>
+		/// Raises Modifiled (after changes made while its events were held back).
+		/// </summary>
+		void OnModifiled(EventArgs e);
+
 		MediaClip FindByFileName(string fileName);
 
 		bool ContainsFileName(string fileName);
@@ -22,8 +29,18 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		void ExchangeItem(MediaClip oldItem, MediaClip newItem);
 	}
 
-	public class MediaClipCollection : ContainerCollection<MediaClip>, IMediaClipCollection
+	public class MediaClipCollection : ContainerCollection<MediaClip>, IMediaClipCollection, IModifyTrigger
 	{
+		public bool ContainsGID(Guid gid)
+		{
+			return FindByGID(gid) != null;
+		}
+
+		public new void OnModifiled(EventArgs e)
+		{
+			base.OnModifiled(e);
+		}
+
 		public MediaClip FindByGID(Guid gid)
 		{
 			foreach (MediaClip clip in this)

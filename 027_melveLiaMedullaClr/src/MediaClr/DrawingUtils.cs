@@ -279,6 +279,7 @@ namespace melveLia.MedullaClr.MediaClr
 			NEAREST = Round,
 			FLOOR = Floor,
 			CEIL = Ceil,
+			Wrap = FloorFrame,
 		}
 
 		public override string ToString()

@@ -57,6 +57,29 @@ namespace melveLia.MedullaClr.MediaClr
 		}
 	}
 
+	public partial struct TimeBounds
+	{
+		public static bool operator ==(TimeBounds x, TimeBounds y)
+		{
+			return x.Start == y.Start && x.Duration == y.Duration;
+		}
+
+		public static bool operator !=(TimeBounds x, TimeBounds y)
+		{
+			return !(x == y);
+		}
+
+		public override bool Equals(object obj)
+		{
+			return obj is TimeBounds && this == (TimeBounds)obj;
+		}
+
+		public override int GetHashCode()
+		{
+			return Start.GetHashCode() ^ Duration.GetHashCode();
+		}
+	}
+
 	public partial struct TimeCode
 	{
 		public static TimeCode FromRoundSeconds(double time, FrameRate frameRate)
