@@ -176,7 +176,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 				if (!AllowIdenticalFileNames && (mBinClips.ContainsFileName(fileName) || added.Exists(c => string.Equals(c.FileName, fileName, StringComparison.OrdinalIgnoreCase))))
 					continue;
 				MediaClip clip = new MediaClip(fileName);
-				if (!ReadMediaInfos(clip))
+				if (!PerformUpdateClipStreamInfo(clip, true))
 					continue;
 				added.Add(clip);
 			}
@@ -218,10 +218,13 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		}
 
 		/// <summary>
-		/// Reads the stream infos of the clip's media; false when it does not open.
+		/// Reads the stream infos of the clip's media, when it has none or force is set; false
+		/// when the media does not open.
 		/// </summary>
-		public static bool ReadMediaInfos(MediaClip clip)
+		public static bool PerformUpdateClipStreamInfo(MediaClip clip, bool force)
 		{
+			if (!force && clip.VideoStreamInf != null)
+				return true;
 			using (SuperMedia media = SuperMedia.FromPath(clip.GetFullFileName(), clip.CryptType, clip.CryptKey))
 			{
 				if (media == null)
@@ -277,6 +280,28 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			Touch();
 			if (ClipPropertyChanged != null)
 				ClipPropertyChanged(this, e);
+		}
+
+		/// <summary>
+		/// Sets a property of each clip; touchProject marks the project as changed, recordUndo
+		/// writes the change into the history.
+		/// </summary>
+		public void SetProperty(IEnumerable<MediaClip> clips, Guid key, object value, bool touchProject, bool recordUndo)
+		{
+			if (recordUndo && UndoService != null)
+				UndoService.BeginSection("Set Property");
+			foreach (MediaClip clip in clips)
+			{
+				clip.Properties[key] = value;
+				if (recordUndo && UndoService != null)
+					UndoService.AddTextCmd(key, clip.FileName);
+				if (ClipPropertyChanged != null)
+					ClipPropertyChanged(this, new MediaClipEventArgs(clip));
+			}
+			if (recordUndo && UndoService != null)
+				UndoService.CommitSection();
+			if (touchProject)
+				Touch();
 		}
 
 		public void SetCutInOut(MediaClip clip, TimeCode cutIn, TimeCode cutOut)
@@ -357,7 +382,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 							info.AddMeta_IgnoredNewClip(clip.GID);
 							continue;
 						}
-						ReadMediaInfos(clip);
+						PerformUpdateClipStreamInfo(clip, true);
 						info.AddMeta_NewClip(clip.GID);
 						infos.Add(ci);
 						added.Add(clip);
@@ -453,6 +478,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
 
 		private void SelectedClips_Modifiled(object sender, EventArgs e)
 		{
+			foreach (MediaClip clip in mBinClips)
+				clip.Selected = mSelectedClips.Contains(clip);
 			Raise(ref PendingSelected, SelectedClipsChanged);
 		}
 

@@ -50,7 +50,22 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			FileName = fileName;
 		}
 
+		public MediaClip(string fileName, Guid gid) : this(fileName)
+		{
+			GID = gid;
+		}
+
 		public Guid GID { get; private set; }
+
+		/// <summary>
+		/// The clip is among its bin's selected clips.
+		/// </summary>
+		public bool Selected { get; set; }
+
+		public bool HasVideoStream
+		{
+			get { return VideoStreamInf != null; }
+		}
 
 		/// <summary>
 		/// Gives the clip the id it had before (a clip read back from a project).
@@ -141,6 +156,21 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		public Dictionary<Guid, object> Properties
 		{
 			get { return mProperties; }
+		}
+
+		public bool TryGetProperty(Guid key, out object value)
+		{
+			return mProperties.TryGetValue(key, out value);
+		}
+
+		/// <summary>
+		/// Copies the cut and mark ranges and the time-code offset onto target.
+		/// </summary>
+		public void CopyTimeValuesTo(MediaClip target)
+		{
+			target.SetCutInOut(CutInTimeCode, CutOutTimeCode);
+			target.SetMarkInOut(MarkInTimeCode, MarkOutTimeCode);
+			target.OffsetTimeCode = OffsetTimeCode;
 		}
 
 		public bool TryGetFramePacking(out Guid value)
