@@ -4,6 +4,7 @@ using System.IO;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
+using melveLia.pApplication;
 using melveLia.pProject;
 using melveLia.MedullaClr.SDKClr.VidInpaintClr;
 using melveLia.VidInpaintServive;
@@ -240,6 +241,52 @@ namespace Games.Tests {
       service.StopThread();
       Assert.True(service.FilterProcessFinishedEvent);
       Assert.Empty(service.ComposeResultIDs());
+    }
+
+    class KeyHandler : IAppKeyCodeHandler {
+      public System.Collections.Generic.List<System.Windows.Forms.Keys> Codes = new System.Collections.Generic.List<System.Windows.Forms.Keys>();
+      public bool Handle;
+      public void OnKeyCode(AppKeyCodeEventArgs args) { Codes.Add(args.Code); args.Handled = Handle; }
+    }
+
+    // A key pressed goes to the registered handlers in order; the first that handles it
+    // swallows it. F1 unhandled opens the help.
+    [Fact]
+    public void AppKeysHandOnKeysToTheHandlersAndF1ToTheHelp() {
+      var keys = new AppKeysComponent();
+      KeyHandler first = new KeyHandler { Handle = true }, second = new KeyHandler();
+      keys.RegisterCtrlKeyHandler(first);
+      keys.RegisterCtrlKeyHandler(second);
+      keys.RegisterCtrlKeyHandler(first);
+      int help = 0;
+      keys.ShowHelp += (s, e) => help++;
+      var m = System.Windows.Forms.Message.Create(IntPtr.Zero, 256, (IntPtr)(int)System.Windows.Forms.Keys.Space, IntPtr.Zero);
+      Assert.True(keys.PreFilterMessage(ref m));
+      Assert.Equal(new[] { System.Windows.Forms.Keys.Space }, first.Codes.ToArray());
+      Assert.Empty(second.Codes);
+
+      keys.UnregisterCtrlKeyHandler(first);
+      m = System.Windows.Forms.Message.Create(IntPtr.Zero, 256, (IntPtr)(int)System.Windows.Forms.Keys.F1, IntPtr.Zero);
+      keys.PreFilterMessage(ref m);
+      Assert.Equal(1, help);
+      Assert.Equal(new[] { System.Windows.Forms.Keys.F1 }, second.Codes.ToArray());
+    }
+
+    // Interfaces registered with the application service are found through it; a licence
+    // includes another when it holds all of that one's features.
+    [Fact]
+    public void ApplicationServiceHandsOutTheRegisteredInterfacesAndLicencesIncludeByFeature() {
+      var service = new ApplicationServiceComponent();
+      int changed = 0;
+      service.ApplicationChanged += (s, e) => changed++;
+      var bin = new MediaBinComponent();
+      service.RegisterInterface(typeof(MediaBinComponent), bin);
+      Assert.Same(bin, service.GetApplicationObject(typeof(MediaBinComponent)));
+      Assert.Equal(1, changed);
+
+      Assert.True(LicenseTools.IsIncluded(LicenseKind.Standard, LicenseKind.Limited));
+      Assert.False(LicenseTools.IsIncluded(LicenseKind.Standard, LicenseKind.Extended));
+      Assert.False(LicenseTools.IsIncluded(LicenseKind.Tryout, LicenseKind.Limited));
     }
   }
 }
