@@ -169,7 +169,7 @@ namespace Games.Tests {
     }
 
     [Fact]
-    public void ProjectGearHandsOutTheBinsEditingClipsAndTheProjectsTargetProperties() {
+    public void ProjectGearHandsOutTheBinsEditingClipsAndSetsTheirTargetProperties() {
       var project = new DefaultProject();
       var ext = new MediaProjectExt();
       project.AddInterface(typeof(IMediaProjectExt), ext);
@@ -183,6 +183,16 @@ namespace Games.Tests {
       bin.SelectedClips.Add(ext.Clips[1]);
       bin.CaretClip = ext.Clips[0];
       Assert.Equal(new[] { ext.Clips[1], ext.Clips[0] }, gear.EditingClips.ToArray());
+
+      // a setting made for the editing clips is theirs alone; other clips keep the default
+      var manager = new ProjectManagerComponent();
+      manager.OpenProject(project);
+      gear.ProjectManager = manager;
+      gear.SetEditingTargetClipPropertyValue("Profile", 2);
+      Assert.Equal(new object[] { 2 }, gear.GetEditingTargetClipPropertyValue("Profile"));
+      TargetClipProperties other;
+      Assert.False(gear.TryGetTargetClipProperties(Guid.NewGuid(), out other));
+      Assert.Null(other.GetValue("Profile"));
     }
 
     // The project manager runs the save and the load; the program's handlers write and read the

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using melveLia.pSystemClr.ContainerClr;
 
 namespace melveLia.MedullaClr.MediaClr.Service
@@ -99,33 +98,34 @@ namespace melveLia.MedullaClr.MediaClr.Service
 	}
 
 	/// <summary>
-	/// The export settings of one target clip, read and written by property name.
+	/// The export settings of one target clip, by name. A value type: a copy changed with
+	/// SetValue leaves the one it was copied from as it was.
 	/// </summary>
 	public struct TargetClipProperties
 	{
-		public int Version;
-		public TimeCode CutIn;
-		public TimeCode CutOut;
-		public Guid EncodeProfile;
+		private Dictionary<string, object> mValues;
 
 		public TargetClipProperties(int version)
 		{
 			Version = version;
-			CutIn = TimeCode.Disabled;
-			CutOut = TimeCode.Disabled;
-			EncodeProfile = Guid.Empty;
+			mValues = null;
 		}
 
+		public int Version;
+
+		/// <summary>
+		/// The value set under the name, or null.
+		/// </summary>
 		public object GetValue(string name)
 		{
-			return typeof(TargetClipProperties).GetField(name).GetValue(this);
+			object v;
+			return mValues != null && mValues.TryGetValue(name, out v) ? v : null;
 		}
 
 		public void SetValue(string name, object value)
 		{
-			object boxed = this;
-			typeof(TargetClipProperties).GetField(name).SetValue(boxed, value);
-			this = (TargetClipProperties)boxed;
+			mValues = mValues == null ? new Dictionary<string, object>() : new Dictionary<string, object>(mValues);
+			mValues[name] = value;
 		}
 
 		/// <summary>
@@ -151,15 +151,11 @@ namespace melveLia.MedullaClr.MediaClr.Service
 
 	public interface IMediaProjectTargetClipProperties
 	{
-		TargetClipProperties DefaultProperties { get; set; }
-
 		TargetClipProperties GetTargetClipProperties(Guid clipID);
 
 		bool TryGetTargetClipProperties(Guid clipID, out TargetClipProperties p);
 
 		void SetTargetClipProperties(Guid clipID, TargetClipProperties pValue);
-
-		void RemoveTargetClipProperties(Guid clipID);
 	}
 
 	/// <summary>
