@@ -99,6 +99,27 @@ namespace Games.Tests {
       }
     }
     [Fact]
+    public void CancelledAnalysisLeavesNoDeshakeAndStillRequiresAnalysis() {
+      string clip = MakeClip(".mp4");
+      using (var w = new Workflow()) {
+        CancelEventArgs analized = null;
+        w.Flow.Analized += (s, e) => analized = e;
+        w.Flow.OpenMedia(clip);
+        w.Flow.PerformAnalysis();
+        w.Flow.Cancel();
+
+        Assert.Equal(WorkflowStatus.AnalysisCancled, w.Flow.Status);
+        Assert.False(w.Analysis.Running);
+        Assert.True(analized.Cancel);
+        Assert.False(w.Flow.DeshakeAvailable);
+        Assert.True(w.Flow.AnalysisRequired);
+        // Without an analysis the preview opens in bypass.
+        w.Flow.ActivateStatus(WorkflowStatus.Deshake);
+        Assert.True(w.Deshake.DeshakeDesc.Bypass);
+      }
+    }
+
+    [Fact]
     public void WorkflowExportsTheClipThroughTheFilterIntoTheSelectedFormat() {
       string clip = MakeClip(".mp4");
       using (var w = new Workflow()) {
