@@ -120,6 +120,22 @@ namespace Games.Tests {
     }
 
     [Fact]
+    public void AnalysisOfAnUnreadableFileFailsUnlessAHandlerTakesTheFailureOver() {
+      string notMedia = Path.GetTempFileName();
+      File.WriteAllText(notMedia, "no video");
+      using (var w = new Workflow()) {
+        w.Flow.OpenMedia(notMedia);
+        Assert.ThrowsAny<Exception>(() => w.Flow.PerformAnalysis());
+        Assert.Equal(WorkflowStatus.Initial, w.Flow.Status);
+
+        w.Analysis.AnalysisFailedOnStartup += (s, e) => e.Cancel = true;
+        w.Flow.PerformAnalysis();
+        Assert.Null(w.Analysis.Graph);
+        Assert.False(w.Analysis.Running);
+      }
+    }
+
+    [Fact]
     public void WorkflowExportsTheClipThroughTheFilterIntoTheSelectedFormat() {
       string clip = MakeClip(".mp4");
       using (var w = new Workflow()) {
@@ -127,13 +143,18 @@ namespace Games.Tests {
         w.Export.SelectedExporter = w.Export.AvailableExporters.Find(e => e.Suffix == "avi");
         w.Export.ExportFileName = Path.ChangeExtension(clip, ".export.avi");
 
+        bool completed = false;
+        w.Export.Completed += (s, e) => completed = true;
         w.Flow.PerformAndStartExport();
         Assert.Equal(WorkflowStatus.Export, w.Flow.Status);
         Assert.True(w.Export.ExportGraphAvailable);
         Assert.True(w.Export.Running);
-        PumpUntil(() => !w.Export.Running, 20);
+        PumpUntil(() => completed, 20);
 
         Assert.False(w.Export.Running);
+        // The file is there now: replacing it is asked for, and a refusal keeps it.
+        w.Export.OverwriteFile += (s, e) => e.Cancel = true;
+        Assert.False(w.Export.CheckOverwrite());
         var probe = Process.Start(new ProcessStartInfo("ffprobe", "-v error -show_entries stream=codec_type,width -of csv=p=0 " + w.Export.ExportFileName) { UseShellExecute = false, RedirectStandardOutput = true });
         string streams = probe.StandardOutput.ReadToEnd().Trim();
         probe.WaitForExit();

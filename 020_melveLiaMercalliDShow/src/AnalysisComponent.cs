@@ -58,6 +58,8 @@ namespace melveLia.Mercalli.DShow
         public event EventHandler GraphChanged;
         public event EventHandler Progress;
         public event EventHandler AnalysisSpeedChanged;
+        /// <summary>Opening or starting failed; a handler that sets Cancel takes the failure over, else it is thrown.</summary>
+        public event EventHandler<CancelEventArgs> AnalysisFailedOnStartup;
 
         protected virtual void Raise(EventHandler handler)
         {
@@ -167,7 +169,16 @@ namespace melveLia.Mercalli.DShow
                 throw new NullReferenceException("FilterGraphComponent");
             if (Deshaker == null)
                 throw new NullReferenceException("Deshaker");
-            Graph = AnalysisGraph.FromMedia(FilterGraphComponent, fileName);
+            try
+            {
+                Graph = AnalysisGraph.FromMedia(FilterGraphComponent, fileName);
+            }
+            catch
+            {
+                if (!FailedOnStartup())
+                    throw;
+                return;
+            }
             Graph.FileName = fileName;
             Deshaker.FieldOrder = FieldOrder;
             if (Format != null)
@@ -192,15 +203,23 @@ namespace melveLia.Mercalli.DShow
             Raise(GraphChanged);
         }
 
-        /// <summary>Sets the filter to scanning and runs the graph.</summary>
+        /// <summary>Sets the filter to scanning and runs the graph; without a graph (its opening failed) nothing starts.</summary>
         public void Start()
         {
             if (Graph == null)
-                throw new NullReferenceException("Graph");
+                return;
             Validated = false;
-            Graph.Start();
-            int hr = Graph.Run();
-            DirectShowLib.DsError.ThrowExceptionForHR(hr);
+            try
+            {
+                Graph.Start();
+                DirectShowLib.DsError.ThrowExceptionForHR(Graph.Run());
+            }
+            catch
+            {
+                if (!FailedOnStartup())
+                    throw;
+                return;
+            }
             mLastProcessedFrames = 0;
             mLastSpeedTime = DateTime.Now;
             Running = true;
@@ -222,6 +241,14 @@ namespace melveLia.Mercalli.DShow
         public void Abort()
         {
             Complete();
+        }
+
+        private bool FailedOnStartup()
+        {
+            CancelEventArgs e = new CancelEventArgs();
+            if (AnalysisFailedOnStartup != null)
+                AnalysisFailedOnStartup(this, e);
+            return e.Cancel;
         }
 
         private void Complete()

@@ -48,6 +48,8 @@ namespace melveLia.Mercalli.DShow
 
         public event EventHandler CurrentTimeChanged;
         public event EventHandler CurrentPlaybackFrameRateChanged;
+        /// <summary>Playing started or stopped.</summary>
+        public event EventHandler StatusChanged;
         public event EventHandler GraphChanged;
 
         private void Raise(EventHandler handler)
@@ -147,6 +149,7 @@ namespace melveLia.Mercalli.DShow
             mLastFrames = ProcessedFrames;
             mLastFramesTime = DateTime.Now;
             positionTimer.Start();
+            Raise(StatusChanged);
         }
 
         /// <summary>Stops playing and shows the current frame.</summary>
@@ -158,6 +161,7 @@ namespace melveLia.Mercalli.DShow
                 return;
             DirectShowLib.DsError.ThrowExceptionForHR(Graph.Pause());
             CurrentTime = Graph.CurrentTime;
+            Raise(StatusChanged);
         }
 
         public void SeekToTime(decimal time)

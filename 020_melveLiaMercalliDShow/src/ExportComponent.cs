@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
-using System.Windows.Forms;
 using DirectShowLib.Conversion;
 using DirectShowLib.Conversion.Export;
 
@@ -61,6 +60,12 @@ namespace melveLia.Mercalli.DShow
         public event EventHandler SourceFileNameChanged;
         public event EventHandler AvailableExportersChanged;
         public event EventHandler SelectedExporterChanged;
+        public event EventHandler Started;
+        public event EventHandler Stoped;
+        public event EventHandler Completed;
+        public event EventHandler Progress;
+        /// <summary>Asks whether an existing export file may be replaced; Cancel keeps it.</summary>
+        public event EventHandler<CancelEventArgs> OverwriteFile;
 
         private void Raise(EventHandler handler)
         {
@@ -238,12 +243,15 @@ namespace melveLia.Mercalli.DShow
                 Graph.SetStartStopTime(startTime, stopTime);
         }
 
-        /// <summary>True when the export file is new, or its owner agrees to replace it.</summary>
+        /// <summary>True when the export file is new, or no OverwriteFile handler cancels replacing it.</summary>
         public bool CheckOverwrite()
         {
             if (string.IsNullOrEmpty(ExportFileName) || !File.Exists(ExportFileName))
                 return true;
-            return MessageBox.Show(ExportFileName, "Overwrite?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+            CancelEventArgs e = new CancelEventArgs();
+            if (OverwriteFile != null)
+                OverwriteFile(this, e);
+            return !e.Cancel;
         }
 
         public void Start()
@@ -253,9 +261,17 @@ namespace melveLia.Mercalli.DShow
             DirectShowLib.DsError.ThrowExceptionForHR(Graph.Run());
             Running = true;
             progressTimer.Start();
+            Raise(Started);
         }
 
+        /// <summary>Cancels the export.</summary>
         public void Stop()
+        {
+            StopGraph();
+            Raise(Stoped);
+        }
+
+        private void StopGraph()
         {
             progressTimer.Stop();
             if (Graph != null)
@@ -299,10 +315,14 @@ namespace melveLia.Mercalli.DShow
 
         private void progressTimer_Tick(object sender, EventArgs e)
         {
-            if (Running && Graph != null && Graph.CurrentTime >= Graph.StopTime)
+            if (!Running || Graph == null)
+                return;
+            Raise(Progress);
+            if (Graph.CurrentTime >= Graph.StopTime)
             {
                 Trace.WriteLine("Export finished: " + ExportFileName);
-                Stop();
+                StopGraph();
+                Raise(Completed);
             }
         }
         #endregion
