@@ -4,7 +4,10 @@ using System.IO;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
+using melveLia.pApplication;
 using melveLia.pProject;
+using melveLia.MedullaClr.SDKClr.VidInpaintClr;
+using melveLia.VidInpaintServive;
 using Xunit;
 
 namespace Games.Tests {
@@ -166,7 +169,7 @@ namespace Games.Tests {
     }
 
     [Fact]
-    public void ProjectGearHandsOutTheBinsEditingClipsAndTheProjectsTargetProperties() {
+    public void ProjectGearHandsOutTheBinsEditingClipsAndSetsTheirTargetProperties() {
       var project = new DefaultProject();
       var ext = new MediaProjectExt();
       project.AddInterface(typeof(IMediaProjectExt), ext);
@@ -180,6 +183,120 @@ namespace Games.Tests {
       bin.SelectedClips.Add(ext.Clips[1]);
       bin.CaretClip = ext.Clips[0];
       Assert.Equal(new[] { ext.Clips[1], ext.Clips[0] }, gear.EditingClips.ToArray());
+
+      // a setting made for the editing clips is theirs alone; other clips keep the default
+      var manager = new ProjectManagerComponent();
+      manager.OpenProject(project);
+      gear.ProjectManager = manager;
+      gear.SetEditingTargetClipPropertyValue("Profile", 2);
+      Assert.Equal(new object[] { 2 }, gear.GetEditingTargetClipPropertyValue("Profile"));
+      TargetClipProperties other;
+      Assert.False(gear.TryGetTargetClipProperties(Guid.NewGuid(), out other));
+      Assert.Null(other.GetValue("Profile"));
+    }
+
+    // The project manager runs the save and the load; the program's handlers write and read the
+    // bin's clips, as AppStudio's do.
+    [Fact]
+    public void ProjectManagerSavesAndLoadsTheBinThroughTheProgramsHandlers() {
+      string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".prj");
+      var manager = new ProjectManagerComponent();
+      var project = new DefaultProject();
+      project.AddInterface(typeof(IMediaProjectExt), new MediaProjectExt());
+      manager.OpenProject(project);
+      var bin = new MediaBinComponent { ProjectManager = manager };
+      bin.BinClips = ((IMediaProjectExt)project.GetObject(typeof(IMediaProjectExt))).Clips;
+      manager.ActionSaveProject += (s, e) => {
+        using (var writer = MedullaSerialization.CreateBinaryWriter()) {
+          bin.SerializeBinClips(writer, null);
+          File.WriteAllBytes(e.FileName, writer.SaveToBytes());
+        }
+      };
+      manager.ActionNewProject += (s, e) => bin.ClearBin(false);
+      manager.ActionLoadProject += (s, e) => {
+        using (var reader = MedullaSerialization.BinaryLoadFromObject(File.ReadAllBytes(e.FileName)))
+          bin.DeserializeBinClips(reader, new ImportMediaClipCollectionInfo { SetCaretClip = true });
+      };
+
+      MediaClip clip = bin.AddMedia(MakeClip(".mp4", 1));
+      Assert.True(manager.CurrentProjectModified);
+      Assert.True(manager.InteractiveSaveProject(file));
+      Assert.False(manager.CurrentProjectModified);
+      Assert.Equal(file, manager.RecentNames[0]);
+
+      bin.ClearBin(true);
+      Assert.True(manager.InteractiveLoadProjectFile(file, false));
+      Assert.Equal(clip.GID, Assert.Single(bin.BinClips).GID);
+      Assert.Same(bin.BinClips[0], bin.CaretClip);
+      Assert.False(manager.CurrentProjectModified);
+    }
+
+    // The data service hands the selected clips, each with its inpainting unit, to the engine's
+    // object filter once a criterion is set; the stand-in filter finds no layers.
+    [Fact]
+    public void DataServiceHandsTheSelectedClipsAndTheirUnitsToTheFilter() {
+      var ext = new VidInpaintProjectExt();
+      var clips = new MediaClipCollection { new MediaClip("a.mp4"), new MediaClip("b.mp4") };
+      var service = new DataServiceComponentClr.CService();
+      service.UpdateSourceMedia(clips, ext, false);
+      Assert.Same(ext.GetVidInpaintUnitFor(clips[0], false), ext.GetVidInpaintUnitFor(clips[0], true));
+      Assert.True(ext.ContainsUnit(clips[1].GID));
+
+      service.StartThread();
+      System.Threading.Thread.Sleep(300);
+      Assert.False(service.Working);   // no criterion: the clips wait
+      service.AddFilterCriteria(ext.GetVidInpaintUnitFor(clips[0], false), Guid.NewGuid(), TimeCode.Disabled, Guid.NewGuid(), DataServiceComponentClr.CriteriaMode.Include);
+      for (int i = 0; i < 50 && !service.FilterProcessFinishedEvent; i++)
+        System.Threading.Thread.Sleep(100);
+      service.StopThread();
+      Assert.True(service.FilterProcessFinishedEvent);
+      Assert.Empty(service.ComposeResultIDs());
+    }
+
+    class KeyHandler : IAppKeyCodeHandler {
+      public System.Collections.Generic.List<System.Windows.Forms.Keys> Codes = new System.Collections.Generic.List<System.Windows.Forms.Keys>();
+      public bool Handle;
+      public void OnKeyCode(AppKeyCodeEventArgs args) { Codes.Add(args.Code); args.Handled = Handle; }
+    }
+
+    // A key pressed goes to the registered handlers in order; the first that handles it
+    // swallows it. F1 unhandled opens the help.
+    [Fact]
+    public void AppKeysHandOnKeysToTheHandlersAndF1ToTheHelp() {
+      var keys = new AppKeysComponent();
+      KeyHandler first = new KeyHandler { Handle = true }, second = new KeyHandler();
+      keys.RegisterCtrlKeyHandler(first);
+      keys.RegisterCtrlKeyHandler(second);
+      keys.RegisterCtrlKeyHandler(first);
+      int help = 0;
+      keys.ShowHelp += (s, e) => help++;
+      var m = System.Windows.Forms.Message.Create(IntPtr.Zero, 256, (IntPtr)(int)System.Windows.Forms.Keys.Space, IntPtr.Zero);
+      Assert.True(keys.PreFilterMessage(ref m));
+      Assert.Equal(new[] { System.Windows.Forms.Keys.Space }, first.Codes.ToArray());
+      Assert.Empty(second.Codes);
+
+      keys.UnregisterCtrlKeyHandler(first);
+      m = System.Windows.Forms.Message.Create(IntPtr.Zero, 256, (IntPtr)(int)System.Windows.Forms.Keys.F1, IntPtr.Zero);
+      keys.PreFilterMessage(ref m);
+      Assert.Equal(1, help);
+      Assert.Equal(new[] { System.Windows.Forms.Keys.F1 }, second.Codes.ToArray());
+    }
+
+    // Interfaces registered with the application service are found through it; a licence
+    // includes another when it holds all of that one's features.
+    [Fact]
+    public void ApplicationServiceHandsOutTheRegisteredInterfacesAndLicencesIncludeByFeature() {
+      var service = new ApplicationServiceComponent();
+      int changed = 0;
+      service.ApplicationChanged += (s, e) => changed++;
+      var bin = new MediaBinComponent();
+      service.RegisterInterface(typeof(MediaBinComponent), bin);
+      Assert.Same(bin, service.GetApplicationObject(typeof(MediaBinComponent)));
+      Assert.Equal(1, changed);
+
+      Assert.True(LicenseTools.IsIncluded(LicenseKind.Standard, LicenseKind.Limited));
+      Assert.False(LicenseTools.IsIncluded(LicenseKind.Standard, LicenseKind.Extended));
+      Assert.False(LicenseTools.IsIncluded(LicenseKind.Tryout, LicenseKind.Limited));
     }
   }
 }

@@ -16,7 +16,7 @@ namespace ComponentFactory.Krypton.Toolkit
     }
 
     /// <summary>A list that tells before and after each insert, remove and clear.</summary>
-    public class TypedCollection<T> : Collection<T>, IDisposable
+    public partial class TypedCollection<T> : Collection<T>, IDisposable
     {
         public event TypedHandler<T> Inserting;
         public event TypedHandler<T> Inserted;
