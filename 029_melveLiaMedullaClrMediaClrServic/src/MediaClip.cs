@@ -50,17 +50,22 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			FileName = fileName;
 		}
 
-		/// <summary>
-		/// A clip of the file that carries the given id (the clip it stands for elsewhere).
-		/// </summary>
 		public MediaClip(string fileName, Guid gid) : this(fileName)
 		{
 			GID = gid;
 		}
 
+		public Guid GID { get; private set; }
+
+		/// <summary>
+		/// The clip is among its bin's selected clips.
+		/// </summary>
 		public bool Selected { get; set; }
 
-		public Guid GID { get; private set; }
+		public bool HasVideoStream
+		{
+			get { return VideoStreamInf != null; }
+		}
 
 		/// <summary>
 		/// Gives the clip the id it had before (a clip read back from a project).
@@ -153,6 +158,21 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			get { return mProperties; }
 		}
 
+		public bool TryGetProperty(Guid key, out object value)
+		{
+			return mProperties.TryGetValue(key, out value);
+		}
+
+		/// <summary>
+		/// Copies the cut and mark ranges and the time-code offset onto target.
+		/// </summary>
+		public void CopyTimeValuesTo(MediaClip target)
+		{
+			target.SetCutInOut(CutInTimeCode, CutOutTimeCode);
+			target.SetMarkInOut(MarkInTimeCode, MarkOutTimeCode);
+			target.OffsetTimeCode = OffsetTimeCode;
+		}
+
 		public bool TryGetFramePacking(out Guid value)
 		{
 			return TryGetGuid(Property_FramePacking, out value);
@@ -195,12 +215,14 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		}
 
 		/// <summary>
-		/// Copies the cut and mark points onto target.
+		/// A copy of the clip; newGID gives the copy an id of its own.
 		/// </summary>
-		public void CopyTimeValuesTo(MediaClip target)
+		public MediaClip NewInstance(bool newGID)
 		{
-			target.SetCutInOut(CutInTimeCode, CutOutTimeCode);
-			target.SetMarkInOut(MarkInTimeCode, MarkOutTimeCode);
+			MediaClip c = Clone();
+			if (newGID)
+				c.GID = Guid.NewGuid();
+			return c;
 		}
 
 		public MediaClip Clone()

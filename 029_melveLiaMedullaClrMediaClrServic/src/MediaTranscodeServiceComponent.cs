@@ -1534,7 +1534,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
                 }
                 catch (Exception ex)
                 {
-                    // A path without a root gives an empty root, and the Substring above then
+                    // A path without a root gives an empty root, and DriveInfo above then
                     // throws. So rootless and null paths return false here.
                     Medulla.VerboseException(ex);
                     return false;

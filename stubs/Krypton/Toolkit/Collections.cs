@@ -16,7 +16,7 @@ namespace ComponentFactory.Krypton.Toolkit
     }
 
     /// <summary>A list that tells before and after each insert, remove and clear.</summary>
-    public class TypedCollection<T> : Collection<T>, IDisposable
+    public partial class TypedCollection<T> : Collection<T>, IDisposable
     {
         public event TypedHandler<T> Inserting;
         public event TypedHandler<T> Inserted;
@@ -27,7 +27,7 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public bool Contains(object value) { return value is T && base.Contains((T)value); }
 
-        public void AddRange(T[] items)
+        public void AddRange(IEnumerable<T> items)
         {
             if (items != null)
                 foreach (T item in items) Add(item);
