@@ -113,7 +113,7 @@ namespace AppStudio
 		#region -  ModesEnum  -
 		public enum ModesEnum
 		{
-			Mosaic, Inpainter
+			None, Mosaic, Inpainter
 		}
 		#endregion -  ModesEnum  -
 

@@ -59,21 +59,10 @@ namespace AppStudio
 		LicenseKind CurrentLicense = LicenseKind.Unregistered;
 		bool HasLimitedFeatures = true;
 
-		enum ModesEnum
-		{
-			None,
-			Edit,
-		};
 		ModesEnum Mode = ModesEnum.None;
 
 		System.Windows.Forms.Control mFrameViewOverlayControl;
 
-		enum OverlayControlType
-		{
-			None,
-			Frame,
-			Layer,
-		};
 		OverlayControlType OverlayControl = OverlayControlType.None;
 
 		ComponentFactory.Krypton.Toolkit.WaitCursorSpan WaitCursor = null;
@@ -94,7 +83,6 @@ namespace AppStudio
 
 		UseTipID CurUseTipID = UseTipID.None;
 
-		IContainer components;
 		KryptonManager kryptonManager;
 		StatusStrip statusStrip;
 		KryptonRibbon ribbon;
