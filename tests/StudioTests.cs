@@ -2,6 +2,10 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using melveLia.MedullaClr.MediaClr;
+using melveLia.MedullaClr.MediaClr.Krypton;
+using melveLia.VidInpaintServive;
 using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.VidInpaintUI;
 using Xunit;
@@ -40,6 +44,51 @@ namespace Games.Tests {
         Assert.Equal(clips.Select(c => c.GID), pairs.Select(p => p.Value.GID));
         Assert.Equal(Path.Combine("Media", "a.mp4"), pairs[0].Value.FileName);
         Assert.Equal(new[] { "a.mp4", "b.mp4" }, Directory.GetFiles(media).Select(Path.GetFileName).OrderBy(n => n));
+      }
+    }
+
+    [Fact]
+    public void CreateTeamProjectPageNamesTheTeamFilesAndEncodesInLowQualityWithoutAudio() {
+      string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+      Directory.CreateDirectory(folder);
+      using (var singleton = new MediaSingletonComponent())
+      using (var property = new MediaPropertyComponent())
+      using (var service = new VidInpaintMediaServiceComponent { MediaProperty = property })
+      using (var transcode = new MediaTranscodeServiceComponent())
+      using (var page = new PropPageCreateTeamProject { VidInpaintMediaService = service, MediaTranscodeService = transcode }) {
+        page.Setup();
+        page.ProjectFolder = Path.Combine(folder, "missing");
+        page.ProjectName = "walk";
+        Assert.False(page.Modified);
+        page.ProjectFolder = folder;
+        Assert.True(page.Modified);
+        Assert.True(page.Apply());
+        Assert.Equal(Path.Combine(folder, "Master", "walk.prj"), page.MasterProjectFileName);
+        Assert.Equal(Path.Combine(folder, "Team", "walk.prj"), page.SlaveProjectFileName);
+        Assert.Equal(Path.Combine(folder, "Team", "Media"), page.SlaveMediaFolderPath);
+        Assert.Equal(MediaParam.MediaObjectValue_EncodeProfile_NormalLow, transcode.DefaultEncodeMovieSettings.EncodeProfile);
+        Assert.False(transcode.DefaultEncodeMovieSettings.AudioEnabled);
+      }
+    }
+
+    static T Find<T>(Control parent) where T : Control {
+      foreach (Control c in parent.Controls) {
+        if (c is T t) return t;
+        T inner = Find<T>(c);
+        if (inner != null) return inner;
+      }
+      return null;
+    }
+
+    [Fact]
+    public void EncodeSettingsKeepTheDefaultAspectWhenTheWidthChanges() {
+      using (var transcode = new MediaTranscodeServiceComponent())
+      using (var control = new EncodeSettingsControl { DefaultPixelSize = new System.Drawing.Size(1280, 720), KeepPixelSizeAspect = true }) {
+        control.TranscodeService = transcode;
+        Find<NumericUpDown>(control).Value = 640;
+        Assert.Equal(new System.Drawing.Size(640, 360), transcode.EncodeMovieSettings.PixelSize);
+        Find<ComboBox>(control).SelectedIndex = 0;
+        Assert.True(transcode.EncodeMovieSettings.EqualIf(MediaEncodeFormat.GetVideoFormats()[0]));
       }
     }
   }
