@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -89,6 +90,33 @@ namespace Games.Tests {
         Assert.Equal(new System.Drawing.Size(640, 360), transcode.EncodeMovieSettings.PixelSize);
         Find<ComboBox>(control).SelectedIndex = 0;
         Assert.True(transcode.EncodeMovieSettings.EqualIf(MediaEncodeFormat.GetVideoFormats()[0]));
+      }
+    }
+
+    [Fact]
+    public void ClipboardFilterDialogOffersTheModesOptionsAndReturnsTheCheckedOnes() {
+      using (var property = new MediaPropertyComponent())
+      using (var service = new VidInpaintMediaServiceComponent { MediaProperty = property })
+      using (var request = new VidImpRequestComponent { VidInpaintMediaService = service }) {
+        request.SetInpaintMode();
+        var offered = new List<string>();
+        EventHandler idle = null;
+        idle = (s, e) => {
+          var form = Application.OpenForms.OfType<FormTabProperties>().FirstOrDefault();
+          if (form == null) return;
+          Application.Idle -= idle;
+          foreach (TreeNode group in Find<TreeView>(form).Nodes)
+            foreach (TreeNode option in group.Nodes)
+              offered.Add(option.Text + (option.Checked ? "+" : ""));
+          form.AcceptButton.PerformClick();
+        };
+        Application.Idle += idle;
+        EffectParamFilterType flags;
+        TimeBounds range;
+        Assert.True(request.ShowClipboardFilterDialog(out flags, out range, EffectParamFilterType.Mosaic | EffectParamFilterType.Method));
+        Assert.Equal(5, offered.Count);
+        Assert.Equal(3, offered.Count(o => o.EndsWith("+")));
+        Assert.Equal(EffectParamFilterType.Visibility | EffectParamFilterType.Method | EffectParamFilterType.Pencil, flags);
       }
     }
   }

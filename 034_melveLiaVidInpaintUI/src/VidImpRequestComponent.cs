@@ -8,6 +8,8 @@ using melveLia.VidInpaintServive;
 
 namespace melveLia.VidInpaintUI
 {
+	using Medulla = melveLia.MedullaClr.Medulla;
+
 	/// <summary>
 	/// Mode defaults to Mosaic until SetInpaintMode is called.
 	/// </summary>

@@ -46,7 +46,26 @@ namespace melveLia.VidInpaintServive
 		/// Covers the low sixteen bits, so every defined filter flag is included.
 		/// </summary>
 		EPFF_All = 65535,
-		EPFF_None = 0
+		EPFF_None = 0,
+
+		// The same flags under the names the filter dialog uses; Inpaint and Mosaic are the flags
+		// each mode offers.
+		None = EPFF_None,
+		BlockSize = EPFF_PixelBlockSize,
+		BlockSmoothing = EPFF_PixelateVideoBlurKernel,
+		Pencil = EPFF_BoldSize,
+		PencilSmoothing = EPFF_SoftConturSize,
+		Color = EPFF_BarColor,
+		Visibility = EPFF_ExtraVisible,
+		Method = EPFF_InPaintMethod,
+		Radius = EPFF_SearchRadius,
+		Stepping = EPFF_FrameModulo,
+		Contour = EPFF_OutlineColor,
+		Thickness = EPFF_OutlineThickness,
+		SymbolFileName = EPFF_SymbolFileName,
+		SymbolLocation = EPFF_SymbolOrientation,
+		Inpaint = Visibility | Method | Radius | Stepping | Pencil,
+		Mosaic = Visibility | BlockSize | BlockSmoothing | Pencil | PencilSmoothing | Color | Contour | Thickness | SymbolFileName | SymbolLocation
 	#endregion Public Specifics
 	}
 
