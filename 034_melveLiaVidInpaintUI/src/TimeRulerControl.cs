@@ -5,9 +5,10 @@ using System.Windows.Forms;
 namespace melveLia.MedullaClr.MediaClr.Krypton
 {
   /// <summary>
-  /// The time ruler over the timeline; here only what the track view calls.
+  /// The time ruler over the timeline: the calibration programs' ruler (needle, cut points, media
+  /// property link) under the name the studio's parts use, and what the track view calls.
   /// </summary>
-  public partial class TimeRulerControl : Control
+  public partial class TimeRulerControl : melveLia.Calib.Krypton.TimeRulerControl
   {
     /// <summary>
     /// Sorts the times ascending and removes repeats, so snapping can search them.
