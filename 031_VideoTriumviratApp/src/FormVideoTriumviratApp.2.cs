@@ -392,7 +392,7 @@ namespace VideoTriumviratApp
 			if ((DisableNotifyCount == 0) && !DesignMode)
 			{
 				Medulla.VerboseEvent("exportIntoDirRibbonGroupCheckBox_CheckedChanged: " + exportIntoDirRibbonGroupCheckBox.Checked);
-				mediaTranscodeService.TargetPathMode = exportIntoDirRibbonGroupCheckBox.Checked ? MediaTranscodeServiceComponent.TargetPathModeType.Directory : MediaTranscodeServiceComponent.TargetPathModeType.SourceClip;
+				mediaTranscodeService.TargetPathMode = exportIntoDirRibbonGroupCheckBox.Checked ? MediaTranscodeServiceComponent.TargetPathModeType.ExtraTragetPath : MediaTranscodeServiceComponent.TargetPathModeType.IntoSourcePath;
 			}
 		}
 
@@ -401,7 +401,7 @@ namespace VideoTriumviratApp
 			Medulla.VerboseEvent("exportDirectoryRibbonGroupComboBox_GotFocus");
 			// Focusing the directory box switches the export to directory mode, and the text is
 			// selected so that typing replaces it.
-			mediaTranscodeService.TargetPathMode = MediaTranscodeServiceComponent.TargetPathModeType.Directory;
+			mediaTranscodeService.TargetPathMode = MediaTranscodeServiceComponent.TargetPathModeType.ExtraTragetPath;
 			exportDirectoryRibbonGroupComboBox.SelectionStart = 0;
 			exportDirectoryRibbonGroupComboBox.SelectionLength = exportDirectoryRibbonGroupComboBox.Text.Length;
 		}
@@ -431,14 +431,14 @@ namespace VideoTriumviratApp
 				Medulla.VerboseEvent("exportQualityRibbonGroupComboBox_SelectedIndexChanged: " + exportQualityRibbonGroupComboBox.SelectedIndex);
 				switch (exportQualityRibbonGroupComboBox.SelectedIndex)
 				{
-					// Index 0 is TryOut and 2 is High. Index 1 and any unexpected index, including
-					// -1 for no selection, fall back to Normal.
+					// Index 0 is Low (tryout) and 2 is High. Index 1 and any unexpected index, including
+					// -1 for no selection, fall back to Medium.
 					case 0:
-						mediaTranscodeService.Profile = MediaTranscodeProfile.TryOut;
+						mediaTranscodeService.Profile = MediaTranscodeProfile.Low;
 						break;
 					case 1:
 					default:
-						mediaTranscodeService.Profile = MediaTranscodeProfile.Normal;
+						mediaTranscodeService.Profile = MediaTranscodeProfile.Medium;
 						break;
 					case 2:
 						mediaTranscodeService.Profile = MediaTranscodeProfile.High;
@@ -455,7 +455,7 @@ namespace VideoTriumviratApp
 			{
 				Medulla.VerboseEvent("TargetDirectoryPath = \n" + exportFolderBrowserDialog.SelectedPath + "\n");
 				mediaTranscodeService.TargetDirectoryPath = exportFolderBrowserDialog.SelectedPath;
-				mediaTranscodeService.TargetPathMode = MediaTranscodeServiceComponent.TargetPathModeType.Directory;
+				mediaTranscodeService.TargetPathMode = MediaTranscodeServiceComponent.TargetPathModeType.ExtraTragetPath;
 			}
 		}
 
@@ -551,7 +551,7 @@ namespace VideoTriumviratApp
 			if ((DisableNotifyCount == 0) && !DesignMode)
 			{
 				Medulla.VerboseEvent("exportMP4RibbonGroupClusterButton_Click");
-				mediaTranscodeService.VideoContainerFormat = MediaTranscodeServiceComponent.ContainerFormatType.MPEG4;
+				mediaTranscodeService.VideoContainerFormat = MediaTranscodeServiceComponent.ContainerFormatType.MP4;
 			}
 		}
 
@@ -560,7 +560,7 @@ namespace VideoTriumviratApp
 			if ((DisableNotifyCount == 0) && !DesignMode)
 			{
 				Medulla.VerboseEvent("exportMOVRibbonGroupClusterButton_Click");
-				mediaTranscodeService.VideoContainerFormat = MediaTranscodeServiceComponent.ContainerFormatType.QuickTime;
+				mediaTranscodeService.VideoContainerFormat = MediaTranscodeServiceComponent.ContainerFormatType.MOV;
 			}
 		}
 

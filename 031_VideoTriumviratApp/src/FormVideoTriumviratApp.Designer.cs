@@ -87,10 +87,10 @@ namespace VideoTriumviratApp
             this.viewerPage = new ComponentFactory.Krypton.Navigator.KryptonPage();
             this.viewerSplitContainer = new ComponentFactory.Krypton.Toolkit.KryptonSplitContainer();
             this.frameView = new melveLia.MedullaClr.MediaClr.FormControls.FrameViewControl();
-            this.playCtrl = new melveLia.VidTriUI.PlayCtrlControl();
+            this.playCtrl = new melveLia.Calib.Krypton.PlayCtrlControl();
             this.mediaPlayback = new melveLia.MedullaClr.MediaClr.Service.MediaPlaybackComponent(this.components);
-            this.timeCodeEdit = new melveLia.VidTriUI.TimeCodeEditControl();
-            this.timeRuler = new melveLia.VidTriUI.TimeRulerControl();
+            this.timeCodeEdit = new melveLia.Calib.Krypton.TimeCodeEditControl();
+            this.timeRuler = new melveLia.Calib.Krypton.TimeRulerControl();
             this.kryptonWorkspaceCell2 = new ComponentFactory.Krypton.Workspace.KryptonWorkspaceCell();
             this.infoPage = new ComponentFactory.Krypton.Navigator.KryptonPage();
             this.informationPanel = new ComponentFactory.Krypton.Toolkit.KryptonPanel();
@@ -889,8 +889,8 @@ namespace VideoTriumviratApp
             // 
             this.mediaTranscodeService.ExportBinService = this.mediaExportBinService;
             this.mediaTranscodeService.NewFileNameExtension = "ProDrenalin";
-            this.mediaTranscodeService.SourceClipsLinkedTo = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.BinClipsLinking.BinSet;
-            this.mediaTranscodeService.TargetClipsLinkedTo = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.BinClipsLinking.BinSet;
+            this.mediaTranscodeService.SourceClipsLinkedTo = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.BinClipsLinking.BinClips;
+            this.mediaTranscodeService.TargetClipsLinkedTo = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.BinClipsLinking.BinClips;
             this.mediaTranscodeService.TranscodeRequiredClipCountChanged += new System.EventHandler(this.mediaTranscodeService_TranscodeRequiredClipCountChanged);
             this.mediaTranscodeService.VideoContainerFormatChanged += new System.EventHandler(this.mediaTranscodeService_VideoContainerFormatChanged);
             this.mediaTranscodeService.StatusChanged += new System.EventHandler(this.mediaTranscodeService_StatusChanged);

@@ -101,7 +101,7 @@ namespace VideoTriumviratApp
         {
             const string helpBareFileName = "ProDrenalin.chm";
 
-            string fullname = Path.GetDirectoryName(melveLia.VidTriUI.FormAbout.MainAssembly.Location);
+            string fullname = Path.GetDirectoryName(melveLia.Calib.Krypton.AboutForm.MainAssembly.Location);
             switch (mode)
             {
                 case 0:
@@ -212,15 +212,15 @@ namespace VideoTriumviratApp
 
                 switch (mediaTranscodeService.Profile)
                 {
-                    case MediaTranscodeProfile.DVD:
+                    case MediaTranscodeProfile.Medium:
                         exportQualityRibbonGroupComboBox.SelectedIndex = 1;
                         break;
 
-                    case MediaTranscodeProfile.HD:
+                    case MediaTranscodeProfile.High:
                         exportQualityRibbonGroupComboBox.SelectedIndex = 2;
                         break;
 
-                    case MediaTranscodeProfile.Auto:
+                    case MediaTranscodeProfile.Low:
                         exportQualityRibbonGroupComboBox.SelectedIndex = 0;
                         break;
 
@@ -282,13 +282,13 @@ namespace VideoTriumviratApp
                 // Output Directory
                 if (string.IsNullOrEmpty(mediaTranscodeService.TargetDirectoryPath))
                     mediaTranscodeService.TargetDirectoryPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                if (mediaTranscodeService.TargetPathMode == MediaTranscodeServiceComponent.TargetPathModeType.UseDirectory)
+                if (mediaTranscodeService.TargetPathMode == MediaTranscodeServiceComponent.TargetPathModeType.ExtraTragetPath)
                     exportDirectoryRibbonGroupComboBox.Text = mediaTranscodeService.TargetDirectoryPath;
                 else
                     exportDirectoryRibbonGroupComboBox.Text = "";
 
                 // Output check-buttons
-                exportIntoDirRibbonGroupCheckBox.Checked = mediaTranscodeService.TargetPathMode == MediaTranscodeServiceComponent.TargetPathModeType.UseDirectory;
+                exportIntoDirRibbonGroupCheckBox.Checked = mediaTranscodeService.TargetPathMode == MediaTranscodeServiceComponent.TargetPathModeType.ExtraTragetPath;
                 exportMP4RibbonGroupClusterButton.Checked = mediaTranscodeService.VideoContainerFormat == MediaTranscodeServiceComponent.ContainerFormatType.MP4;
                 exportMOVRibbonGroupClusterButton.Checked = mediaTranscodeService.VideoContainerFormat == MediaTranscodeServiceComponent.ContainerFormatType.MOV;
 
@@ -633,7 +633,7 @@ namespace VideoTriumviratApp
 
         void PerformAbout ()
         {
-            using (melveLia.VidTriUI.FormAbout form = new melveLia.VidTriUI.FormAbout())
+            using (melveLia.Calib.Krypton.AboutForm form = new melveLia.Calib.Krypton.AboutForm())
                 form.ShowDialog(this);
         }
 

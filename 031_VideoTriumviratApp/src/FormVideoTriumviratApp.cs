@@ -70,12 +70,12 @@ namespace VideoTriumviratApp
         private ComponentFactory.Krypton.Navigator.KryptonPage mediaBinTargetPage;
         private ComponentFactory.Krypton.Navigator.KryptonPage kryptonPage2;
         private ComponentFactory.Krypton.Toolkit.KryptonSplitContainer viewerSplitContainer;
-        private melveLia.VidTriUI.TimeCodeEditControl timeCodeEdit;
-        private melveLia.VidTriUI.PlayCtrlControl playCtrl;
+        private melveLia.Calib.Krypton.TimeCodeEditControl timeCodeEdit;
+        private melveLia.Calib.Krypton.PlayCtrlControl playCtrl;
         private melveLia.MedullaClr.MediaClr.FormControls.FrameViewControl frameView;
         private melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewControl mediaBinSourceListView;
         private melveLia.MedullaClr.MediaClr.FormControls.MediaBinListViewControl mediaBinTargetListView;
-        private melveLia.VidTriUI.TimeRulerControl timeRuler;
+        private melveLia.Calib.Krypton.TimeRulerControl timeRuler;
         private ComponentFactory.Krypton.Ribbon.KryptonRibbonContext exportRibbonContext;
         private ComponentFactory.Krypton.Ribbon.KryptonRibbonTab exportRibbonTab;
         private ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup exportRibbonGroup1;
@@ -177,7 +177,7 @@ namespace VideoTriumviratApp
 
             // This replaces the hard-coded default title with the assembly's product name, so the
             // title follows the product attribute rather than a literal.
-            this.AppTitle = FormAbout.AssemblyProduct;
+            this.AppTitle = melveLia.Calib.Krypton.AboutForm.AssemblyProduct;
 
             // The order of these helpers matters. InitializeDisplayButtons copies Tags from the
             // main-tab view buttons onto the export-tab ones, so those Tags are only valid once it

@@ -39,6 +39,8 @@ namespace melveLia.Medulla
 		public bool OperationEnabled;
 		public bool RollingShutterCompensation;
 		public Guid Profile;
+		/// <summary>The colour filter's contrast, brightness, saturation and white balance offsets.</summary>
+		public float[] FilterCBS = new float[4];
 		public double AnalyzedFrom = -1, AnalyzedTo = -1;
 
 		public static IUnknown* Create()
