@@ -3,6 +3,7 @@ using System.ComponentModel;
 
 using melveLia.Medulla.SDK;
 using melveLia.MedullaClr;
+using melveLia.MedullaClr.MediaClr.Service;
 using melveLia.SDK.CameraCalibrationClr;
 
 namespace melveLia.Medulla.SDK.CameraCalibrationClr
@@ -76,6 +77,19 @@ namespace melveLia.Medulla.SDK.CameraCalibrationClr
             if (Initialized && !DesignMode) OnUnitChanged(EventArgs.Empty);
          }
       }
+
+      /// <summary>
+      /// The undistort unit an export takes: the camera intrinsic while the operation is on, else
+      /// null.
+      /// </summary>
+      [Browsable(false)]
+      public object Unit
+      {
+         get { return mOperationEnabled ? (object)mCameraIntrinsic : null; }
+      }
+
+      [Category("Linking")]
+      public MediaExportBinServiceComponent ExportBinService { get; set; }
 
       [Browsable(false)]
       public bool OperationEnabled

@@ -45,5 +45,11 @@ namespace melveLia.Calib.Krypton
             get { return presetEditControl.Intrinsic; }
             set { presetEditControl.Intrinsic = value; }
         }
+
+        public bool AddButtonVisible
+        {
+            get { return presetEditControl.AddButtonVisible; }
+            set { presetEditControl.AddButtonVisible = value; }
+        }
     }
 }

@@ -572,7 +572,7 @@ namespace VideoTriumviratApp
 
 		private void mediaTranscodeProgress_CreateProgressForm(object sender, MediaTranscodeProgressComponent.CreateProgressFormEventArgs e)
 		{
-			e.ProgressForm = new FormTranscode();
+			e.ProgressForm = new melveLia.MedullaClr.MediaClr.FormControls.FormTranscodeProgress();
 		}
 
 		private void mediaProperty_PlayingChanged(object sender, EventArgs e)

@@ -755,7 +755,7 @@ namespace VideoTriumviratApp
 
         void PerformUnlock ()
         {
-            using (melveLia.VidTriUI.FormUnlock form = new melveLia.VidTriUI.FormUnlock())
+            using (melveLia.Calib.Krypton.FormUnlock form = new melveLia.Calib.Krypton.FormUnlock())
             {
                 form.LoadDefaultConfigFrom();
                 form.LoadConfigFrom("unlock.xml");
