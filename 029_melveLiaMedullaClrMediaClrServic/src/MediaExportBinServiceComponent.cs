@@ -11,7 +11,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 	/// again: a target is up to date while the export settings (the identities set) and its
 	/// source and range are those it was made with.
 	/// </summary>
-	public class MediaExportBinServiceComponent : Component, IMediaExportClipRequest
+	public class MediaExportBinServiceComponent : Component, IMediaExportClipRequest, ISupportInitialize
 	{
 		private MediaBinComponent mSourceMediaBin;
 		private MediaBinComponent mTargetMediaBin;
@@ -25,6 +25,14 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		public MediaExportBinServiceComponent(IContainer container)
 		{
 			container.Add(this);
+		}
+
+		public void BeginInit()
+		{
+		}
+
+		public void EndInit()
+		{
 		}
 
 		public event EventHandler SourceClipsChanged;
