@@ -1524,7 +1524,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
                     string rootName = Path.GetPathRoot(path);
                     // Share roots starting with two backslashes count as accessible without any
                     // check.
-                    if (rootName.Substring(0, 2) == @"\\")
+                    if (rootName.StartsWith(@"\\"))
                     {
                         return true;
                     }
@@ -1534,8 +1534,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
                 }
                 catch (Exception ex)
                 {
-                    // A path without a root gives an empty root, and the Substring above then
-                    // throws. So rootless and null paths return false here.
+                    // A path without a root gives an empty root, and DriveInfo above then throws.
+                    // So rootless and null paths return false here.
                     Medulla.VerboseException(ex);
                     return false;
                 }
@@ -2715,9 +2715,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
         private void GC_Flush()
         {
             // Runs after every task. The collection and the finalizer wait block the UI thread,
-            // which adds time per clip.
+            // which adds time per clip. (No wait for a full-GC notification: none is registered,
+            // so it would only answer NotApplicable, and Mono does not implement it.)
             System.GC.Collect();
-            System.GC.WaitForFullGCComplete();
             System.GC.WaitForPendingFinalizers();
         }
 

@@ -889,8 +889,8 @@ namespace VideoTriumviratApp
             // 
             this.mediaTranscodeService.ExportBinService = this.mediaExportBinService;
             this.mediaTranscodeService.NewFileNameExtension = "ProDrenalin";
-            this.mediaTranscodeService.SourceClipsLinkedTo = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.BinClipsLinking.BinClips;
-            this.mediaTranscodeService.TargetClipsLinkedTo = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.BinClipsLinking.BinClips;
+            this.mediaTranscodeService.SourceClipsLinkedTo = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.BinClipsLinking.LinkedToExportBinService;
+            this.mediaTranscodeService.TargetClipsLinkedTo = melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent.BinClipsLinking.LinkedToExportBinService;
             this.mediaTranscodeService.TranscodeRequiredClipCountChanged += new System.EventHandler(this.mediaTranscodeService_TranscodeRequiredClipCountChanged);
             this.mediaTranscodeService.VideoContainerFormatChanged += new System.EventHandler(this.mediaTranscodeService_VideoContainerFormatChanged);
             this.mediaTranscodeService.StatusChanged += new System.EventHandler(this.mediaTranscodeService_StatusChanged);

@@ -1,0 +1,97 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Ribbon;
+using melveLia.MedullaClr.MediaClr.Service;
+using VideoTriumviratApp;
+using Xunit;
+
+namespace Games.Tests {
+  [Collection("Engine")]
+  public class VidTriAppTests : IDisposable {
+    // the program runs as a program, not in a designer
+    readonly int designer = melveLia.MedullaClr.Medulla._IsInDesigner;
+    public VidTriAppTests() { melveLia.MedullaClr.Medulla._IsInDesigner = -1; }
+    public void Dispose() { melveLia.MedullaClr.Medulla._IsInDesigner = designer; }
+
+    static string MakeClip(int seconds) {
+      string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
+      var p = Process.Start(new ProcessStartInfo("ffmpeg",
+        "-v error -y -f lavfi -i testsrc=duration=" + seconds + ":size=32x24:rate=25 -pix_fmt yuv420p " + file) { UseShellExecute = false });
+      p.WaitForExit();
+      Assert.Equal(0, p.ExitCode);
+      return file;
+    }
+
+    static T Field<T>(FormVideoTriumviratApp form, string name) {
+      return (T)typeof(FormVideoTriumviratApp).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+    }
+
+    static void Invoke(FormVideoTriumviratApp form, string name, object sender) {
+      typeof(FormVideoTriumviratApp).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { sender, EventArgs.Empty });
+    }
+
+    static Button Find(Control root, string text) {
+      foreach (Control c in root.Controls) {
+        if (c is Button && c.Text == text) return (Button)c;
+        Button found = Find(c, text);
+        if (found != null) return found;
+      }
+      return null;
+    }
+
+    /// <summary>
+    /// The main window as the program opens it, its tryout prompt held back (that is its own job).
+    /// </summary>
+    static FormVideoTriumviratApp Open() {
+      var form = new FormVideoTriumviratApp();
+      form.Show();
+      Field<Timer>(form, "mUnlockDelayTimer").Stop();
+      Application.DoEvents();
+      return form;
+    }
+
+    [Fact]
+    public void MainFormShowsItsClipInTheStatusBarAndTheRibbonsClearEmptiesTheBin() {
+      string clip = MakeClip(2);
+      using (FormVideoTriumviratApp form = Open()) {
+        var bin = Field<MediaBinComponent>(form, "mediaBinSource");
+        bin.AddMediaRange(new[] { clip });
+        Field<melveLia.VidTriService.VidTriMediaServiceComponent>(form, "vidTriMediaService").Refresh();
+        Application.DoEvents();
+        Assert.Contains("32x24", Field<ToolStripStatusLabel>(form, "videoFormatToolStripStatusLabel").Text);
+
+        Button clear = Find(form, Field<KryptonRibbonGroupButton>(form, "mediaClearRibbonGroupButton").TextLine1);
+        clear.PerformClick();
+        Assert.Empty(bin.BinClips);
+      }
+    }
+
+    [Fact]
+    public void SplitViewExportWritesTheWholeClipAndListsItAsExported() {
+      string clip = MakeClip(3);
+      string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+      Directory.CreateDirectory(folder);
+      using (FormVideoTriumviratApp form = Open()) {
+        Field<MediaBinComponent>(form, "mediaBinSource").AddMediaRange(new[] { clip });
+        var transcode = Field<MediaTranscodeServiceComponent>(form, "mediaTranscodeService");
+        transcode.TargetDirectoryPath = folder;
+        transcode.TargetPathMode = MediaTranscodeServiceComponent.TargetPathModeType.ExtraTragetPath;
+        Invoke(form, "splitscreenRibbonButton_Click", Field<KryptonRibbonGroupButton>(form, "viewHrzSplitRibbonGroupButton"));
+        Invoke(form, "startExportRibbonGroupButton_Click", null);
+
+        Assert.False(transcode.TryoutMode);
+        MediaBinComponent target = Field<MediaBinComponent>(form, "mediaBinTarget");
+        Assert.Single(target.BinClips);
+        string written = target.BinClips[0].GetFullFileName();
+        Assert.Equal(folder, Path.GetDirectoryName(written));
+        using (var media = melveLia.MedullaClr.MediaClr.SuperMedia.FromPath(written))
+          Assert.Equal(75, media.VideoStreamInf.Duration.FrameNumber);
+        Assert.NotNull(Field<Form>(form, "mExportedMediaForm"));
+      }
+    }
+  }
+}
