@@ -71,11 +71,19 @@ namespace melveLia.Heroglyph.UI
 			AppEnvValue = mGenomeBase.MakeValue();
 			PrjEnvValue = mGenomeBase.MakeValue();
 			mImageCache = new ImageCache(this);
+			System.Windows.Forms.Application.Idle += Application_Idle;
 		}
 
 		public void Dispose()
 		{
+			System.Windows.Forms.Application.Idle -= Application_Idle;
 			mImageCache.Dispose();
+		}
+
+		/// <summary>The engine's idle turn comes with the message loop's.</summary>
+		void Application_Idle(object sender, EventArgs e)
+		{
+			OnIdel();
 		}
 
 		#region Errors and idle handling
@@ -84,6 +92,30 @@ namespace melveLia.Heroglyph.UI
 		public static void HandleError(Exception e)
 		{
 			melveLia.UI.Protocol.PrintError(e.ToString());
+			// An error that comes again (as on every idle turn) is written once.
+			lock (sErrorsShown)
+				if (!sErrorsShown.Add(e.GetType() + e.Message + e.StackTrace))
+					return;
+			Console.Error.WriteLine(e);
+		}
+
+		private static readonly HashSet<string> sErrorsShown = new HashSet<string>();
+
+		/// <summary>
+		/// Tells a notification to each handler, as the engine does through its notify objects: an
+		/// error of one handler is shown, and the next handler still runs.
+		/// </summary>
+		private void Raise(EventHandler<NotifyArgs> handlers, string trigger)
+		{
+			if (handlers == null)
+				return;
+			foreach (EventHandler<NotifyArgs> handler in handlers.GetInvocationList()) {
+				try {
+					handler(this, new NotifyArgs(trigger));
+				} catch (Exception e) {
+					HandleError(e);
+				}
+			}
 		}
 
 		public static void ForbidIdelHandling()
@@ -104,10 +136,8 @@ namespace melveLia.Heroglyph.UI
 				return;
 			EventHandler<NotifyArgs> oneShot = IdelOneShot;
 			IdelOneShot = null;
-			if (oneShot != null)
-				oneShot(this, new NotifyArgs("IdelOneShot"));
-			if (Idel != null)
-				Idel(this, new NotifyArgs("Idel"));
+			Raise(oneShot, "IdelOneShot");
+			Raise(Idel, "Idel");
 		}
 
 		#endregion
@@ -133,8 +163,7 @@ namespace melveLia.Heroglyph.UI
 			Values.Store(key, value);
 			FieldInfo field = typeof(WindowManager).GetField(key + "Changed", BindingFlags.Instance | BindingFlags.NonPublic);
 			EventHandler<NotifyArgs> changed = field == null ? null : field.GetValue(this) as EventHandler<NotifyArgs>;
-			if (changed != null)
-				changed(this, new NotifyArgs(key.ToString()));
+			Raise(changed, key.ToString());
 		}
 
 		public void SendRequestValue(EnumValues key, IGenomeValue value)
@@ -185,6 +214,12 @@ namespace melveLia.Heroglyph.UI
 			return new melveLiaIntuiUiV1.ImageProvider();
 		}
 
+		/// <summary>The previews of the presets of a preset file.</summary>
+		public PresetImageProvider PresetImageProvider(string fileName)
+		{
+			return new PresetImageProvider(new melveLiaIntuiUiV1.ImageProvider());
+		}
+
 		/// <summary>The previews of projects.</summary>
 		public IImageProvider ProjectImageProvider()
 		{
@@ -216,6 +251,11 @@ namespace melveLia.Heroglyph.UI
 		public string LocalizedText(EnumTxt txt)
 		{
 			return txt.ToString();
+		}
+
+		public string LocalizedText(Productions.StockAligment align)
+		{
+			return align.ToString().Replace('_', ' ');
 		}
 
 		public string LocalizedLabelText(EnumValues value)
@@ -256,8 +296,7 @@ namespace melveLia.Heroglyph.UI
 		public void SetBoolOption(EnumOptions option, bool value)
 		{
 			mOptions[option] = value;
-			if (OptionChanged != null)
-				OptionChanged(this, new NotifyArgs(option.ToString()));
+			Raise(OptionChanged, option.ToString());
 		}
 
 		#endregion
@@ -267,7 +306,17 @@ namespace melveLia.Heroglyph.UI
 		/// <summary>Offers a command to the Execute subscribers until one handles it.</summary>
 		public bool ExecuteCommand(EnumValues command)
 		{
-			ExecuteArgs args = new ExecuteArgs(command);
+			return ExecuteCommand(new ExecuteArgs(command));
+		}
+
+		/// <summary>A command by its name, as a command's Tag holds it.</summary>
+		public bool ExecuteCommand(string command)
+		{
+			return ExecuteCommand((EnumValues)Enum.Parse(typeof(EnumValues), command));
+		}
+
+		public bool ExecuteCommand(ExecuteArgs args)
+		{
 			if (Execute != null) {
 				foreach (EventHandler<ExecuteArgs> handler in Execute.GetInvocationList()) {
 					handler(this, args);
@@ -275,8 +324,12 @@ namespace melveLia.Heroglyph.UI
 						break;
 				}
 			}
+			if (!args.Handled && (args.Command == EnumValues.Quit || args.Command == EnumValues.Shutdown)) {
+				System.Windows.Forms.Application.Exit();
+				args.Handled = true;
+			}
 			if (!args.Handled)
-				mDelayedCommands.Add(command);
+				mDelayedCommands.Add(args.Command);
 			return args.Handled;
 		}
 
@@ -307,9 +360,9 @@ namespace melveLia.Heroglyph.UI
 			ExecuteCommand(EnumValues.ShowMainGui);
 		}
 
+		/// <summary>The main window closes: the engine lets it.</summary>
 		public void FormClosing(object sender, FormClosingEventArgs e)
 		{
-			ExecuteCommand(EnumValues.Quit);
 		}
 
 		#endregion
@@ -347,12 +400,13 @@ namespace melveLia.Heroglyph.UI
 		#region Project
 
 		/// <summary>Creates the project; the engine tells it by the project status.</summary>
-		public void NewProject()
+		public bool NewProject()
 		{
 			IGenomeValue status = MakeValue();
 			status.SetInt32("Created", 1);
 			status.SetInt32("SaveAsProject", 1);
 			SendAndDisposeValue(EnumValues.ProjectStatus, status);
+			return ProjectCreated;
 		}
 
 		/// <summary>Creates the project in the given format.</summary>
@@ -363,8 +417,7 @@ namespace melveLia.Heroglyph.UI
 			status.SetInt32("SaveAsProject", 1);
 			ValueHelper.SetVideoFormat(status, format);
 			SendAndDisposeValue(EnumValues.ProjectStatus, status);
-			if (VideoFormatChanged != null)
-				VideoFormatChanged(this, new NotifyArgs("VideoFormat"));
+			Raise(VideoFormatChanged, "VideoFormat");
 		}
 
 		public void OpenProject(string fileName)
@@ -394,6 +447,61 @@ namespace melveLia.Heroglyph.UI
 				NewEmptyProject(sender, e);
 		}
 
+		/// <summary>Opens the generic wizard with the given options, over the main window.</summary>
+		public DialogResult Wizard(WizardGenForm.Options options)
+		{
+			return WizardGenForm.ModalDialog(WizardParent(null), this, options);
+		}
+
+		/// <summary>The program's main window, which owns its wizards.</summary>
+		public Form MainWindow { get; set; }
+
+		/// <summary>The owner given, else the main window.</summary>
+		Control WizardParent(IWin32Window owner)
+		{
+			return (owner as Control) ?? MainWindow;
+		}
+
+		/// <summary>
+		/// Starts a new project: the new-project wizard offers the engine's collection of new
+		/// projects and the video format, and makes the project the chosen job describes.
+		/// </summary>
+		public DialogResult PerformNewProject(IWin32Window owner, bool startup)
+		{
+			WizardGenForm.Options opt = new WizardGenForm.Options();
+			opt.Assortment = EnumValues.WizardNewProjectAssortments;
+			opt.VideoFormatVisible = true;
+			opt.HideMainForm = startup;
+			opt.Job = new Jobs.NewProjectJob();
+			opt.FormTitle = LocalizedLabelText(EnumValues.NewProject);
+			return WizardGenForm.ModalDialog(WizardParent(owner), this, opt);
+		}
+
+		public DialogResult PerformNewProject(bool startup)
+		{
+			return PerformNewProject(null, startup);
+		}
+
+		public DialogResult PerformNewProject()
+		{
+			return PerformNewProject(null, false);
+		}
+
+		/// <summary>Asks the engine for a slide show project.</summary>
+		public void PerformNewDiashowProject()
+		{
+			ExecuteCommand(EnumValues.OpenInsertDiashowWizard);
+		}
+
+		/// <summary>Asks the engine to change the project's format.</summary>
+		public void PerformChangeProjectFormat()
+		{
+			ExecuteCommand(EnumValues.ChangeProjectFormat);
+		}
+
+		/// <summary>The engine's application, which makes the engine's windows.</summary>
+		public IApplication Application { get; } = new melveLiaIntuiUiV1.EngineApplication();
+
 		public void IncrementOpenWizardFormCount()
 		{
 			mOpenWizardFormCount++;
@@ -403,6 +511,14 @@ namespace melveLia.Heroglyph.UI
 		{
 			mOpenWizardFormCount--;
 		}
+
+		public bool WizardFormOpend
+		{
+			get { return mOpenWizardFormCount > 0; }
+		}
+
+		/// <summary>Whether the tool windows take input; the main window clears it while modal.</summary>
+		public bool ToolWindowEnabled { get; set; }
 
 		#endregion
 
@@ -417,6 +533,19 @@ namespace melveLia.Heroglyph.UI
 		public event EventHandler<NotifyArgs> OptionChanged;
 		public event EventHandler<NotifyArgs> EditModeChanged;
 		public event EventHandler<NotifyArgs> BevelDesignInfoChanged;
+		public event EventHandler<NotifyArgs> AuraDesignInfoChanged;
+		public event EventHandler<NotifyArgs> BlockAlignStatusChanged;
+		public event EventHandler<NotifyArgs> KerningChanged;
+		public event EventHandler<NotifyArgs> BlurInfoChanged;
+		public event EventHandler<NotifyArgs> BoldInfoChanged;
+		public event EventHandler<NotifyArgs> DashInfoChanged;
+		public event EventHandler<NotifyArgs> ItalicInfoChanged;
+		public event EventHandler<NotifyArgs> OpacityInfoChanged;
+		public event EventHandler<NotifyArgs> RotationInfoChanged;
+		public event EventHandler<NotifyArgs> TubeInfoChanged;
+		public event EventHandler<NotifyArgs> PieceSelected;
+		public event EventHandler<NotifyArgs> PlayStatusChanged;
+		public event EventHandler<NotifyArgs> TimeCursorChanged;
 		public event EventHandler<NotifyArgs> BlockDeepStatusChanged;
 		public event EventHandler<NotifyArgs> BlockMetricInfoChanged;
 		public event EventHandler<NotifyArgs> ClipboardStatusChanged;
@@ -451,8 +580,7 @@ namespace melveLia.Heroglyph.UI
 		/// <summary>The engine has started: the windows may read its values now.</summary>
 		public void OnApplicationStarted()
 		{
-			if (ApplicationStarted != null)
-				ApplicationStarted(this, new NotifyArgs("ApplicationStarted"));
+			Raise(ApplicationStarted, "ApplicationStarted");
 		}
 
 		#endregion

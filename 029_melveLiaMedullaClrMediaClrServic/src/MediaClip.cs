@@ -50,7 +50,22 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			FileName = fileName;
 		}
 
+		public MediaClip(string fileName, Guid gid) : this(fileName)
+		{
+			GID = gid;
+		}
+
 		public Guid GID { get; private set; }
+
+		/// <summary>
+		/// The clip is among its bin's selected clips.
+		/// </summary>
+		public bool Selected { get; set; }
+
+		public bool HasVideoStream
+		{
+			get { return VideoStreamInf != null; }
+		}
 
 		/// <summary>
 		/// Gives the clip the id it had before (a clip read back from a project).
@@ -143,6 +158,21 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			get { return mProperties; }
 		}
 
+		public bool TryGetProperty(Guid key, out object value)
+		{
+			return mProperties.TryGetValue(key, out value);
+		}
+
+		/// <summary>
+		/// Copies the cut and mark ranges and the time-code offset onto target.
+		/// </summary>
+		public void CopyTimeValuesTo(MediaClip target)
+		{
+			target.SetCutInOut(CutInTimeCode, CutOutTimeCode);
+			target.SetMarkInOut(MarkInTimeCode, MarkOutTimeCode);
+			target.OffsetTimeCode = OffsetTimeCode;
+		}
+
 		public bool TryGetFramePacking(out Guid value)
 		{
 			return TryGetGuid(Property_FramePacking, out value);
@@ -182,6 +212,17 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			foreach (KeyValuePair<Guid, object> p in mProperties)
 				target.mProperties[p.Key] = p.Value;
 			target.OffsetTimeCode = OffsetTimeCode;
+		}
+
+		/// <summary>
+		/// A copy of the clip; newGID gives the copy an id of its own.
+		/// </summary>
+		public MediaClip NewInstance(bool newGID)
+		{
+			MediaClip c = Clone();
+			if (newGID)
+				c.GID = Guid.NewGuid();
+			return c;
 		}
 
 		public MediaClip Clone()
