@@ -12,10 +12,14 @@ using Xunit;
 namespace Games.Tests {
   [Collection("Engine")]
   public class VidTriAppTests : IDisposable {
-    // the program runs as a program, not in a designer
+    // the program runs as a program, not in a designer; the calibration licence it carries
+    // for its own process is given back for the other tests
     readonly int designer = melveLia.MedullaClr.Medulla._IsInDesigner;
     public VidTriAppTests() { melveLia.MedullaClr.Medulla._IsInDesigner = -1; }
-    public void Dispose() { melveLia.MedullaClr.Medulla._IsInDesigner = designer; }
+    public void Dispose() {
+      melveLia.MedullaClr.Medulla._IsInDesigner = designer;
+      melveLia.SDK.CameraCalibrationClr.CalibPA.AlwaysLicensed = false;
+    }
 
     static string MakeClip(int seconds) {
       string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
