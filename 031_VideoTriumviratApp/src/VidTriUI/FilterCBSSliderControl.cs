@@ -41,6 +41,14 @@ namespace melveLia.VidTriUI
             UpdateValue();
         }
 
+        /// <summary>
+        /// Tall enough for the label above the slider.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            return new Size(proposedSize.Width, mLabel.PreferredHeight + mTrackBar.PreferredSize.Height);
+        }
+
         public void BeginInit() { }
 
         public void EndInit() { UpdateValue(); }
