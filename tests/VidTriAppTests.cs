@@ -97,5 +97,25 @@ namespace Games.Tests {
         Assert.NotNull(Field<Form>(form, "mExportedMediaForm"));
       }
     }
+
+    [Fact]
+    public void AChosenLookSetsTheSlidersAndStabilizingAnalysesTheClipFirst() {
+      string clip = MakeClip(1);
+      using (FormVideoTriumviratApp form = Open()) {
+        var bin = Field<MediaBinComponent>(form, "mediaBinSource");
+        bin.AddMediaRange(new[] { clip });
+        Field<KryptonRibbonGroupGallery>(form, "looksRibbonGroupGallery").SelectedIndex = 2;
+        Assert.Equal(0.2f, Field<melveLia.VidTriUI.FilterCBSSliderControl>(form, "filterContrastSlider").Value);
+        Assert.Equal(-0.15f, Field<melveLia.VidTriUI.FilterCBSSliderControl>(form, "filterSaturationSlider").Value);
+
+        var mercalli = Field<melveLia.Medulla.SDK.Mercalli.MercalliServiceClr.MercalliMediaServiceComponent>(form, "mercalliMediaService");
+        var stabilizer = Field<melveLia.Medulla.SDK.Mercalli.MercalliServiceClr.MercalliProjectServiceComponent>(form, "mercalliProjectService");
+        Field<KryptonRibbonGroupCheckBox>(form, "stabilizeRibbonGroupCheckBox").Checked = true;
+        Assert.True(Field<melveLia.VidTriService.VidTriMediaServiceComponent>(form, "vidTriMediaService").StabilizeEnabled);
+        // stabilising on, and no analysis due any more: the analysis ran before the check returned
+        Assert.True(mercalli.OperationEnabled);
+        Assert.False(stabilizer.AnalysisRequired(bin.CaretClip, mercalli.AnalyzeRangeMode));
+      }
+    }
   }
 }
