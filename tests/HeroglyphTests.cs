@@ -163,6 +163,66 @@ namespace Games.Tests
             Assert.Equal(new[] { "first", "second" }, seen);
         }
 
+        // The new-project job (what the new-project wizard performs) makes the project in the
+        // chosen format and starts text editing.
+        [Fact]
+        public void NewProjectJobMakesTheProjectInTheChosenFormat()
+        {
+            var wm = new WindowManager();
+            int formatChanges = 0;
+            wm.VideoFormatChanged += (s, e) => formatChanges++;
+            var format = new melveLia.UI.Video.VideoFormat("HD", new Size(1920, 1080), 25, 1, melveLia.UI.Video.FormatClassification.Custom);
+
+            PerformObject.Perform(new melveLia.Heroglyph.UI.Jobs.NewProjectJob(), wm, format, null);
+
+            Assert.True(wm.ProjectCreated);
+            Assert.Equal(new Size(1920, 1080), wm.VideoFormat.Resolution);
+            Assert.Equal(25m, wm.VideoFormat.FramesPerSecond);
+            Assert.Equal(1, formatChanges);
+            Assert.Equal(EditMode.Modes.Text, EditMode.ActivatedMode(wm));
+        }
+
+        // The generic wizard lists the engine's collection: clusters, their groups and items,
+        // each item the job it performs.
+        [Fact]
+        public void GenericWizardListsTheEnginesCollection()
+        {
+            var wm = new WindowManager();
+            IGenomeValue c = wm.ValuesApplication[EnumValues.WizardNewProjectAssortments];
+            c.SetString("title", "New project");
+            c.SetString("images", "presets.hgi");
+            c.MakeAnonymous("clusters");
+            c.MakeDir("clusters/.");
+            c.SetString("clusters/>#/text", "Titles");
+            c.MakeDir("clusters/>#/groups/.");
+            c.SetString("clusters/>#/groups/>#/text", "Simple");
+            c.MakeDir("clusters/>#/groups/>#/items/.");
+            c.SetString("clusters/>#/groups/>#/items/>#/text", "Empty");
+            c.SetString("clusters/>#/groups/>#/items/>#/type", "NewProject");
+            c.SetString("clusters/>#/groups/>#/items/>#/param", "16:9");
+
+            using (var page = new melveLia.UI.KryptonWizard.Assortment.AssortmentWizardPage())
+            using (var wizard = new melveLia.Heroglyph.UI.Wizard.GenWizard())
+            {
+                wizard.WindowManager = wm;
+                wizard.Assortment = EnumValues.WizardNewProjectAssortments;
+                wizard.AssortmentPage = page;
+                Assert.True(wizard.GenerateAssortments());
+
+                Assert.Equal("New project", wizard.Description.FormTitle);
+                var cluster = Assert.Single(page.Clusters);
+                Assert.Equal("Titles", cluster.Text);
+                var item = Assert.Single(Assert.Single(cluster.Groups).Items);
+                var info = Assert.IsType<WizardAssortmentInfo>(item.Object);
+                Assert.Equal("NewProject", info.PerformObjectType);
+                Assert.Equal("16:9", info.PerformObjectParam);
+                Assert.Equal("Simple", info.GroupText);
+
+                wizard.Assortment = EnumValues.WizardInsertProjectAssortments;
+                Assert.False(wizard.GenerateAssortments());
+            }
+        }
+
         // The main window shows itself once the engine has started with a project open, and
         // stays hidden while there is none (the new-project wizard comes first).
         [Fact]
@@ -181,6 +241,28 @@ namespace Games.Tests
                 Assert.True(form.Visible);
                 form.WindowManager = null;
             }
+        }
+
+        // A stock's alignment text holds one part per mode; a control replaces or strips only its
+        // own modes. A plain colour texture reads back as its colour.
+        [Fact]
+        public void StockAlignmentPartsAndColourTextures()
+        {
+            string a = Stock.AddAlignment("", StockAligment.Center);
+            a = Stock.AddAlignment(a, Stock.ComposeAlignmentString(StockAligment.Translate_Horizontal, 0.5m));
+            a = Stock.AddAlignment(a, Stock.ComposeAlignmentString(StockAligment.Translate_Horizontal, -2m));
+            Assert.Equal("Center;Translate_Horizontal=-2", a);
+            Assert.Equal(-2m, Stock.ExtractAlignmentDecimalData(Stock.FindAlignment(a, StockAligment.Translate_Horizontal)));
+            Assert.Equal(0m, Stock.ExtractAlignmentDecimalData(Stock.FindAlignment(a, StockAligment.Translate_Vertical)));
+            Assert.False(Stock.ContainsAlignment(a, StockAligment.Horizontal_Center));
+
+            a = Stock.RemoveAlignment(a, new[] { "Center", "Scale" });
+            Assert.Equal("Translate_Horizontal=-2", a);
+
+            Color c;
+            Assert.True(Stock.TryColorFromTexture(Stock.TextureFrom(Color.FromArgb(10, 200, 30)), out c));
+            Assert.Equal(Color.FromArgb(10, 200, 30).ToArgb(), c.ToArgb());
+            Assert.False(Stock.TryColorFromTexture("stone.png", out c));
         }
 
         static string[] ToArray(StringCollection strings)
