@@ -757,6 +757,7 @@ namespace VideoTriumviratApp
         {
             using (melveLia.Calib.Krypton.FormUnlock form = new melveLia.Calib.Krypton.FormUnlock())
             {
+                form.PAUtil = calibMediaService;
                 form.LoadDefaultConfigFrom();
                 form.LoadConfigFrom("unlock.xml");
                 form.ShowDialog(this);
