@@ -273,7 +273,7 @@ namespace MercalliRibbon20SAL
 				formatFieldOrderToolStripStatusLabel.Text = fieldOrder;
 				formatRateToolStripStatusLabel.Text = KryptonInfoLabel.FpsText( formatComp.Fps, true);
 
-				if( workflow.Status != WorkflowStatus.DeshakeActive)
+				if( workflow.Status != WorkflowStatus.Deshake)
 				{
 					displaySizeToolStripStatusLabel.Text = KryptonInfoLabel.SizeText( formatComp.PixelVideoSize, formatComp.PixelAspectRatio );
 				}
@@ -564,12 +564,12 @@ namespace MercalliRibbon20SAL
 		{
 			for( int i=0; i < 4; i++)
 			{
-				deshakePreviewControl.Signal = DeshakePreviewControl.SignalType.Warning;
+				deshakePreviewControl.Signal = DeshakePreviewControl.SignalType.Warn;
 				deshakePreviewControl.Refresh();
 				
 				Thread.Sleep(80);
 				
-				deshakePreviewControl.Signal = DeshakePreviewControl.SignalType.None;
+				deshakePreviewControl.Signal = DeshakePreviewControl.SignalType.Normal;
 				deshakePreviewControl.Refresh();
 				
 				Thread.Sleep(50);
@@ -584,7 +584,7 @@ namespace MercalliRibbon20SAL
 			{
 				workflow.PossibleWrongFieldOrder = false;
 
-				if (CustomDialogForm.ShowRetryCancelDialog(workflow.AnalysisWithWrongFieldOrderWarnText) == CustomDialogResult.Retry)
+				if (CustomDialogForm.ShowRetryCancelDialog(workflow.AnalysisWithWrongFieldOrderWarnText) == CustomDialogResult.OK)
 				{
 					workflow.SolvePossibleWrongFieldOrder();
 				}
@@ -671,7 +671,7 @@ namespace MercalliRibbon20SAL
 				
 				workflow.PerformDeshake();
 				
-				pathologyChartControl.Chart = PathologyChartType.Path;
+				pathologyChartControl.Chart = PathologyChartType.TranslationXYCorrection;
 			}
 
 			ActivateMainWindow();
@@ -679,10 +679,10 @@ namespace MercalliRibbon20SAL
 
 		private void OnAnalyisFailedOnStartup()
 		{
-			CustomDialogResult result = CustomDialogResult.Retry;
+			CustomDialogResult result = CustomDialogResult.OK;
 
 			// The option to turn audio off is offered only while audio is enabled; otherwise a
-			// plain error is shown and result stays Retry.
+			// plain error is shown and result stays OK.
 			if ( filterGraph.AudioEnabled)
 			{
 				result = errorReportComponent.ShowErrorOptionDialog_DisableAudio( analysis.AnalysisFailedOnStartupErrorText );
@@ -692,7 +692,7 @@ namespace MercalliRibbon20SAL
 				errorReportComponent.ShowErrorDialog( analysis.AnalysisFailedOnStartupErrorText);
 			}
 			
-			if (result == CustomDialogResult.Yes_To_Option)
+			if (result == CustomDialogResult.OptionA)
 			{
 				DisableAudio();
 			}
@@ -716,8 +716,8 @@ namespace MercalliRibbon20SAL
 		{
 			checkInstalledComponent.CheckAndShowDialog();
 			
-			// Any result other than ShouldBeOk closes the main window.
-			if ( checkInstalledComponent.ResultStatus != ProductionStatus.ShouldBeOk)
+			// Any result other than OK closes the main window.
+			if ( checkInstalledComponent.ResultStatus != ProductionStatus.OK)
 			{
 				this.Close();
 			}
@@ -795,7 +795,7 @@ namespace MercalliRibbon20SAL
 		{
 			if( filterGraph.AudioEnabled)
 			{
-				Observer.Default.WriteEvent(ObserverInterest.Filter, null, "Disable Audio by User");
+				Observer.Default.WriteEvent(ObserverInterest.Behavior, null, "Disable Audio by User");
 				
 				filterGraph.AudioEnabled = false;
 				
@@ -818,7 +818,7 @@ namespace MercalliRibbon20SAL
 		{
 			if( !filterGraph.AudioEnabled)
 			{
-				Observer.Default.WriteEvent(ObserverInterest.Filter, null, "Enable Audio by User");
+				Observer.Default.WriteEvent(ObserverInterest.Behavior, null, "Enable Audio by User");
 				
 				filterGraph.AudioEnabled = true;
 				
@@ -843,12 +843,12 @@ namespace MercalliRibbon20SAL
 			}
 			else if (CompensationWarningCount > 0 && appSettings.ShowQualityWarnings)
 			{
-				deshakePreviewControl.Signal = DeshakePreviewControl.SignalType.Warning;
+				deshakePreviewControl.Signal = DeshakePreviewControl.SignalType.Warn;
 				suppressZoomControl.Warning = true;
 			}
 			else 
 			{
-				deshakePreviewControl.Signal = DeshakePreviewControl.SignalType.None;
+				deshakePreviewControl.Signal = DeshakePreviewControl.SignalType.Normal;
 				suppressZoomControl.Warning = false;
 			}
 		}
@@ -877,8 +877,8 @@ namespace MercalliRibbon20SAL
 			{
 				case WorkflowStatus.Analysis:
 					return analysisPage;
-				case WorkflowStatus.Bypass:
-				case WorkflowStatus.DeshakeActive:
+				case WorkflowStatus.Initial:
+				case WorkflowStatus.Deshake:
 				default:
 					return deshakePage;
 			}
@@ -888,9 +888,9 @@ namespace MercalliRibbon20SAL
 		{
 			switch( workflow.Status)
 			{
-				case WorkflowStatus.ExportActive:
+				case WorkflowStatus.Export:
 					break;
-				case WorkflowStatus.ExportFinished:
+				case WorkflowStatus.ExportCancled:
 					break;
 			}
 			return exportPage;
@@ -1023,7 +1023,7 @@ namespace MercalliRibbon20SAL
 				case WorkflowStatus.Analysis:
 					PerformCancelAnalysis();
 					break;
-				case WorkflowStatus.ExportActive:
+				case WorkflowStatus.Export:
 					PerformCancelExport();
 					break;
 			}
@@ -1090,7 +1090,7 @@ namespace MercalliRibbon20SAL
 				}
 				else if( workflowNavigator.SelectedPage == deshakePage)
 				{
-					if( workflow.Status == WorkflowStatus.ExportActive)
+					if( workflow.Status == WorkflowStatus.Export)
 					{
 						workflow.PerformDeshake();
 					}

@@ -374,7 +374,7 @@ namespace MercalliRibbon20SAL
         {
             // Only an explicit No cancels; any other dialog result lets the export overwrite the
             // file.
-            if (melveLia.Mercalli.UI.CustomDialogForm.FileOverwrite(export.ExportFileName) == CustomDialogResult.No)
+            if (melveLia.Mercalli.UI.CustomDialogForm.FileOverwrite(export.ExportFileName) == CustomDialogResult.Cancel)
                 e.Cancel = true;
         }
 
@@ -419,7 +419,7 @@ namespace MercalliRibbon20SAL
 		private void hotKeys_TogglePlayback(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// media is not already open
-			if (workflow.Status == WorkflowStatus.None)
+			if (workflow.Status == WorkflowStatus.Initial)
 			{
 				// If the status is None but media is already loaded, the key does nothing here.
 				if (!workflow.MediaLoaded)

@@ -58,6 +58,8 @@ namespace melveLia.Mercalli.DShow
         public event EventHandler GraphChanged;
         public event EventHandler Progress;
         public event EventHandler AnalysisSpeedChanged;
+        /// <summary>Raised when the graph does not run; a handler that sets Cancel takes the failure over.</summary>
+        public event CancelEventHandler AnalysisFailedOnStartup;
 
         protected virtual void Raise(EventHandler handler)
         {
@@ -138,6 +140,21 @@ namespace melveLia.Mercalli.DShow
         public float MaximalAnalysisSpeed { get { return Graph == null ? 0 : (float)Graph.Fps; } }
 
         [Browsable(false)]
+        public string AnalysisFailedOnStartupErrorText { get; private set; }
+
+        [Browsable(false)]
+        public float ProgressFactor { get { return Graph == null ? 0 : Graph.ProgressFactor; } }
+
+        [Browsable(false)]
+        public bool IsCurrentTimeReadable { get { return Graph != null && Graph.DurationTime > 0; } }
+
+        [Browsable(false)]
+        public decimal CurrentTime { get { return Graph == null ? 0 : Graph.CurrentTime; } }
+
+        [Browsable(false)]
+        public decimal DurationTime { get { return Graph == null ? 0 : Graph.DurationTime; } }
+
+        [Browsable(false)]
         public SizeF VideoResolution { get { return Graph == null ? SizeF.Empty : (SizeF)Graph.PixelVideoSize; } }
         #endregion
 
@@ -182,6 +199,14 @@ namespace melveLia.Mercalli.DShow
             Validated = false;
             Graph.Start();
             int hr = Graph.Run();
+            if (hr < 0 && AnalysisFailedOnStartup != null)
+            {
+                AnalysisFailedOnStartupErrorText = "The analysis of '" + Graph.FileName + "' could not start (0x" + hr.ToString("X8") + ").";
+                CancelEventArgs e = new CancelEventArgs();
+                AnalysisFailedOnStartup(this, e);
+                if (e.Cancel)
+                    return;
+            }
             DirectShowLib.DsError.ThrowExceptionForHR(hr);
             mLastProcessedFrames = 0;
             mLastSpeedTime = DateTime.Now;

@@ -15,6 +15,8 @@ namespace melveLia.Mercalli.DShow
         private decimal mCurrentTime;
         private bool mPlaying;
         private DeshakeGraphDesc mDeshakeDesc;
+        private decimal mCurrentPlaybackFrameRate;
+        private DateTime mLastTickTime;
 
         public DeshakeComponent()
         {
@@ -48,6 +50,9 @@ namespace melveLia.Mercalli.DShow
 
         public event EventHandler CurrentTimeChanged;
         public event EventHandler GraphChanged;
+        /// <summary>Raised when the playback starts or stops.</summary>
+        public event EventHandler StatusChanged;
+        public event EventHandler CurrentPlaybackFrameRateChanged;
 
         private void Raise(EventHandler handler)
         {
@@ -78,6 +83,36 @@ namespace melveLia.Mercalli.DShow
         public bool Playing { get { return mPlaying; } }
 
         /// <summary>The position of the frame last shown, in seconds.</summary>
+        [Browsable(false)]
+        public bool IsPlayPossible { get { return Graph != null && !mPlaying; } }
+
+        [Browsable(false)]
+        public bool IsPausePossible { get { return Graph != null && mPlaying; } }
+
+        /// <summary>Frames shown per second while playing, measured between two position ticks.</summary>
+        [Browsable(false)]
+        public decimal CurrentPlaybackFrameRate
+        {
+            get { return mCurrentPlaybackFrameRate; }
+            private set
+            {
+                if (mCurrentPlaybackFrameRate != value)
+                {
+                    mCurrentPlaybackFrameRate = value;
+                    Raise(CurrentPlaybackFrameRateChanged);
+                }
+            }
+        }
+
+        private void SetPlaying(bool playing)
+        {
+            if (mPlaying != playing)
+            {
+                mPlaying = playing;
+                Raise(StatusChanged);
+            }
+        }
+
         [Browsable(false)]
         public decimal CurrentTime
         {
@@ -116,7 +151,7 @@ namespace melveLia.Mercalli.DShow
         public void CloseMedia()
         {
             positionTimer.Stop();
-            mPlaying = false;
+            SetPlaying(false);
             if (Graph == null)
                 return;
             Graph.Stop();
@@ -132,7 +167,8 @@ namespace melveLia.Mercalli.DShow
             if (Graph == null)
                 return;
             DirectShowLib.DsError.ThrowExceptionForHR(Graph.Run());
-            mPlaying = true;
+            mLastTickTime = DateTime.Now;
+            SetPlaying(true);
             positionTimer.Start();
         }
 
@@ -140,7 +176,8 @@ namespace melveLia.Mercalli.DShow
         public void Pause()
         {
             positionTimer.Stop();
-            mPlaying = false;
+            SetPlaying(false);
+            CurrentPlaybackFrameRate = 0;
             if (Graph == null)
                 return;
             DirectShowLib.DsError.ThrowExceptionForHR(Graph.Pause());
@@ -173,7 +210,13 @@ namespace melveLia.Mercalli.DShow
         {
             if (Graph == null)
                 return;
+            decimal lastTime = CurrentTime;
+            DateTime now = DateTime.Now;
             CurrentTime = Graph.CurrentTime;
+            double seconds = (now - mLastTickTime).TotalSeconds;
+            mLastTickTime = now;
+            if (seconds > 0)
+                CurrentPlaybackFrameRate = Math.Round(Math.Max(0, CurrentTime - lastTime) * Graph.Fps / (decimal)seconds, 1);
             if (CurrentTime >= Graph.StopTime)
             {
                 Trace.WriteLine("Deshake playback reached its stop time");

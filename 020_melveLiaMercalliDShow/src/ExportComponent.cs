@@ -22,6 +22,7 @@ namespace melveLia.Mercalli.DShow
         private string mExportFileName;
         private Exporter mSelectedExporter;
         private ExporterList mAvailableExporters;
+        private decimal mStartTime;
 
         public ExportComponent()
         {
@@ -61,6 +62,13 @@ namespace melveLia.Mercalli.DShow
         public event EventHandler SourceFileNameChanged;
         public event EventHandler AvailableExportersChanged;
         public event EventHandler SelectedExporterChanged;
+        public event EventHandler Started;
+        /// <summary>Raised when a running export is stopped before its end.</summary>
+        public event EventHandler Stoped;
+        public event EventHandler Completed;
+        public event EventHandler Progress;
+        /// <summary>Asks before an existing file is overwritten; Cancel keeps it.</summary>
+        public event CancelEventHandler OverwriteFile;
 
         private void Raise(EventHandler handler)
         {
@@ -86,6 +94,19 @@ namespace melveLia.Mercalli.DShow
         public bool ExportGraphAvailable
         {
             get { return Graph != null && ExportGraphBuilder != null && ExportGraphBuilder.GraphStatus != ProductionStatus.Error; }
+        }
+
+        /// <summary>True once a clip is set for export (SetMedia).</summary>
+        [Browsable(false)]
+        public bool CanConfigureExport
+        {
+            get { return !string.IsNullOrEmpty(SourceFileName); }
+        }
+
+        [Browsable(false)]
+        public float ProgressFactor
+        {
+            get { return Graph == null ? 0 : Graph.GetProgressRangeFactor(mStartTime, Graph.StopTime); }
         }
 
         [Browsable(false)]
@@ -186,6 +207,14 @@ namespace melveLia.Mercalli.DShow
             return Path.Combine(Path.GetDirectoryName(sourceFileName), Path.GetFileNameWithoutExtension(sourceFileName) + "_stabilized." + suffix);
         }
 
+        /// <summary>Sets the clip to export, and its export file name, without opening a graph.</summary>
+        public void SetMedia(string fileName)
+        {
+            SourceFileName = fileName;
+            mExportFileName = GetExportFileName(fileName);
+            Raise(ExportAbleChanged);
+        }
+
         public void OpenMedia(string fileName)
         {
             CloseMedia();
@@ -217,6 +246,7 @@ namespace melveLia.Mercalli.DShow
 
         public void SetStartStopTime(decimal startTime, decimal stopTime)
         {
+            mStartTime = startTime;
             if (Graph != null)
                 Graph.SetStartStopTime(startTime, stopTime);
         }
@@ -226,6 +256,12 @@ namespace melveLia.Mercalli.DShow
         {
             if (string.IsNullOrEmpty(ExportFileName) || !File.Exists(ExportFileName))
                 return true;
+            if (OverwriteFile != null)
+            {
+                CancelEventArgs e = new CancelEventArgs();
+                OverwriteFile(this, e);
+                return !e.Cancel;
+            }
             return MessageBox.Show(ExportFileName, "Overwrite?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
         }
 
@@ -236,14 +272,18 @@ namespace melveLia.Mercalli.DShow
             DirectShowLib.DsError.ThrowExceptionForHR(Graph.Run());
             Running = true;
             progressTimer.Start();
+            Raise(Started);
         }
 
         public void Stop()
         {
+            bool running = Running;
             progressTimer.Stop();
             if (Graph != null)
                 Graph.Stop();
             Running = false;
+            if (running)
+                Raise(Stoped);
         }
 
         /// <summary>Builds the encode part for the selected exporter and file, from the open graph's format.</summary>
@@ -285,7 +325,14 @@ namespace melveLia.Mercalli.DShow
             if (Running && Graph != null && Graph.CurrentTime >= Graph.StopTime)
             {
                 Trace.WriteLine("Export finished: " + ExportFileName);
-                Stop();
+                progressTimer.Stop();
+                Graph.Stop();
+                Running = false;
+                Raise(Completed);
+            }
+            else if (Running)
+            {
+                Raise(Progress);
             }
         }
         #endregion
