@@ -229,7 +229,7 @@ namespace MercalliRibbon20SAL
             this.exportPanel.Controls.Add(this.exportMediaFileControl);
             this.exportPage = new KryptonPage("Export");
             this.exportPage.Controls.Add(this.exportPanel);
-            this.exportFinishedControl = new KryptonExportFinishedControl { Export = this.export, ErrorReport = this.errorReportComponent, Dock = DockStyle.Fill };
+            this.exportFinishedControl = new KryptonExportFinishedControl { Export = this.export, ErrorReport = this.errorReportComponent, ForwardButtonVisible = true, Dock = DockStyle.Fill };
             this.exportFinishedPage = new KryptonPage("Export finished");
             this.exportFinishedPage.Controls.Add(this.exportFinishedControl);
 

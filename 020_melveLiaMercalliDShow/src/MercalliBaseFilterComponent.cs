@@ -430,7 +430,15 @@ namespace melveLia.Mercalli.DShow
         {
             get
             {
-                return GetMercalliRevision();
+                try
+                {
+                    return GetMercalliRevision();
+                }
+                catch (DllNotFoundException)
+                {
+                    // Without the filter's library there is no revision to tell.
+                    return 0;
+                }
             }
         }
 
@@ -546,7 +554,18 @@ namespace melveLia.Mercalli.DShow
         public static bool Licensed
         {
             [DebuggerStepThrough]
-            get { return (MercalliConditionA(CmdGetLimit, 0, 0, 0, 0) != RetFail); }
+            get
+            {
+                try
+                {
+                    return (MercalliConditionA(CmdGetLimit, 0, 0, 0, 0) != RetFail);
+                }
+                catch (DllNotFoundException)
+                {
+                    // Without the filter's library nothing is licensed: the program runs in its tryout mode.
+                    return false;
+                }
+            }
         }
 
 
