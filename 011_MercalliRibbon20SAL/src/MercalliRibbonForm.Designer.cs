@@ -33,7 +33,7 @@ namespace MercalliRibbon20SAL
             this.filterGraph = new FilterGraphComponent(this.components) { MercalliComponent = this.mercalliBaseFilter };
             this.formatComp = new FormatComponent(this.components);
             this.analysis = new AnalysisComponent(this.components) { FilterGraphComponent = this.filterGraph, Deshaker = this.mercalliBaseFilter, Format = this.formatComp };
-            this.analysisEvaluation = new AnalysisEvaluationComponent();
+            this.analysisEvaluation = new AnalysisEvaluationComponent(this.components);
             this.deshake = new DeshakeComponent(this.components) { FilterGraphComponent = this.filterGraph, Format = this.formatComp };
             this.export = new ExportComponent(this.components) { FilterGraphComponent = this.filterGraph };
             this.position = new PositionComponent(this.components);
@@ -48,13 +48,13 @@ namespace MercalliRibbon20SAL
                 Pathology = this.pathology, Transform = this.transform, Profile = this.profile,
                 DeshakePreview = this.deshakePreviewControl, Export = this.export
             };
-            this.errorReportComponent = new ErrorReportComponent { FilterGraphComponent = this.filterGraph };
-            this.checkInstalledComponent = new CheckInstalledComponent();
+            this.errorReportComponent = new ErrorReportComponent(this.components) { FilterGraphComponent = this.filterGraph };
+            this.checkInstalledComponent = new CheckInstalledComponent(this.components);
             this.toolTip = new ExtToolTipComponent(this.components);
             this.clickBlocker = new ClickBlockerComponent(this.components);
             this.hotKeys = new HotKeysComponent(this.components);
             this.observerWatch = new ObserverComponent(this.components);
-            this.observerWatchDog = new ObserverWatchDogComponent();
+            this.observerWatchDog = new ObserverWatchDogComponent(this.components);
 
             // --- ribbon ---
             this.kryptonRibbon = new KryptonRibbon();

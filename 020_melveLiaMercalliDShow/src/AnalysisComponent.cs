@@ -58,8 +58,8 @@ namespace melveLia.Mercalli.DShow
         public event EventHandler GraphChanged;
         public event EventHandler Progress;
         public event EventHandler AnalysisSpeedChanged;
-        /// <summary>Raised when the graph does not run; a handler that sets Cancel takes the failure over.</summary>
-        public event CancelEventHandler AnalysisFailedOnStartup;
+        /// <summary>Opening or starting failed; a handler that sets Cancel takes the failure over, else it is thrown.</summary>
+        public event EventHandler<CancelEventArgs> AnalysisFailedOnStartup;
 
         protected virtual void Raise(EventHandler handler)
         {
@@ -140,22 +140,25 @@ namespace melveLia.Mercalli.DShow
         public float MaximalAnalysisSpeed { get { return Graph == null ? 0 : (float)Graph.Fps; } }
 
         [Browsable(false)]
-        public string AnalysisFailedOnStartupErrorText { get; private set; }
+        public SizeF VideoResolution { get { return Graph == null ? SizeF.Empty : (SizeF)Graph.PixelVideoSize; } }
 
+        /// <summary>The share of the clip the filter has analysed (0..1).</summary>
         [Browsable(false)]
         public float ProgressFactor { get { return Graph == null ? 0 : Graph.ProgressFactor; } }
 
+        /// <summary>The time of the frame the filter analysed last, in seconds.</summary>
         [Browsable(false)]
-        public bool IsCurrentTimeReadable { get { return Graph != null && Graph.DurationTime > 0; } }
-
-        [Browsable(false)]
-        public decimal CurrentTime { get { return Graph == null ? 0 : Graph.CurrentTime; } }
+        public decimal CurrentTime { get { return Graph == null ? 0 : Graph.CurrentMercalliTime; } }
 
         [Browsable(false)]
         public decimal DurationTime { get { return Graph == null ? 0 : Graph.DurationTime; } }
 
+        /// <summary>True when the clip has a length the current time can be told against.</summary>
         [Browsable(false)]
-        public SizeF VideoResolution { get { return Graph == null ? SizeF.Empty : (SizeF)Graph.PixelVideoSize; } }
+        public bool IsCurrentTimeReadable { get { return DurationTime > 0; } }
+
+        [Browsable(false)]
+        public string AnalysisFailedOnStartupErrorText { get { return Properties.Resources.AnalysisFailedOnStartupError; } }
         #endregion
 
         #region Methods
@@ -166,7 +169,16 @@ namespace melveLia.Mercalli.DShow
                 throw new NullReferenceException("FilterGraphComponent");
             if (Deshaker == null)
                 throw new NullReferenceException("Deshaker");
-            Graph = AnalysisGraph.FromMedia(FilterGraphComponent, fileName);
+            try
+            {
+                Graph = AnalysisGraph.FromMedia(FilterGraphComponent, fileName);
+            }
+            catch
+            {
+                if (!FailedOnStartup())
+                    throw;
+                return;
+            }
             Graph.FileName = fileName;
             Deshaker.FieldOrder = FieldOrder;
             if (Format != null)
@@ -191,23 +203,23 @@ namespace melveLia.Mercalli.DShow
             Raise(GraphChanged);
         }
 
-        /// <summary>Sets the filter to scanning and runs the graph.</summary>
+        /// <summary>Sets the filter to scanning and runs the graph; without a graph (its opening failed) nothing starts.</summary>
         public void Start()
         {
             if (Graph == null)
-                throw new NullReferenceException("Graph");
+                return;
             Validated = false;
-            Graph.Start();
-            int hr = Graph.Run();
-            if (hr < 0 && AnalysisFailedOnStartup != null)
+            try
             {
-                AnalysisFailedOnStartupErrorText = "The analysis of '" + Graph.FileName + "' could not start (0x" + hr.ToString("X8") + ").";
-                CancelEventArgs e = new CancelEventArgs();
-                AnalysisFailedOnStartup(this, e);
-                if (e.Cancel)
-                    return;
+                Graph.Start();
+                DirectShowLib.DsError.ThrowExceptionForHR(Graph.Run());
             }
-            DirectShowLib.DsError.ThrowExceptionForHR(hr);
+            catch
+            {
+                if (!FailedOnStartup())
+                    throw;
+                return;
+            }
             mLastProcessedFrames = 0;
             mLastSpeedTime = DateTime.Now;
             Running = true;
@@ -229,6 +241,14 @@ namespace melveLia.Mercalli.DShow
         public void Abort()
         {
             Complete();
+        }
+
+        private bool FailedOnStartup()
+        {
+            CancelEventArgs e = new CancelEventArgs();
+            if (AnalysisFailedOnStartup != null)
+                AnalysisFailedOnStartup(this, e);
+            return e.Cancel;
         }
 
         private void Complete()

@@ -15,8 +15,6 @@ namespace melveLia.Mercalli.DShow
         private decimal mCurrentTime;
         private bool mPlaying;
         private DeshakeGraphDesc mDeshakeDesc;
-        private decimal mCurrentPlaybackFrameRate;
-        private DateTime mLastTickTime;
 
         public DeshakeComponent()
         {
@@ -49,10 +47,10 @@ namespace melveLia.Mercalli.DShow
         }
 
         public event EventHandler CurrentTimeChanged;
-        public event EventHandler GraphChanged;
-        /// <summary>Raised when the playback starts or stops.</summary>
-        public event EventHandler StatusChanged;
         public event EventHandler CurrentPlaybackFrameRateChanged;
+        /// <summary>Playing started or stopped.</summary>
+        public event EventHandler StatusChanged;
+        public event EventHandler GraphChanged;
 
         private void Raise(EventHandler handler)
         {
@@ -82,37 +80,17 @@ namespace melveLia.Mercalli.DShow
         [Browsable(false)]
         public bool Playing { get { return mPlaying; } }
 
-        /// <summary>The position of the frame last shown, in seconds.</summary>
         [Browsable(false)]
         public bool IsPlayPossible { get { return Graph != null && !mPlaying; } }
 
         [Browsable(false)]
         public bool IsPausePossible { get { return Graph != null && mPlaying; } }
 
-        /// <summary>Frames shown per second while playing, measured between two position ticks.</summary>
+        /// <summary>Frames a second the filter passed on while playing, measured at each position step.</summary>
         [Browsable(false)]
-        public decimal CurrentPlaybackFrameRate
-        {
-            get { return mCurrentPlaybackFrameRate; }
-            private set
-            {
-                if (mCurrentPlaybackFrameRate != value)
-                {
-                    mCurrentPlaybackFrameRate = value;
-                    Raise(CurrentPlaybackFrameRateChanged);
-                }
-            }
-        }
+        public decimal CurrentPlaybackFrameRate { get; private set; }
 
-        private void SetPlaying(bool playing)
-        {
-            if (mPlaying != playing)
-            {
-                mPlaying = playing;
-                Raise(StatusChanged);
-            }
-        }
-
+        /// <summary>The position of the frame last shown, in seconds.</summary>
         [Browsable(false)]
         public decimal CurrentTime
         {
@@ -151,7 +129,7 @@ namespace melveLia.Mercalli.DShow
         public void CloseMedia()
         {
             positionTimer.Stop();
-            SetPlaying(false);
+            mPlaying = false;
             if (Graph == null)
                 return;
             Graph.Stop();
@@ -167,21 +145,23 @@ namespace melveLia.Mercalli.DShow
             if (Graph == null)
                 return;
             DirectShowLib.DsError.ThrowExceptionForHR(Graph.Run());
-            mLastTickTime = DateTime.Now;
-            SetPlaying(true);
+            mPlaying = true;
+            mLastFrames = ProcessedFrames;
+            mLastFramesTime = DateTime.Now;
             positionTimer.Start();
+            Raise(StatusChanged);
         }
 
         /// <summary>Stops playing and shows the current frame.</summary>
         public void Pause()
         {
             positionTimer.Stop();
-            SetPlaying(false);
-            CurrentPlaybackFrameRate = 0;
+            mPlaying = false;
             if (Graph == null)
                 return;
             DirectShowLib.DsError.ThrowExceptionForHR(Graph.Pause());
             CurrentTime = Graph.CurrentTime;
+            Raise(StatusChanged);
         }
 
         public void SeekToTime(decimal time)
@@ -206,17 +186,29 @@ namespace melveLia.Mercalli.DShow
                 SeekToTime(CurrentTime);
         }
 
+        private int mLastFrames;
+        private DateTime mLastFramesTime;
+
+        private int ProcessedFrames
+        {
+            get { return FilterGraphComponent == null || FilterGraphComponent.MercalliComponent == null ? 0 : FilterGraphComponent.MercalliComponent.ProcessFrameCount; }
+        }
+
         private void positionTimer_Tick(object sender, EventArgs e)
         {
             if (Graph == null)
                 return;
-            decimal lastTime = CurrentTime;
+            int frames = ProcessedFrames;
             DateTime now = DateTime.Now;
-            CurrentTime = Graph.CurrentTime;
-            double seconds = (now - mLastTickTime).TotalSeconds;
-            mLastTickTime = now;
+            double seconds = (now - mLastFramesTime).TotalSeconds;
             if (seconds > 0)
-                CurrentPlaybackFrameRate = Math.Round(Math.Max(0, CurrentTime - lastTime) * Graph.Fps / (decimal)seconds, 1);
+            {
+                CurrentPlaybackFrameRate = (decimal)(Math.Max(0, frames - mLastFrames) / seconds);
+                mLastFrames = frames;
+                mLastFramesTime = now;
+                Raise(CurrentPlaybackFrameRateChanged);
+            }
+            CurrentTime = Graph.CurrentTime;
             if (CurrentTime >= Graph.StopTime)
             {
                 Trace.WriteLine("Deshake playback reached its stop time");

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
-using System.Windows.Forms;
 using DirectShowLib.Conversion;
 using DirectShowLib.Conversion.Export;
 
@@ -22,7 +21,6 @@ namespace melveLia.Mercalli.DShow
         private string mExportFileName;
         private Exporter mSelectedExporter;
         private ExporterList mAvailableExporters;
-        private decimal mStartTime;
 
         public ExportComponent()
         {
@@ -63,12 +61,11 @@ namespace melveLia.Mercalli.DShow
         public event EventHandler AvailableExportersChanged;
         public event EventHandler SelectedExporterChanged;
         public event EventHandler Started;
-        /// <summary>Raised when a running export is stopped before its end.</summary>
         public event EventHandler Stoped;
         public event EventHandler Completed;
         public event EventHandler Progress;
-        /// <summary>Asks before an existing file is overwritten; Cancel keeps it.</summary>
-        public event CancelEventHandler OverwriteFile;
+        /// <summary>Asks whether an existing export file may be replaced; Cancel keeps it.</summary>
+        public event EventHandler<CancelEventArgs> OverwriteFile;
 
         private void Raise(EventHandler handler)
         {
@@ -94,19 +91,6 @@ namespace melveLia.Mercalli.DShow
         public bool ExportGraphAvailable
         {
             get { return Graph != null && ExportGraphBuilder != null && ExportGraphBuilder.GraphStatus != ProductionStatus.Error; }
-        }
-
-        /// <summary>True once a clip is set for export (SetMedia).</summary>
-        [Browsable(false)]
-        public bool CanConfigureExport
-        {
-            get { return !string.IsNullOrEmpty(SourceFileName); }
-        }
-
-        [Browsable(false)]
-        public float ProgressFactor
-        {
-            get { return Graph == null ? 0 : Graph.GetProgressRangeFactor(mStartTime, Graph.StopTime); }
         }
 
         [Browsable(false)]
@@ -152,6 +136,14 @@ namespace melveLia.Mercalli.DShow
                 }
             }
         }
+
+        /// <summary>True once a clip to export is known.</summary>
+        [Browsable(false)]
+        public bool CanConfigureExport { get { return !string.IsNullOrEmpty(SourceFileName); } }
+
+        /// <summary>The share of the clip written (0..1).</summary>
+        [Browsable(false)]
+        public float ProgressFactor { get { return Graph == null ? 0 : Graph.ProgressFactor; } }
 
         /// <summary>The exporters this machine can create.</summary>
         [Browsable(false)]
@@ -207,12 +199,13 @@ namespace melveLia.Mercalli.DShow
             return Path.Combine(Path.GetDirectoryName(sourceFileName), Path.GetFileNameWithoutExtension(sourceFileName) + "_stabilized." + suffix);
         }
 
-        /// <summary>Sets the clip to export, and its export file name, without opening a graph.</summary>
+        /// <summary>Takes the clip to export, and proposes its export file, without opening a graph.</summary>
         public void SetMedia(string fileName)
         {
             SourceFileName = fileName;
-            mExportFileName = GetExportFileName(fileName);
-            Raise(ExportAbleChanged);
+            if (string.IsNullOrEmpty(mExportFileName))
+                mExportFileName = GetExportFileName(fileName);
+            Raise(ExportDscChanged);
         }
 
         public void OpenMedia(string fileName)
@@ -246,23 +239,19 @@ namespace melveLia.Mercalli.DShow
 
         public void SetStartStopTime(decimal startTime, decimal stopTime)
         {
-            mStartTime = startTime;
             if (Graph != null)
                 Graph.SetStartStopTime(startTime, stopTime);
         }
 
-        /// <summary>True when the export file is new, or its owner agrees to replace it.</summary>
+        /// <summary>True when the export file is new, or no OverwriteFile handler cancels replacing it.</summary>
         public bool CheckOverwrite()
         {
             if (string.IsNullOrEmpty(ExportFileName) || !File.Exists(ExportFileName))
                 return true;
+            CancelEventArgs e = new CancelEventArgs();
             if (OverwriteFile != null)
-            {
-                CancelEventArgs e = new CancelEventArgs();
                 OverwriteFile(this, e);
-                return !e.Cancel;
-            }
-            return MessageBox.Show(ExportFileName, "Overwrite?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+            return !e.Cancel;
         }
 
         public void Start()
@@ -275,15 +264,19 @@ namespace melveLia.Mercalli.DShow
             Raise(Started);
         }
 
+        /// <summary>Cancels the export.</summary>
         public void Stop()
         {
-            bool running = Running;
+            StopGraph();
+            Raise(Stoped);
+        }
+
+        private void StopGraph()
+        {
             progressTimer.Stop();
             if (Graph != null)
                 Graph.Stop();
             Running = false;
-            if (running)
-                Raise(Stoped);
         }
 
         /// <summary>Builds the encode part for the selected exporter and file, from the open graph's format.</summary>
@@ -322,17 +315,14 @@ namespace melveLia.Mercalli.DShow
 
         private void progressTimer_Tick(object sender, EventArgs e)
         {
-            if (Running && Graph != null && Graph.CurrentTime >= Graph.StopTime)
+            if (!Running || Graph == null)
+                return;
+            Raise(Progress);
+            if (Graph.CurrentTime >= Graph.StopTime)
             {
                 Trace.WriteLine("Export finished: " + ExportFileName);
-                progressTimer.Stop();
-                Graph.Stop();
-                Running = false;
+                StopGraph();
                 Raise(Completed);
-            }
-            else if (Running)
-            {
-                Raise(Progress);
             }
         }
         #endregion

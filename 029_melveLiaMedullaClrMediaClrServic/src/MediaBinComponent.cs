@@ -45,6 +45,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		public event EventHandler CaretClipChanged;
 		public event EventHandler TouchCountChanged;
 		public event EventHandler<MediaClipEventArgs> ClipPropertyChanged;
+		public event EventHandler<MediaClipEventArgs> BinClipAdded;
+		public event EventHandler<MediaClipEventArgs> BinClipRemoved;
 
 		[Category("Linking")]
 		public MediaServiceComponent CaretMediaService { get; set; }
@@ -91,9 +93,15 @@ namespace melveLia.MedullaClr.MediaClr.Service
 				if (mBinClips == value)
 					return;
 				if (mBinClips != null)
+				{
 					mBinClips.Modifiled -= BinClips_Modifiled;
+					mBinClips.ItemInserted -= BinClips_ItemInserted;
+					mBinClips.ItemRemoved -= BinClips_ItemRemoved;
+				}
 				mBinClips = value;
 				mBinClips.Modifiled += BinClips_Modifiled;
+				mBinClips.ItemInserted += BinClips_ItemInserted;
+				mBinClips.ItemRemoved += BinClips_ItemRemoved;
 				BinClips_Modifiled(this, EventArgs.Empty);
 			}
 		}
@@ -165,10 +173,10 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			List<MediaClip> added = new List<MediaClip>();
 			foreach (string fileName in fileNames)
 			{
-				if (!AllowIdenticalFileNames && mBinClips.ContainsFileName(fileName))
+				if (!AllowIdenticalFileNames && (mBinClips.ContainsFileName(fileName) || added.Exists(c => string.Equals(c.FileName, fileName, StringComparison.OrdinalIgnoreCase))))
 					continue;
 				MediaClip clip = new MediaClip(fileName);
-				if (!ReadMediaInfos(clip))
+				if (!PerformUpdateClipStreamInfo(clip, true))
 					continue;
 				added.Add(clip);
 			}
@@ -210,10 +218,13 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		}
 
 		/// <summary>
-		/// Reads the stream infos of the clip's media; false when it does not open.
+		/// Reads the stream infos of the clip's media, when it has none or force is set; false
+		/// when the media does not open.
 		/// </summary>
-		public static bool ReadMediaInfos(MediaClip clip)
+		public static bool PerformUpdateClipStreamInfo(MediaClip clip, bool force)
 		{
+			if (!force && clip.VideoStreamInf != null)
+				return true;
 			using (SuperMedia media = SuperMedia.FromPath(clip.GetFullFileName(), clip.CryptType, clip.CryptKey))
 			{
 				if (media == null)
@@ -269,6 +280,28 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			Touch();
 			if (ClipPropertyChanged != null)
 				ClipPropertyChanged(this, e);
+		}
+
+		/// <summary>
+		/// Sets a property of each clip; touchProject marks the project as changed, recordUndo
+		/// writes the change into the history.
+		/// </summary>
+		public void SetProperty(IEnumerable<MediaClip> clips, Guid key, object value, bool touchProject, bool recordUndo)
+		{
+			if (recordUndo && UndoService != null)
+				UndoService.BeginSection("Set Property");
+			foreach (MediaClip clip in clips)
+			{
+				clip.Properties[key] = value;
+				if (recordUndo && UndoService != null)
+					UndoService.AddTextCmd(key, clip.FileName);
+				if (ClipPropertyChanged != null)
+					ClipPropertyChanged(this, new MediaClipEventArgs(clip));
+			}
+			if (recordUndo && UndoService != null)
+				UndoService.CommitSection();
+			if (touchProject)
+				Touch();
 		}
 
 		public void SetCutInOut(MediaClip clip, TimeCode cutIn, TimeCode cutOut)
@@ -349,7 +382,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 							info.AddMeta_IgnoredNewClip(clip.GID);
 							continue;
 						}
-						ReadMediaInfos(clip);
+						PerformUpdateClipStreamInfo(clip, true);
 						info.AddMeta_NewClip(clip.GID);
 						infos.Add(ci);
 						added.Add(clip);
@@ -420,6 +453,18 @@ namespace melveLia.MedullaClr.MediaClr.Service
 				TouchCountChanged(this, EventArgs.Empty);
 		}
 
+		private void BinClips_ItemInserted(object sender, melveLia.pSystemClr.ContainerClr.ContainerCollectionItemEventArgs<MediaClip> e)
+		{
+			if (BinClipAdded != null)
+				BinClipAdded(this, new MediaClipEventArgs(e.Item));
+		}
+
+		private void BinClips_ItemRemoved(object sender, melveLia.pSystemClr.ContainerClr.ContainerCollectionItemEventArgs<MediaClip> e)
+		{
+			if (BinClipRemoved != null)
+				BinClipRemoved(this, new MediaClipEventArgs(e.Item));
+		}
+
 		private void BinClips_Modifiled(object sender, EventArgs e)
 		{
 			// Clips no longer in the bin leave the selection and the caret.
@@ -433,6 +478,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
 
 		private void SelectedClips_Modifiled(object sender, EventArgs e)
 		{
+			foreach (MediaClip clip in mBinClips)
+				clip.Selected = mSelectedClips.Contains(clip);
 			Raise(ref PendingSelected, SelectedClipsChanged);
 		}
 

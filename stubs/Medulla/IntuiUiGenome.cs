@@ -6,6 +6,12 @@ using System.Globalization;
 
 namespace melveLiaIntuiUiV1
 {
+    /// <summary>The engine's own dispose interface for objects it holds.</summary>
+    public interface IDisposable
+    {
+        void Dispose();
+    }
+
     /// <summary>A named trigger the engine calls back.</summary>
     public interface INotify
     {
@@ -214,6 +220,24 @@ namespace melveLiaIntuiUiV1
 
         public void Dispose()
         {
+        }
+    }
+}
+
+namespace melveLiaIntuiUiV1
+{
+    /// <summary>The engine's application: it makes the engine's own windows by name.</summary>
+    public interface IApplication
+    {
+        IWin32Control MakeWin32Control(string name);
+    }
+
+    /// <summary>The renderer's application stand-in: there is no renderer here, so it makes no windows.</summary>
+    public class EngineApplication : IApplication
+    {
+        public IWin32Control MakeWin32Control(string name)
+        {
+            return null;
         }
     }
 }
