@@ -133,6 +133,33 @@ namespace melveLia.Mercalli.UI
             return mCustomResult;
         }
 
+        /// <summary>Asks whether to try again: OK for the retry button, Cancel else.</summary>
+        public static CustomDialogResult ShowRetryCancelDialog(string text)
+        {
+            using (CustomDialogForm d = new CustomDialogForm())
+            {
+                d.DialogType = CustomDialogType.Information;
+                d.StartPosition = FormStartPosition.CenterScreen;
+                d.Headline = text;
+                d.OkButtonText = "Retry";
+                return d.ShowDialog();
+            }
+        }
+
+        /// <summary>Asks whether an existing file may be overwritten: OK for yes, Cancel for no.</summary>
+        public static CustomDialogResult FileOverwrite(string fileName)
+        {
+            using (CustomDialogForm d = new CustomDialogForm())
+            {
+                d.DialogType = CustomDialogType.Information;
+                d.StartPosition = FormStartPosition.CenterScreen;
+                d.Headline = "Overwrite the existing file?";
+                d.SetBodyText(fileName);
+                d.OkButtonText = "Overwrite";
+                return d.ShowDialog();
+            }
+        }
+
         private void CloseWith(CustomDialogResult result, DialogResult dialogResult)
         {
             mCustomResult = result;
