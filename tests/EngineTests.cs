@@ -28,6 +28,8 @@ namespace Games.Tests {
 
     [Fact]
     public void MasterBootstrapStartsAndCleansUpOnce() {
+      string cwd = Environment.CurrentDirectory;
+      Environment.CurrentDirectory = Path.GetTempPath();   // started from elsewhere than the exe's folder
       string log = Output(() => {
         Medulla.InterpretCommandLineArgs(new[] { "-verbose" });
         using (var bootstrap = new MasterBootstrap()) {
@@ -36,6 +38,7 @@ namespace Games.Tests {
           bootstrap.Cleanup();
         }
       });
+      Environment.CurrentDirectory = cwd;
       string dir = Path.GetDirectoryName(typeof(MasterBootstrap).Assembly.Location);
       Assert.Contains("Medulla scan folder: " + dir, log);
       Assert.Single(log.Split('\n'), l => l.Trim() == "MasterBootstrap started");
