@@ -29,19 +29,12 @@ namespace melveLia.MedullaClr
 		}
 
 		public int GetSINT8(Guid id, out sbyte value, sbyte defaultValue) { return Get(id, MedullaValueType.SINT8, out value, defaultValue); }
-		public sbyte GetSINT8(Guid id) { sbyte v; GetSINT8(id, out v, 0); return v; }
 		public void SetSINT8(Guid id, sbyte value) { Set(id, MedullaValueType.SINT8, value); }
-
-		public int GetSINT16(Guid id, out short value, short defaultValue) { return Get(id, MedullaValueType.SINT16, out value, defaultValue); }
-		public short GetSINT16(Guid id) { short v; GetSINT16(id, out v, 0); return v; }
-		public void SetSINT16(Guid id, short value) { Set(id, MedullaValueType.SINT16, value); }
 
 		public int GetSINT32(Guid id, out int value, int defaultValue) { return Get(id, MedullaValueType.SINT32, out value, defaultValue); }
 		public int GetSINT32(Guid id) { int v; GetSINT32(id, out v, 0); return v; }
 		public void SetSINT32(Guid id, int value) { Set(id, MedullaValueType.SINT32, value); }
 
-		public int GetSINT64(Guid id, out long value, long defaultValue) { return Get(id, MedullaValueType.SINT64, out value, defaultValue); }
-		public long GetSINT64(Guid id) { long v; GetSINT64(id, out v, 0); return v; }
 		public void SetSINT64(Guid id, long value) { Set(id, MedullaValueType.SINT64, value); }
 
 		public int GetFLOAT32(Guid id, out float value, float defaultValue) { return Get(id, MedullaValueType.FLOAT32, out value, defaultValue); }

@@ -192,14 +192,11 @@ namespace melveLia.MedullaClr.MediaClr.Service
 	/// </summary>
 	public class MediaClipUnitRequirement
 	{
-		public MediaClipUnitRequirement(Type objectType, bool clipDurationRequired, Func<MediaClip, object> create)
+		public MediaClipUnitRequirement(bool clipDurationRequired, Func<MediaClip, object> create)
 		{
-			ObjectType = objectType;
 			ClipDurationRequired = clipDurationRequired;
 			Create = create;
 		}
-
-		public Type ObjectType { get; private set; }
 
 		/// <summary>
 		/// The clip's media must be read (for its duration) before the unit is made.
@@ -224,11 +221,6 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		public MediaClipUnitManagerComponent(System.ComponentModel.IContainer container)
 		{
 			container.Add(this);
-		}
-
-		public void RegisterRequirement(MediaClipUnitRequirement requirement)
-		{
-			mRequirements[requirement.ObjectType] = requirement;
 		}
 
 		public MediaClipUnitRequirement ClipUnitObjectRequirement(Type objectType)
