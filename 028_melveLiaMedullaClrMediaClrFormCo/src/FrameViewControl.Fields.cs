@@ -75,7 +75,6 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         public event EventHandler RenderFrameTimeChanged;
         public event EventHandler DisplayScaleChanged;
         public event EventHandler DisplayFieldTypeChanged;
-        public event EventHandler DisplayPropertyChanged;
         public event EventHandler<MSSaveImage.Args> SaveImage;
 
         void OnPropertyChanged(PropertyEventArgs e) { PropertyChanged?.Invoke(this, e); }

@@ -16,7 +16,6 @@ namespace DirectShowLib
         public const int E_NOTIMPL = unchecked((int)0x80004001);
         public const int E_POINTER = unchecked((int)0x80004003);
         public const int E_INVALIDARG = unchecked((int)0x80070057);
-        public const int E_Timeout = unchecked((int)0x80040206);
         public const int E_NotFound = unchecked((int)0x80040216);
         public const int E_AlreadyConnected = unchecked((int)0x80040204);
         public const int E_NotConnected = unchecked((int)0x80040209);
@@ -24,7 +23,6 @@ namespace DirectShowLib
         public const int E_CannotRender = unchecked((int)0x80040218);
         public const int E_CannotConnect = unchecked((int)0x80040217);
         public const int E_NotStopped = unchecked((int)0x80040224);
-        public const int E_WrongState = unchecked((int)0x80040227);
         public const int E_NoInterface = unchecked((int)0x80004002);
     }
 

@@ -257,7 +257,6 @@ namespace DirectShowLib
         public static readonly Guid Audio = GuidOf.Name("MediaType.Audio");
         public static readonly Guid Stream = GuidOf.Name("MediaType.Stream");
         public static readonly Guid Text = GuidOf.Name("MediaType.Text");
-        public static readonly Guid Interleaved = GuidOf.Name("MediaType.Interleaved");
     }
 
     public static class MediaSubType
@@ -298,8 +297,6 @@ namespace DirectShowLib
         public static readonly Guid VideoCompressorCategory = GuidOf.Name("FilterCategory.VideoCompressorCategory");
         public static readonly Guid AudioCompressorCategory = GuidOf.Name("FilterCategory.AudioCompressorCategory");
         public static readonly Guid AudioRendererCategory = GuidOf.Name("FilterCategory.AudioRendererCategory");
-        public static readonly Guid VideoInputDevice = GuidOf.Name("FilterCategory.VideoInputDevice");
-        public static readonly Guid AudioInputDevice = GuidOf.Name("FilterCategory.AudioInputDevice");
     }
 
     public static class PinCategory
@@ -315,17 +312,11 @@ namespace DirectShowLib
         public static readonly Guid MediaTime = GuidOf.Name("TimeFormat.MediaTime");
     }
 
-    public static class FindDirection
-    {
-        public static readonly Guid UpstreamOnly = GuidOf.Name("FindDirection.UpstreamOnly");
-        public static readonly Guid DownstreamOnly = GuidOf.Name("FindDirection.DownstreamOnly");
-    }
+    public static class FindDirection { }
 
     public static class CodecApiID
     {
-        public static readonly Guid AVEncCommonRateControlMode = GuidOf.Name("CodecApiID.AVEncCommonRateControlMode");
         public static readonly Guid AVEncCommonMeanBitRate = GuidOf.Name("CodecApiID.AVEncCommonMeanBitRate");
-        public static readonly Guid AVEncCommonQuality = GuidOf.Name("CodecApiID.AVEncCommonQuality");
         public static readonly Guid AVEncVideoForceSourceScanType = GuidOf.Name("CodecApiID.AVEncVideoForceSourceScanType");
         public static readonly Guid AVEncMPVFrameFieldMode = GuidOf.Name("CodecApiID.AVEncMPVFrameFieldMode");
         public static readonly Guid AVEncVideoDefaultUpperFieldDominant = GuidOf.Name("CodecApiID.AVEncVideoDefaultUpperFieldDominant");
@@ -334,7 +325,7 @@ namespace DirectShowLib
         public static readonly Guid AVEncMPVProfile = GuidOf.Name("CodecApiID.AVEncMPVProfile");
     }
 
-    public static class VMRClsId { public static readonly Guid VideoMixingRenderer9 = GuidOf.Name("VMRClsId.VideoMixingRenderer9"); }
+    public static class VMRClsId { }
     public static class TVEClsId { }
     public static class ENCAPIClsId { }
     public static class DSAttrib { }

@@ -29,11 +29,6 @@ namespace melveLia.Medulla
 		/// </summary>
 		public readonly List<ValueSetStandIn> Chained = new List<ValueSetStandIn>();
 
-		/// <summary>
-		/// The type under which nested value sets are kept.
-		/// </summary>
-		public static Guid ContainerType;
-
 		public static IValueSet* Create()
 		{
 			return NativeObject.Create<IValueSet>(new ValueSetStandIn());

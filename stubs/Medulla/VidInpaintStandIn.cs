@@ -15,7 +15,6 @@ namespace melveLia.Medulla.SDK.VidInpaint
 namespace melveLia.Medulla.SDK.VidInpaint
 {
 	using System;
-	using System.Collections.Generic;
 
 	/// <summary>
 	/// The object filter: it takes the criteria (a layer of a unit at a time, in a group, to
@@ -24,9 +23,6 @@ namespace melveLia.Medulla.SDK.VidInpaint
 	/// </summary>
 	public sealed unsafe class VidInpaintObjectFilterStandIn
 	{
-		public readonly List<Guid> CriteriaLayers = new List<Guid>();
-		public readonly List<Guid> SearchedMedia = new List<Guid>();
-
 		public static IVidInpaintObjectFilterService* Create()
 		{
 			return NativeObject.Create<IVidInpaintObjectFilterService>(new VidInpaintObjectFilterStandIn());
@@ -39,12 +35,10 @@ namespace melveLia.Medulla.SDK.VidInpaint
 
 		public void AddCriteria(IntPtr unit, Guid layerID, double time, Guid groupID, int mode)
 		{
-			CriteriaLayers.Add(layerID);
 		}
 
 		public void Search(Guid mediaID, IntPtr unit)
 		{
-			SearchedMedia.Add(mediaID);
 		}
 
 		/// <summary>
