@@ -5,9 +5,9 @@ using melveLia.SDK.CameraCalibrationClr;
 namespace melveLia.MedullaClr.MediaClr.SDKClr.CameraCalibrationClr
 {
    /// <summary>
-   /// Exports a clip through the undistort operation: the engine's transcode process runs the
-   /// source from CutIn to CutOut, undistorted with Camera in SplitscreenMode, into the target.
-   /// Begin, then NextFrame until it gives false, then Finish.
+   /// Exports a clip: the engine's transcode process runs the source from CutIn to CutOut into
+   /// the target. The camera, splitscreen mode and profile are not used: the stand-in engine has
+   /// no undistort operation. Begin, then NextFrame until it gives false, then Finish.
    /// </summary>
    public class CalibExportTranscoder : IDisposable
    {
@@ -16,14 +16,7 @@ namespace melveLia.MedullaClr.MediaClr.SDKClr.CameraCalibrationClr
 
       public CalibExportTranscoder(CameraIntrinsic cam, Guid splitscreenMode, MediaTranscodeProfile profile)
       {
-         Camera = cam;
-         SplitscreenMode = splitscreenMode;
-         Profile = profile;
       }
-
-      public CameraIntrinsic Camera { get; private set; }
-      public Guid SplitscreenMode { get; private set; }
-      public MediaTranscodeProfile Profile { get; private set; }
 
       public string SourceFileName
       {
