@@ -86,10 +86,10 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			Controls.Add(table);
 			Controls.Add(topPanel);
 			Controls.Add(buttonPanel);
-			videoCombo.SelectedIndexChanged += (s, e) => Apply(v => v.AssignIf(videoCombo.SelectedItem as MediaEncodeFormat));
-			audioCombo.SelectedIndexChanged += (s, e) => Apply(v => v.AssignIf(audioCombo.SelectedItem as MediaEncodeFormat));
-			audioCheck.CheckedChanged += (s, e) => Apply(v => v.AudioEnabled = audioCheck.Checked);
-			qualityCombo.SelectedIndexChanged += (s, e) => Apply(v => { if (qualityCombo.SelectedIndex >= 0) v.EncodeProfile = Profiles[qualityCombo.SelectedIndex]; });
+			videoCombo.SelectedIndexChanged += (s, e) => Apply((ref MediaEncodeSettings v) => v.AssignIf(videoCombo.SelectedItem as MediaEncodeFormat));
+			audioCombo.SelectedIndexChanged += (s, e) => Apply((ref MediaEncodeSettings v) => v.AssignIf(audioCombo.SelectedItem as MediaEncodeFormat));
+			audioCheck.CheckedChanged += (s, e) => Apply((ref MediaEncodeSettings v) => v.AudioEnabled = audioCheck.Checked);
+			qualityCombo.SelectedIndexChanged += (s, e) => Apply((ref MediaEncodeSettings v) => { if (qualityCombo.SelectedIndex >= 0) v.EncodeProfile = Profiles[qualityCombo.SelectedIndex]; });
 			widthUpDown.ValueChanged += (s, e) => ApplyPixelSize(true);
 			heightUpDown.ValueChanged += (s, e) => ApplyPixelSize(false);
 			defaultButton.Click += (s, e) => ResetToDefault();
@@ -166,12 +166,14 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			}
 		}
 
-		private void Apply(Action<MediaEncodeSettingsBox> change)
+		private delegate void SettingsChange(ref MediaEncodeSettings v);
+
+		private void Apply(SettingsChange change)
 		{
 			if (mTranscodeService == null || Updating) return;
-			var box = new MediaEncodeSettingsBox { Value = mTranscodeService.EncodeMovieSettings };
-			change(box);
-			mTranscodeService.EncodeMovieSettings = box.Value;
+			MediaEncodeSettings v = mTranscodeService.EncodeMovieSettings;
+			change(ref v);
+			mTranscodeService.EncodeMovieSettings = v;
 			UpdateControls();
 		}
 
@@ -184,7 +186,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 				if (widthChanged) h = w * DefaultPixelSize.Height / DefaultPixelSize.Width;
 				else w = h * DefaultPixelSize.Width / DefaultPixelSize.Height;
 			}
-			Apply(v => v.PixelSize = new Size(w, h));
+			Apply((ref MediaEncodeSettings v) => v.PixelSize = new Size(w, h));
 		}
 
 		private void ResetToDefault()
@@ -195,18 +197,6 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			v.AudioEnabled = DefaultAudioEnabled;
 			mTranscodeService.EncodeMovieSettings = v;
 			UpdateControls();
-		}
-
-		/// <summary>
-		/// Holds the settings (a struct) while a change is made on them.
-		/// </summary>
-		private class MediaEncodeSettingsBox
-		{
-			public MediaEncodeSettings Value;
-			public bool AudioEnabled { set { Value.AudioEnabled = value; } }
-			public Guid EncodeProfile { set { Value.EncodeProfile = value; } }
-			public Size PixelSize { set { Value.PixelSize = value; } }
-			public void AssignIf(MediaEncodeFormat f) { Value.AssignIf(f); }
 		}
 	}
 }
