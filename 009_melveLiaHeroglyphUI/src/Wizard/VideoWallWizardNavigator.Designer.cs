@@ -193,7 +193,7 @@ namespace melveLia.Heroglyph.UI.Wizard
     private Components.WindowManagerComponent mWindowManagerComponent;
     private WindowManager mWindowManager;
 
-    private VideoFormat mVideoFormat;
+    private melveLia.UI.Video.VideoFormat mVideoFormat;
     #endregion
   }
 

@@ -6,7 +6,7 @@ using melveLia.UI.KryptonWizard.ButtonSpec;
 using melveLia.UI.Video;
 using melveLia.UI.Picture;
 using melveLia.Heroglyph.UI.Components;
-using melveLia.Heroglyph.UI.Control;
+using melveLia.Heroglyph.UI.Controls;
 
 namespace melveLia.Heroglyph.UI.Wizard 
 { 
