@@ -516,6 +516,56 @@ namespace melveLia.Heroglyph.UI
 			ExecuteCommand(EnumValues.OpenInsertDiashowWizard);
 		}
 
+		/// <summary>
+		/// Opens a job's wizard in the generic wizard form. At start, with no project open, the job
+		/// first makes its project in the current format; later it adds to the open project.
+		/// </summary>
+		DialogResult PerformOpenJobWizard(IWin32Window owner, Control job, EnumValues title, bool startup)
+		{
+			if (startup)
+				PerformObject.Perform(job, this, VideoFormat, null);
+			else
+				((IWindowManagerRef)job).WindowManager = this;
+			WizardGenForm.Options opt = new WizardGenForm.Options();
+			opt.HideMainForm = startup;
+			opt.Job = (IPerformObject)job;
+			opt.FormTitle = LocalizedLabelText(title);
+			return WizardGenForm.ModalDialog(WizardParent(owner), this, opt);
+		}
+
+		public DialogResult PerformOpenDiashowWizard(IWin32Window owner, bool startup)
+		{
+			return PerformOpenJobWizard(owner, new Jobs.DiashowWizardJob(), EnumValues.OpenInsertDiashowWizard, startup);
+		}
+
+		public DialogResult PerformOpenVideowallWizard(IWin32Window owner, bool startup)
+		{
+			return PerformOpenJobWizard(owner, new Jobs.VideoWallWizardJob(), EnumValues.OpenInsertVideowallWizard, startup);
+		}
+
+		/// <summary>Opens the generic wizard on one of the engine's collections.</summary>
+		public DialogResult PerformOpenAssortmentWizard(IWin32Window owner, EnumValues assortment, bool startup)
+		{
+			WizardGenForm.Options opt = new WizardGenForm.Options();
+			opt.Assortment = assortment;
+			opt.VideoFormatVisible = startup;
+			opt.HideMainForm = startup;
+			opt.FormTitle = LocalizedText(EnumTxt.InsertElement);
+			return WizardGenForm.ModalDialog(WizardParent(owner), this, opt);
+		}
+
+		/// <summary>The productions are offered by the engine's collection of templates.</summary>
+		public DialogResult PerformOpenProductionWizard(IWin32Window owner, bool startup)
+		{
+			return PerformOpenAssortmentWizard(owner, EnumValues.WizardInsertCollectionAssortments, startup);
+		}
+
+		/// <summary>Makes a new project in the current format holding the given project file.</summary>
+		public void PerformAppendProject(string fileName)
+		{
+			PerformObject.Perform(new Jobs.AppendProjectJob(), this, VideoFormat, fileName);
+		}
+
 		/// <summary>Asks the engine to change the project's format.</summary>
 		public void PerformChangeProjectFormat()
 		{
