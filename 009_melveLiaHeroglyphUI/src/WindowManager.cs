@@ -168,9 +168,22 @@ namespace melveLia.Heroglyph.UI
 			Raise(changed, key.ToString());
 		}
 
+		/// <summary>The engine answers a request in the value itself; here whether a picture loads.</summary>
 		public void SendRequestValue(EnumValues key, IGenomeValue value)
 		{
+			if (key == EnumValues.LoadableImage)
+				value.SetInt32("valid", LoadsAsImage(value.ReadString("Filename")) ? 1 : 0);
 			Values.Store(key, value);
+		}
+
+		static bool LoadsAsImage(string fileName)
+		{
+			try {
+				using (Image.FromFile(fileName))
+					return true;
+			} catch (Exception) {
+				return false;
+			}
 		}
 
 		public ProjectStatus ProjectStatus
@@ -240,9 +253,14 @@ namespace melveLia.Heroglyph.UI
 			get { return VideoFormatInfo.Current(this).VideoFormat; }
 		}
 
+		/// <summary>
+		/// The engine's reading of a picture file, which the image cache keeps: here through
+		/// System.Drawing, copied so the file is not held open.
+		/// </summary>
 		public Image LoadImage(string fileName)
 		{
-			return mImageCache.LoadImage(fileName);
+			using (Image image = Image.FromFile(fileName))
+				return new Bitmap(image);
 		}
 
 		#endregion
