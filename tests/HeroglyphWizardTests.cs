@@ -83,5 +83,24 @@ namespace Games.Tests
                 Directory.Delete(dir, true);
             }
         }
+            // The video wall wizard: the grid picked on its first page goes to the engine as the
+        // wall's fields and one list entry per cell, and the block edit mode follows.
+        [Fact]
+        public void VideoWallWizardSendsTheChosenGrid()
+        {
+            var wm = new WindowManager();
+            using (var job = new VideoWallWizardJob())
+            {
+                PerformObject.Perform(job, wm, Hd(), null);
+                var wizard = (VideoWallWizard)job.WizardNavigator.Wizard;
+                RunToFinish(job, wizard, () => wizard.Grid = VideoWallGrid.MakeGrid(new Size(3, 2)));
+
+                var wall = new MakeVideowall(wm.Values[EnumValues.MakeVideowall]);
+                Assert.Equal(new Size(3, 2), wall.Fields);
+                Assert.Equal(6, wm.Values[EnumValues.MakeVideowall].GetValue("list").Count);
+                Assert.Equal(5f, wall.Duration);                    // the wizard's default
+                Assert.Equal(EditMode.Modes.Gereric, EditMode.ActivatedMode(wm));
+            }
+        }
     }
 }
