@@ -551,6 +551,11 @@ namespace melveLia.Heroglyph.UI
 			return WizardGenForm.ModalDialog(WizardParent(owner), this, opt);
 		}
 
+		public DialogResult PerformOpenRouteWizard(IWin32Window owner, bool startup)
+		{
+			return PerformOpenJobWizard(owner, new Jobs.TravelRouteWizardJob(), EnumValues.OpenInsertRouteWizard, startup);
+		}
+
 		public DialogResult PerformOpenDiashowWizard(IWin32Window owner, bool startup)
 		{
 			return PerformOpenJobWizard(owner, new Jobs.DiashowWizardJob(), EnumValues.OpenInsertDiashowWizard, startup);

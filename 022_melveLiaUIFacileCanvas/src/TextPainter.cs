@@ -16,6 +16,10 @@ namespace melveLia.UI.FacileCanvas
         /// Default to draw text with a drop shadow.
         /// </summary>
         Label,
+        /// <summary>
+        /// Plain text centred in the bounds, as every text is drawn.
+        /// </summary>
+        Center,
     }
 }
 
@@ -269,6 +273,7 @@ namespace melveLia.UI.FacileCanvas.Painters
                 switch (Type)
                 {
                     case TextType.Normal:
+                    case TextType.Center:
                         DrawText(args.Graphics, absPaintRect, Style.TextFont(args.Gadget), Style.ForegroundColor(args.Gadget));
                         break;
                     // The shadow is drawn first, offset by one pixel down and to the right. The

@@ -51,10 +51,17 @@ namespace melveLia.Heroglyph.UI.Components
          }
       }
 
-      /// <summary>Starts a new project; at start it is the program's first window.</summary>
+      /// <summary>
+      /// Starts a new project; at start the welcome form, the program's first window, offers the
+      /// ways to begin one.
+      /// </summary>
       public void PerformNewProjectAction(bool startup)
       {
-         if (this.WindowManager != null)
+         if (this.WindowManager == null)
+            return;
+         if (startup)
+            Wizard.WelcomePresentForm.ModalDialog(this.WindowManager.MainWindow, this.WindowManager);
+         else
             this.WindowManager.PerformNewProject(startup);
       }
 

@@ -508,10 +508,10 @@ namespace melveLia.Heroglyph.UI.Routes
 			{
 				switch (args.Message)
 				{
-					case Message.BUTTON_DOWN:
+					case Message.MouseDown:
 						break;
 
-					case Message.BUTTON_MOVE:
+					case Message.MouseMove:
 						// Unchanged screen positions are skipped, so no duplicate consecutive
 						// points are recorded.
 						if (Logic.LastMousePositon != args.Position)
@@ -521,7 +521,7 @@ namespace melveLia.Heroglyph.UI.Routes
 						}
 						break;
 
-					case Message.BUTTON_UP:
+					case Message.MouseUp:
 						Logic.Finish();
 						Logic.Gadget.OnMouseUp(args);
 						break;
@@ -622,10 +622,10 @@ namespace melveLia.Heroglyph.UI.Routes
 			{
 				switch (args.Message)
 				{
-					case Message.BUTTON_DOWN:
+					case Message.MouseDown:
 						break;
 
-					case Message.BUTTON_MOVE:
+					case Message.MouseMove:
 						if (Logic.LastMousePositon != args.Position)
 						{
 							PointF p = args.Display.ModelPoint(args.Position);
@@ -640,7 +640,7 @@ namespace melveLia.Heroglyph.UI.Routes
 						}
 						break;
 
-					case Message.BUTTON_UP:
+					case Message.MouseUp:
 						Logic.Finish();
 						Logic.Gadget.OnMouseUp(args);
 						break;

@@ -45,6 +45,12 @@ namespace ComponentFactory.Krypton.Toolkit
             foreach (T item in this) action(item);
         }
 
+        public T Find(Predicate<T> match)
+        {
+            foreach (T item in this) if (match(item)) return item;
+            return default(T);
+        }
+
         public virtual void Dispose() { Clear(); }
 
         protected override void InsertItem(int index, T item)
