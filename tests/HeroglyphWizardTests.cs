@@ -6,7 +6,11 @@ using System.Windows.Forms;
 using melveLia.Heroglyph.UI;
 using melveLia.Heroglyph.UI.Jobs;
 using melveLia.Heroglyph.UI.Wizard;
+using melveLia.Heroglyph.UI.Routes;
 using melveLia.UI.Controls;
+using melveLia.UI.FacileCanvas;
+using melveLia.UI.FacileCanvas.GUI;
+using melveLia.UI.FacileCanvas.Logics;
 using melveLia.UI.Video;
 using melveLiaIntuiUiV1;
 using Xunit;
@@ -20,8 +24,9 @@ namespace Games.Tests
             return new VideoFormat("HD", new Size(1280, 720), 25, 1, FormatClassification.Custom);
         }
 
-        // Runs a job's wizard in a form from its first page to Finish.
-        static void RunToFinish(Control job, melveLia.UI.KryptonWizard.WizardComponent wizard, Action onFirstPage)
+        // Runs a job's wizard in a form from its first page to Finish, with the user's part on
+        // each page.
+        static void RunToFinish(Control job, melveLia.UI.KryptonWizard.WizardComponent wizard, Action<object> onPage)
         {
             using (var form = new Form())
             {
@@ -31,9 +36,13 @@ namespace Games.Tests
                 wizard.Finished += (s, e) => finished = true;
                 form.Show();                               // Load starts the wizard on its first page
                 Assert.True(wizard.FirstPageVisible);
-                onFirstPage();
+                onPage(wizard.ActivePage);
                 for (int i = 0; i < 10 && !wizard.LastPageVisible; i++)
+                {
                     wizard.PerformWizardNext();
+                    onPage(wizard.ActivePage);
+                }
+                Assert.True(wizard.LastPageVisible);
                 Assert.True(wizard.PerformFinish());       // Finish, on the last page
                 Assert.True(finished);
             }
@@ -65,8 +74,9 @@ namespace Games.Tests
 
                     var wizard = (DiashowWizard)job.WizardNavigator.Wizard;
                     pictures.LoadableImage += (s, e) => e.Valid = wm.ImageCache.Loadable(e.FileName);
-                    RunToFinish(job, wizard, () =>
+                    RunToFinish(job, wizard, page =>
                     {
+                        if (!(page is DiashowPageChooseImages)) return;
                         Assert.Equal(2, pictures.AddLoadableImages(files));
                         wizard.ImagesFrom(pictures.Images);
                     });
@@ -93,7 +103,10 @@ namespace Games.Tests
             {
                 PerformObject.Perform(job, wm, Hd(), null);
                 var wizard = (VideoWallWizard)job.WizardNavigator.Wizard;
-                RunToFinish(job, wizard, () => wizard.Grid = VideoWallGrid.MakeGrid(new Size(3, 2)));
+                RunToFinish(job, wizard, page =>
+                {
+                    if (page is VideoWallPresetsWizardPage) wizard.Grid = VideoWallGrid.MakeGrid(new Size(3, 2));
+                });
 
                 var wall = new MakeVideowall(wm.Values[EnumValues.MakeVideowall]);
                 Assert.Equal(new Size(3, 2), wall.Fields);
@@ -101,6 +114,48 @@ namespace Games.Tests
                 Assert.Equal(5f, wall.Duration);                    // the wizard's default
                 Assert.Equal(EditMode.Modes.Gereric, EditMode.ActivatedMode(wm));
             }
+        }
+            // The route wizard: a path drawn with the mouse on the route page (the select logic's
+        // teach mode) goes to the engine as the route's one path.
+        [Fact]
+        public void RouteWizardSendsThePathDrawnOnTheMap()
+        {
+            var wm = new WindowManager();
+            using (var job = new TravelWizardNavigator())
+            {
+                PerformObject.Perform(job, wm, Hd(), null);
+                var wizard = (TravelWizard)job.WizardNavigator.Wizard;
+                RunToFinish(job, wizard, page =>
+                {
+                    if (!(page is TravelRouteEditWizardPage)) return;
+                    Display display = FindCanvas((Control)page).Displays[0];
+                    var logic = (SelectRouteLogicFacileGadget)display.Gadgets.Find(g => g is SelectRouteLogicFacileGadget);
+                    bool taught = false;
+                    logic.TeachFinished += (s, e) => taught = true;
+                    logic.PerformTeachNewRoutePath();
+                    Assert.Equal(SelectLogic.WorkMode.Modify, logic.Mode);
+                    for (int i = 0; i <= 10; i++)
+                        display.OnMouse(new MouseArgs { Message = melveLia.UI.FacileCanvas.Message.MouseMove, Button = MouseButtons.Left, Position = new Point(20 + 10 * i, 20 + 5 * i) });
+                    display.OnMouse(new MouseArgs { Message = melveLia.UI.FacileCanvas.Message.MouseUp, Button = MouseButtons.Left, Position = new Point(120, 70) });
+                    Assert.True(taught);
+                    Assert.Equal(SelectLogic.WorkMode.Teach, logic.Mode);
+                    Assert.Single(wizard.Route.Pathes);
+                });
+
+                IGenomeValue route = wm.Values[EnumValues.MakeRoute];
+                Assert.Equal(1, route.GetValue("route/pathes").Count);
+                Assert.Equal(EditMode.Modes.Gereric, EditMode.ActivatedMode(wm));
+            }
+        }
+
+        static FacileCanvas FindCanvas(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                FacileCanvas found = c as FacileCanvas ?? FindCanvas(c);
+                if (found != null) return found;
+            }
+            return null;
         }
     }
 }

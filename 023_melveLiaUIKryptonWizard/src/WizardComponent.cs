@@ -347,9 +347,15 @@ namespace melveLia.UI.KryptonWizard
 	public virtual void GotoStartPage()
 	{
             // Setting ActivePage raises ActivePageChanged through the navigation, which also
-            // closes any open previews.
+            // closes any open previews. A start page made active while the pages were still being
+            // built is announced again, now that all of them are in place.
             if (Navigation != null)
-                Navigation.ActivePage = FirstVisiblePage;
+            {
+                if (Navigation.ActivePage != null && Navigation.ActivePage == FirstVisiblePage)
+                    OnActivePageChanged(EventArgs.Empty);
+                else
+                    Navigation.ActivePage = FirstVisiblePage;
+            }
 	}
 	#endregion
 			
