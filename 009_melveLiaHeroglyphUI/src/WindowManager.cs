@@ -434,6 +434,10 @@ namespace melveLia.Heroglyph.UI
 		public bool NewProject(VideoFormat format)
 		{
 			melveLia.Heroglyph.UI.NewProject request = melveLia.Heroglyph.UI.NewProject.Empty(this);
+			// The engine's default format for a first project named without one: DV PAL, the
+			// fallback the wizards name.
+			if (format == null && VideoFormat.Width == 0)
+				format = VideoFormat.FormatDvPal;
 			if (format != null)
 				request.VideoFormat = format;
 			request.SendAndDispose(this);
@@ -535,15 +539,14 @@ namespace melveLia.Heroglyph.UI
 		}
 
 		/// <summary>
-		/// Opens a job's wizard in the generic wizard form. At start, with no project open, the job
-		/// first makes its project in the current format; later it adds to the open project.
+		/// Opens a job's wizard in the generic wizard form. At start, with no project open, a
+		/// default project is made first; the wizard adds to the open project.
 		/// </summary>
 		DialogResult PerformOpenJobWizard(IWin32Window owner, Control job, EnumValues title, bool startup)
 		{
 			if (startup)
-				PerformObject.Perform(job, this, VideoFormat, null);
-			else
-				((IWindowManagerRef)job).WindowManager = this;
+				DefaultProject();
+			((IWindowManagerRef)job).WindowManager = this;
 			WizardGenForm.Options opt = new WizardGenForm.Options();
 			opt.HideMainForm = startup;
 			opt.Job = (IPerformObject)job;
