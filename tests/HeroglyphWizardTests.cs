@@ -132,8 +132,12 @@ namespace Games.Tests
                     var logic = (SelectRouteLogicFacileGadget)display.Gadgets.Find(g => g is SelectRouteLogicFacileGadget);
                     bool taught = false;
                     logic.TeachFinished += (s, e) => taught = true;
-                    logic.PerformTeachNewRoutePath();
-                    Assert.Equal(SelectLogic.WorkMode.Modify, logic.Mode);
+                    Gadget knob = logic.VisibleGadgets.Find(g => g.Tag is RouteButtonItem && ((RouteButtonItem)g.Tag).Button == RouteButtonType.AddCurveKnob);
+                    RectangleF at = display.ViewRectangle(knob.ModelBounds());
+                    var press = new Point((int)(at.X + at.Width / 2), (int)(at.Y + at.Height / 2));
+                    display.OnMouse(new MouseArgs { Message = melveLia.UI.FacileCanvas.Message.MouseMove, Position = press });
+                    display.OnMouse(new MouseArgs { Message = melveLia.UI.FacileCanvas.Message.MouseDown, Button = MouseButtons.Left, Position = press });
+                    Assert.Equal(SelectLogic.WorkMode.Modify, logic.Mode);   // a press on the knob begins a path
                     for (int i = 0; i <= 10; i++)
                         display.OnMouse(new MouseArgs { Message = melveLia.UI.FacileCanvas.Message.MouseMove, Button = MouseButtons.Left, Position = new Point(20 + 10 * i, 20 + 5 * i) });
                     display.OnMouse(new MouseArgs { Message = melveLia.UI.FacileCanvas.Message.MouseUp, Button = MouseButtons.Left, Position = new Point(120, 70) });
