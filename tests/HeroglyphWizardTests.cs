@@ -161,5 +161,52 @@ namespace Games.Tests
             }
             return null;
         }
+            // The wizards' preview: an opening asks the wizard first (it may cancel), shows the image
+        // list in the navigator's popup, and closing reports back; a disabled preview stays shut,
+        // and the navigation's preview button opens and closes it.
+        [Fact]
+        public void WizardPreviewAsksTheWizardShowsItsImagesAndReportsTheClose()
+        {
+            using (var form = new Form())
+            using (var preview = new melveLia.UI.KryptonWizard.WizardPreview { OpenDelayInterval = 1 })
+            using (var button = new melveLia.UI.KryptonWizard.PreviewNavigatorButtonSpec())
+            {
+                var navigator = new melveLia.UI.KryptonWizard.WizardNavigator { Wizard = new melveLia.UI.KryptonWizard.WizardComponent() };
+                form.Controls.Add(navigator);
+                form.Show();
+                var images = new VideoWallGridImageList();
+                images.Grids.Add(VideoWallGrid.MakeGrid(new Size(2, 2)));
+                preview.Navigator = navigator;
+                preview.PreviewImageList = images;
+                bool cancel = true;
+                int openings = 0, closings = 0;
+                preview.Opening += (s, e) => { openings++; e.Cancel = cancel; };
+                preview.Closed += (s, e) => closings++;
+
+                preview.OpenNow();
+                Assert.Equal(1, openings);
+                Assert.False(navigator.Previewing);        // the wizard had nothing to show
+
+                cancel = false;
+                preview.OpenNow();
+                Assert.True(navigator.Previewing);
+                preview.Close();
+                Assert.False(navigator.Previewing);
+                Assert.Equal(1, closings);
+
+                button.Navigation = navigator;              // the preview button toggles it
+                var spec = navigator.ButtonSpecs[navigator.ButtonSpecs.Count - 1];
+                spec.PerformClick();
+                Assert.True(navigator.Previewing);
+                spec.PerformClick();
+                Assert.False(navigator.Previewing);
+
+                preview.Enabled = false;
+                Assert.Equal(ComponentFactory.Krypton.Toolkit.ButtonEnabled.False, spec.Enabled);
+                preview.OpenNow();
+                Assert.False(navigator.Previewing);
+                Assert.Equal(3, openings);
+            }
+        }
     }
 }
