@@ -28,7 +28,14 @@ namespace melveLia.MedullaClr
 			public Version Version { get; private set; }
 		}
 
+		/// <summary>
+		/// How the program asks for the check: Disable skips it, Force runs it again,
+		/// ShowAlways shows any offered version, even one not newer.
+		/// </summary>
+		public enum DemandType { Normal, Force, Disable, ShowAlways }
+
 		private bool mInitializing;
+		private DemandType mDemand;
 		private bool mEnabled;
 
 		public UpdateCheckComponentClr()
@@ -46,6 +53,18 @@ namespace melveLia.MedullaClr
 		public string HistoryPath { get; set; }
 		public string Setup32bitPath { get; set; }
 		public string Setup64bitPath { get; set; }
+
+		[DefaultValue(DemandType.Normal)]
+		public DemandType Demand
+		{
+			get { return mDemand; }
+			set
+			{
+				mDemand = value;
+				if (mDemand == DemandType.Force && mEnabled && !mInitializing && !DesignMode)
+					PerformCheck();
+			}
+		}
 
 		[Browsable(false)]
 		public UpdateData Data { get; private set; }
@@ -82,6 +101,8 @@ namespace melveLia.MedullaClr
 
 		private void PerformCheck()
 		{
+			if (mDemand == DemandType.Disable)
+				return;
 			Data = new UpdateData(UpdateCheckStandIn.DownloadUtf8String(DownloadPath));
 			Medulla.VerboseWriteLine("Update check: '" + Data.VersionText + "'");
 			if (DataChanged != null)

@@ -2715,7 +2715,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
         private void GC_Flush()
         {
             // Runs after every task. The collection and the finalizer wait block the UI thread,
-            // which adds time per clip.
+            // which adds time per clip. (No wait for a full-GC notification: none is registered,
+            // so it would only answer NotApplicable, and Mono does not implement it.)
             System.GC.Collect();
             System.GC.WaitForPendingFinalizers();
         }
