@@ -168,9 +168,22 @@ namespace melveLia.Heroglyph.UI
 			Raise(changed, key.ToString());
 		}
 
+		/// <summary>The engine answers a request in the value itself; here whether a picture loads.</summary>
 		public void SendRequestValue(EnumValues key, IGenomeValue value)
 		{
+			if (key == EnumValues.LoadableImage)
+				value.SetInt32("valid", LoadsAsImage(value.ReadString("Filename")) ? 1 : 0);
 			Values.Store(key, value);
+		}
+
+		static bool LoadsAsImage(string fileName)
+		{
+			try {
+				using (Image.FromFile(fileName))
+					return true;
+			} catch (Exception) {
+				return false;
+			}
 		}
 
 		public ProjectStatus ProjectStatus
@@ -240,9 +253,14 @@ namespace melveLia.Heroglyph.UI
 			get { return VideoFormatInfo.Current(this).VideoFormat; }
 		}
 
+		/// <summary>
+		/// The engine's reading of a picture file, which the image cache keeps: here through
+		/// System.Drawing, copied so the file is not held open.
+		/// </summary>
 		public Image LoadImage(string fileName)
 		{
-			return mImageCache.LoadImage(fileName);
+			using (Image image = Image.FromFile(fileName))
+				return new Bitmap(image);
 		}
 
 		#endregion
@@ -416,6 +434,10 @@ namespace melveLia.Heroglyph.UI
 		public bool NewProject(VideoFormat format)
 		{
 			melveLia.Heroglyph.UI.NewProject request = melveLia.Heroglyph.UI.NewProject.Empty(this);
+			// The engine's default format for a first project named without one: DV PAL, the
+			// fallback the wizards name.
+			if (format == null && VideoFormat.Width == 0)
+				format = VideoFormat.FormatDvPal;
 			if (format != null)
 				request.VideoFormat = format;
 			request.SendAndDispose(this);
@@ -514,6 +536,60 @@ namespace melveLia.Heroglyph.UI
 		public void PerformNewDiashowProject()
 		{
 			ExecuteCommand(EnumValues.OpenInsertDiashowWizard);
+		}
+
+		/// <summary>
+		/// Opens a job's wizard in the generic wizard form. At start, with no project open, a
+		/// default project is made first; the wizard adds to the open project.
+		/// </summary>
+		DialogResult PerformOpenJobWizard(IWin32Window owner, Control job, EnumValues title, bool startup)
+		{
+			if (startup)
+				DefaultProject();
+			((IWindowManagerRef)job).WindowManager = this;
+			WizardGenForm.Options opt = new WizardGenForm.Options();
+			opt.HideMainForm = startup;
+			opt.Job = (IPerformObject)job;
+			opt.FormTitle = LocalizedLabelText(title);
+			return WizardGenForm.ModalDialog(WizardParent(owner), this, opt);
+		}
+
+		public DialogResult PerformOpenRouteWizard(IWin32Window owner, bool startup)
+		{
+			return PerformOpenJobWizard(owner, new Jobs.TravelRouteWizardJob(), EnumValues.OpenInsertRouteWizard, startup);
+		}
+
+		public DialogResult PerformOpenDiashowWizard(IWin32Window owner, bool startup)
+		{
+			return PerformOpenJobWizard(owner, new Jobs.DiashowWizardJob(), EnumValues.OpenInsertDiashowWizard, startup);
+		}
+
+		public DialogResult PerformOpenVideowallWizard(IWin32Window owner, bool startup)
+		{
+			return PerformOpenJobWizard(owner, new Jobs.VideoWallWizardJob(), EnumValues.OpenInsertVideowallWizard, startup);
+		}
+
+		/// <summary>Opens the generic wizard on one of the engine's collections.</summary>
+		public DialogResult PerformOpenAssortmentWizard(IWin32Window owner, EnumValues assortment, bool startup)
+		{
+			WizardGenForm.Options opt = new WizardGenForm.Options();
+			opt.Assortment = assortment;
+			opt.VideoFormatVisible = startup;
+			opt.HideMainForm = startup;
+			opt.FormTitle = LocalizedText(EnumTxt.InsertElement);
+			return WizardGenForm.ModalDialog(WizardParent(owner), this, opt);
+		}
+
+		/// <summary>The productions are offered by the engine's collection of templates.</summary>
+		public DialogResult PerformOpenProductionWizard(IWin32Window owner, bool startup)
+		{
+			return PerformOpenAssortmentWizard(owner, EnumValues.WizardInsertCollectionAssortments, startup);
+		}
+
+		/// <summary>Makes a new project in the current format holding the given project file.</summary>
+		public void PerformAppendProject(string fileName)
+		{
+			PerformObject.Perform(new Jobs.AppendProjectJob(), this, VideoFormat, fileName);
 		}
 
 		/// <summary>Asks the engine to change the project's format.</summary>
