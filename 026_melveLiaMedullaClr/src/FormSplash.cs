@@ -25,5 +25,18 @@ namespace melveLia.MedullaClr
 			ShowInTaskbar = false;
 			ClientSize = new Size(400, 200);
 		}
+
+		/// <summary>
+		/// The splash over a picture: the window takes the picture's size, and the product name
+		/// stands inside the padding.
+		/// </summary>
+		public FormSplash(Image image, Padding padding) : this()
+		{
+			BackgroundImage = image;
+			BackgroundImageLayout = ImageLayout.Stretch;
+			Padding = padding;
+			Controls[0].BackColor = Color.Transparent;
+			if (image != null) ClientSize = image.Size;
+		}
 	}
 }
