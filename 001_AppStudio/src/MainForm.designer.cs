@@ -1403,7 +1403,7 @@ namespace AppStudio
             // 
             this.mediaMidiInputDevice.MainForm = this;
             this.mediaMidiInputDevice.MediaProperty = null;
-            this.mediaMidiInputDevice.Type = melveLia.MedullaClr.MediaClr.Service.MediaInputDeviceComponent.DeviceType.Midi;
+            this.mediaMidiInputDevice.Type = melveLia.MedullaClr.MediaClr.Service.MediaInputDeviceComponent.DeviceType.MIDI;
             // 
             // presetPage
             // 

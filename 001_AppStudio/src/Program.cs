@@ -70,7 +70,7 @@ namespace AppStudio
 			{
 				bootstrap.Startup();
 
-				Localize.ApplyCulture();
+				melveLia.pSystemClr.Localize.ApplyCulture();
 
 				RibbonMediaTranscodeUIGrearComponent.LoadProgramSettings();
 

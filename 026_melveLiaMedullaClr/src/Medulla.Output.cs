@@ -41,6 +41,11 @@ namespace melveLia.MedullaClr
 			MedullaObserver.Write(MedullaObserver.VerboseBit, DateTime.Now.ToString("HH:mm:ss.fff") + " " + text);
 		}
 
+		public static void VerboseEvent(MSLOC location, string text)
+		{
+			VerboseEvent(location + ": " + text);
+		}
+
 		public static void DebugWriteLine(string text)
 		{
 			MedullaObserver.Write(MedullaObserver.DebugBit, text);

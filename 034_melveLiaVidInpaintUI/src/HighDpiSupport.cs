@@ -6,7 +6,7 @@ namespace melveLia.VidInpaintUI
   /// <summary>
   /// Scales sizes given for a 96 dpi display to the pixels of the screen in use.
   /// </summary>
-  internal static class HighDpiSupport
+  public static class HighDpiSupport
   {
     static float mScale = 0;
 
@@ -16,6 +16,11 @@ namespace melveLia.VidInpaintUI
         using( Graphics g = Graphics.FromHwnd( IntPtr.Zero))
           mScale = g.DpiX / 96f;
       return (int)Math.Round( value * mScale);
+    }
+
+    public static Size ToPixelDisplay( this Size size)
+    {
+      return new Size( ToPixelDisplay( size.Width), ToPixelDisplay( size.Height));
     }
   }
 }
