@@ -47,6 +47,14 @@ public unsafe partial class MedullaSerialization : IDisposable
         return b;
     }
 
+    /// <summary>
+    /// Writes what was serialized to the file.
+    /// </summary>
+    public void SaveFile(string fileName)
+    {
+        System.IO.File.WriteAllBytes(fileName, SaveToBytes());
+    }
+
     public static ComObject SaveValueSetAsObject(ValueSet vs)
     {
         if (vs == null)

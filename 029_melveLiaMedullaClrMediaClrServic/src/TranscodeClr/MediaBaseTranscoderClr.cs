@@ -38,6 +38,11 @@ namespace melveLia.MedullaClr.MediaClr.TranscodeClr
 		public Guid TargetCryptType;
 		public string TargetCryptKey;
 		public IMediaMonolithicTranscoderClr MonolithicTranscoder;
+		/// <summary>
+		/// Set by a program whose own transcoder makes the frames (the studio's inpainting), so the
+		/// source is not opened as plain media.
+		/// </summary>
+		public bool FakeSourceMediaRequired;
 	}
 
 	/// <summary>
