@@ -6,6 +6,8 @@ namespace melveLia.pApplication
 	/// </summary>
 	public enum LicenseKind
 	{
+		/// <summary>No licence is held (no activation was found).</summary>
+		Unregistered = -1,
 		Tryout = 0,
 		Labs = 1,
 		Limited = 2,

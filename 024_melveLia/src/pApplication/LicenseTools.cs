@@ -36,7 +36,7 @@ namespace melveLia.pApplication
 		/// Extended (111) is false, and against Limited (001) it is true. A listed Tryout (0)
 		/// always matches. An empty list gives false.
 		/// </summary>
-		public static bool IsIncluded(LicenseKind aktiveLicense, params LicenseKind[] possibleLicenses)
+		public static bool IsIncluded(this LicenseKind aktiveLicense, params LicenseKind[] possibleLicenses)
 		{
 			int actKind = GetPri(aktiveLicense);
 			foreach (LicenseKind possibleLicense in possibleLicenses)
