@@ -115,7 +115,7 @@ namespace Games.Tests {
       Assert.Equal(new PointF(100, 50), pts[0]);
     }
 
-    static string MakeClip() {
+    internal static string MakeClip() {
       string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
       var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("ffmpeg",
         "-v error -y -f lavfi -i testsrc=duration=1:size=32x24:rate=25 -pix_fmt yuv420p " + file) { UseShellExecute = false });

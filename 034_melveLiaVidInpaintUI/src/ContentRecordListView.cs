@@ -10,6 +10,8 @@ using melveLia.VidInpaintServive;
 
 namespace melveLia.VidInpaintUI
 {
+	using Medulla = melveLia.MedullaClr.Medulla;
+
 	/// <summary>
 	/// Virtual-mode list of content records from the linked media service, with one extra "now" row
 	/// for the current selection. Column order and widths are stored per user.

@@ -56,15 +56,71 @@ namespace melveLia.Medulla.SDK.VidInpaint
 
 namespace melveLia.Medulla.SDK.VidInpaint
 {
+	using System;
+	using System.Collections.Generic;
+
 	/// <summary>
-	/// A video inpainting unit: the layers, masks and keyframes the engine keeps for one clip.
-	/// They are native work that is not rebuilt; the unit holds none.
+	/// A video inpainting unit: the layers the engine keeps for one clip. Masks, keyframes and the
+	/// inpainting itself are native work that is not rebuilt; the unit keeps the layers it is
+	/// given, in order, and reports them.
 	/// </summary>
 	public sealed unsafe class VidInpaintUnitStandIn
 	{
+		/// <summary>
+		/// A layer as the unit was told it: its id, group, mix mode, time range in seconds, the
+		/// detected class (0 for one drawn by hand) and its states.
+		/// </summary>
+		public sealed class Layer
+		{
+			public Guid LayerID;
+			public Guid LayerGroupID;
+			public int MixMode;
+			public double Start;
+			public double Duration;
+			public int ClassificationID;
+			public float Probability;
+			public bool Enabled = true;
+			public bool Locked;
+			public bool Visible = true;
+			public bool Selected;
+			public int KeyframeCount;
+		}
+
+		private readonly List<Layer> mLayers = new List<Layer>();
+
 		public static IUnknown* Create()
 		{
 			return NativeObject.Create<IUnknown>(new VidInpaintUnitStandIn());
+		}
+
+		public static VidInpaintUnitStandIn From(void* p)
+		{
+			return NativeObject.Target<VidInpaintUnitStandIn>(p);
+		}
+
+		public int LayerCount
+		{
+			get { return mLayers.Count; }
+		}
+
+		public Layer[] Layers
+		{
+			get { return mLayers.ToArray(); }
+		}
+
+		public void AddLayer(Layer layer)
+		{
+			mLayers.Add(layer);
+		}
+
+		public Layer FindLayer(Guid layerID)
+		{
+			return mLayers.Find(l => l.LayerID == layerID);
+		}
+
+		public bool RemoveLayer(Guid layerID)
+		{
+			return mLayers.RemoveAll(l => l.LayerID == layerID) != 0;
 		}
 	}
 }

@@ -1,0 +1,46 @@
+using System;
+using melveLia.MedullaClr.MediaClr;
+
+namespace melveLia.VidInpaintServive
+{
+	/// <summary>
+	/// A layer of the inpainting unit as the views read it: its id, group, mix mode, time range,
+	/// the class a detector gave it (0 for one drawn by hand) and its states.
+	/// </summary>
+	public class LayerDesciption
+	{
+		public Guid LayerID;
+		public Guid LayerGroupID;
+		public LayerMixModeType MixMode;
+		public TimeBounds LayerRange;
+		public int ClassificationID;
+		public float Probability;
+		public bool Enabled;
+		public bool Locked;
+		public bool Visible;
+		public bool Selected;
+	}
+
+	/// <summary>
+	/// What a new layer starts with.
+	/// </summary>
+	public struct AddLayerParams
+	{
+		public LayerMixModeType LayerMixMode;
+		public TimeBounds LayerRange;
+		public int ClassificationID;
+		public float Probability;
+	}
+
+	/// <summary>
+	/// The content of a clip at one time and event: its mask and exclude layers, keyframes and
+	/// duration, counted apart for the layers a detector added (AI) and those drawn by hand.
+	/// </summary>
+	public class ContentRecord
+	{
+		public DateTime Time;
+		public Guid Event;
+		public ContentRecordOwner Manual;
+		public ContentRecordOwner AI;
+	}
+}
