@@ -128,13 +128,13 @@ namespace Games.Tests
                 RunToFinish(job, wizard, page =>
                 {
                     if (!(page is TravelRouteEditWizardPage)) return;
-                    Display display = FindCanvas((Control)page).Displays[0];
+                    FacileCanvas canvas = FindCanvas((Control)page);
+                    Display display = canvas.Displays[0];
                     var logic = (SelectRouteLogicFacileGadget)display.Gadgets.Find(g => g is SelectRouteLogicFacileGadget);
                     bool taught = false;
                     logic.TeachFinished += (s, e) => taught = true;
                     Gadget knob = logic.VisibleGadgets.Find(g => g.Tag is RouteButtonItem && ((RouteButtonItem)g.Tag).Button == RouteButtonType.AddCurveKnob);
-                    RectangleF at = display.ViewRectangle(knob.ModelBounds());
-                    var press = new Point((int)(at.X + at.Width / 2), (int)(at.Y + at.Height / 2));
+                    var press = DrawnCentre(canvas, RouteFacileStyle.TeachStyle.Normal.BackgroundColor);   // where the user sees the knob
                     display.OnMouse(new MouseArgs { Message = melveLia.UI.FacileCanvas.Message.MouseMove, Position = press });
                     display.OnMouse(new MouseArgs { Message = melveLia.UI.FacileCanvas.Message.MouseDown, Button = MouseButtons.Left, Position = press });
                     Assert.Equal(SelectLogic.WorkMode.Modify, logic.Mode);   // a press on the knob begins a path
@@ -149,6 +149,21 @@ namespace Games.Tests
                 IGenomeValue route = wm.Values[EnumValues.MakeRoute];
                 Assert.Equal(1, route.GetValue("route/pathes").Count);
                 Assert.Equal(EditMode.Modes.Gereric, EditMode.ActivatedMode(wm));
+            }
+        }
+
+        // The centre of the pixels a canvas paints in one colour.
+        static Point DrawnCentre(Control canvas, Color colour)
+        {
+            using (var bitmap = new Bitmap(canvas.Width, canvas.Height))
+            {
+                canvas.DrawToBitmap(bitmap, new Rectangle(Point.Empty, canvas.Size));
+                int x = 0, y = 0, n = 0;
+                for (int i = 0; i < bitmap.Width; i++)
+                    for (int j = 0; j < bitmap.Height; j++)
+                        if (bitmap.GetPixel(i, j).ToArgb() == colour.ToArgb()) { x += i; y += j; n++; }
+                Assert.True(n > 0);
+                return new Point(x / n, y / n);
             }
         }
 
