@@ -75,6 +75,7 @@ namespace Games.Tests {
         var workflow = Field<WorkflowComponent>(form, "workflow");
         Assert.Equal(WorkflowStatus.Deshake, workflow.Status);
         Assert.True(workflow.DeshakeAvailable);
+        Assert.False(workflow.AnalysisRequired);   // the analysis stays valid in the stabilised view
         Assert.False(Field<DeshakeComponent>(form, "deshake").DeshakeDesc.Bypass);
         Assert.Equal(clip, Field<ExportComponent>(form, "export").SourceFileName);
         Assert.Same(Field<KryptonPage>(form, "deshakePage"), Field<KryptonNavigator>(form, "workflowNavigator").SelectedPage);

@@ -115,9 +115,10 @@ namespace melveLia.Mercalli.DShow
             }
         }
 
-        /// <summary>True once an analysis of the open clip completed with analysed frames.</summary>
+        /// <summary>True while the graph's clip is the one an analysis last completed on with analysed frames; the stabilised view's graph on that clip keeps it.</summary>
         [Browsable(false)]
-        public bool Validated { get; private set; }
+        public bool Validated { get { return mValidatedFile != null && FilterGraphComponent != null && FilterGraphComponent.SourceFileName == mValidatedFile; } }
+        private string mValidatedFile;
 
         [Browsable(false)]
         public uint AnalysedFrames
@@ -191,7 +192,6 @@ namespace melveLia.Mercalli.DShow
         {
             if (Running)
                 Stop();
-            Validated = false;
             if (Graph == null)
                 return;
             Graph.Dispose();
@@ -208,7 +208,7 @@ namespace melveLia.Mercalli.DShow
         {
             if (Graph == null)
                 return;
-            Validated = false;
+            mValidatedFile = null;
             try
             {
                 Graph.Start();
@@ -256,7 +256,7 @@ namespace melveLia.Mercalli.DShow
             progressTimer.Stop();
             if (Graph != null)
                 Graph.Stop();
-            Validated = AnalysedFrames > 0;
+            mValidatedFile = AnalysedFrames > 0 && Graph != null ? Graph.FileName : null;
             Running = false;
             Trace.WriteLine("Analysis completed, frames: " + AnalysedFrames);
             Raise(Completed);
