@@ -110,11 +110,14 @@ namespace Games.Tests {
 
         var mercalli = Field<melveLia.Medulla.SDK.Mercalli.MercalliServiceClr.MercalliMediaServiceComponent>(form, "mercalliMediaService");
         var stabilizer = Field<melveLia.Medulla.SDK.Mercalli.MercalliServiceClr.MercalliProjectServiceComponent>(form, "mercalliProjectService");
+        var analysing = new System.Collections.Generic.List<bool>();
+        mercalli.AnalyzingChanged += (s, e) => analysing.Add(mercalli.Analyzing);
         Field<KryptonRibbonGroupCheckBox>(form, "stabilizeRibbonGroupCheckBox").Checked = true;
         Assert.True(Field<melveLia.VidTriService.VidTriMediaServiceComponent>(form, "vidTriMediaService").StabilizeEnabled);
         // stabilising on, and no analysis due any more: the analysis ran before the check returned
         Assert.True(mercalli.OperationEnabled);
         Assert.False(stabilizer.AnalysisRequired(bin.CaretClip, mercalli.AnalyzeRangeMode));
+        Assert.Equal(new[] { true, false }, analysing);   // the analysis was told while it ran, and its end
       }
     }
   }

@@ -25,6 +25,7 @@ public class MercalliMediaServiceComponent : Component, ISupportInitialize {
 	bool mProcessingEnabled;
 	bool mProcessingRenderEnabled;
 	bool mAnalysisRequired;
+	bool mAnalyzing;
 	bool mOperationEnabled;
 	bool mRollingShutterCompenstationEnabled;
 
@@ -204,8 +205,14 @@ public class MercalliMediaServiceComponent : Component, ISupportInitialize {
 	public bool AnalysisRequired {
 		get { return mAnalysisRequired; }
 	}
+	/// <summary>
+	/// An analysis of the clip runs; its runner sets it.
+	/// </summary>
 	[Browsable ( false )]
-	public bool Analyzing { get; private set; }
+	public bool Analyzing {
+		get { return mAnalyzing; }
+		set { Set ( ref mAnalyzing, value, AnalyzingChanged ); }
+	}
 
 	public void SetOperationEnabled ( bool value ) {
 		if ( Unit != null ) {

@@ -47,6 +47,7 @@ namespace melveLia.VidTriUI
             }
             mAction = new MercalliClipTranscoderAnalyzeAction(Service.CaretClip, Service.CaretClip, mercalli.MercalliUnit, mercalli.AnalyzeRangeMode);
             mAction.Begin();
+            mercalli.Analyzing = true;
             mTimer.Start();
         }
 
@@ -64,6 +65,7 @@ namespace melveLia.VidTriUI
             mAction.Finish();
             mAction.Dispose();
             mAction = null;
+            Service.MercalliMediaService.Analyzing = false;
             Service.MercalliMediaService.Refresh();
             Service.Refresh();
             DialogResult = DialogResult.OK;
@@ -77,6 +79,7 @@ namespace melveLia.VidTriUI
                 mAction.Abort();
                 mAction.Dispose();
                 mAction = null;
+                Service.MercalliMediaService.Analyzing = false;
             }
             base.OnFormClosed(e);
         }
