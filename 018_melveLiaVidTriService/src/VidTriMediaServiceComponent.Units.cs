@@ -23,7 +23,7 @@ namespace melveLia.VidTriService
         /// </summary>
         public static bool CheckLiz()
         {
-            return !AlwaysTryout && ProductLicenceStandIn.CheckLicence("ProDRENALIN");
+            return !AlwaysTryout && ProductLicenceStandIn.CheckLicence("vidtri");
         }
 
         private static unsafe int CreateOperatorVideoStream(melveLia.Medulla.Media.IMediaStream* sourceVideoStream,
