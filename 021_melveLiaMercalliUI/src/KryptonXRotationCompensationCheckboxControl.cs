@@ -7,24 +7,27 @@ using melveLia.Mercalli.DShow;
 namespace melveLia.Mercalli.UI
 {
 	/// <summary>
-	/// Checkbox bound to the XRotationCompensation setting of a ProfileComponent, refreshed
-	/// whenever that profile raises SettingsChanged (as its Y-axis sibling).
+	/// Checkbox bound to one axis' rotation compensation setting of a ProfileComponent, refreshed
+	/// whenever that profile raises SettingsChanged (as the Y-axis control).
 	/// </summary>
-	public class KryptonXRotationCompensationCheckboxControl : UserControl, ISupportInitialize
+	public abstract class KryptonRotationCompensationCheckboxControl : UserControl, ISupportInitialize
 	{
 		private bool IsInitializing;
 		private ProfileComponent mProfile;
-		private readonly KryptonCheckBox xRotationCheckBox = new KryptonCheckBox();
+		private readonly KryptonCheckBox rotationCheckBox = new KryptonCheckBox();
 
-		public KryptonXRotationCompensationCheckboxControl()
+		protected KryptonRotationCompensationCheckboxControl(string text)
 		{
-			xRotationCheckBox.Dock = DockStyle.Fill;
-			xRotationCheckBox.Values.Text = "X-Axis Compensation";
-			xRotationCheckBox.CheckedChanged += new EventHandler(xRotationCheckBox_CheckedChanged);
+			rotationCheckBox.Dock = DockStyle.Fill;
+			rotationCheckBox.Values.Text = text;
+			rotationCheckBox.CheckedChanged += new EventHandler(rotationCheckBox_CheckedChanged);
 			BackColor = System.Drawing.Color.Transparent;
 			Size = new System.Drawing.Size(201, 32);
-			Controls.Add(xRotationCheckBox);
+			Controls.Add(rotationCheckBox);
 		}
+
+		/// <summary>The profile's setting for this control's axis.</summary>
+		protected abstract bool Compensation { get; set; }
 
 		[Category("Linking")]
 		public ProfileComponent Profile
@@ -71,13 +74,25 @@ namespace melveLia.Mercalli.UI
 				return;
 			}
 			Enabled = true;
-			xRotationCheckBox.Checked = Profile.XRotationCompensation;
+			rotationCheckBox.Checked = Compensation;
 		}
 
-		private void xRotationCheckBox_CheckedChanged(object sender, EventArgs e)
+		private void rotationCheckBox_CheckedChanged(object sender, EventArgs e)
 		{
 			if (Profile != null)
-				Profile.XRotationCompensation = xRotationCheckBox.Checked;
+				Compensation = rotationCheckBox.Checked;
+		}
+	}
+
+	/// <summary>Checkbox bound to the XRotationCompensation setting of a ProfileComponent.</summary>
+	public class KryptonXRotationCompensationCheckboxControl : KryptonRotationCompensationCheckboxControl
+	{
+		public KryptonXRotationCompensationCheckboxControl() : base("X-Axis Compensation") { }
+
+		protected override bool Compensation
+		{
+			get { return Profile.XRotationCompensation; }
+			set { Profile.XRotationCompensation = value; }
 		}
 	}
 }
