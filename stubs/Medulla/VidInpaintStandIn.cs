@@ -64,13 +64,13 @@ namespace melveLia.Medulla.SDK.VidInpaint
 	/// inpainting itself are native work that is not rebuilt; the unit keeps the layers it is
 	/// given, in order, and reports them.
 	/// </summary>
-	public sealed unsafe class VidInpaintUnitStandIn
+	public sealed unsafe partial class VidInpaintUnitStandIn
 	{
 		/// <summary>
 		/// A layer as the unit was told it: its id, group, mix mode, time range in seconds, the
 		/// detected class (0 for one drawn by hand) and its states.
 		/// </summary>
-		public sealed class Layer
+		public sealed partial class Layer
 		{
 			public Guid LayerID;
 			public Guid LayerGroupID;

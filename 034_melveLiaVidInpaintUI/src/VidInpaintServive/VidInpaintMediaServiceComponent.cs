@@ -15,7 +15,7 @@ namespace melveLia.VidInpaintServive
 	/// keeps the list of places that still need editing, and the layers of each clip's inpainting
 	/// unit with the content records taken of them. Here only what the built controls use.
 	/// </summary>
-	public class VidInpaintMediaServiceComponent : Component, ISupportInitialize
+	public partial class VidInpaintMediaServiceComponent : Component, ISupportInitialize
 	{
 		private IContainer components;
 		private MediaPropertyComponent mMediaProperty;
