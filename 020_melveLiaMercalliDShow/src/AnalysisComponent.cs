@@ -115,9 +115,9 @@ namespace melveLia.Mercalli.DShow
             }
         }
 
-        /// <summary>True while the graph's clip is the one an analysis last completed on with analysed frames; the stabilised view's graph on that clip keeps it.</summary>
+        /// <summary>True from an analysis completed with analysed frames until a graph opens on another clip; the stabilised view's graph on that clip keeps it, and so does the time no graph is open.</summary>
         [Browsable(false)]
-        public bool Validated { get { return mValidatedFile != null && FilterGraphComponent != null && FilterGraphComponent.SourceFileName == mValidatedFile; } }
+        public bool Validated { get { return mValidatedFile != null && FilterGraphComponent != null && (FilterGraphComponent.SourceFileName ?? mValidatedFile) == mValidatedFile; } }
         private string mValidatedFile;
 
         [Browsable(false)]

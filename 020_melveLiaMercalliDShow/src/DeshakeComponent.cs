@@ -122,7 +122,7 @@ namespace melveLia.Mercalli.DShow
             DeshakeDesc = dsc;
             if (Format != null)
                 Format.UpdateFormat(Graph);
-            mCurrentTime = 0;
+            CurrentTime = 0;
             Raise(GraphChanged);
         }
 

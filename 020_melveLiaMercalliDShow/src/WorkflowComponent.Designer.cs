@@ -913,7 +913,7 @@ namespace melveLia.Mercalli.DShow
                         {
                             return false;
                         }
-                        if (!Analysis.Validated)
+                        if (!DeshakeAvailable || !Analysis.Validated)
                         {
                             return true;
                         }
@@ -1394,6 +1394,7 @@ namespace melveLia.Mercalli.DShow
             }
             try
             {
+                CloseMedia();
                 this.FilterGraphComponent.Close();
             }
             catch (Exception e)

@@ -59,7 +59,8 @@ namespace melveLia.Mercalli.DShow
         }
 
         // ---- IMercalliBaseFilter
-        public int put_WorkMode(WorkModeType mode) { workMode = mode; return 0; }
+        /// <summary>A change to scanning starts a new analysis: the frames scanned before are dropped.</summary>
+        public int put_WorkMode(WorkModeType mode) { if (mode == WorkModeType.Scanning && workMode != mode) scannedFrames = 0; workMode = mode; return 0; }
         public int get_WorkMode(out WorkModeType mode) { mode = workMode; return 0; }
         public int put_FramesToScan(uint numOfFrames, uint maxRateFrames) { framesToScan = numOfFrames; this.maxRateFrames = maxRateFrames; return 0; }
         public int put_Profile(uint profil) { profileNumber = profil; return 0; }
