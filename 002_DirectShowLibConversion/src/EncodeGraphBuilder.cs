@@ -577,6 +577,8 @@ namespace DirectShowLib.Conversion
             // The mux and sink are removed from the graph before their COM references are
             // released.
             MuxFilterRemoveFromGraphBuilder();
+            // The ASF writer is mux and sink in one filter: removing the mux took it out.
+            if ((object)mFileSinkFilter == (object)mMuxFilter) { FileSinkFilterIsAdded = false; }
             FileSinkFilterRemoveFromGraphBuilder();
             if ((NeedReleaseMuxFilter) && (mMuxFilter != null)) { Marshal.ReleaseComObject(mMuxFilter); }
             if ((NeedReleaseFileSinkFilter) && (mFileSinkFilter != null)) { Marshal.ReleaseComObject(mFileSinkFilter); }
