@@ -300,6 +300,54 @@ namespace ComponentFactory.Krypton.Toolkit
         public void BeginInit() { }
         public void EndInit() { }
 
+        private object mDataSource;
+
+        /// <summary>The bound list; its items' members (DisplayMember) are read through each item's own type.</summary>
+        public new object DataSource
+        {
+            get { return mDataSource; }
+            set
+            {
+                mDataSource = value;
+                base.DataSource = value is System.Collections.IList && !(value is ITypedList) && !(value is IBindingList) ? new ItemTypedList((System.Collections.IList)value) : value;
+            }
+        }
+
+        /// <summary>A copy of a bound list that gives each member as a property read on the item itself.</summary>
+        private class ItemTypedList : System.Collections.ArrayList, ITypedList
+        {
+            public ItemTypedList(System.Collections.IList items) : base(items) { }
+            public string GetListName(PropertyDescriptor[] listAccessors) { return ""; }
+
+            public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)
+            {
+                PropertyDescriptorCollection members = new PropertyDescriptorCollection(null);
+                foreach (object item in this)
+                    if (item != null)
+                        foreach (PropertyDescriptor p in TypeDescriptor.GetProperties(item))
+                            if (members.Find(p.Name, false) == null) members.Add(new ItemProperty(p.Name));
+                return members;
+            }
+        }
+
+        private class ItemProperty : PropertyDescriptor
+        {
+            public ItemProperty(string name) : base(name, null) { }
+            public override Type ComponentType { get { return typeof(object); } }
+            public override Type PropertyType { get { return typeof(object); } }
+            public override bool IsReadOnly { get { return true; } }
+            public override bool CanResetValue(object component) { return false; }
+            public override void ResetValue(object component) { }
+            public override void SetValue(object component, object value) { }
+            public override bool ShouldSerializeValue(object component) { return false; }
+
+            public override object GetValue(object component)
+            {
+                PropertyDescriptor p = component == null ? null : TypeDescriptor.GetProperties(component).Find(Name, false);
+                return p == null ? null : p.GetValue(component);
+            }
+        }
+
         protected override void OnMouseEnter(EventArgs e) { base.OnMouseEnter(e); TrackMouseEnter?.Invoke(this, e); }
         protected override void OnMouseLeave(EventArgs e) { base.OnMouseLeave(e); TrackMouseLeave?.Invoke(this, e); }
 
@@ -398,6 +446,18 @@ namespace ComponentFactory.Krypton.Toolkit
             Controls.Add(Panel);
             Controls.Add(mPrimary);
             Controls.Add(mSecondary);
+            ButtonSpecs.Inserted += delegate(object sender, TypedCollectionEventArgs<ButtonSpec> e)
+            {
+                if (e.Item is ButtonSpecHeaderGroup) e.Item.Click += ArrowButtonSpec_Click;
+            };
+        }
+
+        /// <summary>An up or down arrow of the header group collapses or expands it (AutoCollapseArrow).</summary>
+        private void ArrowButtonSpec_Click(object sender, EventArgs e)
+        {
+            PaletteButtonSpecStyle type = ((ButtonSpec)sender).Type;
+            if (AutoCollapseArrow && (type == PaletteButtonSpecStyle.ArrowUp || type == PaletteButtonSpecStyle.ArrowDown))
+                Collapsed = !Collapsed;
         }
 
         public KryptonGroupPanel Panel { get; private set; }
@@ -420,6 +480,11 @@ namespace ComponentFactory.Krypton.Toolkit
                 Panel.Visible = mSecondary.Visible = !value;
                 if (value) { mExpandedHeight = Height; Height = mPrimary.Height; }
                 else Height = mExpandedHeight;
+                // The arrows point the way the group opens next: down while collapsed, up while expanded.
+                if (AutoCollapseArrow)
+                    foreach (ButtonSpec spec in ButtonSpecs)
+                        if (spec is ButtonSpecHeaderGroup && (spec.Type == PaletteButtonSpecStyle.ArrowUp || spec.Type == PaletteButtonSpecStyle.ArrowDown))
+                            spec.Type = value ? PaletteButtonSpecStyle.ArrowDown : PaletteButtonSpecStyle.ArrowUp;
             }
         }
 
