@@ -22,6 +22,7 @@ namespace MercalliRibbon20SAL
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MercalliRibbonForm));
             this.kryptonManager = new KryptonManager(this.components);
             this.appSettings = new AppComponent(this.components);
             this.helpProvider = new HelpProvider();
@@ -55,6 +56,13 @@ namespace MercalliRibbon20SAL
             this.hotKeys = new HotKeysComponent(this.components);
             this.observerWatch = new ObserverComponent(this.components);
             this.observerWatchDog = new ObserverWatchDogComponent(this.components);
+            // --- the licence prompt at an unlicensed start, the upgrade offer at a licensed one ---
+            this.LicenseDialog = new LicenseDialog
+            {
+                CaptionText = resources.GetString("LicenseDialog.CaptionText"), MessageText = resources.GetString("LicenseDialog.MessageText"),
+                ClickBlockerMessageText = resources.GetString("LicenseDialog.ClickBlockerMessageText")
+            };
+            this.UpgradeDialog = new UpgradeDialog { CaptionText = resources.GetString("UpgradeDialog.CaptionText"), MessageText = resources.GetString("UpgradeDialog.MessageText") };
 
             // --- ribbon ---
             this.kryptonRibbon = new KryptonRibbon();
@@ -184,8 +192,8 @@ namespace MercalliRibbon20SAL
             this.deshakePreviewAmatureSplitContainer.Panel2.Controls.Add(this.deshakeAmaturePanel);
 
             this.kryptonBorderModeControl1 = new KryptonBorderModeControl { Profile = this.profile, Dock = DockStyle.Fill };
-            this.borderHandlingGroupBox = new KryptonGroupBox { Text = "Border", Dock = DockStyle.Top, Height = 90 };
-            this.borderHandlingGroupBox.Controls.Add(this.kryptonBorderModeControl1);
+            this.borderHandlingGroupBox = new KryptonGroupBox { Text = "Border", Dock = DockStyle.Top, Height = 100 };
+            this.borderHandlingGroupBox.Panel.Controls.Add(this.kryptonBorderModeControl1);
             this.kryptonDynamicCameraCheckboxControl1 = new KryptonDynamicCameraCheckboxControl { Profile = this.profile };
             this.deshakegeneralOptionTableLayoutPanel = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 1 };
             this.deshakegeneralOptionTableLayoutPanel.Controls.AddRange(new Control[] { this.borderHandlingGroupBox, this.kryptonDynamicCameraCheckboxControl1 });

@@ -593,6 +593,10 @@ namespace melveLia.Mercalli.DShow
                     retVal = true;
                 }
             }
+            catch (DllNotFoundException)
+            {
+                // Without the filter's library no code passes.
+            }
             finally
             {
                 if (ptr != IntPtr.Zero)
