@@ -2,10 +2,12 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Ribbon;
+using ComponentFactory.Krypton.Toolkit;
 using DirectShowLib.Conversion;
 using melveLia.Mercalli.Core;
 using melveLia.Mercalli.DShow;
@@ -41,6 +43,10 @@ namespace Games.Tests {
 
     static T Field<T>(MercalliRibbonForm form, string name) {
       return (T)typeof(MercalliRibbonForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+    }
+
+    static T Member<T>(object owner, string name) {
+      return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
     }
 
     static object Call(MercalliRibbonForm form, string name, params object[] args) {
@@ -108,6 +114,146 @@ namespace Games.Tests {
         Call(form, "exportFinishedControl_ForwardClick", form, EventArgs.Empty);
         Assert.True(ribbon.Enabled);
         Assert.Equal(WorkflowStatus.Deshake, Field<WorkflowComponent>(form, "workflow").Status);
+      }
+    }
+
+    // A second clip opened after the first was analysed: the stabilised view shows and plays the
+    // new clip, and the ribbon asks for its analysis again (and after it, offers bypass instead).
+    [Fact]
+    public void OpensASecondClipAfterTheFirstWasAnalysedAndAnalysesIt() {
+      using (MercalliRibbonForm form = OpenAndAnalyse(MakeClip())) {
+        var workflow = Field<WorkflowComponent>(form, "workflow");
+        var deshake = Field<DeshakeComponent>(form, "deshake");
+        var analyse = Field<KryptonRibbonGroupButton>(form, "startAnalysisRibbonGroupButton");
+        var bypass = Field<KryptonRibbonGroupCustomControl>(form, "bypassRibbonGroupCustomControl");
+        Assert.False(analyse.Enabled);
+        Assert.True(bypass.Enabled);
+
+        string second = MakeClip();
+        Assert.True((bool)Call(form, "OpenMedia", second));
+        Assert.Equal(second, deshake.Graph.FileName);
+        Assert.True(deshake.DeshakeDesc.Bypass);
+        Assert.True(workflow.AnalysisRequired);
+        Assert.True(analyse.Enabled);
+        Assert.False(bypass.Enabled);
+        Call(form, "playButton_Click", form, EventArgs.Empty);
+        Assert.True(deshake.Playing);
+
+        analyse.PerformClick();
+        PumpUntil(() => workflow.Status == WorkflowStatus.Deshake && !deshake.DeshakeDesc.Bypass, 20);
+        Assert.Equal(second, deshake.Graph.FileName);
+        Assert.False(analyse.Enabled);
+        Assert.True(bypass.Enabled);
+      }
+    }
+
+    // Disabling and enabling audio on the Format page reopens the clip with or without its sound,
+    // and the reopened clip asks for its analysis again.
+    [Fact]
+    public void DisablingAndEnablingAudioReopensTheClipForANewAnalysis() {
+      string clip = MakeClip();
+      using (MercalliRibbonForm form = OpenAndAnalyse(clip)) {
+        var filterGraph = Field<FilterGraphComponent>(form, "filterGraph");
+        var workflow = Field<WorkflowComponent>(form, "workflow");
+        Call(form, "formatInfoControl_AudioDisabled", form, EventArgs.Empty);
+        Assert.False(filterGraph.AudioEnabled);
+        Assert.True(filterGraph.Loaded);
+        Assert.True(workflow.AnalysisRequired);
+        Assert.True(Field<KryptonRibbonGroupButton>(form, "startAnalysisRibbonGroupButton").Enabled);
+        Call(form, "formatInfoControl_AudioEnabled", form, EventArgs.Empty);
+        Assert.True(filterGraph.AudioEnabled);
+        Assert.Equal(clip, Field<DeshakeComponent>(form, "deshake").Graph.FileName);
+      }
+    }
+
+    // The export page lists each format by its own name; after the name, folder and format are
+    // changed there, the WMV export writes its file under the new name.
+    [Fact]
+    public void ExportPageListsTheFormatsAndWritesAWmvFileAfterChanges() {
+      using (MercalliRibbonForm form = OpenAndAnalyse(MakeClip())) {
+        var export = Field<ExportComponent>(form, "export");
+        var navigator = Field<KryptonNavigator>(form, "workflowNavigator");
+        Field<KryptonRibbon>(form, "kryptonRibbon").SelectedTab = Field<KryptonRibbonTab>(form, "exportRibbonTab");
+        var page = Field<KryptonExportMediaFileControl>(form, "exportMediaFileControl");
+        var formats = Member<KryptonComboBox>(page, "containerComboBox");
+        Assert.True(formats.Items.Count > 1);
+        foreach (DirectShowLib.Conversion.Export.Exporter exporter in formats.Items)
+          Assert.Equal(exporter.Name, formats.GetItemText(exporter));
+
+        string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Directory.CreateDirectory(folder);
+        formats.SelectedItem = export.AvailableExporters.Find(e => e.Suffix == "avi");
+        formats.SelectedItem = export.AvailableExporters.Find(e => e.Suffix == "wmv");
+        Member<KryptonTextBox>(page, "exportFileNameTextBox").Text = "walk.wmv";
+        page.GetType().GetMethod("exportFileNameTextBox_Validating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { page, new CancelEventArgs() });
+        Member<KryptonTextBox>(page, "exportFolderTextBox").Text = folder;
+        page.GetType().GetMethod("exportFolderTextBox_Validating", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(page, new object[] { page, new CancelEventArgs() });
+        Assert.True(export.ExportGraphAvailable);
+
+        Field<KryptonRibbonGroupButton>(form, "exportStartRibbonGroupButton").PerformClick();
+        PumpUntil(() => navigator.SelectedPage == Field<KryptonPage>(form, "exportFinishedPage"), 30);
+        byte[] asfHeader = { 0x30, 0x26, 0xB2, 0x75 };
+        byte[] written = File.ReadAllBytes(Path.Combine(folder, "walk.wmv"));
+        Assert.Equal(asfHeader, new ArraySegment<byte>(written, 0, 4));
+      }
+    }
+
+    // General > Border: the border mode control sits in the group box's panel, its inputs laid out,
+    // and its mode box sets the profile's border handling.
+    [Fact]
+    public void BorderOptionsShowTheirInputsAndSetTheProfile() {
+      using (MercalliRibbonForm form = OpenWindow()) {
+        Assert.True((bool)Call(form, "OpenMedia", MakeClip()));
+        var border = Field<KryptonBorderModeControl>(form, "kryptonBorderModeControl1");
+        Assert.Same(Field<KryptonGroupBox>(form, "borderHandlingGroupBox").Panel, border.Parent);
+        var mode = Member<KryptonComboBox>(border, "modeComboBox");
+        var zoom = Member<Control>(border, "zoomSliderControl");
+        var fill = Member<KryptonCheckBox>(border, "blackBorderCheckBox");
+        Assert.True(mode.Width > 0 && zoom.Width > 0 && zoom.Height > 0);
+        Assert.True(mode.Bottom <= zoom.Top && zoom.Bottom <= fill.Top + 2);
+        mode.SelectedIndex = mode.Items.Count - 1;
+        Assert.Equal(melveLia.Mercalli.Core.BorderMode.Crop, Field<ProfileComponent>(form, "profile").Border);
+      }
+    }
+
+    // The tips' arrow collapses the tips and turns down; a second click expands them again.
+    [Fact]
+    public void TipsArrowCollapsesAndExpandsTheTips() {
+      using (MercalliRibbonForm form = OpenWindow()) {
+        var tips = Field<KryptonHeaderGroup>(form, "deshakeTipHeaderGroup");
+        var arrow = Field<ButtonSpecHeaderGroup>(form, "mTipExpandButtonSpec");
+        arrow.PerformClick();
+        Assert.True(tips.Collapsed);
+        Assert.Equal(PaletteButtonSpecStyle.ArrowDown, arrow.Type);
+        arrow.PerformClick();
+        Assert.False(tips.Collapsed);
+        Assert.Equal(PaletteButtonSpecStyle.ArrowUp, arrow.Type);
+      }
+    }
+
+    // An unlicensed start prompts for a licence code, with the program's texts, and refuses the
+    // code typed in: OK leaves the prompt open and the program unlicensed.
+    [Fact]
+    public void UnlicensedStartPromptsForALicenceAndRefusesACode() {
+      using (MercalliRibbonForm form = OpenWindow()) {
+        string caption = null;
+        bool openAfterOk = false;
+        EventHandler idle = null;
+        idle = (s, e) => {
+          var prompt = Application.OpenForms.OfType<CustomDialogForm>().FirstOrDefault();
+          if (prompt == null) return;
+          Application.Idle -= idle;
+          caption = prompt.Headline;
+          prompt.LicenseCode = "ABCD-1234-EFGH";
+          Member<KryptonButton>(prompt, "okButton").PerformClick();
+          openAfterOk = prompt.Visible;
+          Member<KryptonButton>(prompt, "cancelButton").PerformClick();
+        };
+        Application.Idle += idle;
+        Call(form, "ShowExtraStartupInfoDialog");
+        Assert.Equal("Mercalli is not licensed", caption);
+        Assert.True(openAfterOk);
+        Assert.False(MercalliBaseFilterComponent.Licensed);
       }
     }
 
