@@ -25,7 +25,7 @@ namespace Games.Tests {
 
         var range = new TimeBounds(TimeCode.FromSeconds(0.2), TimeCode.FromSeconds(0.6));
         Guid id = service.AddLayer(new AddLayerParams { LayerMixMode = LayerMixModeType.Add, LayerRange = range });
-        service.AddLayer(new AddLayerParams { LayerMixMode = LayerMixModeType.Sub, LayerRange = range, ClassificationID = 3 });
+        service.AddLayer(new AddLayerParams { LayerMixMode = LayerMixModeType.Sub, LayerRange = range, ClassificationID = Guid.NewGuid() });
 
         Assert.Equal("2", columns.ItemText(layersColumn, 0, bin.BinClips[0]));
         Assert.Equal("-", columns.ItemText(layersColumn, 1, bin.BinClips[1]));

@@ -5,7 +5,7 @@ using System;
 
 namespace melveLia.VidInpaintServive
 {
-	public static class VidInpaintParam
+	public static partial class VidInpaintParam
 	{
 		public static readonly Guid VidInpaintEvt_AI = new Guid("7e81f325-6889-5c47-be72-557ba60bd5b6");
 		public static readonly Guid VidInpaintEvt_Export = new Guid("261e32cd-4a75-56f6-91e8-b8ce6bbd7e36");

@@ -77,13 +77,12 @@ namespace melveLia.Medulla.SDK.VidInpaint
 			public int MixMode;
 			public double Start;
 			public double Duration;
-			public int ClassificationID;
+			public Guid ClassificationID;
 			public float Probability;
 			public bool Enabled = true;
 			public bool Locked;
 			public bool Visible = true;
 			public bool Selected;
-			public int KeyframeCount;
 		}
 
 		private readonly List<Layer> mLayers = new List<Layer>();

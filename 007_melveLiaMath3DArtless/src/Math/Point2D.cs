@@ -124,6 +124,10 @@ namespace melveLia.Math3D
 		public static Point2D operator *(Point2D a, float s) { return new Point2D(a.X * s, a.Y * s); }
 		public static Point2D operator *(float s, Point2D a) { return new Point2D(a.X * s, a.Y * s); }
 		public static Point2D operator /(Point2D a, float s) { return new Point2D(a.X / s, a.Y / s); }
+		public static bool operator ==(Point2D a, Point2D b) { return a.X == b.X && a.Y == b.Y; }
+		public static bool operator !=(Point2D a, Point2D b) { return !(a == b); }
+		public override bool Equals(object obj) { return obj is Point2D && this == (Point2D)obj; }
+		public override int GetHashCode() { return X.GetHashCode() ^ (Y.GetHashCode() * 397); }
 
 		public static implicit operator Point2D(PointF p) { return new Point2D(p); }
 		public static explicit operator PointF(Point2D p) { return new PointF(p.X, p.Y); }

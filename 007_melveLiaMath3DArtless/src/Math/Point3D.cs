@@ -106,6 +106,10 @@ namespace melveLia.Math3D
 		public static Point3D operator *(Point3D a, float s) { return new Point3D(a.X * s, a.Y * s, a.Z * s); }
 		public static Point3D operator *(float s, Point3D a) { return new Point3D(a.X * s, a.Y * s, a.Z * s); }
 		public static Point3D operator /(Point3D a, float s) { return new Point3D(a.X / s, a.Y / s, a.Z / s); }
+		public static bool operator ==(Point3D a, Point3D b) { return a.X == b.X && a.Y == b.Y && a.Z == b.Z; }
+		public static bool operator !=(Point3D a, Point3D b) { return !(a == b); }
+		public override bool Equals(object obj) { return obj is Point3D && this == (Point3D)obj; }
+		public override int GetHashCode() { return X.GetHashCode() ^ (Y.GetHashCode() * 397) ^ (Z.GetHashCode() * 7919); }
 
 		public override string ToString()
 		{

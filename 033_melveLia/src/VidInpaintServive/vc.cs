@@ -88,7 +88,10 @@ namespace melveLia.VidInpaintServive
 		Undef,
 		Ambivalent,
 		Add,
-		Sub
+		Sub,
+		// A paint layer is masked in (Add); an occlusion layer protects what lies in front (Sub).
+		Paint = Add,
+		Occlusion = Sub
 	#endregion Public Specifics
 	}
 
@@ -105,7 +108,9 @@ namespace melveLia.VidInpaintServive
 	#region Public Specifics
 
 		Undef,
-		SelectOnly
+		SelectOnly,
+		// Selects only the new layer and brings it into view.
+		Force
 	#endregion Public Specifics
 	}
 

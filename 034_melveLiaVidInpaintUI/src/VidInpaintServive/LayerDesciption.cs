@@ -13,12 +13,26 @@ namespace melveLia.VidInpaintServive
 		public Guid LayerGroupID;
 		public LayerMixModeType MixMode;
 		public TimeBounds LayerRange;
-		public int ClassificationID;
+		public Guid ClassificationID;
 		public float Probability;
 		public bool Enabled;
 		public bool Locked;
 		public bool Visible;
 		public bool Selected;
+		/// <summary>
+		/// True for the head layer of a group.
+		/// </summary>
+		public bool Group;
+		public int ShapeCount;
+		public float MaskBoldSize;
+
+		/// <summary>
+		/// True when what may change along the time is the same in both.
+		/// </summary>
+		public static bool TimevariantEqual(LayerDesciption a, LayerDesciption b)
+		{
+			return a.MaskBoldSize == b.MaskBoldSize && a.Visible == b.Visible && a.ShapeCount == b.ShapeCount;
+		}
 	}
 
 	/// <summary>
@@ -27,9 +41,23 @@ namespace melveLia.VidInpaintServive
 	public struct AddLayerParams
 	{
 		public LayerMixModeType LayerMixMode;
+		/// <summary>
+		/// Disabled for the whole clip.
+		/// </summary>
 		public TimeBounds LayerRange;
-		public int ClassificationID;
+		public Guid ClassificationID;
 		public float Probability;
+		public SelectBehavierType Select;
+
+		public static AddLayerParams DefaultPaint
+		{
+			get { return new AddLayerParams { LayerMixMode = LayerMixModeType.Paint, LayerRange = TimeBounds.Disabled }; }
+		}
+
+		public static AddLayerParams DefaultProtection
+		{
+			get { return new AddLayerParams { LayerMixMode = LayerMixModeType.Occlusion, LayerRange = TimeBounds.Disabled }; }
+		}
 	}
 
 	/// <summary>

@@ -190,25 +190,24 @@ namespace melveLia.VidInpaintServive
 		}
 
 		/// <summary>
-		/// Adds a layer to the clip shown and hands back its id; Guid.Empty when no clip is shown.
+		/// Adds a layer to the clip shown, in a transaction of its own, and hands back its id;
+		/// Guid.Empty when no clip is shown.
 		/// </summary>
 		public Guid AddLayer(AddLayerParams p)
 		{
-			var u = CurrentUnit;
-			if (u == null)
-				return Guid.Empty;
-			var layer = new VidInpaintUnitStandIn.Layer();
-			layer.LayerID = Guid.NewGuid();
-			layer.MixMode = (int)p.LayerMixMode;
-			layer.Start = p.LayerRange.Start.Time;
-			layer.Duration = p.LayerRange.Duration.Time;
-			layer.ClassificationID = p.ClassificationID;
-			layer.Probability = p.Probability;
-			u.AddLayer(layer);
-			OnLayerModified();
-			if (LayerAdded != null)
-				LayerAdded(this, EventArgs.Empty);
-			return layer.LayerID;
+			VidServiceTransactionClr trans = CreateTransaction();
+			trans.BeginSection("Add Layer");
+			try
+			{
+				Guid id = AddLayer(trans, p);
+				trans.Commit();
+				return id;
+			}
+			catch
+			{
+				trans.Abort();
+				throw;
+			}
 		}
 
 		private void OnLayerModified()
@@ -246,7 +245,10 @@ namespace melveLia.VidInpaintServive
 				Enabled = layer.Enabled,
 				Locked = layer.Locked,
 				Visible = layer.Visible,
-				Selected = layer.Selected
+				Selected = layer.Selected,
+				Group = layer.Group,
+				ShapeCount = layer.Shapes.Count,
+				MaskBoldSize = layer.MaskBoldSize
 			};
 		}
 
@@ -262,7 +264,7 @@ namespace melveLia.VidInpaintServive
 				return record;
 			foreach (var layer in u.Layers)
 			{
-				var owner = layer.ClassificationID != 0 ? record.AI : record.Manual;
+				var owner = layer.ClassificationID != Guid.Empty ? record.AI : record.Manual;
 				if (layer.MixMode == (int)LayerMixModeType.Add)
 					owner.MaskLayerCount++;
 				else if (layer.MixMode == (int)LayerMixModeType.Sub)
@@ -273,7 +275,7 @@ namespace melveLia.VidInpaintServive
 					owner.UnvisibleLayerCount++;
 				owner.TotalKeyframeCount += layer.KeyframeCount;
 				owner.TotalDuration += layer.Duration;
-				if (layer.ClassificationID != 0)
+				if (layer.ClassificationID != Guid.Empty)
 					record.AI = owner;
 				else
 					record.Manual = owner;
