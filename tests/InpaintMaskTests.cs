@@ -1,10 +1,15 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
 using melveLia.Math3D;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
+using melveLia.MedullaClr.MediaClr.FormControls;
 using melveLia.VidInpaintServive;
+using melveLia.VidInpaintUI;
 using Xunit;
 
 namespace Games.Tests {
@@ -104,6 +109,135 @@ namespace Games.Tests {
         Assert.EndsWith("Add Shape", undo.History[history]);
         Assert.Equal("  Add Polygon Shape", undo.History[history + 2]);
         Assert.Equal(1, service.GetLayerDesciptionFor(first).ShapeCount);
+      }
+    }
+
+    // The frame view, media and inpainting services and the mask editor linked as 001's MainForm
+    // links them, over a clip shown in a form.
+    sealed class Studio : IDisposable {
+      public readonly Form Form = new Form { ClientSize = new Size(320, 240) };
+      public readonly Container Components = new Container();
+      public readonly MediaServiceComponent Media = new MediaServiceComponent();
+      public readonly MediaBinComponent Bin = new MediaBinComponent();
+      public readonly MediaPropertyComponent Property = new MediaPropertyComponent();
+      public readonly MediaPlaybackComponent Playback = new MediaPlaybackComponent();
+      public readonly MedullaUndoServiceComponentClr Undo = new MedullaUndoServiceComponentClr();
+      public readonly VidInpaintMediaServiceComponent Service = new VidInpaintMediaServiceComponent();
+      public readonly FrameViewControl View = new FrameViewControl { Dock = DockStyle.Fill, AsynRefresh = false };
+      public readonly VidInpEditMaskComponent Mask;
+      readonly MediaSingletonComponent singleton = new MediaSingletonComponent();
+
+      public Studio() {
+        Mask = new VidInpEditMaskComponent(Components);
+        ((ISupportInitialize)Mask).BeginInit();
+        Bin.CaretMediaProperty = Property;
+        Bin.CaretMediaService = Media;
+        Bin.UndoService = Undo;
+        Property.MediaBin = Bin;
+        Property.MediaService = Media;
+        Playback.MediaPropertyService = Property;
+        View.MediaPlayback = Playback;
+        View.MediaProperty = Property;
+        View.MediaService = Media;
+        Service.MediaProperty = Property;
+        Service.SourceMediaBin = Bin;
+        Service.UndoService = Undo;
+        Mask.FrameView = View;
+        Mask.MediaBin = Bin;
+        Mask.MediaProperty = Property;
+        Mask.PlaybackService = Playback;
+        Mask.VidInpaintMediaService = Service;
+        ((ISupportInitialize)Mask).EndInit();
+        Form.Controls.Add(View);
+        Form.Show();
+        Bin.AddMediaRange(new[] { VidInpaintTests.MakeClip() });
+        Idle();
+      }
+
+      public void Idle() {
+        for (int i = 0; i < 8; i++) {
+          Application.DoEvents();
+          Application.RaiseIdle(EventArgs.Empty);
+        }
+      }
+
+      static void Raise(Control c, string name, EventArgs e) {
+        typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+      }
+
+      public void Mouse(string what, Point p, MouseButtons button = MouseButtons.Left) {
+        var e = new MouseEventArgs(button, 1, p.X, p.Y, 0);
+        Raise(View, what == "down" ? "OnMouseDown" : what == "move" ? "OnMouseMove" : "OnMouseUp", e);
+      }
+
+      public void Key(Keys key) {
+        Raise(View, "OnKeyDown", new KeyEventArgs(key));
+      }
+
+      public PointF World(Point p) {
+        return View.TransformPoint(FrameViewControl.TranslationMode.DisplayToWorld, p);
+      }
+
+      public Point Display(PointF p) {
+        PointF d = View.TransformPoint(FrameViewControl.TranslationMode.WorldToDisplay, p);
+        return new Point((int)Math.Round(d.X), (int)Math.Round(d.Y));
+      }
+
+      public void Dispose() {
+        Form.Dispose();
+        Components.Dispose();
+        Service.Dispose();
+        Playback.Dispose();
+        Property.Dispose();
+        Bin.Dispose();
+        Media.Dispose();
+        Undo.Dispose();
+        singleton.Dispose();
+      }
+    }
+
+    static PointF[] FramePoints(Studio s, Guid layer) {
+      var shape = Assert.Single(s.Service.GetShapeDsc(layer, true));
+      var points = (PointF[])shape.Data;
+      s.Service.GetLayerInterpolateOrientation(layer).TransformPoints(points);
+      return points;
+    }
+
+    [Fact]
+    public void RectangleDrawnOnTheFrameBecomesTheLayersShapeAndItsCornerHandleResizesIt() {
+      using (var s = new Studio()) {
+        Assert.True(s.Service.Loaded);
+        s.Mask.EditMode = PaintFrameViewShapesComponent.EditModeType.DrawRectangleShape;
+        s.Mouse("down", new Point(100, 80));
+        s.Mouse("move", new Point(160, 120));
+        s.Mouse("move", new Point(200, 140));
+        s.Mouse("up", new Point(200, 140));
+        s.Key(Keys.Return);
+        s.Idle();
+
+        Guid layer = Assert.Single(s.Service.FindSelectedLayers());
+        Assert.Equal(LayerMixModeType.Paint, s.Service.GetLayerDesciptionFor(layer).MixMode);
+        PointF lt = s.World(new Point(100, 80)), rb = s.World(new Point(200, 140));
+        var corners = FramePoints(s, layer);
+        Assert.Equal(4, corners.Length);
+        Near(lt, corners[0]);
+        Near(rb, corners[2]);
+        Assert.Contains(s.Undo.History, h => h.EndsWith("] Add Shape"));
+        Assert.Equal(PaintFrameViewShapesComponent.EditModeType.Gadget, s.Mask.EditMode);
+
+        // The gadget of the new layer is selected; its right-bottom handle, dragged, moves that
+        // corner and keeps the opposite one.
+        Point knob = s.Display(new PointF(rb.X + s.View.GetWorldUnitPixel().X * 16, rb.Y + s.View.GetWorldUnitPixel().Y * 16));
+        s.Mouse("move", knob, MouseButtons.None);
+        s.Mouse("down", knob);
+        s.Mouse("move", new Point(knob.X + 10, knob.Y + 6));
+        s.Mouse("move", new Point(knob.X + 20, knob.Y + 12));
+        s.Mouse("up", new Point(knob.X + 20, knob.Y + 12));
+        s.Idle();
+        corners = FramePoints(s, layer);
+        Near(lt, corners[0]);
+        Assert.True(corners[2].X > rb.X + s.View.GetWorldUnitPixel().X * 15, corners[2].ToString());
+        Assert.True(corners[2].Y > rb.Y + s.View.GetWorldUnitPixel().Y * 9, corners[2].ToString());
       }
     }
   }

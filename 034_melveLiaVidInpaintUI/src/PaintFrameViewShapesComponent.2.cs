@@ -16,6 +16,8 @@ using System.Collections.Generic;
 
 namespace melveLia.VidInpaintUI
 {
+	using Medulla = melveLia.MedullaClr.Medulla;
+
 	/// <summary>
 	/// Zeichnet Figuren in die Vorschau (Zeichenfläche).
 	/// </summary>
@@ -812,7 +814,7 @@ namespace melveLia.VidInpaintUI
 					FillHatchStyle = HatchStyle.DiagonalCross;
 				}
 
-				if (style.RecordMode != RecordModeType.None)
+				if (style.RecordMode != RecordModeType.Off)
 				{
 					if (style.RecordMode == RecordModeType.TapedTeachIn)
 					{

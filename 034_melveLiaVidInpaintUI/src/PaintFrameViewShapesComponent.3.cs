@@ -17,6 +17,8 @@ using melveLia.VidInpaintUI;
 
 namespace melveLia.VidInpaintUI
 {
+    using Medulla = melveLia.MedullaClr.Medulla;
+
     public partial class PaintFrameViewShapesComponent : Component, ISupportInitialize
     {
         public class RecordFeatureShapeBob : ShapeBob

@@ -14,6 +14,8 @@ using melveLia.pSystemClr.ContainerClr;
 
 namespace melveLia.VidInpaintUI
 {
+    using Medulla = melveLia.MedullaClr.Medulla;
+
     public partial class PaintFrameViewShapesComponent : Component, ISupportInitialize
     {
         // **************
@@ -179,9 +181,9 @@ namespace melveLia.VidInpaintUI
             }
             void StopTaped(bool apply)
             {
-                // Stopping with apply switches to reversed teach-in. Cancelling, for example with
-                // Escape, falls back to taped teach-in.
-                Gear.SetTrackerActive(apply ? TrackerActiveArgs.Mode.TeachInReversed : TrackerActiveArgs.Mode.TapedTeachIn );
+                // Stopping with apply keeps what was recorded; cancelling, for example with
+                // Escape, takes it back.
+                Gear.SetTrackerActive(apply ? TrackerActiveArgs.Mode.Apply : TrackerActiveArgs.Mode.Abort);
             }
             void StartTaped(bool tracker)
             {
@@ -189,7 +191,7 @@ namespace melveLia.VidInpaintUI
                 // S3D view or when there is no Gear.
                 if (tracker)
                    tracker = TrackPossible;
-                Gear.SetTrackerActive(tracker ? TrackerActiveArgs.Mode.Tracker : TrackerActiveArgs.Mode.TeachIn);
+                Gear.SetTrackerActive(tracker ? TrackerActiveArgs.Mode.Tracking : TrackerActiveArgs.Mode.TeachIn);
             }
             public override void Uninstall()
             {

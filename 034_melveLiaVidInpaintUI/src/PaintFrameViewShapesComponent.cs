@@ -12,6 +12,8 @@ using melveLia.Math3D;
 
 namespace melveLia.VidInpaintUI
 {
+	using Medulla = melveLia.MedullaClr.Medulla;
+
 	public partial class PaintFrameViewShapesComponent : Component, ISupportInitialize
 	{
 		#region declarations

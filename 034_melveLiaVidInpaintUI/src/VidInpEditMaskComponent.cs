@@ -17,6 +17,8 @@ using RecordFeatureShapeBob = melveLia.VidInpaintUI.PaintFrameViewShapesComponen
 
 namespace melveLia.VidInpaintUI
 {
+  using Medulla = melveLia.MedullaClr.Medulla;
+
   public partial class VidInpEditMaskComponent : Component, ISupportInitialize
   {
   
@@ -1368,14 +1370,14 @@ namespace melveLia.VidInpaintUI
              VidInpaintMediaService.DisplayMode == VidInpaintParam.MediaSplitscreenValue_OnlyMask )
         {
           paintFrameViewShapes.DisplayShape = AlwaysShowGadget == false 
-            ? PaintFrameViewShapesComponent.DisplayShapeType.SelectedNoForceGray
-            : PaintFrameViewShapesComponent.DisplayShapeType.SelectedForceGray;
+            ? PaintFrameViewShapesComponent.DisplayShapeType.Selected
+            : PaintFrameViewShapesComponent.DisplayShapeType.Selected;
         }
         else
         {
           paintFrameViewShapes.DisplayShape = AlwaysShowGadget == false 
             ? PaintFrameViewShapesComponent.DisplayShapeType.Selected
-            : PaintFrameViewShapesComponent.DisplayShapeType.AlwaysForceGray;
+            : PaintFrameViewShapesComponent.DisplayShapeType.Always;
         }
         
         // Visibility is recomputed and the view repainted only when the display type really

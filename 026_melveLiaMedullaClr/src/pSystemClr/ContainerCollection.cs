@@ -151,6 +151,22 @@ namespace melveLia.pSystemClr.ContainerClr
 			finally { EndModify(); }
 		}
 
+		/// <summary>
+		/// Replaces the items by these, as one modification.
+		/// </summary>
+		public void Exchange(IEnumerable<T> items)
+		{
+			BeginModify();
+			try
+			{
+				List<T> list = new List<T>(items);
+				Clear();
+				foreach (T item in list)
+					Add(item);
+			}
+			finally { EndModify(); }
+		}
+
 		public void AddIfNotExists(T item)
 		{
 			if (!Contains(item))
