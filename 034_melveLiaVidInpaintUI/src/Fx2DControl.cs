@@ -13,6 +13,7 @@ using melveLia.pSystemClr;
 
 namespace melveLia.VidInpaintUI
 {
+	using Medulla = melveLia.MedullaClr.Medulla;
 
   public class Fx2DControl : UserControl, ISupportInitialize, IInstantKeyframeControl, IInstantKeyframeElement
   {

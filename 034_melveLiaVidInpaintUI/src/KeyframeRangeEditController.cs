@@ -8,13 +8,14 @@ using ComponentFactory.Krypton.Toolkit;
 using melveLia;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
-using melveLia.MedullaClr.MediaClr.Krypton.PropPageKeyframeRangeEdit;
+using static melveLia.MedullaClr.MediaClr.Krypton.PropPageKeyframeRangeEdit;
 using melveLia.MedullaClr.MediaClr.TrackList;
 using melveLia.MedullaClr.MediaClr.UIStudio;
 using melveLia.VidInpaintServive;
 
 namespace melveLia.VidInpaintUI
 {
+    using Medulla = melveLia.MedullaClr.Medulla;
     /// <summary>
     /// Keyframe range editing for the object-removal effect. Each listed parameter is found by its
     /// Guid through MapID and sent to one of the service's selection editors.

@@ -1,6 +1,5 @@
 // Namespaces that callers name in using lines; the types they hold come with those callers.
 namespace melveLia.MedullaClr.MediaClr.Krypton { }
-namespace melveLia.MedullaClr.MediaClr.Krypton.PropPageKeyframeRangeEdit { }
 namespace melveLia.MedullaClr.MediaClr.KryptonEx { }
 namespace melveLia.MedullaClr.MediaClr.TrackList { }
 namespace melveLia.MedullaClr.MediaClr.UIStudio { }

@@ -7,6 +7,7 @@ using melveLia.pSystemClr;
 using melveLia.VidInpaintServive;
 
 namespace melveLia.VidInpaintUI {
+    using Medulla = melveLia.MedullaClr.Medulla;
     public partial class PhantomEffectPresetToolbox : UserControl, ISupportInitialize {
         /// <summary>
         /// Starts true so a control created in code without BeginInit/EndInit still updates.

@@ -12,6 +12,7 @@ using ComponentFactory.Krypton.Toolkit;
 
 namespace melveLia.VidInpaintUI
 {
+    using Medulla = melveLia.MedullaClr.Medulla;
     public class PhantomEffectSettingsControl : UserControl, ISupportInitialize
     {
         private int DisableNotifyCount = 0;

@@ -12,6 +12,7 @@ using System.Windows.Forms;
 
 namespace melveLia.VidInpaintUI
 {
+  using Medulla = melveLia.MedullaClr.Medulla;
   // Handles duration of 0 :
   //  No points to be displayed.
   //

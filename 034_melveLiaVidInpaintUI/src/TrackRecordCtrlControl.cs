@@ -17,6 +17,7 @@ using melveLia.MedullaClr.MediaClr.Krypton;
 
 namespace melveLia.VidInpaintUI
 {
+    using Medulla = melveLia.MedullaClr.Medulla;
     public class TrackRecordCtrlControl : UserControl, ISupportInitialize
     {                                               
         int DisableNotifyCount;

@@ -24,6 +24,7 @@ namespace melveLia.MedullaClr.MediaClr
 		public static readonly Guid ID_PixelAspectRatio = new Guid("4558481d-3f4e-5574-8622-5bd1db4ee2c2");
 		public static readonly Guid ID_Sliced = new Guid("dba84a10-762a-5d40-bb2d-b6b580dafb20");
 		public static readonly Guid ID_SplitscreenMode = new Guid("6a3e0c52-41d7-4b9f-8e26-9d0f7b5c13a4");
+		public static readonly Guid ID_TimeBounds = new Guid("a3c0e7d2-5b1f-4e8a-9c64-2f7d81b0c935");
 		public static readonly Guid ID_Trimming = new Guid("7d12cf09-729a-5945-943a-204cea0590e0");
 		public static readonly Guid MediaCodec_AAC = new Guid("e8547e92-0b8e-578d-b2e3-8541fa04cd34");
 		public static readonly Guid MediaCodec_AC3 = new Guid("935f2231-388d-543d-88f1-4329a3185e58");

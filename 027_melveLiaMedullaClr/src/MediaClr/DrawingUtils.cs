@@ -280,6 +280,7 @@ namespace melveLia.MedullaClr.MediaClr
 			FLOOR = Floor,
 			CEIL = Ceil,
 			Wrap = FloorFrame,
+			hmfs = RoundFrame,
 		}
 
 		public override string ToString()

@@ -57,6 +57,26 @@ namespace melveLia.MedullaClr.MediaClr
 		}
 	}
 
+	public partial struct TimeBounds
+	{
+		/// <summary>
+		/// Writes the range under ID_TimeBounds, as the engine's range arguments take it.
+		/// </summary>
+		public int WriteTo(ValueSet settings)
+		{
+			return RecordIO.Write(settings, MediaParam.ID_TimeBounds, MediaValueTypes.TimeBounds, _Start.Value, _Start.Step, _Start.Scale, _Duration.Value, _Duration.Step, _Duration.Scale);
+		}
+
+		public int ReadFrom(ValueSet settings)
+		{
+			long[] v = new long[6];
+			int hr = RecordIO.Read(settings, MediaParam.ID_TimeBounds, MediaValueTypes.TimeBounds, v);
+			if (hr == 0)
+				this = new TimeBounds(v[0], v[1], v[2], v[3], v[4], v[5]);
+			return hr;
+		}
+	}
+
 	public partial struct Rational
 	{
 		private static long GreatestCommonDivisor(long a, long b)

@@ -317,6 +317,7 @@ namespace melveLia.VidInpaintServive
 			k.Time = time;
 			k.Selected = false;
 			k.Orientation = InterpolateOrientation(l, time).ToArray();
+			SetKeyframeValues(l, k);
 			l.AddKeyframe(k);
 			return k;
 		}

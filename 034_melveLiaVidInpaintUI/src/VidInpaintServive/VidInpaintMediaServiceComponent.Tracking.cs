@@ -67,6 +67,7 @@ namespace melveLia.VidInpaintServive
 				return;
 			mTrackingLayerID = FindSelectedLayers()[0];
 			mTrackingActivated = true;
+			StartOrientationRecording(mTrackingLayerID, "Tracking");
 			if (TrackingStateChanged != null)
 				TrackingStateChanged(this, EventArgs.Empty);
 		}
@@ -80,6 +81,7 @@ namespace melveLia.VidInpaintServive
 			if (!mTrackingActivated)
 				return;
 			mTrackingActivated = false;
+			EndOrientationRecording(apply);
 			if (TrackingStateChanged != null)
 				TrackingStateChanged(this, EventArgs.Empty);
 		}

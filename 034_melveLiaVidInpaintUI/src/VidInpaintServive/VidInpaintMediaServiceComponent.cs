@@ -65,10 +65,16 @@ namespace melveLia.VidInpaintServive
 				if (mMediaProperty == value)
 					return;
 				if (mMediaProperty != null)
+				{
 					mMediaProperty.MediaChanged -= MediaProperty_MediaChanged;
+					mMediaProperty.MediaTimeChanged -= MediaProperty_MediaTimeChanged;
+				}
 				mMediaProperty = value;
 				if (mMediaProperty != null)
+				{
 					mMediaProperty.MediaChanged += MediaProperty_MediaChanged;
+					mMediaProperty.MediaTimeChanged += MediaProperty_MediaTimeChanged;
+				}
 			}
 		}
 
@@ -104,6 +110,7 @@ namespace melveLia.VidInpaintServive
 		{
 			if (MediaChanged != null)
 				MediaChanged(this, EventArgs.Empty);
+			OnEffectParamModified();
 		}
 
 		/// <summary>
@@ -216,6 +223,7 @@ namespace melveLia.VidInpaintServive
 			if (LayerModified != null)
 				LayerModified(this, EventArgs.Empty);
 			OnContentRecordModified();
+			OnEffectParamModified();
 		}
 
 		private void OnContentRecordModified()
@@ -248,7 +256,7 @@ namespace melveLia.VidInpaintServive
 				Selected = layer.Selected,
 				Group = layer.Group,
 				ShapeCount = layer.Shapes.Count,
-				MaskBoldSize = layer.MaskBoldSize
+				MaskBoldSize = GetLayerFLOAT32(layer, VidInpaintParam.Parameter_BoldSize)
 			};
 		}
 
