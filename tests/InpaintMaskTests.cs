@@ -240,5 +240,126 @@ namespace Games.Tests {
         Assert.True(corners[2].Y > rb.Y + s.View.GetWorldUnitPixel().Y * 9, corners[2].ToString());
       }
     }
+
+    [Fact]
+    public void PolygonClickedAndEllipseDraggedOnTheFrameBecomeLayersOfTheirOwn() {
+      using (var s = new Studio()) {
+        s.Mask.EditMode = PaintFrameViewShapesComponent.EditModeType.DrawPolygonShape;
+        var clicks = new[] { new Point(100, 60), new Point(180, 70), new Point(170, 150), new Point(110, 140) };
+        foreach (Point p in clicks) {
+          s.Mouse("move", p, MouseButtons.None);
+          s.Mouse("down", p);
+          s.Mouse("up", p);
+        }
+        s.Key(Keys.Return);
+        s.Idle();
+        Guid polygon = Assert.Single(s.Service.FindSelectedLayers());
+        var points = FramePoints(s, polygon);
+        Assert.Equal(clicks.Length, points.Length);
+        for (int i = 0; i < clicks.Length; i++)
+          Near(s.World(clicks[i]), points[i]);
+
+        s.Mask.EditMode = PaintFrameViewShapesComponent.EditModeType.DrawEllipseShape;
+        s.Mouse("down", new Point(200, 100));
+        s.Mouse("move", new Point(240, 160));
+        s.Mouse("up", new Point(240, 160));
+        s.Key(Keys.Return);
+        s.Idle();
+        Guid ellipse = Assert.Single(s.Service.FindSelectedLayers());
+        Assert.NotEqual(polygon, ellipse);
+        Assert.Equal(2, s.Service.LayerCount);
+        PointF lt = s.World(new Point(200, 100)), rb = s.World(new Point(240, 160));
+        points = FramePoints(s, ellipse);
+        Assert.Equal(40, points.Length);
+        RectangleF box = M2DUtil.GetBoundingRectangleF(points);
+        Assert.Equal(lt.X, box.Left, 3);
+        Assert.Equal(rb.X, box.Right, 3);
+        Assert.Equal((lt.Y + rb.Y) / 2, box.Top + box.Height / 2, 3);
+      }
+    }
+
+    [Fact]
+    public void SelectedShapeMovesByItsBodyAndTurnsByItsRing() {
+      using (var s = new Studio()) {
+        s.Mask.EditMode = PaintFrameViewShapesComponent.EditModeType.DrawRectangleShape;
+        s.Mouse("down", new Point(120, 90));
+        s.Mouse("move", new Point(180, 130));
+        s.Mouse("up", new Point(180, 130));
+        s.Key(Keys.Return);
+        s.Idle();
+        Guid layer = Assert.Single(s.Service.FindSelectedLayers());
+        PointF[] before = FramePoints(s, layer);
+
+        // A click beside the shape unselects it; one on it selects it again and drags it.
+        s.Mouse("down", new Point(20, 20));
+        s.Mouse("up", new Point(20, 20));
+        s.Idle();
+        Assert.Empty(s.Service.FindSelectedLayers());
+        s.Mask.OnlySelectedLayerVisible = false;
+        s.Idle();
+        s.Mouse("move", new Point(150, 110), MouseButtons.None);
+        s.Mouse("down", new Point(150, 110));
+        s.Mouse("move", new Point(140, 120));
+        s.Mouse("move", new Point(130, 130));
+        s.Mouse("up", new Point(130, 130));
+        s.Idle();
+        Assert.Equal(new[] { layer }, s.Service.FindSelectedLayers());
+        PointF[] moved = FramePoints(s, layer);
+        PointF step = new PointF(s.World(new Point(130, 130)).X - s.World(new Point(150, 110)).X, s.World(new Point(130, 130)).Y - s.World(new Point(150, 110)).Y);
+        for (int i = 0; i < 4; i++)
+          Near(new PointF(before[i].X + step.X, before[i].Y + step.Y), moved[i]);
+
+        // The ring around the box turns the shape about its middle, a quarter turn here.
+        LayerOrientation ori = s.Service.GetLayerInterpolateOrientation(layer);
+        PointF middle = ori.TransformPoint(new PointF(ori.Center.X, ori.Center.Y));
+        float radius = Point2D.Distance(middle, moved[0]) + s.View.GetWorldUnitPixel().X * 16 * (float)Math.Sqrt(2) * 2;
+        Point top = s.Display(new PointF(middle.X, middle.Y - radius));
+        Point right = s.Display(new PointF(middle.X + radius, middle.Y));
+        s.Mouse("move", top, MouseButtons.None);
+        s.Mouse("down", top);
+        s.Mouse("move", s.Display(new PointF(middle.X + radius * 0.7f, middle.Y - radius * 0.7f)));
+        s.Mouse("move", right);
+        s.Mouse("up", right);
+        s.Idle();
+        Assert.Equal(Math.PI / 2, s.Service.GetLayerInterpolateOrientation(layer).ZAngle, 1);
+        PointF[] turned = FramePoints(s, layer);
+        Near(new PointF(middle.X - (moved[0].Y - middle.Y), middle.Y + (moved[0].X - middle.X)), turned[0]);
+      }
+    }
+
+    [Fact]
+    public void DetectedObjectPickedInTheDetectionModeBecomesAnEllipseLayer() {
+      var given = new melveLia.Medulla.SDK.VidInpaint.VidInpaintDetectorStandIn.GivenObject { Start = 0, End = 10, Bounds = new RectangleF(-0.4f, -0.3f, 0.3f, 0.4f) };
+      using (var s = new Studio()) {
+        // Nothing given, nothing found.
+        s.Service.ActivateObjectDetection();
+        Assert.Equal(PaintFrameViewShapesComponent.EditModeType.Detection, s.Mask.EditMode);
+        Assert.Empty(s.Mask.DetectionObjects);
+        s.Mask.EditMode = PaintFrameViewShapesComponent.EditModeType.Gadget;
+        Assert.False(s.Service.ObjectDetectionActivated);
+
+        melveLia.Medulla.SDK.VidInpaint.VidInpaintDetectorStandIn.Given.Add(given);
+        try {
+          s.Service.ActivateObjectDetection();
+          var found = Assert.Single(s.Mask.DetectionObjects);
+          Assert.Equal(given.Bounds, found.Bounds);
+          Point inside = s.Display(new PointF(-0.25f, -0.1f));
+          s.Mouse("down", inside);
+          s.Mouse("up", inside);
+          s.Key(Keys.Return);
+          s.Idle();
+        } finally {
+          melveLia.Medulla.SDK.VidInpaint.VidInpaintDetectorStandIn.Given.Remove(given);
+        }
+        Guid layer = Assert.Single(s.Service.FindSelectedLayers());
+        var points = FramePoints(s, layer);
+        Assert.Equal(40, points.Length);
+        RectangleF box = M2DUtil.GetBoundingRectangleF(points);
+        Assert.Equal(given.Bounds.Left, box.Left, 3);
+        Assert.Equal(given.Bounds.Right, box.Right, 3);
+        Assert.Equal(PaintFrameViewShapesComponent.EditModeType.Gadget, s.Mask.EditMode);
+        Assert.False(s.Service.ObjectDetectionActivated);
+      }
+    }
   }
 }
