@@ -122,7 +122,7 @@ namespace melveLia.MedullaClr
 		}
 
 		/// <summary>
-		/// False unless the editor holds a bool that is true.
+		/// True only for a bool held as true.
 		/// </summary>
 		public bool GetBool()
 		{
