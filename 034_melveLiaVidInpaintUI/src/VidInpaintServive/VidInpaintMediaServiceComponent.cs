@@ -65,10 +65,16 @@ namespace melveLia.VidInpaintServive
 				if (mMediaProperty == value)
 					return;
 				if (mMediaProperty != null)
+				{
 					mMediaProperty.MediaChanged -= MediaProperty_MediaChanged;
+					mMediaProperty.MediaTimeChanged -= MediaProperty_MediaTimeChanged;
+				}
 				mMediaProperty = value;
 				if (mMediaProperty != null)
+				{
 					mMediaProperty.MediaChanged += MediaProperty_MediaChanged;
+					mMediaProperty.MediaTimeChanged += MediaProperty_MediaTimeChanged;
+				}
 			}
 		}
 
@@ -104,6 +110,7 @@ namespace melveLia.VidInpaintServive
 		{
 			if (MediaChanged != null)
 				MediaChanged(this, EventArgs.Empty);
+			OnEffectParamModified();
 		}
 
 		/// <summary>
@@ -190,25 +197,24 @@ namespace melveLia.VidInpaintServive
 		}
 
 		/// <summary>
-		/// Adds a layer to the clip shown and hands back its id; Guid.Empty when no clip is shown.
+		/// Adds a layer to the clip shown, in a transaction of its own, and hands back its id;
+		/// Guid.Empty when no clip is shown.
 		/// </summary>
 		public Guid AddLayer(AddLayerParams p)
 		{
-			var u = CurrentUnit;
-			if (u == null)
-				return Guid.Empty;
-			var layer = new VidInpaintUnitStandIn.Layer();
-			layer.LayerID = Guid.NewGuid();
-			layer.MixMode = (int)p.LayerMixMode;
-			layer.Start = p.LayerRange.Start.Time;
-			layer.Duration = p.LayerRange.Duration.Time;
-			layer.ClassificationID = p.ClassificationID;
-			layer.Probability = p.Probability;
-			u.AddLayer(layer);
-			OnLayerModified();
-			if (LayerAdded != null)
-				LayerAdded(this, EventArgs.Empty);
-			return layer.LayerID;
+			VidServiceTransactionClr trans = CreateTransaction();
+			trans.BeginSection("Add Layer");
+			try
+			{
+				Guid id = AddLayer(trans, p);
+				trans.Commit();
+				return id;
+			}
+			catch
+			{
+				trans.Abort();
+				throw;
+			}
 		}
 
 		private void OnLayerModified()
@@ -217,6 +223,7 @@ namespace melveLia.VidInpaintServive
 			if (LayerModified != null)
 				LayerModified(this, EventArgs.Empty);
 			OnContentRecordModified();
+			OnEffectParamModified();
 		}
 
 		private void OnContentRecordModified()
@@ -246,7 +253,10 @@ namespace melveLia.VidInpaintServive
 				Enabled = layer.Enabled,
 				Locked = layer.Locked,
 				Visible = layer.Visible,
-				Selected = layer.Selected
+				Selected = layer.Selected,
+				Group = layer.Group,
+				ShapeCount = layer.Shapes.Count,
+				MaskBoldSize = GetLayerFLOAT32(layer, VidInpaintParam.Parameter_BoldSize)
 			};
 		}
 
@@ -262,7 +272,7 @@ namespace melveLia.VidInpaintServive
 				return record;
 			foreach (var layer in u.Layers)
 			{
-				var owner = layer.ClassificationID != 0 ? record.AI : record.Manual;
+				var owner = layer.ClassificationID != Guid.Empty ? record.AI : record.Manual;
 				if (layer.MixMode == (int)LayerMixModeType.Add)
 					owner.MaskLayerCount++;
 				else if (layer.MixMode == (int)LayerMixModeType.Sub)
@@ -273,7 +283,7 @@ namespace melveLia.VidInpaintServive
 					owner.UnvisibleLayerCount++;
 				owner.TotalKeyframeCount += layer.KeyframeCount;
 				owner.TotalDuration += layer.Duration;
-				if (layer.ClassificationID != 0)
+				if (layer.ClassificationID != Guid.Empty)
 					record.AI = owner;
 				else
 					record.Manual = owner;
