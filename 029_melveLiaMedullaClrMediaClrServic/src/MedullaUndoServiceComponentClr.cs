@@ -10,7 +10,7 @@ namespace melveLia.MedullaClr
 	/// the main history until it is discarded; a media history is the open branch's entries (or
 	/// the main history's) written beside the media file.
 	/// </summary>
-	public class MedullaUndoServiceComponentClr : Component
+	public partial class MedullaUndoServiceComponentClr : Component
 	{
 		private readonly List<string> mHistory = new List<string>();
 		private readonly Stack<Branch> mBranches = new Stack<Branch>();

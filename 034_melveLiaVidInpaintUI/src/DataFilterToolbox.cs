@@ -12,6 +12,8 @@ using melveLia.MedullaClr.MediaClr.MetaDataClr;
 
 namespace melveLia.VidInpaintUI
 {
+    using Medulla = melveLia.MedullaClr.Medulla;
+
     /// <summary>
     /// User control for CDataFilterToolbox.
     /// </summary>
@@ -282,15 +284,15 @@ namespace melveLia.VidInpaintUI
                             // the plus icon.
                             default:
 
-                            case DataServiceComponentClr.CriteriaMode.Add:
+                            case DataServiceComponentClr.CriteriaMode.Include:
                                 Text = "+";
                                 Icon = Properties.Resources.Flat_plus_s16;
                                 break;
-                            case DataServiceComponentClr.CriteriaMode.Subtract:
+                            case DataServiceComponentClr.CriteriaMode.Exclude:
                                 Text = "-";
                                 Icon = Properties.Resources.Flat_minus_s16;
                                 break;
-                            case DataServiceComponentClr.CriteriaMode.Remove:
+                            case DataServiceComponentClr.CriteriaMode.IgnoreLayer:
                                 Text = "DEL";
                                 Icon = Properties.Resources.Flat_remove_s16;
                                 break;

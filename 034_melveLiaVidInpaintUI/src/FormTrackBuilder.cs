@@ -17,6 +17,8 @@ using System.Media;
 
 namespace melveLia.VidInpaintUI
 {
+    using Medulla = melveLia.MedullaClr.Medulla;
+
     public class FormTrackBuilder : KryptonForm 
     {
         #region Localization
@@ -1692,7 +1694,7 @@ namespace melveLia.VidInpaintUI
             if (Configs.Count == 0)
             {
                 // The path is relative, so it depends on the process's current directory.
-                LoadConfigDir("Resources\\AILayerConfigs");
+                LoadConfigDir(Path.Combine("Resources", "AILayerConfigs"));
             }
         }
 
