@@ -203,6 +203,13 @@ namespace Games.Tests {
             f.Show();
             Assert.Equal(0, Find<ListView>(f, "mediaListView").VirtualListSize);
           }
+
+          // The studio's Shift shortcut: the last profile runs without the dialog.
+          bin.AddMedia(VidInpaintTests.MakeClip());
+          bin.CaretClip = bin.BinClips[1];
+          using (f = open())
+            Assert.True(f.SilentProcess());
+          Assert.True(bin.BinClips[1].TryGetProperty(new Guid("03313c8f-aca8-4807-8789-adf72407647e"), out analyzed));
         }
       } finally {
         Environment.CurrentDirectory = cwd;
