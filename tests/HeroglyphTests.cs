@@ -188,7 +188,7 @@ namespace Games.Tests
         public void GenericWizardListsTheEnginesCollection()
         {
             var wm = new WindowManager();
-            IGenomeValue c = wm.ValuesApplication[EnumValues.WizardNewProjectAssortments];
+            IGenomeValue c = wm.ValuesApplication[EnumValues.WizardInsertProjectAssortments];
             c.SetString("title", "New project");
             c.SetString("images", "presets.hgi");
             c.MakeAnonymous("clusters");
@@ -205,7 +205,7 @@ namespace Games.Tests
             using (var wizard = new melveLia.Heroglyph.UI.Wizard.GenWizard())
             {
                 wizard.WindowManager = wm;
-                wizard.Assortment = EnumValues.WizardNewProjectAssortments;
+                wizard.Assortment = EnumValues.WizardInsertProjectAssortments;
                 wizard.AssortmentPage = page;
                 Assert.True(wizard.GenerateAssortments());
 
@@ -218,7 +218,7 @@ namespace Games.Tests
                 Assert.Equal("16:9", info.PerformObjectParam);
                 Assert.Equal("Simple", info.GroupText);
 
-                wizard.Assortment = EnumValues.WizardInsertProjectAssortments;
+                wizard.Assortment = EnumValues.WizardInsertComponenteAssortments;
                 Assert.False(wizard.GenerateAssortments());
             }
         }

@@ -70,6 +70,7 @@ namespace melveLia.Heroglyph.UI
 			ValuesApplication = new WindowManagerValues(mGenomeBase);
 			AppEnvValue = mGenomeBase.MakeValue();
 			PrjEnvValue = mGenomeBase.MakeValue();
+			ApplicationValues.Load(this);
 			mImageCache = new ImageCache(this);
 			System.Windows.Forms.Application.Idle += Application_Idle;
 		}

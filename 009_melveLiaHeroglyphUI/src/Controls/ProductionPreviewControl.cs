@@ -164,7 +164,7 @@ namespace melveLia.Heroglyph.UI.Controls
 
         void UpdateImageDeco()
         {
-            imageView.ImageStyle = Loading ? ImageViewControl.ImageStyles.LoadingPattern : ImageViewControl.ImageStyles.Normal;
+            imageView.ImageStyle = Loading ? ImageViewControl.ImageStyles.Loading : ImageViewControl.ImageStyles.Normal;
             // The overlay follows imageView.Playing, so this must run after PlayStart or PlayStop
             // has changed the playing state.
             OverToPlayInfoDecor.Visible = !imageView.Playing;

@@ -8,6 +8,7 @@ namespace melveLia.Heroglyph.UI.Productions
 	/// <summary>
 	/// A list that owns its items: ClearDispose and Dispose dispose every item that can be.
 	/// </summary>
+	[Serializable]
 	public class ProductionCollection<T> : List<T>, IDisposable
 	{
 		public void ClearDispose()
@@ -27,11 +28,13 @@ namespace melveLia.Heroglyph.UI.Productions
 	}
 
 	/// <summary>One place of a template project that a behavior fills ("gloc").</summary>
+	[Serializable]
 	public class Target
 	{
 		public string GLoc { get; set; }
 	}
 
+	[Serializable]
 	public class TargetCollection : ProductionCollection<Target>
 	{
 	}
@@ -40,9 +43,11 @@ namespace melveLia.Heroglyph.UI.Productions
 	/// What a production template lets the user fill in: its type, the preset it starts from,
 	/// the group it is shown in, and the targets in the template it goes to.
 	/// </summary>
+	[Serializable]
 	public class Behavior
 	{
 		private readonly TargetCollection mTargets = new TargetCollection();
+		private readonly PresetCollection mPresets = new PresetCollection();
 
 		public string ID { get; set; }
 		public BehaviorType Type { get; set; }
@@ -50,17 +55,25 @@ namespace melveLia.Heroglyph.UI.Productions
 		public EnumValues PresetSource { get; set; }
 		public string BlockAlign { get; set; }
 		public string Exclude { get; set; }
+		/// <summary>The heading of the panel the behavior is shown in ("headline").</summary>
+		public string Headline { get; set; }
 
 		public TargetCollection Targets
 		{
 			get { return mTargets; }
 		}
 
-		/// <summary>Design and effect behaviors take a preset.</summary>
+		/// <summary>The pictures an image behavior offers ("presets", each child holding "path").</summary>
+		public PresetCollection Presets
+		{
+			get { return mPresets; }
+		}
+
+		/// <summary>Design, effect and image behaviors take a preset (an image its style).</summary>
 		public static bool ContainsPreset(BehaviorType type)
 		{
 			return type == BehaviorType.TextboxDesign || type == BehaviorType.TextlineDesign ||
-				type == BehaviorType.Design || type == BehaviorType.Effect;
+				type == BehaviorType.Design || type == BehaviorType.Effect || type == BehaviorType.Image;
 		}
 
 		public static bool ContainsImage(BehaviorType type)
@@ -88,8 +101,8 @@ namespace melveLia.Heroglyph.UI.Productions
 		public decimal MaxTime { get; set; }
 
 		/// <summary>
-		/// Reads one entry: "id", "type", "group", "preset", "blockalign", "exclude" and the
-		/// "targets" list, each child holding "gloc".
+		/// Reads one entry: "id", "type", "group", "preset", "blockalign", "exclude", "headline",
+		/// the "targets" list, each child holding "gloc", and the "presets" list.
 		/// </summary>
 		internal static Behavior ReadFrom(IGenomeValue value)
 		{
@@ -100,6 +113,7 @@ namespace melveLia.Heroglyph.UI.Productions
 			b.PresetSource = (EnumValues)EnumOf(typeof(EnumValues), value.ReadString("preset"), EnumValues.Undefined);
 			b.BlockAlign = value.ReadString("blockalign");
 			b.Exclude = value.ReadString("exclude");
+			b.Headline = value.ReadString("headline");
 			b.MinTime = (decimal)value.ReadFloat("mintime");
 			b.MaxTime = (decimal)value.ReadFloat("maxtime");
 			using (IGenomeValue targets = value.GetValue("targets")) {
@@ -107,6 +121,13 @@ namespace melveLia.Heroglyph.UI.Productions
 					do {
 						b.Targets.Add(new Target { GLoc = targets.ReadString("gloc") });
 					} while (targets.Next());
+				}
+			}
+			using (IGenomeValue presets = value.GetValue("presets")) {
+				if (presets != null && presets.Begin()) {
+					do {
+						b.Presets.Add(new Preset { Path = presets.ReadString("path") });
+					} while (presets.Next());
 				}
 			}
 			return b;
@@ -118,6 +139,19 @@ namespace melveLia.Heroglyph.UI.Productions
 		}
 	}
 
+	/// <summary>A picture an image behavior offers.</summary>
+	[Serializable]
+	public class Preset
+	{
+		public string Path { get; set; }
+	}
+
+	[Serializable]
+	public class PresetCollection : ProductionCollection<Preset>
+	{
+	}
+
+	[Serializable]
 	public class BehaviorCollection : ProductionCollection<Behavior>
 	{
 		public Behavior Find(string id)
@@ -139,6 +173,7 @@ namespace melveLia.Heroglyph.UI.Productions
 	/// <summary>
 	/// A production template: the project file it is made from and the behaviors a user fills.
 	/// </summary>
+	[Serializable]
 	public class PresetProject : IDisposable
 	{
 		private readonly BehaviorCollection mBehaviors = new BehaviorCollection();
@@ -162,6 +197,7 @@ namespace melveLia.Heroglyph.UI.Productions
 		}
 	}
 
+	[Serializable]
 	public class PresetProjectCollection : ProductionCollection<PresetProject>
 	{
 		/// <summary>
@@ -190,6 +226,7 @@ namespace melveLia.Heroglyph.UI.Productions
 	}
 
 	/// <summary>What the user set for one behavior of a template on one page.</summary>
+	[Serializable]
 	public class Stock
 	{
 		public Behavior Behavior { get; set; }
@@ -320,6 +357,7 @@ namespace melveLia.Heroglyph.UI.Productions
 		}
 	}
 
+	[Serializable]
 	public class StockCollection : ProductionCollection<Stock>
 	{
 	}
@@ -401,6 +439,7 @@ namespace melveLia.Heroglyph.UI.Productions
 	/// One page of a production: the template it is made from, its stocks, its length and
 	/// whether the template's background is left out.
 	/// </summary>
+	[Serializable]
 	public class ResultProject
 	{
 		private readonly StockCollection mStocks = new StockCollection();
@@ -408,6 +447,8 @@ namespace melveLia.Heroglyph.UI.Productions
 		public PresetProject Preset { get; set; }
 		public bool RemoveBackground { get; set; }
 		public decimal Duration { get; set; }
+		/// <summary>The index of Preset among the production's templates while the page is saved.</summary>
+		public int PresetSerializeIndex { get; set; }
 
 		public StockCollection Stocks
 		{
@@ -415,7 +456,20 @@ namespace melveLia.Heroglyph.UI.Productions
 		}
 	}
 
+	[Serializable]
 	public class ResultProjectCollection : ProductionCollection<ResultProject>
 	{
+	}
+
+	/// <summary>
+	/// Reads saved production pages back into this build's types, whatever version of the
+	/// assembly saved them.
+	/// </summary>
+	public class DeserializeBinder : System.Runtime.Serialization.SerializationBinder
+	{
+		public override Type BindToType(string assemblyName, string typeName)
+		{
+			return typeof(Production).Assembly.GetType(typeName) ?? Type.GetType(typeName + ", " + assemblyName);
+		}
 	}
 }

@@ -1043,9 +1043,9 @@ namespace melveLia.UI.KryptonWizard.Assortment
 
 		private void UpdateTreeViewVisible()
 		{
-			// Expects mRootTreeNode to exist. Collapses the category pane when there are no
-			// clusters.
-			bool bCollapsed = mRootTreeNode.Nodes.Count == 0;
+			// Collapses the category pane when there are no clusters (the root node's children,
+			// which are built only once the page is activated, after its Load).
+			bool bCollapsed = Clusters.Count == 0;
 			if (this.splitContainer.Panel1Collapsed != bCollapsed)
 			{
 				this.splitContainer.Panel1Collapsed = bCollapsed;

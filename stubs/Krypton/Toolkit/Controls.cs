@@ -349,6 +349,14 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteTriple StateDisabled { get; } = new PaletteTriple();
         public void BeginInit() { }
         public void EndInit() { }
+
+        /// <summary>What the panel's content asks for, with the caption and border around it.</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            Size inner = Panel.GetPreferredSize(proposedSize);
+            Rectangle display = DisplayRectangle;
+            return new Size(inner.Width + Width - display.Width, inner.Height + Height - display.Height);
+        }
     }
 
     public class KryptonGroup : Panel, ISupportInitialize

@@ -1,0 +1,182 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Toolkit;
+using melveLia.Heroglyph.UI;
+using melveLia.Heroglyph.UI.Components;
+using melveLia.Heroglyph.UI.Controls;
+using melveLia.Heroglyph.UI.Productions;
+using melveLia.Heroglyph.UI.Wizard;
+using melveLiaIntuiUiV1;
+using Xunit;
+
+namespace Games.Tests
+{
+    // The smart production wizard as the welcome form opens it: the engine's collections of
+    // templates and scripts, the chooser, the format page and the production's pages.
+    public class HeroglyphProductionTests
+    {
+        static IEnumerable<T> All<T>(Control root) where T : Control
+        {
+            foreach (Control c in root.Controls)
+            {
+                if (c is T t) yield return t;
+                foreach (T inner in All<T>(c)) yield return inner;
+            }
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        // Clicks a welcome button whose wizard is modal; the user's part runs once the wizard
+        // form is open.
+        static void ClickAndRunWizard(WelcomePresentForm welcome, string button, Action<WizardGenForm> user)
+        {
+            Exception failure = null;
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<WizardGenForm>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
+                Application.Idle -= idle;
+                try { user(form); }
+                catch (Exception ex) { failure = ex; form.Close(); }
+            };
+            Application.Idle += idle;
+            Field<KryptonButton>(welcome, button).PerformClick();
+            Application.Idle -= idle;
+            if (failure != null) throw new Exception("in the wizard", failure);
+        }
+
+        // Chooses the collection's first item and a format, as the user does on the chooser's
+        // pages; Next stays off while no item is chosen.
+        static SmartProductionWizardNavigator ChooseFirstItem(WizardGenForm form)
+        {
+            var chooser = All<WizardChooseGenNavigator>(form).Single();
+            Assert.Equal(InheritBool.False, chooser.AssortmentPage.PageNavigationStatus.NextEnabled);
+            All<ListView>(chooser.AssortmentPage).Single(l => l.Items.Count > 0).Items[0].Selected = true;
+            Assert.Equal(InheritBool.True, chooser.AssortmentPage.PageNavigationStatus.NextEnabled);
+            chooser.Wizard.PerformWizardNext();
+            var formats = All<WizardVideoFormatPage>(chooser).Single();
+            Assert.Same(formats, chooser.Wizard.ActivePage);
+            formats.SelectedVideoFormat = melveLia.UI.Video.VideoFormat.FormatDvPal;
+            chooser.Wizard.PerformWizardNext();
+            Application.DoEvents();                    // the job's wizard shows on the work page
+            return All<SmartProductionWizardNavigator>(form).Single();
+        }
+
+        static ProductionStockTextboxControl TextOf(Control wizard, string behavior)
+        {
+            return All<ProductionStockTextboxControl>(wizard).Single(t => t.Stock != null && t.Stock.Behavior.ID == behavior);
+        }
+
+        // A template chosen on the welcome form: two texts and a picture entered on its page go
+        // to the engine when the wizard finishes, and the welcome form closes on the project.
+        [Fact]
+        public void TemplateWizardFromTheWelcomeFormMakesTheProductionEntered()
+        {
+            var wm = new WindowManager();
+            string picture = Path.Combine(Path.GetTempPath(), "hg-template-" + Guid.NewGuid().ToString("N") + ".png");
+            using (var bmp = new Bitmap(40, 30)) bmp.Save(picture);
+            try
+            {
+                using (var welcome = new WelcomePresentForm(wm))
+                {
+                    welcome.Show();
+                    ClickAndRunWizard(welcome, "templateWizardButton", form =>
+                    {
+                        var wizard = ChooseFirstItem(form);
+                        Assert.True(wm.ProjectCreated);
+                        All<KryptonTextBox>(TextOf(wizard, "title")).Single().Text = "Summer";
+                        All<KryptonTextBox>(TextOf(wizard, "subtitle")).Single().Text = "Lake Garda";
+                        var image = All<ProductionStockImageDropDownControl>(wizard).Single();
+                        Field<ImageDropButtonGearComponent>(image, "imageDropButtonGear").ImportPath(picture, true);
+                        wizard.WizardNavigator.Wizard.PerformWizardNext();   // Insert
+                    });
+                    Assert.False(welcome.Visible);
+                }
+
+                IGenomeValue list = wm.Values[EnumValues.MakeProduction].GetValue("list");
+                Assert.Equal(1, list.Count);
+                Assert.Equal("TitleWithPicture.hprj", list.GetValue(">#").ReadString("Filename"));
+                var stocks = new Dictionary<string, IGenomeValue>();
+                IGenomeValue s = list.GetValue(">#/stocks");
+                if (s.Begin()) do stocks[s.ReadString("targets/>#/gloc") + s.ReadString("Type")] = s.GetValue(""); while (s.Next());
+                Assert.Equal("Summer", stocks["titleTextline"].ReadString("Text"));
+                Assert.Equal("Lake Garda", stocks["subtitleTextbox"].ReadString("Text"));
+                Assert.Equal(picture, stocks["pictureImage"].ReadString("Image"));
+                Assert.Equal(new Size(720, 576), wm.VideoFormat.Resolution);
+            }
+            finally
+            {
+                File.Delete(picture);
+            }
+        }
+
+        // A script chosen on the welcome form and cancelled in its wizard leaves no project, sends
+        // no production, and the welcome form stays.
+        [Fact]
+        public void ScriptWizardCancelledLeavesNoProject()
+        {
+            var wm = new WindowManager();
+            using (var welcome = new WelcomePresentForm(wm))
+            {
+                welcome.Show();
+                ClickAndRunWizard(welcome, "scriptWizardButton", form =>
+                {
+                    var wizard = ChooseFirstItem(form);
+                    All<KryptonTextBox>(TextOf(wizard, "names")).Single().Text = "Anna, Ben";
+                    Assert.Equal(1m, All<ProductionStockTimeControl>(wizard).Single().Stock.Behavior.MinTime);
+                    wizard.WizardNavigator.Wizard.PerformCancel();
+                });
+                Assert.True(welcome.Visible);
+                Assert.False(wm.ProjectCreated);
+                Assert.False(wm.Values[EnumValues.MakeProduction].Exists("list"));
+            }
+        }
+
+        static Stock StockOf(BehaviorType type, string group, EnumValues preset = EnumValues.Undefined)
+        {
+            return new Stock { Behavior = new Behavior { Type = type, GroupID = group, PresetSource = preset } };
+        }
+
+        // A page's stocks go into one control each: a text with the design of its group, a second
+        // text on its own, a picture, and the in and out effects of one group together.
+        [Fact]
+        public void PageStocksAreGroupedIntoTheirControls()
+        {
+            var stocks = new List<Stock> {
+                StockOf(BehaviorType.Textline, "t"), StockOf(BehaviorType.Design, "t", EnumValues.PresetTitelGlyphDesign),
+                StockOf(BehaviorType.Textbox, "s"), StockOf(BehaviorType.Project, "p"), StockOf(BehaviorType.Image, null),
+                StockOf(BehaviorType.Effect, "fx", EnumValues.PresetTitelInEffect), StockOf(BehaviorType.Effect, "fx", EnumValues.PresetTitelOutEffect),
+                StockOf(BehaviorType.Effect, "other", EnumValues.PresetTitelTotalEffect) };
+
+            var elements = ProductionStockClusterControl.GroupStockInfo(stocks);
+
+            Assert.Equal(new[] { 2, 1, 1, 2, 1 }, elements.Select(e => e.Stocks.Length));
+            Assert.Equal(new[] { "Textbox", "Textbox", "Image", "Effect", "Effect" }, elements.Select(e => e.Type.ToString()));
+            Assert.Same(stocks[1], elements[0].Stocks[1]);
+
+            var wm = new WindowManager();
+            using (var form = new Form())
+            using (var effects = new ProductionStockGroupEffectsControl { WindowManager = wm })
+            {
+                form.Controls.Add(effects);
+                form.Show();
+                effects.SetStocks(elements[3].Stocks);
+                var shown = All<ProductionStockEffectControl>(effects).ToList();
+                Assert.Same(stocks[5], shown[0].Stock);   // in
+                Assert.Null(shown[1].Stock);              // no total effect in this group
+                Assert.Same(stocks[6], shown[2].Stock);   // out
+                All<KryptonCheckBox>(effects).First().Checked = false;
+                Assert.False(stocks[5].Enabled);          // the in effect switched off
+            }
+        }
+    }
+}
