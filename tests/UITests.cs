@@ -188,7 +188,9 @@ namespace Games.Tests {
       Assert.Equal("01:01;12", VideoTimeConverter.ToString(61.5f, VideoTimeFormat.TimeCode24));
       Assert.Equal("75:00;00", VideoTimeConverter.ToString(4500f, VideoTimeFormat.TimeCode25));
       Assert.Equal(0.04f, VideoTimeConverter.StepWith(VideoTimeFormat.TimeCode25));
-      Assert.Throws<Exception>(() => VideoTimeConverter.TryParse("1", VideoTimeFormat.TimeCode30, out float _));
+      Assert.True(VideoTimeConverter.TryParse("00:02;03", VideoTimeFormat.TimeCode25, out float parsed));
+      Assert.Equal("00:02;03", VideoTimeConverter.ToString(parsed, VideoTimeFormat.TimeCode25));   // the same frame again
+      Assert.False(VideoTimeConverter.TryParse("2.5", VideoTimeFormat.TimeCode30, out parsed));
     }
 
     [Fact]

@@ -10,7 +10,7 @@ namespace melveLia.Heroglyph.UI
 	/// read from the plain data file shipped with the program, ApplicationValues.xml, into the
 	/// window manager's application values, each under the key its element names. An element
 	/// holding elements is a directory, an "item" element one of its unnamed entries, and the text
-	/// of any other element a value.
+	/// of any other element a value. The engine's list of the installed fonts comes with them.
 	/// </summary>
 	public static class ApplicationValues
 	{
@@ -29,6 +29,9 @@ namespace melveLia.Heroglyph.UI
 				Read((XmlElement)node, value);
 				wm.ValuesApplication.Store((EnumValues)Enum.Parse(typeof(EnumValues), node.Name), value);
 			}
+			IGenomeValue fonts = wm.MakeValue();
+			EngineFonts.FillFontList(fonts);
+			wm.Values.Store(EnumValues.FontList, fonts);
 		}
 
 		static void Read(XmlElement element, IGenomeValue into)

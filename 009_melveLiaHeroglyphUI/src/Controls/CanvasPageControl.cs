@@ -101,7 +101,7 @@ namespace melveLia.Heroglyph.UI.Controls
             this.playControl.TabIndex = 1;
             this.playControl.TimeValue = 0F;
             this.playControl.TimeValueVisible = true;
-            this.playControl.VideoTimeFormat = melveLia.UI.VideoTimeFormat.TimeCodeDF;
+            this.playControl.VideoTimeFormat = melveLia.UI.VideoTimeFormat.TimeCode30;
             this.playControl.WindowManager = null;
             // 
             // CanvasPageControl

@@ -47,14 +47,37 @@ namespace melveLia.UI.Video
             }
         }
 
+        /// <summary>
+        /// Reads minutes:seconds;frames as ToTimeCodeString writes it ("01:01;12" at 24 fps is 61.5
+        /// s). The time lies a hundredth of a frame into its frame, so that it shows as that frame
+        /// again although the float rounds.
+        /// </summary>
+        private static bool TryParseTimeCode(string txt, int basis, out float timeValue)
+        {
+            timeValue = 0;
+            string[] parts = (txt ?? "").Split(':', ';');
+            int minute, second, frame;
+            if (parts.Length != 3 || !int.TryParse(parts[0], out minute) || !int.TryParse(parts[1], out second) ||
+                !int.TryParse(parts[2], out frame) || minute < 0 || second < 0 || frame < 0)
+                return false;
+            timeValue = ((minute * 60 + second) * basis + frame + 0.01f) / basis;
+            return true;
+        }
+
         public static bool TryParse(string txt, VideoTimeFormat fmt, out float timeValue)
         {
             switch (fmt)
             {
             case VideoTimeFormat.Secound:
-                // Only seconds can be parsed; parsing uses the current culture, so the decimal
-                // separator follows the user's locale.
+                // Parsing uses the current culture, so the decimal separator follows the user's
+                // locale.
                 return float.TryParse(txt, out timeValue);
+            case VideoTimeFormat.TimeCode24:
+                return TryParseTimeCode(txt, 24, out timeValue);
+            case VideoTimeFormat.TimeCode25:
+                return TryParseTimeCode(txt, 25, out timeValue);
+            case VideoTimeFormat.TimeCode30:
+                return TryParseTimeCode(txt, 30, out timeValue);
             default:
                 throw new Exception("Unsupported Format");
             }

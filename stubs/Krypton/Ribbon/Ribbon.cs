@@ -212,7 +212,10 @@ namespace ComponentFactory.Krypton.Ribbon
             return Array.IndexOf(mSelectedContext.Split(','), tab.ContextName) >= 0;
         }
 
-        /// <summary>Opens the application button's menu.</summary>
+        /// <summary>
+        /// Opens the application button's menu: its items, the recent documents, and below them its
+        /// button specs (a spec with a command shows the command's text and state).
+        /// </summary>
         public void PerformOpenAppButtonMenu()
         {
             mAppMenu.Items.Clear();
@@ -226,6 +229,19 @@ namespace ComponentFactory.Krypton.Ribbon
                     KryptonRibbonRecentDoc d = doc;
                     mAppMenu.Items.Add(new KryptonContextMenuItem(d.Text, delegate { d.PerformClick(); }));
                 }
+            }
+            if (RibbonAppButton.AppButtonSpecs.Count > 0)
+                mAppMenu.Items.Add(new KryptonContextMenuSeparator());
+            foreach (ButtonSpecAppMenu spec in RibbonAppButton.AppButtonSpecs)
+            {
+                ButtonSpecAppMenu s = spec;
+                KryptonContextMenuItem item = new KryptonContextMenuItem(s.KryptonCommand != null ? "" : s.Text) { Image = s.Image, KryptonCommand = s.KryptonCommand, Visible = s.Visible };
+                if (s.KryptonCommand == null)
+                {
+                    item.Enabled = s.Enabled != ButtonEnabled.False;
+                    item.Click += delegate { s.PerformClick(); };
+                }
+                mAppMenu.Items.Add(item);
             }
             mAppMenu.Show(this, RectangleToScreen(new Rectangle(0, 0, 1, mHeader.Height)), KryptonContextMenuPositionH.Left, KryptonContextMenuPositionV.Below);
         }
@@ -251,9 +267,13 @@ namespace ComponentFactory.Krypton.Ribbon
             }
         }
 
-        /// <summary>Clicks the visible, enabled item (button, check box or QAT button) whose shortcut keys are pressed.</summary>
+        /// <summary>
+        /// Clicks the visible, enabled item (button, check box or QAT button) whose shortcut keys are
+        /// pressed, or an enabled item of the application menu (shown or not) with those keys.
+        /// </summary>
         private bool ProcessShortcut(Keys keyData)
         {
+            if (ProcessShortcut(RibbonAppButton.AppButtonMenuItems, keyData)) return true;
             foreach (Component c in QATButtons)
             {
                 KryptonRibbonQATButton qat = c as KryptonRibbonQATButton;
@@ -270,6 +290,23 @@ namespace ComponentFactory.Krypton.Ribbon
                                 if (button != null && button.Visible && button.Enabled && button.ShortcutKeys == keyData) { button.PerformClick(); return true; }
                                 if (check != null && check.Visible && check.Enabled && check.ShortcutKeys == keyData) { check.PerformClick(); return true; }
                             }
+            return false;
+        }
+
+        private static bool ProcessShortcut(KryptonContextMenuCollection items, Keys keyData)
+        {
+            foreach (KryptonContextMenuItemBase entry in items)
+            {
+                KryptonContextMenuItem item = entry as KryptonContextMenuItem;
+                KryptonContextMenuItems column = entry as KryptonContextMenuItems;
+                if (item != null && item.ShortcutKeys == keyData && item.Enabled && (item.KryptonCommand == null || item.KryptonCommand.Enabled))
+                {
+                    item.PerformClick();
+                    return true;
+                }
+                if ((item != null && ProcessShortcut(item.Items, keyData)) || (column != null && ProcessShortcut(column.Items, keyData)))
+                    return true;
+            }
             return false;
         }
 
@@ -626,6 +663,7 @@ namespace ComponentFactory.Krypton.Ribbon
     {
         private readonly CheckBox mCheckBox = new CheckBox { AutoSize = true };
         private KryptonCommand mCommand;
+        private string mTextLine1 = "";
 
         public KryptonRibbonGroupCheckBox()
         {
@@ -638,7 +676,8 @@ namespace ComponentFactory.Krypton.Ribbon
             mCheckBox.Click += delegate { OnClick(); };
         }
 
-        public string TextLine1 { get { return mCheckBox.Text; } set { mCheckBox.Text = value; } }
+        /// <summary>The check box's text; its command's TextLine1, where it has one, is shown instead.</summary>
+        public string TextLine1 { get { return mTextLine1; } set { mTextLine1 = value ?? ""; Command_PropertyChanged(this, null); } }
         public string TextLine2 { get; set; } = "";
         public string ToolTipBody { get; set; } = "";
         public string KeyTip { get; set; } = "";
@@ -648,7 +687,7 @@ namespace ComponentFactory.Krypton.Ribbon
         public bool AutoCheck { get { return mCheckBox.AutoCheck; } set { mCheckBox.AutoCheck = value; } }
         public bool Enabled { get { return mCheckBox.Enabled; } set { mCheckBox.Enabled = value; } }
 
-        /// <summary>The command the check box runs; the check box follows its checked and enabled state.</summary>
+        /// <summary>The command the check box runs; the check box follows its text, checked and enabled state.</summary>
         public KryptonCommand KryptonCommand
         {
             get { return mCommand; }
@@ -663,6 +702,7 @@ namespace ComponentFactory.Krypton.Ribbon
 
         private void Command_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
+            mCheckBox.Text = mCommand != null && !string.IsNullOrEmpty(mCommand.TextLine1) ? mCommand.TextLine1 : mTextLine1;
             if (mCommand == null) return;
             Checked = mCommand.Checked;
             Enabled = mCommand.Enabled;

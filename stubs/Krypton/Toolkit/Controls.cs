@@ -313,6 +313,18 @@ namespace ComponentFactory.Krypton.Toolkit
             base.OnSelectedIndexChanged(e);
         }
 
+        /// <summary>
+        /// Items that a DropDown handler puts into an empty list show as well: the list, sized
+        /// before the event, opens again once.
+        /// </summary>
+        protected override void OnDropDown(EventArgs e)
+        {
+            int count = Items.Count;
+            base.OnDropDown(e);
+            if (count == 0 && Items.Count > 0 && IsHandleCreated)
+                BeginInvoke((MethodInvoker)delegate { DroppedDown = false; DroppedDown = true; });
+        }
+
         protected override void OnDropDownClosed(EventArgs e)
         {
             if (TrackingIndex >= 0)

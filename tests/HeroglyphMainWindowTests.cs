@@ -1,0 +1,127 @@
+using System;
+using System.Drawing;
+using System.Drawing.Text;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ComponentFactory.Krypton.Ribbon;
+using ComponentFactory.Krypton.Toolkit;
+using melveLia.Heroglyph.UI;
+using melveLia.Heroglyph.UI.Controls;
+using melveLia.UI.Controls;
+using Xunit;
+
+namespace Games.Tests
+{
+    // The titling program's main window as its start joins it to the window manager, once the
+    // engine has started with a project.
+    public class HeroglyphMainWindowTests
+    {
+        static T Field<T>(object owner, string name)
+        {
+            Type type = owner.GetType();
+            FieldInfo f = null;
+            for (; f == null && type != null; type = type.BaseType)
+                f = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+            return (T)f.GetValue(owner);
+        }
+
+        static void Call(object owner, string name, params object[] args)
+        {
+            Type type = owner.GetType();
+            MethodInfo m = null;
+            for (; m == null && type != null; type = type.BaseType)
+                m = type.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+            m.Invoke(owner, args);
+        }
+
+        static ProfessionalForm MainWindow(WindowManager wm)
+        {
+            var form = new ProfessionalForm();
+            wm.MainWindow = form;
+            form.WindowManager = wm;
+            form.Show();
+            wm.NewProject();
+            wm.OnApplicationStarted();
+            Application.DoEvents();
+            return form;
+        }
+
+        // The font name box lists the machine's installed fonts when it drops down, and a font
+        // chosen by name goes to the engine as the text's font.
+        [Fact]
+        public void FontNameBoxListsTheInstalledFontsAndSendsTheChosenOne()
+        {
+            var wm = new WindowManager();
+            using (var form = MainWindow(wm))
+            {
+                ComboBox box = Field<KryptonRibbonGroupComboBox>(form, "fontNameRibbonGroupComboBox").ComboBox;
+                box.DroppedDown = true;
+                box.DroppedDown = false;
+                string font;
+                using (var installed = new InstalledFontCollection())
+                    font = installed.Families.Last().Name;
+                var names = box.Items.Cast<object>().Select(i => i.ToString()).ToList();
+                Assert.DoesNotContain("Loading ...", names);
+                Assert.Equal(names.Count, names.Distinct().Count());
+
+                box.SelectedIndex = names.IndexOf(font);
+
+                Assert.Equal(font, wm.Values[EnumValues.FontInfo].ReadString("fontname"));
+                form.WindowManager = null;
+            }
+        }
+
+        // A drop-frame time typed into the canvas page's time field moves the time cursor; Down
+        // steps it a frame, and the field writes the time back in time code.
+        [Fact]
+        public void TimeFieldParsesStepsAndShowsDropFrameTimeCode()
+        {
+            var wm = new WindowManager();
+            using (var form = MainWindow(wm))
+            {
+                PlayCtrlControl field = form.Controls.OfType<Control>().SelectMany(All).OfType<CanvasPageControl>().Single().PlayControl;
+                TextBox text = Field<TextBox>(field, "timeTextBox");
+                text.Text = "00:02;10";
+                Call(field, "timeTextBox_KeyDown", text, new KeyEventArgs(Keys.Return));
+                Assert.Equal("00:02;10", text.Text);
+                Assert.InRange(TimeCursor.Current(wm).Time, 70 / 30f, 71 / 30f);   // within frame 70
+
+                Call(field, "timeTextBox_KeyDown", text, new KeyEventArgs(Keys.Down));
+                Assert.Equal("00:02;11", text.Text);
+                Assert.InRange(TimeCursor.Current(wm).Time, 71 / 30f, 72 / 30f);
+                form.WindowManager = null;
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> All(Control c)
+        {
+            yield return c;
+            foreach (Control child in c.Controls)
+                foreach (Control inner in All(child))
+                    yield return inner;
+        }
+
+        // The application menu offers Settings and Exit with their commands' texts, and the View
+        // tab's switches show theirs; Exit, and Ctrl+Q, close the main window.
+        [Fact]
+        public void ApplicationMenuOffersSettingsAndExitAndCtrlQCloses()
+        {
+            var wm = new WindowManager();
+            var form = MainWindow(wm);
+            KryptonRibbon ribbon = Field<KryptonRibbon>(form, "ribbonControl");
+            ribbon.PerformOpenAppButtonMenu();
+            var items = Field<KryptonContextMenu>(ribbon, "mAppMenu").Strip.Items.OfType<ToolStripMenuItem>().Select(i => i.Text).ToList();
+            Assert.Contains(wm.LocalizedLabelText(EnumValues.OpenSettings), items);
+            Assert.Contains(wm.LocalizedLabelText(EnumValues.Quit), items);
+            Assert.True(Field<KryptonContextMenu>(ribbon, "mAppMenu").Strip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == wm.LocalizedLabelText(EnumValues.Quit)).Enabled);
+            ribbon.SelectedTab = Field<KryptonRibbonTab>(form, "displayRibbonTab");
+            Assert.Contains(wm.LocalizedLabelText(EnumOptions.ShowTransparentBackground), All(ribbon).OfType<CheckBox>().Select(c => c.Text));
+            Field<KryptonContextMenu>(ribbon, "mAppMenu").Close();
+
+            Call(form, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Q));
+            Application.DoEvents();
+            Assert.True(form.IsDisposed);
+        }
+    }
+}
