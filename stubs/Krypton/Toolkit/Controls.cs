@@ -362,9 +362,10 @@ namespace ComponentFactory.Krypton.Toolkit
         public void BeginInit() { }
         public void EndInit() { }
 
-        /// <summary>What the panel's content asks for, with the caption and border around it.</summary>
+        /// <summary>Sized to its content: what the panel's content asks for, with the caption and border around it.</summary>
         public override Size GetPreferredSize(Size proposedSize)
         {
+            if (!AutoSize) return base.GetPreferredSize(proposedSize);
             Size inner = Panel.GetPreferredSize(proposedSize);
             Rectangle display = DisplayRectangle;
             return new Size(inner.Width + Width - display.Width, inner.Height + Height - display.Height);
