@@ -141,6 +141,44 @@ namespace Games.Tests
             }
         }
 
+        // The pages of a production: a page added with the + button gets its own stocks and goes
+        // to the engine as an entry of its own; the last page is never closed.
+        [Fact]
+        public void AddedPageSendsItsOwnStocksAndTheLastPageStays()
+        {
+            var wm = new WindowManager();
+            var production = new Production();
+            production.ReadDefinitionsFrom(wm.ValuesApplication[EnumValues.WizardInsertCollectionAssortments].GetValue("clusters/>#/groups/>#/items/>#/param"));
+            using (var form = new Form())
+            using (var tabs = new ProductionBehaviorStackTabControl { Production = production, WindowManager = wm, Dock = DockStyle.Fill })
+            {
+                form.Controls.Add(tabs);
+                form.Show();                               // Load makes the first page
+                Assert.Single(production.ResultProducts);
+                var click = typeof(ProductionBehaviorStackTabControl).GetMethod("addPageButtonSpecNavigator_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                click.Invoke(tabs, new object[] { null, EventArgs.Empty });
+                Assert.Equal(2, production.ResultProducts.Count);
+                Stock second = production.ResultProducts[1].Stocks.Single(st => st.Behavior.ID == "title");
+                Assert.NotSame(production.ResultProducts[0].Stocks.Single(st => st.Behavior.ID == "title"), second);
+                second.Text = "Second page";
+
+                new ProductionGearComponent { Production = production, WindowManager = wm }.MakeTimeline();
+                IGenomeValue list = wm.Values[EnumValues.MakeProduction].GetValue("list");
+                Assert.Equal(2, list.Count);
+                IGenomeValue stocks = list.GetValue(">#/stocks");
+                Assert.True(stocks.Begin());
+                Assert.Equal("Second page", stocks.ReadString("Text"));   // the title, the page's first stock
+
+                var pages = ((ComponentFactory.Krypton.Navigator.KryptonNavigator)typeof(ProductionBehaviorStackTabControl)
+                    .GetField("navigator", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tabs)).Pages;
+                var close = typeof(ProductionBehaviorStackTabControl).GetMethod("ClosePage", BindingFlags.Instance | BindingFlags.NonPublic);
+                close.Invoke(tabs, new object[] { pages[1] });
+                close.Invoke(tabs, new object[] { pages[0] });
+                Assert.Single(pages);
+                Assert.Single(production.ResultProducts);
+            }
+        }
+
         static Stock StockOf(BehaviorType type, string group, EnumValues preset = EnumValues.Undefined)
         {
             return new Stock { Behavior = new Behavior { Type = type, GroupID = group, PresetSource = preset } };
