@@ -361,6 +361,18 @@ namespace ComponentFactory.Krypton.Toolkit
             base.OnSelectedIndexChanged(e);
         }
 
+        /// <summary>
+        /// Items that a DropDown handler puts into an empty list show as well: the list, sized
+        /// before the event, opens again once.
+        /// </summary>
+        protected override void OnDropDown(EventArgs e)
+        {
+            int count = Items.Count;
+            base.OnDropDown(e);
+            if (count == 0 && Items.Count > 0 && IsHandleCreated)
+                BeginInvoke((MethodInvoker)delegate { DroppedDown = false; DroppedDown = true; });
+        }
+
         protected override void OnDropDownClosed(EventArgs e)
         {
             if (TrackingIndex >= 0)
@@ -397,6 +409,15 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteTriple StateDisabled { get; } = new PaletteTriple();
         public void BeginInit() { }
         public void EndInit() { }
+
+        /// <summary>Sized to its content: what the panel's content asks for, with the caption and border around it.</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            if (!AutoSize) return base.GetPreferredSize(proposedSize);
+            Size inner = Panel.GetPreferredSize(proposedSize);
+            Rectangle display = DisplayRectangle;
+            return new Size(inner.Width + Width - display.Width, inner.Height + Height - display.Height);
+        }
     }
 
     public class KryptonGroup : Panel, ISupportInitialize
