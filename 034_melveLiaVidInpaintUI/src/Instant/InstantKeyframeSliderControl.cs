@@ -13,7 +13,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 	public class InstantKeyframeSliderControl : InstantKeyframeValueControl
 	{
 		private readonly TrackBar slider = new TrackBar { Dock = DockStyle.Fill, TickStyle = TickStyle.None, AutoSize = false, Height = 24 };
-		private readonly KryptonNumericUpDown numeric = new KryptonNumericUpDown { Width = 64, Anchor = AnchorStyles.Right, TextAlign = HorizontalAlignment.Right };
+		private readonly KryptonNumericUpDown numeric = new KryptonNumericUpDown { Width = 72, Anchor = AnchorStyles.Right, TextAlign = HorizontalAlignment.Right };
 		private float mValueDisplayScale = 100f;
 		private float mValueSliderScale = 100f;
 

@@ -24,7 +24,7 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 		private IInstantManager RegisteredManager;
 		private IMediaKeyframeInstantEditorService mInstantEditorService;
 		private MediaPropertyComponent mMediaProperty;
-		private TripleBoolean mNeutralized;
+		private TripleBoolean mNeutralized = TripleBoolean.True;
 		private readonly TableLayoutPanel titlePanel = new TableLayoutPanel { AutoSize = true, Dock = DockStyle.Top, ColumnCount = 2, RowCount = 1, Padding = new Padding(1) };
 		protected readonly KryptonLabel titleLabel = new KryptonLabel { Anchor = AnchorStyles.Left, LabelStyle = LabelStyle.BoldControl, Text = "Text" };
 		protected readonly InstantKeyframeGadgetControl keyframeGadget = new InstantKeyframeGadgetControl { Anchor = AnchorStyles.Right };
@@ -85,6 +85,8 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 				mInstantEditorService = value;
 				keyframeGadget.InstantEditorService = value;
 				LastModifyCount = 0xffffffffu;
+				if (Initialized && !DesignMode)
+					Update(true);
 			}
 		}
 

@@ -55,6 +55,7 @@ namespace melveLia.VidInpaintServive
 
 		private readonly Dictionary<Guid, MediaParameterSelectionEditor> mEditors = new Dictionary<Guid, MediaParameterSelectionEditor>();
 		private uint mEffectParamModifiedCounter;
+		private bool mLastTrackingEnabled;
 
 		/// <summary>
 		/// Raised when a value the editors show may have changed: a parameter, the layers or their
@@ -76,6 +77,14 @@ namespace melveLia.VidInpaintServive
 			mEffectParamModifiedCounter++;
 			if (EffectParamModified != null)
 				EffectParamModified(this, EventArgs.Empty);
+			// Whether the tracker can start follows the selection.
+			bool trackingEnabled = TrackingEnabled;
+			if (trackingEnabled != mLastTrackingEnabled)
+			{
+				mLastTrackingEnabled = trackingEnabled;
+				if (TrackingStateChanged != null)
+					TrackingStateChanged(this, EventArgs.Empty);
+			}
 		}
 
 		private void MediaProperty_MediaTimeChanged(object sender, EventArgs e)

@@ -246,6 +246,9 @@ namespace ComponentFactory.Krypton.Toolkit
         public InputControlStyle InputControlStyle { get; set; }
         public ButtonSpecCollection ButtonSpecs { get; } = new ButtonSpecCollection();
         public NumericUpDown NumericUpDown { get { return this; } }
+
+        /// <summary>Kept, but the box stays left-aligned: Mono shows no text in a right-aligned one.</summary>
+        public new HorizontalAlignment TextAlign { get; set; }
     }
 
     /// <summary>The states of a combo box: its box, its items and its drop-down back.</summary>
