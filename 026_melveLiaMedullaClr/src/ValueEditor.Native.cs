@@ -121,6 +121,14 @@ namespace melveLia.MedullaClr
 			return Get(MedullaValueType.SINT8, (sbyte)0) != 0 ? TripleBoolean.True : TripleBoolean.False;
 		}
 
+		/// <summary>
+		/// True only for a bool held as true.
+		/// </summary>
+		public bool GetBool()
+		{
+			return GetTripleBoolean() == TripleBoolean.True;
+		}
+
 		public void SetBool(bool value)
 		{
 			Set(MedullaValueType.SINT8, value ? (sbyte)1 : (sbyte)0);
