@@ -57,7 +57,6 @@ namespace melveLia.Medulla.SDK.VidInpaint
 			/// True for a group's head layer; its members carry its id as LayerGroupID.
 			/// </summary>
 			public bool Group;
-			public float MaskBoldSize;
 
 			/// <summary>
 			/// Sorted by time.
