@@ -77,7 +77,7 @@ namespace Games.Tests
         }
 
         // The window manager reaches every registered component, and the engine's clipboard
-        // status then enables the edit commands.
+        // status (a piece selected, then one cut) enables the edit commands.
         [Fact]
         public void ClipboardStatusEnablesTheEditCommands()
         {
@@ -91,13 +91,14 @@ namespace Games.Tests
             refs.WindowManager = wm;
             Assert.Same(wm, clipboard.WindowManager);
 
-            IGenomeValue status = wm.MakeValue();
-            status.SetInt32("copy", 1);
-            wm.SendAndDisposeValue(EnumValues.ClipboardStatus, status);
-
+            wm.NewProject();
+            wm.ExecuteCommand(EnumValues.InsertTextFoil);
             Assert.True(clipboard.CopyCommand.Enabled);
-            Assert.False(clipboard.CutCommand.Enabled);
+            Assert.True(clipboard.CutCommand.Enabled);
             Assert.False(clipboard.PasteCommand.Enabled);
+            wm.ExecuteCommand(EnumValues.Cut);
+            Assert.False(clipboard.CopyCommand.Enabled);
+            Assert.True(clipboard.PasteCommand.Enabled);
 
             refs.Dispose();
             Assert.Null(clipboard.WindowManager);
@@ -139,9 +140,8 @@ namespace Games.Tests
             domain.SetString("active", "Titles.Route");
             domain.SetString("attributes/EffectPreset", "__None");
             domain.SetString("attributes/DesignPreset", "no such preset");
-            wm.SendAndDisposeValue(EnumValues.DomainStatus, domain);
 
-            DomainStatus status = wm.DomainStatus;
+            var status = new DomainStatus(domain);
             Assert.True(status.IsActive("Route"));
             Assert.Equal(EnumValues.Quit, status.GetPresetValue(DomainAttribute.EffectPreset, EnumValues.Undo, EnumValues.Quit));
             Assert.Equal(EnumValues.Undo, status.GetPresetValue(DomainAttribute.DesignPreset, EnumValues.Undo, EnumValues.Quit));
@@ -159,7 +159,7 @@ namespace Games.Tests
             Assert.True(wm.ExecuteCommand(EnumValues.Undo));
             Assert.Equal(new[] { "first" }, seen);
             seen.Clear();
-            Assert.False(wm.ExecuteCommand(EnumValues.Redo));
+            Assert.False(wm.ExecuteCommand(EnumValues.ShowMainGui));
             Assert.Equal(new[] { "first", "second" }, seen);
         }
 

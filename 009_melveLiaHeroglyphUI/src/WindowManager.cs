@@ -16,16 +16,25 @@ namespace melveLia.Heroglyph.UI
 	{
 		private readonly Dictionary<EnumValues, IGenomeValue> mStore = new Dictionary<EnumValues, IGenomeValue>();
 		private readonly IGenomeBase mBase;
+		private readonly EngineApplication mEngine;
 
 		public WindowManagerValues(IGenomeBase genomeBase)
 		{
 			mBase = genomeBase;
 		}
 
+		/// <summary>The values of the engine's settings tree, by the key's name.</summary>
+		public WindowManagerValues(EngineApplication engine)
+		{
+			mEngine = engine;
+		}
+
 		public IGenomeValue this[EnumValues key]
 		{
 			get
 			{
+				if (mEngine != null)
+					return mEngine.Value(key.ToString());
 				IGenomeValue value;
 				if (!mStore.TryGetValue(key, out value)) {
 					value = mBase.MakeValue();
@@ -37,7 +46,10 @@ namespace melveLia.Heroglyph.UI
 
 		internal void Store(EnumValues key, IGenomeValue value)
 		{
-			mStore[key] = value;
+			if (mEngine != null)
+				mEngine.Keep(key.ToString(), value);
+			else
+				mStore[key] = value;
 		}
 
 		public void Flush(EnumValues key)
@@ -51,13 +63,16 @@ namespace melveLia.Heroglyph.UI
 
 	/// <summary>
 	/// Links the titling program's windows to the engine: values sent and read by key, commands,
-	/// the texts, the options, the project and the engine's notifications. The renderer itself is
-	/// not here: values sent are kept as the engine's state and read back as they were sent.
+	/// the texts, the options, the project and the engine's notifications, which reach the events
+	/// of their names through notify objects. A command goes to the UI's handlers, then to the
+	/// program's own dialogs and wizards, then to the engine.
 	/// </summary>
 	public class WindowManager : IDisposable
 	{
 		private static int sIdelForbidden;
 		private readonly GenomeBase mGenomeBase = new GenomeBase();
+		private readonly EngineApplication mEngine = new EngineApplication(System.IO.Path.Combine(
+			Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "melveLia", "Heroglyph", "Engine.settings"));
 		private readonly Dictionary<EnumOptions, bool> mOptions = new Dictionary<EnumOptions, bool>();
 		private readonly List<EnumValues> mDelayedCommands = new List<EnumValues>();
 		private int mOpenWizardFormCount;
@@ -66,7 +81,14 @@ namespace melveLia.Heroglyph.UI
 
 		public WindowManager()
 		{
-			Values = new WindowManagerValues(mGenomeBase);
+			Values = new WindowManagerValues(mEngine);
+			foreach (FieldInfo field in typeof(WindowManager).GetFields(BindingFlags.Instance | BindingFlags.NonPublic)) {
+				if (field.FieldType != typeof(EventHandler<NotifyArgs>))
+					continue;
+				Notify notify = new Notify(field.Name);
+				notify.Handler += (sender, e) => Raise((EventHandler<NotifyArgs>)field.GetValue(this), e.Trigger);
+				mEngine.Advise(notify);
+			}
 			ValuesApplication = new WindowManagerValues(mGenomeBase);
 			AppEnvValue = mGenomeBase.MakeValue();
 			PrjEnvValue = mGenomeBase.MakeValue();
@@ -77,6 +99,7 @@ namespace melveLia.Heroglyph.UI
 		public void Dispose()
 		{
 			System.Windows.Forms.Application.Idle -= Application_Idle;
+			mEngine.Execute("StopPlay");
 			mImageCache.Dispose();
 		}
 
@@ -155,17 +178,12 @@ namespace melveLia.Heroglyph.UI
 		}
 
 		/// <summary>
-		/// Hands a value to the engine, which keeps it as the current one of its key and tells it
-		/// by the key's notification ("FontInfo" raises FontInfoChanged), where there is one.
+		/// Hands a value to the engine, which performs a request, or merges a change into the key's
+		/// state and tells it by the key's notification ("FontInfo" raises FontInfoChanged).
 		/// </summary>
 		public void SendAndDisposeValue(EnumValues key, IGenomeValue value)
 		{
-			if (key == EnumValues.NewProject)
-				MakeProject(value);
-			Values.Store(key, value);
-			FieldInfo field = typeof(WindowManager).GetField(key + "Changed", BindingFlags.Instance | BindingFlags.NonPublic);
-			EventHandler<NotifyArgs> changed = field == null ? null : field.GetValue(this) as EventHandler<NotifyArgs>;
-			Raise(changed, key.ToString());
+			mEngine.Send(key.ToString(), value);
 		}
 
 		/// <summary>The engine answers a request in the value itself; here whether a picture loads.</summary>
@@ -328,7 +346,10 @@ namespace melveLia.Heroglyph.UI
 
 		#region Commands
 
-		/// <summary>Offers a command to the Execute subscribers until one handles it.</summary>
+		/// <summary>
+		/// Offers a command to the Execute subscribers until one handles it, then to the program's
+		/// own dialogs and wizards, then to the engine.
+		/// </summary>
 		public bool ExecuteCommand(EnumValues command)
 		{
 			return ExecuteCommand(new ExecuteArgs(command));
@@ -349,6 +370,8 @@ namespace melveLia.Heroglyph.UI
 						break;
 				}
 			}
+			if (!args.Handled)
+				args.Handled = PerformCommand(args.Command);
 			if (!args.Handled && (args.Command == EnumValues.Quit || args.Command == EnumValues.Shutdown)) {
 				System.Windows.Forms.Application.Exit();
 				args.Handled = true;
@@ -356,6 +379,82 @@ namespace melveLia.Heroglyph.UI
 			if (!args.Handled)
 				mDelayedCommands.Add(args.Command);
 			return args.Handled;
+		}
+
+		/// <summary>
+		/// The commands whose work is the program's own: the about box, the file dialogs of the
+		/// project, the change of format, the colour chooser, and the wizards with no notification
+		/// of the engine; the engine takes the others.
+		/// </summary>
+		bool PerformCommand(EnumValues command)
+		{
+			string fileName;
+			switch (command) {
+			case EnumValues.About:
+				MessageBox.Show(MainWindow, LocalizedText(EnumTxt.ApplicationName), LocalizedLabelText(EnumValues.About));
+				return true;
+			case EnumValues.OpenProject:
+				if ((fileName = ProjectFileName(new OpenFileDialog(), command)) != null)
+					OpenProject(fileName);
+				return true;
+			case EnumValues.SaveProject:
+			case EnumValues.SaveProjectAndExit:
+				if (!ProjectCreated || !string.IsNullOrEmpty(ProjectStatus.Filename))
+					break;
+				goto case EnumValues.SaveAsProject;
+			case EnumValues.SaveAsProject:
+				if (ProjectCreated && (fileName = ProjectFileName(new SaveFileDialog(), EnumValues.SaveAsProject)) != null) {
+					IGenomeValue save = MakeValue();
+					save.SetString("Filename", fileName);
+					SendAndDisposeValue(EnumValues.SaveAsProject, save);
+				}
+				return true;
+			case EnumValues.ChangeProjectFormat:
+				WizardGenForm.Options opt = new WizardGenForm.Options();
+				opt.VideoFormatVisible = true;
+				opt.FormTitle = LocalizedText(EnumTxt.VideoFormat);
+				if (ProjectCreated && Wizard(opt) == DialogResult.OK && opt.VideoFormat != null) {
+					ChangeProjectFormat change = ChangeProjectFormat.Empty(this);
+					change.VideoFormat = opt.VideoFormat;
+					change.SendAndDispose(this);
+				}
+				return true;
+			case EnumValues.OpenFrontColors:
+				using (ColorDialog dialog = new ColorDialog()) {
+					dialog.Color = FrontDesignInfo.Current(this).Color;
+					if (FrontDesignInfo.Current(this).Enabled && dialog.ShowDialog(MainWindow) == DialogResult.OK) {
+						FrontDesignInfo front = FrontDesignInfo.Empty(this);
+						front.Type = TextureCategory.Color;
+						front.Color = dialog.Color;
+						front.SendAndDispose(this);
+					}
+				}
+				return true;
+			case EnumValues.OpenInsertRouteWizard:
+				PerformOpenRouteWizard(null, false);
+				return true;
+			case EnumValues.OpenInsertDiashowWizard:
+				PerformOpenDiashowWizard(null, false);
+				return true;
+			case EnumValues.OpenInsertVideowallWizard:
+				PerformOpenVideowallWizard(null, false);
+				return true;
+			case EnumValues.OpenInsertScriptWizard:
+				PerformOpenAssortmentWizard(null, EnumValues.WizardInsertScriptAssortments, false);
+				return true;
+			}
+			return mEngine.Execute(command.ToString());
+		}
+
+		/// <summary>The project file the user picks in a file dialog; null when cancelled.</summary>
+		string ProjectFileName(FileDialog dialog, EnumValues command)
+		{
+			using (dialog) {
+				dialog.Title = LocalizedLabelText(command);
+				dialog.Filter = "Projects (*.hprj)|*.hprj|All files (*.*)|*.*";
+				dialog.FileName = System.IO.Path.GetFileName(ProjectStatus.Filename);
+				return dialog.ShowDialog(MainWindow) == DialogResult.OK ? dialog.FileName : null;
+			}
 		}
 
 		/// <summary>Offers the commands no subscriber handled once more.</summary>
@@ -392,32 +491,37 @@ namespace melveLia.Heroglyph.UI
 
 		#endregion
 
-		#region Parenthesis (one undo step for several changes)
+		#region Parenthesis (changes tried out, as a preview, and taken back at its end)
 
 		public bool Parenthesis
 		{
 			get { return mParenthesisCount > 0; }
 		}
 
+		/// <summary>The engine takes back the changes made until the parenthesis is destroyed.</summary>
 		public void SetupParenthesis()
 		{
 			mParenthesisCount++;
+			mEngine.Execute("BeginParenthesis");
 		}
 
 		public void SetupParenthesis(ParenthesisModifyMode mode)
 		{
-			mParenthesisCount++;
+			SetupParenthesis();
 		}
 
 		public void DestroyParenthesis()
 		{
-			if (mParenthesisCount > 0)
+			if (mParenthesisCount > 0) {
 				mParenthesisCount--;
+				mEngine.Execute("EndParenthesis");
+			}
 		}
 
 		public void InterruptParenthesis()
 		{
-			mParenthesisCount = 0;
+			while (mParenthesisCount > 0)
+				DestroyParenthesis();
 		}
 
 		#endregion
@@ -430,54 +534,27 @@ namespace melveLia.Heroglyph.UI
 			return NewProject(null);
 		}
 
-		/// <summary>Asks the engine for a new project in the given format.</summary>
+		/// <summary>Asks the engine for a new project in the given format (none: its current one).</summary>
 		public bool NewProject(VideoFormat format)
 		{
 			melveLia.Heroglyph.UI.NewProject request = melveLia.Heroglyph.UI.NewProject.Empty(this);
-			// The engine's default format for a first project named without one: DV PAL, the
-			// fallback the wizards name.
-			if (format == null && VideoFormat.Width == 0)
-				format = VideoFormat.FormatDvPal;
 			if (format != null)
 				request.VideoFormat = format;
 			request.SendAndDispose(this);
 			return ProjectCreated;
 		}
 
-		/// <summary>
-		/// The engine's side of a new-project request: the project is created, in the requested
-		/// format where the request names one.
-		/// </summary>
-		private void MakeProject(IGenomeValue request)
-		{
-			if (request.Exists("width")) {
-				IGenomeValue format = MakeValue();
-				format.SetInt32("width", request.ReadInt32("width"));
-				format.SetInt32("height", request.ReadInt32("height"));
-				format.SetFloat("fps", request.ReadFloat("fps"));
-				format.SetFloat("pra", request.ReadFloat("pra"));
-				SendAndDisposeValue(EnumValues.VideoFormatInfo, format);
-				Raise(VideoFormatChanged, "VideoFormat");
-			}
-			IGenomeValue status = MakeValue();
-			status.SetInt32("Created", 1);
-			status.SetInt32("SaveAsProject", 1);
-			SendAndDisposeValue(EnumValues.ProjectStatus, status);
-		}
-
+		/// <summary>Asks the engine to open a saved project.</summary>
 		public void OpenProject(string fileName)
 		{
-			IGenomeValue status = MakeValue();
-			status.SetInt32("Created", 1);
-			status.SetInt32("SaveProject", 1);
-			status.SetInt32("SaveAsProject", 1);
-			status.SetString("Filename", fileName);
-			SendAndDisposeValue(EnumValues.ProjectStatus, status);
+			IGenomeValue open = MakeValue();
+			open.SetString("Filename", fileName);
+			SendAndDisposeValue(EnumValues.OpenProject, open);
 		}
 
 		public void DiscardProject()
 		{
-			SendAndDisposeValue(EnumValues.ProjectStatus, MakeValue());
+			mEngine.Execute("CloseProject");
 		}
 
 		public void DefaultProject()
@@ -599,7 +676,10 @@ namespace melveLia.Heroglyph.UI
 		}
 
 		/// <summary>The engine's application, which makes the engine's windows.</summary>
-		public IApplication Application { get; } = new melveLiaIntuiUiV1.EngineApplication();
+		public IApplication Application
+		{
+			get { return mEngine; }
+		}
 
 		public void IncrementOpenWizardFormCount()
 		{
