@@ -171,7 +171,8 @@ namespace Games.Tests
         }
 
         // The route wizard's route: its preview (in a parenthesis) is taken back, the route made
-        // is selected, so the Route tab shows and its time button opens the timing window.
+        // is selected, so the Route tab shows and its time button is on; its command reaches the
+        // engine (which makes no timing window).
         [Fact]
         public void RouteTimeOnARouteOfTheWizard()
         {
@@ -192,10 +193,12 @@ namespace Games.Tests
 
                 Assert.False(wm.Parenthesis);
                 Assert.Equal("Route,", Field<KryptonRibbon>(form, "ribbonControl").SelectedContext);
-                Assert.Equal(1, wm.Values[EnumValues.UndoRedoStatus].ReadInt32("Undo.Steps"));   // the route, not its preview
                 var timing = Field<KryptonRibbonGroupButton>(form, "routeTimeRibbonGroupButton");
                 Assert.True(timing.Enabled);
                 Assert.True(wm.ExecuteCommand(EnumValues.OpenTiming));
+                Run(form, "undoCommand");                   // the route goes, and no preview is left
+                Assert.Equal("", Field<KryptonRibbon>(form, "ribbonControl").SelectedContext);
+                Assert.False(timing.Enabled);
                 form.WindowManager = null;
             }
         }
