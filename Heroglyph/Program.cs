@@ -15,6 +15,8 @@ static class Program
 		{
 			wm.MainWindow = form;
 			form.WindowManager = wm;
+			// The engine names its help file: the placeholder that the build copies beside the program.
+			wm.Values[EnumValues.HelpInfo].SetString("chm", System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Resources", "en", "Heroglyph.chm"));
 			wm.OnApplicationStarted();
 			Application.Run(form);
 		}

@@ -6,8 +6,8 @@ namespace melveLia.MedullaClr.MediaClr.SDKClr.CameraCalibrationClr
 {
    /// <summary>
    /// Exports a clip: the engine's transcode process runs the source from CutIn to CutOut into
-   /// the target. The camera, splitscreen mode and profile are not used: the stand-in engine has
-   /// no undistort operation. Begin, then NextFrame until it gives false, then Finish.
+   /// the target at the quality of the profile. The camera and splitscreen mode are not used:
+   /// the stand-in engine has no undistort operation. Begin, then NextFrame until it gives false, then Finish.
    /// </summary>
    public class CalibExportTranscoder : IDisposable
    {
@@ -16,6 +16,7 @@ namespace melveLia.MedullaClr.MediaClr.SDKClr.CameraCalibrationClr
 
       public CalibExportTranscoder(CameraIntrinsic cam, Guid splitscreenMode, MediaTranscodeProfile profile)
       {
+         mTranscoder.EncodeProfile = MediaTranscodeServiceComponent.EncodeProfileFrom(profile);
       }
 
       public string SourceFileName

@@ -10,8 +10,8 @@ namespace melveLia.VidTriService
 {
     /// <summary>
     /// The export of one clip by the engine's transcode process through the VidTri units
-    /// (stabiliser, undistortion, denoiser, colour filter), between the clip's cut points. In
-    /// tryout mode at most the first two seconds are exported.
+    /// (stabiliser, undistortion, denoiser, colour filter), between the clip's cut points, at the
+    /// quality of the profile. In tryout mode at most the first two seconds are exported.
     /// </summary>
     public class VidTriClipTranscoder : IMediaTranscoderClr
     {
@@ -19,6 +19,7 @@ namespace melveLia.VidTriService
         private readonly MediaClip mSourceClip;
         private readonly MediaClip mTargetClip;
         private readonly bool mTryout;
+        private readonly MediaTranscodeProfile mProfile;
 
         public VidTriClipTranscoder(MediaClip sourceClip, MediaClip targetClip, MediaTranscodeProfile profile, bool tryoutMode,
                                     Image sourceDecoImage, Image targetDecoImage, VidTriUnit unit, CommonDisplayAttributs displayAttr,
@@ -27,6 +28,7 @@ namespace melveLia.VidTriService
             mSourceClip = sourceClip;
             mTargetClip = targetClip;
             mTryout = tryoutMode;
+            mProfile = profile;
         }
 
         /// <summary>
@@ -42,7 +44,7 @@ namespace melveLia.VidTriService
             {
                 end = start + 2.0;
             }
-            mTranscoderProcess = IMediaTranscoderProcess.Create(mSourceClip.GetFullFileName(), mTargetClip.GetFullFileName(), start, end);
+            mTranscoderProcess = IMediaTranscoderProcess.Create(mSourceClip.GetFullFileName(), mTargetClip.GetFullFileName(), start, end, MediaTranscodeServiceComponent.EncodeProfileFrom(mProfile));
             return 0;
         }
 

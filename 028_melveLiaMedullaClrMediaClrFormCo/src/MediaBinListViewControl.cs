@@ -109,6 +109,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                         mMediaBinService.BinClipsChanged -= MediaBinService_BinClipsChanged;
                         mMediaBinService.CaretClipChanged -= MediaBinService_SelectionChanged;
                         mMediaBinService.SelectedClipsChanged -= MediaBinService_SelectionChanged;
+                        mMediaBinService.ClipPropertyChanged -= MediaBinService_ClipPropertyChanged;
                     }
                     mMediaBinService = value;
                     if (mMediaBinService != null)
@@ -116,6 +117,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                         mMediaBinService.BinClipsChanged += MediaBinService_BinClipsChanged;
                         mMediaBinService.CaretClipChanged += MediaBinService_SelectionChanged;
                         mMediaBinService.SelectedClipsChanged += MediaBinService_SelectionChanged;
+                        mMediaBinService.ClipPropertyChanged += MediaBinService_ClipPropertyChanged;
                     }
                     if (Initialized)
                         UpdateItems();
@@ -319,6 +321,22 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         {
             if (DisableNotifyCount == 0 && Initialized)
                 UpdateItems();
+        }
+
+        /// <summary>
+        /// A clip's media or streams read anew change its row.
+        /// </summary>
+        void MediaBinService_ClipPropertyChanged(object sender, MediaClipEventArgs e)
+        {
+            if (e.PropertyName != MediaBinComponent.ClipProperty_MediaOrStream)
+                return;
+            foreach (ListViewItem item in listView.Items)
+                if (item.Tag == e.Clip)
+                {
+                    for (int c = 1; c < listView.Columns.Count; c++)
+                        item.SubItems[c].Text = ItemText((Guid)listView.Columns[c].Tag, item.Index, e.Clip);
+                    item.ForeColor = e.Clip.Status == MediaClip.StatusType.Ready ? listView.ForeColor : GrayTextColor;
+                }
         }
 
         void MediaBinService_SelectionChanged(object sender, EventArgs e)

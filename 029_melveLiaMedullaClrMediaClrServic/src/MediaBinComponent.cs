@@ -484,7 +484,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		}
 
 		/// <summary>
-		/// Opens the caret clip's media in the caret media service, or closes it.
+		/// Opens the caret clip's media in the caret media service, or closes it. A clip opened
+		/// without stream infos (a file written after it was added) takes the media's.
 		/// </summary>
 		private void OpenCaretClip()
 		{
@@ -493,7 +494,16 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			if (mCaretClip == null)
 				CaretMediaService.Close();
 			else if (!CaretMediaService.IsClipLoaded(mCaretClip))
+			{
 				mCaretClip.Status = CaretMediaService.OpenFromFileName(mCaretClip);
+				ISuperMedia media = CaretMediaService.Media;
+				if (mCaretClip.Status == MediaClip.StatusType.Ready && mCaretClip.VideoStreamInf == null && media != null)
+				{
+					mCaretClip.SetMediaInfos(media.MediaFileInf, media.VideoStreamInf, media.AudioStreamInf);
+					if (ClipPropertyChanged != null)
+						ClipPropertyChanged(this, new MediaClipEventArgs(mCaretClip, ClipProperty_MediaOrStream));
+				}
+			}
 		}
 
 		#endregion

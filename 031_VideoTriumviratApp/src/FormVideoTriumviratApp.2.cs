@@ -431,17 +431,17 @@ namespace VideoTriumviratApp
 				Medulla.VerboseEvent("exportQualityRibbonGroupComboBox_SelectedIndexChanged: " + exportQualityRibbonGroupComboBox.SelectedIndex);
 				switch (exportQualityRibbonGroupComboBox.SelectedIndex)
 				{
-					// Index 0 is Low (tryout) and 2 is High. Index 1 and any unexpected index, including
-					// -1 for no selection, fall back to Medium.
+					// Index 0 is High and 2 is Low, in the order of the items. Index 1 and any unexpected
+					// index, including -1 for no selection, fall back to Medium.
 					case 0:
-						mediaTranscodeService.Profile = MediaTranscodeProfile.Low;
+						mediaTranscodeService.Profile = MediaTranscodeProfile.High;
 						break;
 					case 1:
 					default:
 						mediaTranscodeService.Profile = MediaTranscodeProfile.Medium;
 						break;
 					case 2:
-						mediaTranscodeService.Profile = MediaTranscodeProfile.High;
+						mediaTranscodeService.Profile = MediaTranscodeProfile.Low;
 						break;
 				}
 			}

@@ -56,6 +56,7 @@ namespace VideoTriumviratApp
             this.mediaProperty = new melveLia.MedullaClr.MediaClr.Service.MediaPropertyComponent(this.components);
             this.mediaService = new melveLia.MedullaClr.MediaClr.Service.MediaServiceComponent(this.components);
             this.mediaBinTarget = new melveLia.MedullaClr.MediaClr.Service.MediaBinComponent(this.components);
+            this.mediaServiceTarget = new melveLia.MedullaClr.MediaClr.Service.MediaServiceComponent(this.components);
             this.exportRibbonTab = new ComponentFactory.Krypton.Ribbon.KryptonRibbonTab();
             this.exportRibbonGroup1 = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroup();
             this.exportRibbonGroupTriple1 = new ComponentFactory.Krypton.Ribbon.KryptonRibbonGroupTriple();
@@ -493,6 +494,10 @@ namespace VideoTriumviratApp
             this.mediaBinSource.CaretMediaService = this.mediaService;
             this.mediaBinSource.EditTimeRangeForAllClips = false;
             this.mediaBinSource.BinClipsChanged += new System.EventHandler(this.mediaBinSource_BinClipsChanged);
+            // 
+            // mediaBinTarget
+            // 
+            this.mediaBinTarget.CaretMediaService = this.mediaServiceTarget;
             // 
             // mediaProperty
             // 

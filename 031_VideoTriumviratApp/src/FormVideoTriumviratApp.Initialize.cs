@@ -198,7 +198,7 @@ namespace VideoTriumviratApp
         }
 
         /// <summary>
-        /// Maps the transcode profile onto combo positions: Auto is 0, DVD is 1 and HD is 2. Any
+        /// Maps the transcode profile onto combo positions: High is 0, Medium is 1 and Low is 2. Any
         /// other profile shows as position 1.
         /// </summary>
         private void UpdateExportProfileState ()
@@ -217,11 +217,11 @@ namespace VideoTriumviratApp
                         break;
 
                     case MediaTranscodeProfile.High:
-                        exportQualityRibbonGroupComboBox.SelectedIndex = 2;
+                        exportQualityRibbonGroupComboBox.SelectedIndex = 0;
                         break;
 
                     case MediaTranscodeProfile.Low:
-                        exportQualityRibbonGroupComboBox.SelectedIndex = 0;
+                        exportQualityRibbonGroupComboBox.SelectedIndex = 2;
                         break;
 
                     default:

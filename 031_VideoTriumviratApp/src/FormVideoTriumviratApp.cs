@@ -49,6 +49,7 @@ namespace VideoTriumviratApp
         private melveLia.MedullaClr.MediaClr.Service.MediaPlaybackComponent mediaPlayback;
         private melveLia.MedullaClr.MediaClr.Service.MediaBinComponent mediaBinSource;
         private melveLia.MedullaClr.MediaClr.Service.MediaBinComponent mediaBinTarget;
+        private melveLia.MedullaClr.MediaClr.Service.MediaServiceComponent mediaServiceTarget;
         private melveLia.MedullaClr.MediaClr.Service.MediaTranscodeServiceComponent mediaTranscodeService;
         private melveLia.MedullaClr.MediaClr.Service.MediaExportBinServiceComponent mediaExportBinService;
         private melveLia.pProject.ProjectManagerComponent projectManager;

@@ -1,7 +1,8 @@
 // Stand-in for the native Medulla engine (not the real library): its media objects. A media
 // file is opened, read and decoded by ffmpeg through the FFMpegCore package: the file's values
-// (path, size, frame rate, duration, format) go into value sets as the engine keeps them, and a
-// frame is decoded to a bitmap at the asked time.
+// (path, size, frame rate, pixel aspect ratio, duration, format) go into value sets as the
+// engine keeps them, and a frame is decoded to a bitmap at the asked time (the last frame at
+// or past the end).
 using System;
 using System.Drawing;
 using System.IO;
@@ -43,7 +44,7 @@ namespace melveLia.MedullaClr.MediaClr
 	{
 		/// <summary>
 		/// The frame shown at the time (seconds), scaled to size (or the stream's own size
-		/// when empty); null past the end.
+		/// when empty); at or past the end, the last frame.
 		/// </summary>
 		IMediaFrame GetFrame(double time, Size size, Guid format, Guid purpose);
 	}
@@ -177,6 +178,7 @@ namespace melveLia.Medulla.Media
 		private readonly MediaStandIn mMedia;
 		private readonly bool mVideo;
 		private readonly int mWidth, mHeight;
+		private readonly double mLastFrame;
 
 		internal MediaStreamStandIn(MediaStandIn media, MediaStream stream, TimeSpan mediaDuration)
 		{
@@ -195,9 +197,13 @@ namespace melveLia.Medulla.Media
 				MediaValues.RateFraction(video.AverageFrameRate > 0 ? video.AverageFrameRate : video.RealFrameRate, out num, out den);
 				MediaValues.SetSize(mValues, MediaParam.ID_FrameSize, mWidth, mHeight);
 				MediaValues.SetLongs(mValues, MediaParam.ID_FrameRate, MediaValueTypes.Rational, num, den);
-				MediaValues.SetLongs(mValues, MediaParam.ID_PixelAspectRatio, MediaValueTypes.Rational, 1, 1);
+				// the file's sample aspect ratio, square where it names none
+				int parW = video.SampleAspectRatio.Width, parH = video.SampleAspectRatio.Height;
+				if (parW <= 0 || parH <= 0) { parW = 1; parH = 1; }
+				MediaValues.SetLongs(mValues, MediaParam.ID_PixelAspectRatio, MediaValueTypes.Rational, turned ? parH : parW, turned ? parW : parH);
 				// the duration counted in frames: value and step in units of 1/num seconds
 				long frames = num > 0 ? (long)Math.Round(duration.TotalSeconds * num / den) : 0;
+				mLastFrame = num > 0 ? Math.Max(0, frames - 1) * (double)den / num : double.PositiveInfinity;
 				MediaValues.SetLongs(mValues, MediaParam.ID_Duration, MediaValueTypes.TimeCode, frames * den, den, num);
 				MediaValues.SetGuid(mValues, MediaParam.ID_MediaFormat, MediaParam.MediaFormat_BGRA_UNIT8);
 			}
@@ -218,7 +224,7 @@ namespace melveLia.Medulla.Media
 
 		public IMediaVideoCpuFrameDecoder CreateVideoCpuFrameDecoder()
 		{
-			return mVideo ? new FrameDecoderStandIn(mMedia.Path, mWidth, mHeight) : null;
+			return mVideo ? new FrameDecoderStandIn(mMedia.Path, mWidth, mHeight, mLastFrame) : null;
 		}
 	}
 
@@ -226,22 +232,25 @@ namespace melveLia.Medulla.Media
 	{
 		private readonly string mPath;
 		private readonly int mWidth, mHeight;
+		private readonly double mLastFrame;
 
-		internal FrameDecoderStandIn(string path, int width, int height)
+		internal FrameDecoderStandIn(string path, int width, int height, double lastFrame)
 		{
 			mPath = path;
 			mWidth = width;
 			mHeight = height;
+			mLastFrame = lastFrame;
 		}
 
 		public IMediaFrame GetFrame(double time, Size size, Guid format, Guid purpose)
 		{
 			if (size.Width <= 0 || size.Height <= 0)
 				size = new Size(mWidth, mHeight);
+			time = Math.Max(0.0, Math.Min(time, mLastFrame));
 			string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
 			try
 			{
-				if (!FFMpeg.Snapshot(mPath, file, size, TimeSpan.FromSeconds(Math.Max(0.0, time))).ProcessSynchronously().Success || !File.Exists(file))
+				if (!FFMpeg.Snapshot(mPath, file, size, TimeSpan.FromSeconds(time)).ProcessSynchronously().Success || !File.Exists(file))
 					return null;
 				using (Bitmap loaded = new Bitmap(file))
 					return new MediaFrameStandIn(new Bitmap(loaded), time);

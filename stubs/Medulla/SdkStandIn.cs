@@ -212,11 +212,12 @@ namespace melveLia.Medulla.Media
 		private IUnknown mUnknown;
 
 		/// <summary>
-		/// The part [start, end] seconds of the source (a negative end: to its end).
+		/// The part [start, end] seconds of the source (a negative end: to its end), encoded at
+		/// the quality of the profile (MediaParam's encode profiles).
 		/// </summary>
-		public static IMediaTranscoderProcess* Create(string source, string target, double start, double end)
+		public static IMediaTranscoderProcess* Create(string source, string target, double start, double end, Guid profile = default(Guid))
 		{
-			return NativeObject.Create<IMediaTranscoderProcess>(new TranscoderStandIn { Source = source, Target = target, Start = start, End = end });
+			return NativeObject.Create<IMediaTranscoderProcess>(new TranscoderStandIn { Source = source, Target = target, Start = start, End = end, Profile = profile });
 		}
 
 		private TranscoderStandIn Target

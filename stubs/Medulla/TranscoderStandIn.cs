@@ -1,10 +1,12 @@
 // Stand-in for the native Medulla engine (not the real library): its transcode process. The
-// source is read and the target written by ffmpeg through the FFMpegCore package.
+// source is read and the target written by ffmpeg through the FFMpegCore package, at the
+// quality of the encode profile.
 using System;
 using System.Drawing;
 using System.Threading;
 using System.Threading.Tasks;
 using FFMpegCore;
+using MediaParam = melveLia.MedullaClr.MediaClr.MediaParam;
 
 namespace melveLia.Medulla.Media
 {
@@ -26,6 +28,13 @@ namespace melveLia.Medulla.Media
 		public Size PixelSize;
 
 		/// <summary>
+		/// The encode profile (MediaParam.MediaObjectValue_EncodeProfile_Normal...): ffmpeg's
+		/// constant quality of x264 (crf) and its quantiser scale for the other encoders, High
+		/// the finest; any other profile encodes as Medium, and none at ffmpeg's defaults.
+		/// </summary>
+		public Guid Profile;
+
+		/// <summary>
 		/// Starts ffmpeg; 0, or negative when the source can't be read.
 		/// </summary>
 		public int Begin()
@@ -35,6 +44,7 @@ namespace melveLia.Medulla.Media
 			catch (Exception) { return unchecked((int)0x80004005); }
 			double end = End >= 0 ? Math.Min(End, analysis.Duration.TotalSeconds) : analysis.Duration.TotalSeconds;
 			mTotalMs = (long)Math.Max(1.0, (end - Start) * 1000.0);
+			bool high = Profile == MediaParam.MediaObjectValue_EncodeProfile_NormalHigh, low = Profile == MediaParam.MediaObjectValue_EncodeProfile_NormalLow;
 			mRun = FFMpegArguments
 				.FromFileInput(Source, true, o =>
 				{
@@ -46,6 +56,8 @@ namespace melveLia.Medulla.Media
 					o.WithDuration(TimeSpan.FromMilliseconds(mTotalMs));
 					if (!Video) o.DisableVideo();
 					if (!Audio) o.DisableAudio();
+					if (Video && Profile != Guid.Empty)
+						o.WithConstantRateFactor(high ? 18 : low ? 30 : 23).WithCustomArgument(high ? "-q:v 2" : low ? "-q:v 12" : "-q:v 5");
 					if (Video && PixelSize.Width > 0 && PixelSize.Height > 0)
 						o.WithVideoFilters(f => f.Scale(PixelSize.Width, PixelSize.Height));
 				})

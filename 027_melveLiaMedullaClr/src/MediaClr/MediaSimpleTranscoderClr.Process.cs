@@ -7,7 +7,7 @@ namespace melveLia.MedullaClr.MediaClr
 	/// <summary>
 	/// The transcode itself, run by the engine's transcode process: the source from CutIn to
 	/// CutOut (each when enabled), with video and audio as enabled, scaled to PixelSize when one
-	/// is set.
+	/// is set, at the quality of EncodeProfile.
 	/// </summary>
 	public unsafe partial class MediaSimpleTranscoderClr
 	{
@@ -32,6 +32,7 @@ namespace melveLia.MedullaClr.MediaClr
 				Video = VideoEnabled,
 				Audio = AudioEnabled,
 				PixelSize = PixelSize,
+				Profile = EncodeProfile,
 			});
 			return 0;
 		}

@@ -257,7 +257,11 @@ namespace melveLia.MedullaClr.MediaClr
                 if (mMedia != null)
                 {
                     IMediaStream str = ValidateVidStream();
-                    mCacheVideoStreamInfo = MedullaMedia.GetVideoStreamInfo(str);
+                    // The same object is kept while the stream's info is unchanged, as readers
+                    // tell the media's own info from an override by reference.
+                    VideoStreamInfo vi = MedullaMedia.GetVideoStreamInfo(str);
+                    if (!VideoStreamInfo.Equals(vi, mCacheVideoStreamInfo))
+                        mCacheVideoStreamInfo = vi;
                 }
                 GC.KeepAlive(this);
                 return mCacheVideoStreamInfo;
