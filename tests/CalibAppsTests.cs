@@ -58,6 +58,52 @@ namespace Games.Tests {
     }
 
     [Fact]
+    public void CalibratorRulerFollowsTheClipShownAndItsEndShowsTheLastFrame() {
+      using (var form = new FormCalibrartorApp()) {
+        string longer = Clip("5"), shorter = Clip("3");
+        form.OpenMediaFiles(new[] { longer, shorter });
+        var clips = Get<ProjectClipsComponent>(form, "ProjectClipsService");
+        var property = Get<MediaPropertyComponent>(form, "CaretMediaProperty");
+        var media = Get<MediaServiceComponent>(form, "CaretMediaService");
+        foreach (int frames in new[] { 75, 125, 75 }) {
+          clips.CaretClip = clips.Clips.First(c => c.FileName == (frames == 75 ? shorter : longer));
+          Assert.Equal(frames, property.MediaDurationTimeCode.FrameNumber);
+          Assert.Equal(frames / 25.0, property.MediaCutOutTime, 3);
+          ISuperVidFrame last = media.Media.GetVideoFrame(property.MediaCutOutTime);
+          Assert.NotNull(last);
+          last.Close();
+        }
+      }
+    }
+
+    [Fact]
+    public void AnalysisOfAClipWithNonSquarePixelsWarnsAndStops() {
+      string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
+      System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("ffmpeg",
+        "-v error -y -f lavfi -i testsrc=duration=0.4:size=32x24:rate=25 -vf setsar=16/15 -pix_fmt yuv420p " + file) { UseShellExecute = false }).WaitForExit();
+      using (var media = new MediaServiceComponent())
+      using (var dialog = new FormAnalysis())
+      using (var closer = new Timer { Interval = 200 }) {
+        Assert.True(media.OpenFromPath(file));
+        Assert.Equal(16.0 / 15.0, media.Media.VideoStreamInf.PixelAspectRatio.Rate, 4);
+        bool warned = false;
+        closer.Tick += delegate {
+          foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+            if (open.GetType().Name.Contains("MessageBox")) {
+              warned = true;
+              open.Close();
+            }
+        };
+        closer.Start();
+        dialog.MediaService = media;
+        dialog.SetTimeRange(TimeCode.FromRoundSeconds(0, 1, 25), media.Media.VideoStreamInf.Duration);
+        Call(dialog, "Start");
+        Assert.True(warned);
+        Assert.Equal(AppRibbonCalibrator.Localize.Txt_Status_Cancled_287BF6ABAAEE4AC9AB28E2C931E88D12, Get<KryptonLabel>(dialog, "statusText").Text);
+      }
+    }
+
+    [Fact]
     public void AnalysisOfAVideoWithoutAGridFindsTooFewFramesAndAddsNoProfile() {
       using (var media = new MediaServiceComponent())
       using (var presets = new CameraIntrinsicPresetsComponent())
@@ -113,6 +159,27 @@ namespace Games.Tests {
         using (SuperMedia media = SuperMedia.FromPath(target))
           Assert.Equal(50, media.VideoStreamInf.Duration.FrameNumber);
       }
+    }
+
+    [Fact]
+    public void UndistortExportsAtTheQualityChosenOnItsRibbon() {
+      string source = CalibTests.MakeClip("160x120");
+      var sizes = new System.Collections.Generic.List<long>();
+      using (var form = new FormUndistortApp()) {
+        form.OpenMediaFiles(new[] { source });
+        var clips = Get<ProjectClipsComponent>(form, "ProjectClipsService");
+        clips.SelectedClips.Add(clips.CaretClip);
+        var export = Get<ExportClipsComponent>(form, "ExportClipsService");
+        export.TargetPathMode = ExportClipsComponent.TargetPathModeType.TargetDirectory;
+        foreach (int quality in new[] { 0, 2 }) {   // High, Low
+          Get<KryptonRibbonGroupComboBox>(form, "exportQualityRibbonGroupComboBox").SelectedIndex = quality;
+          export.TargetDirectoryPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+          using (var dialog = new FormExport { ExportClipsService = export })
+            Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+          sizes.Add(new FileInfo(export.FinishedClips.Single().FileName).Length);
+        }
+      }
+      Assert.True(sizes[0] > sizes[1], "High " + sizes[0] + " bytes, Low " + sizes[1]);
     }
 
     [Fact]

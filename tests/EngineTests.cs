@@ -195,6 +195,26 @@ namespace Games.Tests {
     }
 
     [Fact]
+    public void AFrameAskedAtOrPastTheEndIsTheLastFrame() {
+      string file = MakeClip(".mp4", "64x48");
+      using (SuperMedia media = SuperMedia.FromPath(file)) {
+        double end = media.VideoStreamInf.Duration.Time;
+        ISuperVidFrame last = media.GetVideoFrame(end - 1 / 25.0);
+        using (System.Drawing.Bitmap expected = last.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+          foreach (double time in new[] { end, end + 1 }) {
+            ISuperVidFrame frame = media.GetVideoFrame(time);
+            Assert.NotNull(frame);
+            using (System.Drawing.Bitmap bitmap = frame.CreateBitmap(MedullaMedia.DeinterlaceModeType.None))
+              for (int x = 0; x < 64; x += 7)
+                for (int y = 0; y < 48; y += 5)
+                  Assert.Equal(expected.GetPixel(x, y), bitmap.GetPixel(x, y));
+            frame.Close();
+          }
+        last.Close();
+      }
+    }
+
+    [Fact]
     public void SimpleTranscoderWritesTheCutPart() {
       string source = MakeClip(".mp4", "32x24");
       string target = Path.ChangeExtension(source, ".cut.mp4");

@@ -51,6 +51,21 @@ namespace Games.Tests {
     }
 
     [Fact]
+    public void PropertyTakesTheStreamOfEachMediaOpenedAndNoneOnceClosed() {
+      var service = new MediaServiceComponent();
+      var property = new MediaPropertyComponent { MediaService = service };
+      foreach (double seconds in new[] { 2, 1, 2 }) {
+        Assert.True(service.OpenFromPath(MakeClip(".mp4", seconds)));
+        Assert.Equal(seconds * 25, property.MediaDurationTimeCode.FrameNumber);
+        // the media's own info, read again while it is unchanged, is no override
+        Assert.Same(service.Media.VideoStreamInf, property.VideoStreamInf);
+      }
+      service.Close();
+      Assert.Null(property.VideoStreamInf);
+      Assert.False(property.Online);
+    }
+
+    [Fact]
     public void ProjectSavedAndLoadedKeepsTheClipsAndSkipsThoseThereAlready() {
       string file = MakeClip(".mp4", 1);
       var source = new MediaBinComponent();

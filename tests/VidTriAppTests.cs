@@ -98,6 +98,66 @@ namespace Games.Tests {
       }
     }
 
+    static long ExportInto(FormVideoTriumviratApp form) {
+      var transcode = Field<MediaTranscodeServiceComponent>(form, "mediaTranscodeService");
+      transcode.TargetDirectoryPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+      Directory.CreateDirectory(transcode.TargetDirectoryPath);
+      transcode.TargetPathMode = MediaTranscodeServiceComponent.TargetPathModeType.ExtraTragetPath;
+      Invoke(form, "splitscreenRibbonButton_Click", Field<KryptonRibbonGroupButton>(form, "viewHrzSplitRibbonGroupButton"));
+      Invoke(form, "startExportRibbonGroupButton_Click", null);
+      return Field<MediaBinComponent>(form, "mediaBinTarget").BinClips.Sum(c => new FileInfo(c.GetFullFileName()).Length);
+    }
+
+    [Fact]
+    public void EachExportQualityGivesTheProfileItNamesAndHighEncodesLarger() {
+      string clip = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
+      Process.Start(new ProcessStartInfo("ffmpeg", "-v error -y -f lavfi -i testsrc2=duration=1:size=160x120:rate=25 -pix_fmt yuv420p " + clip) { UseShellExecute = false }).WaitForExit();
+      using (FormVideoTriumviratApp form = Open()) {
+        Field<MediaBinComponent>(form, "mediaBinSource").AddMediaRange(new[] { clip });
+        var quality = Field<KryptonRibbonGroupComboBox>(form, "exportQualityRibbonGroupComboBox");
+        var transcode = Field<MediaTranscodeServiceComponent>(form, "mediaTranscodeService");
+        quality.SelectedIndex = 0;
+        Assert.Equal(MediaTranscodeProfile.High, transcode.Profile);
+        long high = ExportInto(form);
+        quality.SelectedIndex = 2;
+        Assert.Equal(MediaTranscodeProfile.Low, transcode.Profile);
+        Assert.True(high > ExportInto(form));
+      }
+    }
+
+    [Fact]
+    public void ProgramCarriesItsNameAndVersionForTheAboutBoxAndTitle() {
+      Assembly program = typeof(FormVideoTriumviratApp).Assembly;
+      Assert.Equal("melveLia VideoTriumvirat", program.GetCustomAttribute<AssemblyProductAttribute>().Product);
+      Assert.Equal(new Version(1, 0, 0, 0), program.GetName().Version);
+    }
+
+    [Fact]
+    public void ExportedMediaListShowsEachFilesDurationAndResolutionWhenChosen() {
+      using (FormVideoTriumviratApp form = Open()) {
+        Field<MediaBinComponent>(form, "mediaBinSource").AddMediaRange(new[] { MakeClip(2), MakeClip(1) });
+        ExportInto(form);
+        ListView list = FindControl<ListView>(Field<Form>(form, "mExportedMediaForm"));
+        Assert.Equal(2, list.Items.Count);
+        foreach (ListViewItem item in list.Items) {
+          list.SelectedItems.Clear();
+          item.Selected = true;
+          Application.DoEvents();
+          Assert.Equal("32 x 24", item.SubItems[2].Text);
+          Assert.NotEqual(System.Drawing.Color.Gray, item.ForeColor);
+        }
+        Assert.Equal(new[] { "00:00:02:00", "00:00:01:00" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray());
+      }
+    }
+
+    static T FindControl<T>(Control root) where T : Control {
+      foreach (Control c in root.Controls) {
+        T found = c as T ?? FindControl<T>(c);
+        if (found != null) return found;
+      }
+      return null;
+    }
+
     [Fact]
     public void AChosenLookSetsTheSlidersAndStabilizingAnalysesTheClipFirst() {
       string clip = MakeClip(1);

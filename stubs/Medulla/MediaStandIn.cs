@@ -197,8 +197,10 @@ namespace melveLia.Medulla.Media
 				MediaValues.RateFraction(video.AverageFrameRate > 0 ? video.AverageFrameRate : video.RealFrameRate, out num, out den);
 				MediaValues.SetSize(mValues, MediaParam.ID_FrameSize, mWidth, mHeight);
 				MediaValues.SetLongs(mValues, MediaParam.ID_FrameRate, MediaValueTypes.Rational, num, den);
-				// the file's sample aspect ratio, square where it names none
-				int parW = video.SampleAspectRatio.Width, parH = video.SampleAspectRatio.Height;
+				// the file's sample aspect ratio, square where it names none; read by name, as the
+				// tuple it comes in is not the same type under every runtime's assembly binding
+				object sar = typeof(VideoStream).GetProperty("SampleAspectRatio").GetValue(video, null);
+				int parW = (int)sar.GetType().GetField("Item1").GetValue(sar), parH = (int)sar.GetType().GetField("Item2").GetValue(sar);
 				if (parW <= 0 || parH <= 0) { parW = 1; parH = 1; }
 				MediaValues.SetLongs(mValues, MediaParam.ID_PixelAspectRatio, MediaValueTypes.Rational, turned ? parH : parW, turned ? parW : parH);
 				// the duration counted in frames: value and step in units of 1/num seconds
