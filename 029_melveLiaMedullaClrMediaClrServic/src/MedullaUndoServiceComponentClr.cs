@@ -14,6 +14,7 @@ namespace melveLia.MedullaClr
 	{
 		private readonly List<string> mHistory = new List<string>();
 		private readonly Stack<Branch> mBranches = new Stack<Branch>();
+		private readonly Dictionary<Guid, string> mTexts = new Dictionary<Guid, string>();
 		private List<string> mSection;
 		private string mSectionName;
 
@@ -89,11 +90,20 @@ namespace melveLia.MedullaClr
 			RecordEmptySection = false;
 		}
 
+		/// <summary>
+		/// The name an entry of that text id is recorded under.
+		/// </summary>
+		public void SetText(Guid textID, string name)
+		{
+			mTexts[textID] = name;
+		}
+
 		public void AddTextCmd(Guid textID, string text)
 		{
 			if (mSection == null)
 				BeginSection("");
-			mSection.Add(text);
+			string name;
+			mSection.Add(mTexts.TryGetValue(textID, out name) ? name + ": " + text : text);
 		}
 
 		public void CommitSection()

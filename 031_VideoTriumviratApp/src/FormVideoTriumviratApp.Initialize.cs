@@ -530,7 +530,7 @@ namespace VideoTriumviratApp
 
             // The new control is created before the old one is closed, then assigned to the field,
             // so the close does not dispose the new one.
-            melveLia.VidTriUI.OverlayButtonControl control = new melveLia.VidTriUI.OverlayButtonControl();
+            melveLia.MedullaClr.MediaClr.Krypton.OverlayButtonControl control = new melveLia.MedullaClr.MediaClr.Krypton.OverlayButtonControl();
             CloseFrameViewOverlayControl();
 
             mFrameViewOverlayControl = control;
@@ -552,7 +552,7 @@ namespace VideoTriumviratApp
         /// </summary>
         private void OpenFrameViewAnalyzeOverlay (bool firstAnalyszePass)
         {
-            melveLia.VidTriUI.OverlayButtonControl control = new melveLia.VidTriUI.OverlayButtonControl();
+            melveLia.MedullaClr.MediaClr.Krypton.OverlayButtonControl control = new melveLia.MedullaClr.MediaClr.Krypton.OverlayButtonControl();
             CloseFrameViewOverlayControl();
 
             mFrameViewOverlayControl = control;

@@ -64,6 +64,9 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		private readonly ComboBox qualityCombo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 200 };
 		private readonly NumericUpDown widthUpDown = new NumericUpDown { Maximum = 16384, Width = 80 };
 		private readonly NumericUpDown heightUpDown = new NumericUpDown { Maximum = 16384, Width = 80 };
+		private readonly Label depthLabel = new Label { Text = "Pixel depth", AutoSize = true, Visible = false };
+		private readonly ComboBox depthCombo = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 200, Visible = false };
+		private static readonly MediaEncodeSettings.DepthFormat[] Depths = { MediaEncodeSettings.DepthFormat.Int8, MediaEncodeSettings.DepthFormat.Int16 };
 		private readonly FlowLayoutPanel pixelSizePanel = new FlowLayoutPanel { AutoSize = true };
 		private readonly FlowLayoutPanel buttonPanel = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 32, FlowDirection = FlowDirection.RightToLeft };
 		private readonly Button defaultButton = new Button { Text = "Default", AutoSize = true };
@@ -82,6 +85,9 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			table.Controls.Add(qualityCombo, 1, 2);
 			table.Controls.Add(new Label { Text = "Pixel size", AutoSize = true }, 0, 3);
 			table.Controls.Add(pixelSizePanel, 1, 3);
+			depthCombo.Items.AddRange(new object[] { "8 bit", "16 bit" });
+			table.Controls.Add(depthLabel, 0, 4);
+			table.Controls.Add(depthCombo, 1, 4);
 			buttonPanel.Controls.Add(defaultButton);
 			Controls.Add(table);
 			Controls.Add(topPanel);
@@ -90,6 +96,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			audioCombo.SelectedIndexChanged += (s, e) => Apply((ref MediaEncodeSettings v) => v.AssignIf(audioCombo.SelectedItem as MediaEncodeFormat));
 			audioCheck.CheckedChanged += (s, e) => Apply((ref MediaEncodeSettings v) => v.AudioEnabled = audioCheck.Checked);
 			qualityCombo.SelectedIndexChanged += (s, e) => Apply((ref MediaEncodeSettings v) => { if (qualityCombo.SelectedIndex >= 0) v.EncodeProfile = Profiles[qualityCombo.SelectedIndex]; });
+			depthCombo.SelectedIndexChanged += (s, e) => Apply((ref MediaEncodeSettings v) => { if (depthCombo.SelectedIndex >= 0) v.PixelDepth = Depths[depthCombo.SelectedIndex]; });
 			widthUpDown.ValueChanged += (s, e) => ApplyPixelSize(true);
 			heightUpDown.ValueChanged += (s, e) => ApplyPixelSize(false);
 			defaultButton.Click += (s, e) => ResetToDefault();
@@ -137,6 +144,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		public bool AudioCodecCheckboxVisible { get { return audioCheck.Visible; } set { audioCheck.Visible = value; } }
 		public bool QualityVisible { get { return qualityCombo.Visible; } set { qualityCombo.Visible = value; } }
 		public bool PixelSizeVisible { get { return pixelSizePanel.Visible; } set { pixelSizePanel.Visible = value; } }
+		public bool PixelDepthVisible { get { return depthCombo.Visible; } set { depthCombo.Visible = depthLabel.Visible = value; } }
 		public bool ButtonPanelVisible { get { return buttonPanel.Visible; } set { buttonPanel.Visible = value; } }
 		public bool TopPanelVisible { get { return topPanel.Visible; } set { topPanel.Visible = value; } }
 
@@ -157,6 +165,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 				audioCheck.Checked = v.AudioEnabled;
 				audioCombo.Enabled = v.AudioEnabled;
 				qualityCombo.SelectedIndex = Array.IndexOf(Profiles, v.EncodeProfile);
+				depthCombo.SelectedIndex = Array.IndexOf(Depths, v.PixelDepth);
 				widthUpDown.Value = Math.Min(widthUpDown.Maximum, v.PixelSize.Width);
 				heightUpDown.Value = Math.Min(heightUpDown.Maximum, v.PixelSize.Height);
 			}

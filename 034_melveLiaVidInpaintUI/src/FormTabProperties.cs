@@ -40,9 +40,13 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			Application.Idle += Application_Idle;
 		}
 
+		private readonly Container mComponents = new Container();
+
 		protected override void Dispose(bool disposing)
 		{
 			Application.Idle -= Application_Idle;
+			if (disposing)
+				mComponents.Dispose();
 			base.Dispose(disposing);
 		}
 
@@ -72,6 +76,59 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 
 		[DefaultValue(null)]
 		public MedullaUndoServiceComponentClr UndoService { get; set; }
+
+		/// <summary>
+		/// The space around the pages' panel, in pixels.
+		/// </summary>
+		[DefaultValue(0)]
+		public int PaddingInnerPanel
+		{
+			get { return Padding.All; }
+			set { Padding = new Padding(Math.Max(0, value)); }
+		}
+
+		/// <summary>
+		/// A resizable tool window without the dialog's buttons, that stays over its owner.
+		/// </summary>
+		public void SetupSizableToolWindow()
+		{
+			FormBorderStyle = FormBorderStyle.SizableToolWindow;
+			buttonPanel.Visible = false;
+			StartPosition = FormStartPosition.WindowsDefaultLocation;
+			AcceptButton = null;
+			CancelButton = null;
+		}
+
+		/// <summary>
+		/// Shows the control in place of the pages.
+		/// </summary>
+		public void SetAlternativeContentControl(Control control)
+		{
+			tabControl.Visible = false;
+			control.Dock = DockStyle.Fill;
+			Controls.Add(control);
+			control.BringToFront();
+		}
+
+		/// <summary>
+		/// A button in the header that opens the window's menu.
+		/// </summary>
+		public void AddContextMenuTitelButton(EventHandler click)
+		{
+			var button = new Button { Text = "\u25BE", Width = 24, Height = 20, Dock = DockStyle.Right };
+			button.Click += click;
+			var bar = new Panel { Dock = DockStyle.Top, Height = 20 };
+			bar.Controls.Add(button);
+			Controls.Add(bar);
+		}
+
+		/// <summary>
+		/// A component the window disposes when it is disposed (a page, its controller).
+		/// </summary>
+		public void AddComponent(IComponent component)
+		{
+			mComponents.Add(component);
+		}
 
 		public void SetHeaderControl(Control control)
 		{

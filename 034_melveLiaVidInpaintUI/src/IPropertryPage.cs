@@ -1,4 +1,4 @@
-namespace melveLia.MedullaClr
+namespace melveLia
 {
 	/// <summary>
 	/// A page of a settings dialog: the dialog sets it up, asks whether it holds changes, and applies

@@ -12,6 +12,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
   public class KryptonCustomPalette : KryptonPalette
   {
     private readonly List<Control> mStyleControls = new List<Control>();
+    private readonly List<PaletteShells.FrameViewPaletteShell> mPaletteShells = new List<PaletteShells.FrameViewPaletteShell>();
 
     public KryptonCustomPalette() { }
 
@@ -35,10 +36,18 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
       mStyleControls.Remove( control);
     }
 
+    /// <summary>Keeps a shell that gives a control the palette's colours when it is activated.</summary>
+    public void AddPaletteShell( PaletteShells.FrameViewPaletteShell shell)
+    {
+      mPaletteShells.Add( shell);
+    }
+
     /// <summary>Makes this palette the global one of Krypton's controls.</summary>
     public void LoadXmlAndActivate()
     {
       new KryptonManager().GlobalPalette = this;
+      foreach( PaletteShells.FrameViewPaletteShell shell in mPaletteShells)
+        shell.Apply( this);
     }
   }
 }

@@ -9,19 +9,48 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 	/// <summary>
 	/// The basics page of media clips; here the clips' encryption (type and key), which Apply writes
 	/// to every clip. The engine's encryption types are not known here, so the type stays the one
-	/// the first clip has.
+	/// the first clip has. With one clip the page also edits its file's path and its time code
+	/// offset (seconds), written through the media bin.
 	/// </summary>
 	public class PropPageMediaClipBasics : UserControl, ISupportInitialize, IPropertryPage
 	{
 		private readonly Label keyLabel = new Label { Text = "Key", AutoSize = true, Dock = DockStyle.Left };
 		private readonly TextBox keyTextBox = new TextBox { Dock = DockStyle.Fill };
+		private readonly TextBox pathTextBox = new TextBox { Dock = DockStyle.Top, Visible = false };
+		private readonly NumericUpDown offsetUpDown = new NumericUpDown { Dock = DockStyle.Top, DecimalPlaces = 2, Maximum = 86400, Visible = false };
 		private Guid mCryptType;
 		private string mCryptKey = "";
+		private string mPath = "";
+		private decimal mOffset;
 
 		public PropPageMediaClipBasics()
 		{
 			Controls.Add(keyTextBox);
 			Controls.Add(keyLabel);
+			Controls.Add(offsetUpDown);
+			Controls.Add(pathTextBox);
+		}
+
+		[DefaultValue(null)]
+		public MediaBinComponent MediaBin { get; set; }
+
+		/// <summary>The path of a single clip's file.</summary>
+		[DefaultValue(false)]
+		public bool EditFilePath { get { return mEditFilePath; } set { mEditFilePath = value; } }
+		private bool mEditFilePath;
+
+		/// <summary>The time code a single clip's time starts at.</summary>
+		[DefaultValue(false)]
+		public bool EditTimeCodeOffset { get { return mEditTimeCodeOffset; } set { mEditTimeCodeOffset = value; } }
+		private bool mEditTimeCodeOffset;
+
+		/// <summary>The page shows no cut range; the timeline edits it.</summary>
+		[DefaultValue(false)]
+		public bool EditCutRange { get; set; }
+
+		private MediaClip Single
+		{
+			get { return Clips != null && Clips.Length == 1 ? Clips[0] : null; }
 		}
 
 		public void BeginInit()
@@ -47,7 +76,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 
 		public bool Modified
 		{
-			get { return keyTextBox.Text != mCryptKey; }
+			get { return keyTextBox.Text != mCryptKey || pathTextBox.Text != mPath || offsetUpDown.Value != mOffset; }
 		}
 
 		public bool UndoAble
@@ -64,11 +93,19 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			mCryptType = first != null ? first.CryptType : Guid.Empty;
 			mCryptKey = first != null ? first.CryptKey ?? "" : "";
 			keyTextBox.Text = mCryptKey;
+			MediaClip single = Single;
+			pathTextBox.Visible = EditFilePath && single != null;
+			offsetUpDown.Visible = EditTimeCodeOffset && single != null;
+			mPath = single != null ? single.FileName ?? "" : "";
+			mOffset = single != null && !TimeCode.IsDisabledOrInvalid(single.OffsetTimeCode) ? (decimal)single.OffsetTimeCode.Time : 0;
+			Undo();
 		}
 
 		public void Undo()
 		{
 			keyTextBox.Text = mCryptKey;
+			pathTextBox.Text = mPath;
+			offsetUpDown.Value = Math.Min(offsetUpDown.Maximum, mOffset);
 		}
 
 		public bool Apply()
@@ -79,6 +116,16 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 				foreach (MediaClip clip in Clips)
 					clip.SetCryptType(mCryptType, keyTextBox.Text);
 			mCryptKey = keyTextBox.Text;
+			MediaClip single = Single;
+			if (single != null && (pathTextBox.Text != mPath || offsetUpDown.Value != mOffset))
+			{
+				if (EditFilePath)
+					single.FileName = mPath = pathTextBox.Text;
+				if (EditTimeCodeOffset)
+					single.OffsetTimeCode = TimeCode.FromSeconds((double)(mOffset = offsetUpDown.Value));
+				if (MediaBin != null)
+					MediaBin.OnClipPropertyChanged(new MediaClipEventArgs(single));
+			}
 			return true;
 		}
 	}

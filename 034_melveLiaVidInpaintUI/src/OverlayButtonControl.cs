@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 
-namespace melveLia.VidTriUI
+namespace melveLia.MedullaClr.MediaClr.Krypton
 {
     /// <summary>
     /// A comment and a button laid over the frame view; a click on the button is the control's
@@ -31,5 +31,8 @@ namespace melveLia.VidTriUI
         public string ButtonText { get { return mButton.Values.Text; } set { mButton.Values.Text = value; } }
 
         public Image ButtonImage { get { return mButton.Values.Image; } set { mButton.Values.Image = value; } }
+
+        /// <summary>Without the button the control shows its comment only.</summary>
+        public bool ButtonVisible { get { return mButton.Visible; } set { mButton.Visible = value; Height = value ? 84 : 28; } }
     }
 }
