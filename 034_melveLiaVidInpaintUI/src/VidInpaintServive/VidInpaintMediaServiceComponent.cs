@@ -102,6 +102,7 @@ namespace melveLia.VidInpaintServive
 
 		private void MediaProperty_MediaChanged(object sender, EventArgs e)
 		{
+			UpdateRenderable();
 			if (MediaChanged != null)
 				MediaChanged(this, EventArgs.Empty);
 		}
@@ -212,6 +213,7 @@ namespace melveLia.VidInpaintServive
 
 		private void OnLayerModified()
 		{
+			UpdateRenderable();
 			mLayerModifiedCounter++;
 			if (LayerModified != null)
 				LayerModified(this, EventArgs.Empty);
