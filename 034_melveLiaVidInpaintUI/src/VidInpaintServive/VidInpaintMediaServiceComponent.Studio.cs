@@ -475,6 +475,64 @@ namespace melveLia.VidInpaintServive
 			});
 		}
 
+
+		/// <summary>
+		/// A layer as the timeline shows it: its range, its place in a group, its states and its
+		/// keyframes' times.
+		/// </summary>
+		public class LayerTrack
+		{
+			internal VidInpaintUnitStandIn.Layer Layer;
+			public Guid LayerID { get { return Layer.LayerID; } }
+			public double Start { get { return Layer.Start; } }
+			public double Duration { get { return Layer.Duration; } }
+			public bool IsGroup { get { return Layer.Group; } }
+			public bool IsMember { get { return Layer.LayerGroupID != Guid.Empty; } }
+			/// <summary>A layer that paints (not one that protects the video).</summary>
+			public bool AddMode { get { return Layer.MixMode != (int)LayerMixModeType.Sub; } }
+			public bool Selected { get { return Layer.Selected; } }
+			public bool Enabled { get { return Layer.Enabled; } }
+			public bool Locked { get { return Layer.Locked; } }
+			public double[] KeyframeTimes { get { return Layer.Keyframes.ConvertAll(k => k.Time).ToArray(); } }
+
+			/// <summary>
+			/// The keyframes (id, time) that set the parameter; all of them for Guid.Empty.
+			/// </summary>
+			public IEnumerable<KeyValuePair<Guid, double>> Keyframes(Guid parameterID)
+			{
+				foreach (var k in Layer.Keyframes)
+					if (parameterID == Guid.Empty || Array.IndexOf(k.Values.Keys, parameterID) >= 0)
+						yield return new KeyValuePair<Guid, double>(k.KeyframeID, k.Time);
+			}
+		}
+
+		/// <summary>
+		/// The layers of the clip shown in layer order.
+		/// </summary>
+		public LayerTrack[] GetLayerTracks()
+		{
+			var u = CurrentUnit;
+			if (u == null)
+				return new LayerTrack[0];
+			return Array.ConvertAll(u.Layers, l => new LayerTrack { Layer = l });
+		}
+
+		/// <summary>
+		/// Gives an unlocked layer a new time range (seconds); its keyframes stay at their times.
+		/// </summary>
+		public void SetLayerRange(Guid layerID, double start, double duration)
+		{
+			ChangeLayers("Layer Range", u =>
+			{
+				var l = u.FindLayer(layerID);
+				if (l == null || l.Locked || (l.Start == start && l.Duration == duration))
+					return false;
+				l.Start = start;
+				l.Duration = Math.Max(0, duration);
+				return true;
+			});
+		}
+
 		#endregion
 
 		#region Presets of layers
