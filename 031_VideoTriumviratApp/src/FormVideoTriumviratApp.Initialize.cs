@@ -735,7 +735,7 @@ namespace VideoTriumviratApp
 
             if (mediaBinTarget.BinClips.Count > 0)
             {
-                mExportedMediaForm = new melveLia.VidTriUI.FormExportedMedia();
+                mExportedMediaForm = new melveLia.MedullaClr.MediaClr.Krypton.FormExportedMedia();
                 mExportedMediaForm.Text = Localize.Title_OptimizedMedia_84E01E9DF55D4AE48F5BD47823776718;
                 mExportedMediaForm.MediaBin = mediaBinTarget;
                 mExportedMediaForm.Show(this);

@@ -35,7 +35,7 @@ namespace VideoTriumviratApp
         private System.Windows.Forms.Timer mUnlockDelayTimer;
         private System.Windows.Forms.Control mFrameViewOverlayControl;
         private OverlayControlType OverlayControl;
-        private melveLia.VidTriUI.FormExportedMedia mExportedMediaForm;
+        private melveLia.MedullaClr.MediaClr.Krypton.FormExportedMedia mExportedMediaForm;
         private System.ComponentModel.IContainer components;
         private ComponentFactory.Krypton.Toolkit.KryptonManager kryptonManager;
         private System.Windows.Forms.StatusStrip statusStrip;

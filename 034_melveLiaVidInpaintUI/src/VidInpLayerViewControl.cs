@@ -124,6 +124,14 @@ namespace melveLia.VidInpaintUI
       }
     }
 
+    /// <summary>The colour the tracks are drawn on (the control itself stays transparent).</summary>
+    [DefaultValue( typeof( System.Drawing.Color), "Black")]
+    public new System.Drawing.Color BackColor
+    {
+      get { return BackgroundColor; }
+      set { BackgroundColor = value; }
+    }
+
     /// <summary>Width in pixels of one time code text in the control's font.</summary>
     [Browsable( false)]
     public double TimeCodeTextDisplayWidth

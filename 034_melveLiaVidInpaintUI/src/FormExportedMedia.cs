@@ -3,7 +3,7 @@ using ComponentFactory.Krypton.Toolkit;
 using melveLia.MedullaClr.MediaClr.FormControls;
 using melveLia.MedullaClr.MediaClr.Service;
 
-namespace melveLia.VidTriUI
+namespace melveLia.MedullaClr.MediaClr.Krypton
 {
     /// <summary>
     /// Lists the clips of a media bin, the exported media, in a window of its own.

@@ -1,0 +1,259 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Windows.Forms;
+using melveLia.MedullaClr.MediaClr.Service;
+using melveLia.pApplication;
+
+namespace melveLia.MedullaClr.MediaClr.Krypton
+{
+  /// <summary>
+  /// The gear's media work (import, a clip from the cut range, scene detection, export and the
+  /// window of the exported media) and its licence dialogs. Without a licence the program runs as
+  /// a tryout: with TryoutBehavior.Hard an export is made in the transcode service's tryout mode
+  /// (cut short and named so); with None it is refused.
+  /// </summary>
+  public partial class RibbonMediaTranscodeUIGrearComponent
+  {
+    /// <summary>What an unlicensed program may export.</summary>
+    public enum TryoutBehavior
+    {
+      /// <summary>Nothing: an export asks for the licence.</summary>
+      None,
+      /// <summary>A tryout export, cut short.</summary>
+      Hard
+    }
+
+    private FormExportedMedia mExportedMediaForm;
+    private LicenseKind mLicense = LicenseKind.Unregistered;
+
+    [DefaultValue( TryoutBehavior.None)]
+    public TryoutBehavior Tryout { get; set; }
+
+    /// <summary>The licence the application's product activation holds.</summary>
+    [Browsable( false)]
+    public LicenseKind License
+    {
+      get { return FormUnlock.GetLicenseType( ApplicationService); }
+    }
+
+    /// <summary>True when a licence is held (a tryout is not).</summary>
+    [Browsable( false)]
+    public bool Licensed
+    {
+      get { return License.IsIncluded( LicenseKind.Limited); }
+    }
+
+    /// <summary>
+    /// Raises LicenseChanged when the activation now holds another licence than the gear last
+    /// saw (after an unlock).
+    /// </summary>
+    public void UpdateLicense()
+    {
+      LicenseKind license = License;
+      if( license == mLicense)
+        return;
+      mLicense = license;
+      LicenseChanged?.Invoke( this, EventArgs.Empty);
+    }
+
+    #region Licence dialogs
+
+    public DialogResult MessageDialog( string text, MessageBoxIcon icon)
+    {
+      return MessageDialog( text, MessageBoxButtons.OK, icon);
+    }
+
+    /// <summary>Tells that the function needs a licence.</summary>
+    public void ShowDialogUnlicensed()
+    {
+      MessageDialog( "This function is not available in the tryout of " + PublicAppName + ".\nIt requires a licence.", MessageBoxButtons.OK, MessageBoxIcon.Information);
+      UpdateLicense();
+    }
+
+    /// <summary>True when licensed; else tells that a licence is needed, and false.</summary>
+    public bool ShowDialogIfUnlicensed()
+    {
+      if( Licensed)
+        return true;
+      ShowDialogUnlicensed();
+      return Licensed;
+    }
+
+    public void ShowDialogExtendedLizRequired()
+    {
+      ShowDialogExtendedLizRequired( null);
+    }
+
+    /// <summary>Tells that the function needs the extended licence, with why.</summary>
+    public void ShowDialogExtendedLizRequired( string info)
+    {
+      MessageDialog( "This function requires the extended licence of " + PublicAppName + "." + ( string.IsNullOrEmpty( info) ? "" : "\n\n" + info), MessageBoxButtons.OK, MessageBoxIcon.Information);
+    }
+
+    public void ShowExportMediaDisabled()
+    {
+      MessageDialog( "The media of this project may not be exported.", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+    }
+
+    #endregion
+
+    #region Import
+
+    /// <summary>
+    /// The hint over an empty frame view, with a button that imports media.
+    /// </summary>
+    public OverlayButtonControl CreateImportMediaOverlayButton()
+    {
+      OverlayButtonControl control = new OverlayButtonControl();
+      control.Dock = DockStyle.Top;
+      control.CommentText = "Drop media files here, or";
+      control.ButtonText = "Import media...";
+      control.Click += ( s, e) => ImportMedia();
+      return control;
+    }
+
+    /// <summary>Asks for media files and puts them into the source bin.</summary>
+    public void ImportMedia()
+    {
+      using( OpenFileDialog dialog = new OpenFileDialog())
+      {
+        dialog.Multiselect = true;
+        dialog.Title = "Import Media";
+        dialog.Filter = "Media|*.mp4;*.mov;*.avi;*.mkv;*.mts;*.m2ts;*.mpg;*.wmv;*.jpg;*.png;*.tif|All|*.*";
+        if( !string.IsNullOrEmpty( LastMediaFolder) && Directory.Exists( LastMediaFolder))
+          dialog.InitialDirectory = LastMediaFolder;
+        if( dialog.ShowDialog( ApplicationMainForm) != DialogResult.OK)
+          return;
+        LastMediaFolder = Path.GetDirectoryName( dialog.FileNames[0]);
+        AutoImportMediaFolder( dialog.FileNames, true);
+      }
+    }
+
+    /// <summary>
+    /// Puts media files into the source bin; a folder gives its media files, pictures of one
+    /// folder a picture sequence (ask: whether to ask the user first).
+    /// </summary>
+    public void AutoImportMediaFolder( string[] fileNames, bool ask)
+    {
+      string[] names = MediaServiceComponent.ConvertImageSequenceFileNames( fileNames, ask);
+      if( names.Length > 0)
+        AddMedia( names);
+    }
+
+    private void AddMedia( string[] names)
+    {
+      MediaClip[] added = MediaBinSource.AddMediaRange( names);
+      if( UndoEnabled && UndoService != null && added.Length > 0)
+      {
+        UndoService.BeginSection( "Import Media");
+        foreach( MediaClip clip in added)
+          UndoService.AddTextCmd( Guid.Empty, clip.FileName);
+        UndoService.CommitSection();
+      }
+      OnRefreshCanvasVideo();
+    }
+
+    /// <summary>
+    /// Adds a clip of the caret clip's file cut to the current cut range to the source bin.
+    /// </summary>
+    public MediaClip CutAndAddClip()
+    {
+      MediaClip caret = MediaBinSource?.CaretClip;
+      if( caret == null || MediaProperty == null || !MediaProperty.Online)
+        return null;
+      MediaClip clip = caret.NewInstance( true);
+      clip.SetCutInOut( MediaProperty.MediaCutInTimeCode, MediaProperty.MediaCutOutTimeCode);
+      MediaBinSource.BinClips.Add( clip);
+      MediaBinSource.CaretClip = clip;
+      return clip;
+    }
+
+    /// <summary>
+    /// Splits the caret clip at its scene changes into clips of the source bin. Finding the
+    /// scene changes is the engine's work, which the engine here does not do: the clip stays
+    /// whole.
+    /// </summary>
+    public void PerformSceneDetection()
+    {
+      SceneDetectionStarted?.Invoke( this, EventArgs.Empty);
+      if( RibbonSceneDetectionCheckButton != null)
+        RibbonSceneDetectionCheckButton.Checked = false;
+      MessageDialog( "No scene changes were found.", MessageBoxButtons.OK, MessageBoxIcon.Information);
+    }
+
+    #endregion
+
+    #region Export
+
+    /// <summary>
+    /// Exports the selected clips of the source bin (the caret clip when none is selected) into
+    /// the target bin, after the encode settings were confirmed. Clips that need the extended
+    /// licence are refused; without a licence the export is a tryout or refused (Tryout).
+    /// </summary>
+    public void StartExport()
+    {
+      if( MediaTranscodeService == null || MediaBinSource == null)
+        return;
+      if( MediaBinSource.SelectedClips.Count == 0 && MediaBinSource.CaretClip != null)
+        MediaBinSource.SelectedClips.Add( MediaBinSource.CaretClip);
+      if( MediaBinSource.SelectedClips.Count == 0)
+      {
+        MessageDialog( "There is no clip to export.", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        return;
+      }
+      ExportRequiresExtendedLizEventArgs liz = new ExportRequiresExtendedLizEventArgs();
+      ExportRequiresExtendedLiz?.Invoke( this, liz);
+      if( liz.Required)
+      {
+        ShowDialogExtendedLizRequired( liz.InfoText);
+        return;
+      }
+      bool tryout = !Licensed;
+      if( tryout && Tryout == TryoutBehavior.None)
+      {
+        ShowDialogUnlicensed();
+        return;
+      }
+      if( !ConfirmEncodeSettings())
+        return;
+      if( tryout)
+        MessageDialog( "This is the tryout of " + PublicAppName + ": the export is cut short and named \"-" + MediaTranscodeService.TryoutFileNameExtension + "\".", MessageBoxButtons.OK, MessageBoxIcon.Information);
+      MediaTranscodeService.TryoutMode = tryout;
+      MediaPlayback?.Stop();
+      MediaTranscodeService.Start();
+      OnRefreshCanvasVideo();
+      if( UseMediaExport2021 && MediaBinTarget != null && MediaBinTarget.BinClips.Count > 0)
+        ShowExportedMediaWindow();
+    }
+
+    private bool ConfirmEncodeSettings()
+    {
+      using( FormTabProperties form = new FormTabProperties())
+      using( EncodeSettingsControl settings = new EncodeSettingsControl())
+      {
+        form.Text = "Export";
+        form.ShowApplyButton = false;
+        form.ShowUndoButton = false;
+        settings.Text = "Media Encoder Settings";
+        settings.TranscodeService = MediaTranscodeService;
+        settings.ButtonPanelVisible = false;
+        form.Pages.Add( settings);
+        return form.ShowDialog( ApplicationMainForm) == DialogResult.OK;
+      }
+    }
+
+    /// <summary>Shows the window of the exported media (the target bin).</summary>
+    public void ShowExportedMediaWindow()
+    {
+      if( mExportedMediaForm != null && !mExportedMediaForm.IsDisposed)
+        mExportedMediaForm.Dispose();
+      mExportedMediaForm = new FormExportedMedia();
+      mExportedMediaForm.Text = "Exported Media";
+      mExportedMediaForm.MediaBin = MediaBinTarget;
+      mExportedMediaForm.Show( ApplicationMainForm);
+    }
+
+    #endregion
+  }
+}
