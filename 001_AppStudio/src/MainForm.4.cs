@@ -57,10 +57,10 @@ namespace AppStudio
 		/// </summary>
 		private void UpdateEditModeControlState()
 		{
-			selectorEditModeRibbonGroupButton.Checked = (vidInpEditMask.EditMode == PaintFrameViewShapesComponent.EditModeType.Selector);
-			rectangleEditModeRibbonGroupButton.Checked = (vidInpEditMask.EditMode == PaintFrameViewShapesComponent.EditModeType.Rectangle);
-			polygonEditModeRibbonGroupButton.Checked = (vidInpEditMask.EditMode == PaintFrameViewShapesComponent.EditModeType.Polygon);
-			ellipseEditModeRibbonGroupButton.Checked = (vidInpEditMask.EditMode == PaintFrameViewShapesComponent.EditModeType.Ellipse);
+			selectorEditModeRibbonGroupButton.Checked = (vidInpEditMask.EditMode == PaintFrameViewShapesComponent.EditModeType.Gadget);
+			rectangleEditModeRibbonGroupButton.Checked = (vidInpEditMask.EditMode == PaintFrameViewShapesComponent.EditModeType.DrawRectangleShape);
+			polygonEditModeRibbonGroupButton.Checked = (vidInpEditMask.EditMode == PaintFrameViewShapesComponent.EditModeType.DrawPolygonShape);
+			ellipseEditModeRibbonGroupButton.Checked = (vidInpEditMask.EditMode == PaintFrameViewShapesComponent.EditModeType.DrawEllipseShape);
 			selectorEditModeRibbonGroupButton.Enabled = vidInpaintMediaService.Loaded;
 			rectangleEditModeRibbonGroupButton.Enabled = vidInpaintMediaService.Loaded;
 			polygonEditModeRibbonGroupButton.Enabled = vidInpaintMediaService.Loaded;
@@ -479,19 +479,19 @@ namespace AppStudio
 					// Teach-in is switched off before returning to the selector, so the selector
 					// is not left running in teach-in mode.
 					ActivateTeachInMode(false);
-					vidInpEditMask.EditMode = PaintFrameViewShapesComponent.EditModeType.Selector;
+					vidInpEditMask.EditMode = PaintFrameViewShapesComponent.EditModeType.Gadget;
 					args.Handled = true;
 					break;
 				case Keys.P:
-					vidInpEditMask.EditMode = PaintFrameViewShapesComponent.EditModeType.Polygon;
+					vidInpEditMask.EditMode = PaintFrameViewShapesComponent.EditModeType.DrawPolygonShape;
 					args.Handled = true;
 					break;
 				case Keys.E:
-					vidInpEditMask.EditMode = PaintFrameViewShapesComponent.EditModeType.Ellipse;
+					vidInpEditMask.EditMode = PaintFrameViewShapesComponent.EditModeType.DrawEllipseShape;
 					args.Handled = true;
 					break;
 				case Keys.R:
-					vidInpEditMask.EditMode = PaintFrameViewShapesComponent.EditModeType.Rectangle;
+					vidInpEditMask.EditMode = PaintFrameViewShapesComponent.EditModeType.DrawRectangleShape;
 					args.Handled = true;
 					break;
 				case Keys.V:

@@ -418,28 +418,28 @@ namespace AppStudio
     private void SelectorEditModeRibbonGroupButton_Click (object sender, EventArgs e)
     {
       Medulla.VerboseEvent(SLOC(), "SelectorEditModeRibbonGroupButton_Click");
-      vidInpEditMask.EditMode = EditModeType.Selector;
+      vidInpEditMask.EditMode = EditModeType.Gadget;
       UpdateEditModeControlState();
     }
 
     private void PolygonEditModeRibbonGroupButton_Click (object sender, EventArgs e)
     {
       Medulla.VerboseEvent(SLOC(), "PolygonEditModeRibbonGroupButton_Click");
-      vidInpEditMask.EditMode = EditModeType.Polygon;
+      vidInpEditMask.EditMode = EditModeType.DrawPolygonShape;
       UpdateEditModeControlState();
     }
 
     private void EllipseEditModeRibbonGroupButton_Click (object sender, EventArgs e)
     {
       Medulla.VerboseEvent(SLOC(), "EllipseEditModeRibbonGroupButton_Click");
-      vidInpEditMask.EditMode = EditModeType.Ellipse;
+      vidInpEditMask.EditMode = EditModeType.DrawEllipseShape;
       UpdateEditModeControlState();
     }
 
     private void RectangleEditModeRibbonGroupButton_Click (object sender, EventArgs e)
     {
       Medulla.VerboseEvent(SLOC(), "RectangleEditModeRibbonGroupButton_Click");
-      vidInpEditMask.EditMode = EditModeType.Rectangle;
+      vidInpEditMask.EditMode = EditModeType.DrawRectangleShape;
       UpdateEditModeControlState();
     }
 

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
+using melveLia.VidInpaintServive;
 
 namespace melveLia.MedullaClr.MediaClr.Krypton
 {
@@ -27,7 +28,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
       public Guid DataType;
       public ComObject Preset;
       /// <summary>What of the program's state the preset keeps (null: all of it).</summary>
-      public object Filter;
+      public EffectParamFilterType? Filter;
       public bool Cancel;
     }
 
