@@ -10,8 +10,12 @@ namespace melveLia.MedullaClr
 	/// CreateToolWindow; the manager shows it over MainForm, keeps it while it is open and raises
 	/// Changed when a window opens or closes.
 	/// </summary>
-	public class MedullaToolWindowManagerComponentClr : Component
+	public class MedullaToolWindowManagerComponentClr : Component, System.ComponentModel.ISupportInitialize
 	{
+		public void BeginInit() { }
+
+		public void EndInit() { }
+
 		public class CreateToolWindowEventArgs : EventArgs
 		{
 			public CreateToolWindowEventArgs(Guid windowID) { WindowID = windowID; }

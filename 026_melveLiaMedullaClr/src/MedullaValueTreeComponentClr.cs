@@ -7,8 +7,12 @@ namespace melveLia.MedullaClr
 	/// A tree of values (folders and entries, such as presets) that the engine keeps in the file
 	/// FileID names.
 	/// </summary>
-	public class MedullaValueTreeComponentClr : Component
+	public class MedullaValueTreeComponentClr : Component, System.ComponentModel.ISupportInitialize
 	{
+		public void BeginInit() { }
+
+		public void EndInit() { }
+
 		public MedullaValueTreeComponentClr() { }
 
 		public MedullaValueTreeComponentClr(IContainer container) : this()

@@ -628,9 +628,9 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
          {
          get
             {
-            // Duration in seconds per scrollbar pixel. A ScrollbarRangeEnd of 0 gives an infinite
-            // result.
-            return MediaDurationTime / ScrollbarRangeEnd;
+            // Duration in seconds per scrollbar pixel; none while the ruler has no width.
+            double end = ScrollbarRangeEnd;
+            return end > 0 ? MediaDurationTime / end : 0.0;
             }
          }
 

@@ -8,8 +8,12 @@ namespace melveLia.MedullaClr.MediaClr.Service
   /// The hot keys under the media services' name: the stabiliser's hot key component, linked to
   /// the program's main window and media services.
   /// </summary>
-  public class HotKeysComponent : melveLia.Mercalli.UI.HotKeysComponent
+  public class HotKeysComponent : melveLia.Mercalli.UI.HotKeysComponent, System.ComponentModel.ISupportInitialize
   {
+    public void BeginInit() { }
+
+    public void EndInit() { }
+
     public HotKeysComponent() { }
 
     public HotKeysComponent( IContainer container) : base( container) { }

@@ -10,8 +10,12 @@ namespace melveLia.MedullaClr
 	/// the main history until it is discarded; a media history is the open branch's entries (or
 	/// the main history's) written beside the media file.
 	/// </summary>
-	public partial class MedullaUndoServiceComponentClr : Component
+	public partial class MedullaUndoServiceComponentClr : Component, System.ComponentModel.ISupportInitialize
 	{
+		public void BeginInit() { }
+
+		public void EndInit() { }
+
 		private readonly List<string> mHistory = new List<string>();
 		private readonly Stack<Branch> mBranches = new Stack<Branch>();
 		private readonly Dictionary<Guid, string> mTexts = new Dictionary<Guid, string>();

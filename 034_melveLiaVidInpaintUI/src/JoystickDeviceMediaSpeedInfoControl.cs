@@ -10,8 +10,12 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
   /// Shows the speed the linked input devices (joystick or pedals, MIDI controller) give, each as
   /// a bar of its value against its greatest value, and a button that asks for their setup.
   /// </summary>
-  public class JoystickDeviceMediaSpeedInfoControl : UserControl
+  public class JoystickDeviceMediaSpeedInfoControl : UserControl, System.ComponentModel.ISupportInitialize
   {
+    public void BeginInit() { }
+
+    public void EndInit() { }
+
     private readonly ProgressBar joystickBar = NewBar();
     private readonly ProgressBar midiBar = NewBar();
     private MediaInputDeviceComponent mMediaInputDevice;

@@ -10,8 +10,12 @@ namespace melveLia.VidInpaintUI
 	/// The layers of the clip shown as a list: number, kind, range and states. Selecting rows
 	/// selects the layers in the inpainting service.
 	/// </summary>
-	public class LayerListView : UserControl
+	public class LayerListView : UserControl, System.ComponentModel.ISupportInitialize
 	{
+		public void BeginInit() { }
+
+		public void EndInit() { }
+
 		private readonly ListView listView = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, HideSelection = false };
 		private VidInpaintMediaServiceComponent mService;
 		private int Filling;

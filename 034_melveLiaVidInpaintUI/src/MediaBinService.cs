@@ -10,8 +10,12 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
   /// Serves up to two list views of one media bin: with ShowPropertiesMenu, each list gets a
   /// context menu whose Properties item raises EditProperties with the list's marked clips.
   /// </summary>
-  public class MediaBinService : Component
+  public class MediaBinService : Component, System.ComponentModel.ISupportInitialize
   {
+    public void BeginInit() { }
+
+    public void EndInit() { }
+
     private MediaBinListViewControl mListView0;
     private MediaBinListViewControl mListView1;
 

@@ -10,8 +10,12 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
   /// The export's facts as a table: the target folder, the clips to export and the transcoder's
   /// status, following the transcode service.
   /// </summary>
-  public class MediaExportInfoTableControl : UserControl
+  public class MediaExportInfoTableControl : UserControl, System.ComponentModel.ISupportInitialize
   {
+    public void BeginInit() { }
+
+    public void EndInit() { }
+
     private readonly TableLayoutPanel table = new TableLayoutPanel();
     private MediaTranscodeServiceComponent mMediaTranscodeService;
 

@@ -11,8 +11,12 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
   /// The current media's facts (duration, video and audio format) as a table of the media
   /// property's texts, and a button that asks to edit the current clip's properties.
   /// </summary>
-  public class MediaInfoTableControl : UserControl
+  public class MediaInfoTableControl : UserControl, System.ComponentModel.ISupportInitialize
   {
+    public void BeginInit() { }
+
+    public void EndInit() { }
+
     private readonly TableLayoutPanel table = new TableLayoutPanel();
     private MediaPropertyComponent mMediaProperty;
 

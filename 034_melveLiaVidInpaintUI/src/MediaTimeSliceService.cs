@@ -10,8 +10,12 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
   /// the selected folder), New Folder adds a folder, Delete removes the selected node. Selecting
   /// a slice sets the media's cut range to it and moves the playback there.
   /// </summary>
-  public class MediaTimeSliceService : Component
+  public class MediaTimeSliceService : Component, System.ComponentModel.ISupportInitialize
   {
+    public void BeginInit() { }
+
+    public void EndInit() { }
+
     /// <summary>A slice's range, held in its tree node's Tag.</summary>
     public class Slice
     {

@@ -13,8 +13,12 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
   /// and Delete edit the tree. AligibleStatus lets the program tell which of these fit now. The
   /// tree is kept in the user's file named after the value tree's FileID.
   /// </summary>
-  public class PresetValueTreeService : Component
+  public class PresetValueTreeService : Component, System.ComponentModel.ISupportInitialize
   {
+    public void BeginInit() { }
+
+    public void EndInit() { }
+
     /// <summary>A preset: the kind of data and the data (a value set's bytes).</summary>
     private class Entry
     {

@@ -12,8 +12,12 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
   /// range (Type Cut) or, through ClickIN and ClickOUT, of a range the program keeps (Type Range).
   /// After a click the focus is handed on with ForwardFocus.
   /// </summary>
-  public class RangeButtonControl : UserControl
+  public class RangeButtonControl : UserControl, System.ComponentModel.ISupportInitialize
   {
+    public void BeginInit() { }
+
+    public void EndInit() { }
+
     public enum RangeType
     {
       Cut,
