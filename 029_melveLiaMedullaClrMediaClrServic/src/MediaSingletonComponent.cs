@@ -6,7 +6,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
 {
 	/// <summary>
 	/// The media settings the whole program shares (time-code format, mouse wheel, logging);
-	/// the last one made is the Singleton. They are saved with a project.
+	/// the last one made is the Singleton, which stays while its users let go of it as the
+	/// program ends. They are saved with a project.
 	/// </summary>
 	public class MediaSingletonComponent : Component, ISupportInitialize
 	{
@@ -116,11 +117,5 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			}
 		}
 
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && Singleton == this)
-				Singleton = null;
-			base.Dispose(disposing);
-		}
 	}
 }

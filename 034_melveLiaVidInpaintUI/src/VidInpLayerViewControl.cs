@@ -190,7 +190,7 @@ namespace melveLia.VidInpaintUI
         ClearKeyframes();
         if( mService == null || !mService.Loaded)
           return;
-        int track = 0;
+        int track = -1;
         foreach( VidInpaintMediaServiceComponent.LayerTrack layer in mService.GetLayerTracks())
         {
           if( layer.IsMember && !LayerGroupingSupported)

@@ -108,10 +108,10 @@ namespace melveLia.VidInpaintServive
 
 		private void MediaProperty_MediaChanged(object sender, EventArgs e)
 		{
-			UpdateRenderable();
 			if (MediaChanged != null)
 				MediaChanged(this, EventArgs.Empty);
-			OnEffectParamModified();
+			// The layers shown are another clip's now.
+			OnLayerModified();
 		}
 
 		/// <summary>

@@ -1,0 +1,408 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AppStudio;
+using ComponentFactory.Krypton.Ribbon;
+using ComponentFactory.Krypton.Toolkit;
+using melveLia.MedullaClr;
+using melveLia.MedullaClr.MediaClr;
+using melveLia.MedullaClr.MediaClr.FormControls;
+using melveLia.MedullaClr.MediaClr.Krypton;
+using melveLia.MedullaClr.MediaClr.Service;
+using melveLia.pProject;
+using melveLia.VidInpaintServive;
+using melveLia.VidInpaintUI;
+using Xunit;
+
+namespace Games.Tests {
+  [Collection("Engine")]
+  public class AppStudioTests : IDisposable {
+    // The studio runs as a program, not in the forms designer.
+    readonly int designer = Medulla._IsInDesigner;
+    public AppStudioTests() { Medulla._IsInDesigner = -1; }
+    public void Dispose() { Medulla._IsInDesigner = designer; }
+
+    static string MakeClip(int seconds) {
+      string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
+      var p = Process.Start(new ProcessStartInfo("ffmpeg",
+        "-v error -y -f lavfi -i testsrc=duration=" + seconds + ":size=32x24:rate=25 -pix_fmt yuv420p " + file) { UseShellExecute = false });
+      p.WaitForExit();
+      Assert.Equal(0, p.ExitCode);
+      return file;
+    }
+
+    static T Field<T>(MainForm form, string name) {
+      return (T)typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+    }
+
+    static object Call(MainForm form, string name, params object[] args) {
+      return typeof(MainForm).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+    }
+
+    /// <summary>The main window as Program opens it, with the program's settings read first.</summary>
+    static MainForm Open(params string[] clips) {
+      RibbonMediaTranscodeUIGrearComponent.LoadProgramSettings();
+      var form = new MainForm();
+      form.Show();
+      Application.DoEvents();
+      if (clips.Length > 0)
+        Gear(form).AutoImportMediaFolder(clips, false);
+      Application.DoEvents();
+      return form;
+    }
+
+    /// <summary>Runs the window's messages and timers for a while.</summary>
+    static void Pump(int milliseconds) {
+      var watch = Stopwatch.StartNew();
+      while (watch.ElapsedMilliseconds < milliseconds) {
+        Application.DoEvents();
+        System.Threading.Thread.Sleep(10);
+      }
+    }
+
+    static RibbonMediaTranscodeUIGrearComponent Gear(MainForm form) {
+      return Field<RibbonMediaTranscodeUIGrearComponent>(form, "ribbonMediaTranscodeUIGrear");
+    }
+
+    static VidInpaintMediaServiceComponent Service(MainForm form) {
+      return Field<VidInpaintMediaServiceComponent>(form, "vidInpaintMediaService");
+    }
+
+    /// <summary>
+    /// Answers the dialogs the next action opens: each gets its OK (a message box is closed), and
+    /// its type and text are noted.
+    /// </summary>
+    sealed class Dialogs : IDisposable {
+      public readonly System.Collections.Generic.List<string> Seen = new System.Collections.Generic.List<string>();
+      readonly Func<Form, bool> mAnswer;
+      public Dialogs(Func<Form, bool> answer = null) { mAnswer = answer; Application.Idle += Idle; }
+      public void Dispose() { Application.Idle -= Idle; }
+      void Idle(object sender, EventArgs e) {
+        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) {
+          if (!f.Modal || !f.Visible || f.Tag as string == "answered") continue;
+          f.Tag = "answered";
+          Seen.Add(f.GetType().Name + ":" + f.Text + ":" + string.Join("|", Texts(f)));
+          if (mAnswer != null && mAnswer(f)) continue;
+          if (f.AcceptButton != null) f.AcceptButton.PerformClick();
+          else { f.DialogResult = DialogResult.OK; f.Close(); }
+        }
+      }
+      static System.Collections.Generic.IEnumerable<string> Texts(Control c) {
+        // Mono's message box draws its text itself.
+        var text = c.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+        if (text != null) yield return (string)text.GetValue(c);
+        foreach (Control child in c.Controls) {
+          if (child is Label && child.Text != "") yield return child.Text;
+          foreach (string t in Texts(child)) yield return t;
+        }
+      }
+    }
+
+    [Fact]
+    public void TheStudioStartsUnlicensedWithTheImportHintOverItsFrameView() {
+      using (MainForm form = Open()) {
+        Assert.StartsWith("Contoso Hide", form.Text);
+        Assert.False(Gear(form).Licensed);
+        Pump(500);
+        Assert.IsType<OverlayButtonControl>(Field<FrameViewControl>(form, "frameView").Controls.OfType<OverlayButtonControl>().Single());
+      }
+    }
+
+    [Fact]
+    public void AnImportedClipIsSavedWithItsLayerAndOpensAgainFromTheProjectFile() {
+      string clip = MakeClip(2);
+      string project = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + ".phantom");
+      using (MainForm form = Open(clip)) {
+        var bin = Field<MediaBinComponent>(form, "mediaBinSource");
+        Assert.Equal(new[] { clip }, bin.BinClips.Select(c => c.FileName).ToArray());
+        Call(form, "AddLayerRibbonGroupButton_Click", null, EventArgs.Empty);
+        Assert.Equal(1, Service(form).LayerCount);
+
+        var manager = Field<ProjectManagerComponent>(form, "projectManager");
+        Assert.True(manager.InteractiveSaveProject(project));
+        Assert.True(manager.InteractiveLoadProjectFile(project, false));
+        Application.DoEvents();
+        Assert.Equal(new[] { clip }, bin.BinClips.Select(c => c.FileName).ToArray());
+        Assert.Equal(1, Service(form).LayerCount);
+      }
+    }
+    static T Find<T>(Control root, Func<T, bool> match) where T : Control {
+      foreach (Control c in root.Controls) {
+        if (c is T && match((T)c)) return (T)c;
+        T found = Find(c, match);
+        if (found != null) return found;
+      }
+      return null;
+    }
+
+    static void Click(MainForm form, string handler) {
+      Call(form, handler, null, EventArgs.Empty);
+      Application.DoEvents();
+    }
+
+    [Fact]
+    public void LayersAreAddedCustomisedDeletedGroupedUngroupedAndMoved() {
+      using (MainForm form = Open(MakeClip(1))) {
+        var service = Service(form);
+        Click(form, "AddLayerRibbonGroupButton_Click");
+        Click(form, "AddEffectLayerContextMenuItem_Click");
+        Click(form, "AddProtectedLayerContextMenuItem_Click");
+        var layers = service.GetLayerTracks();
+        Assert.Equal(new[] { true, true, false }, layers.Select(l => l.AddMode).ToArray());
+        Assert.Equal(new[] { layers[2].LayerID }, service.FindSelectedLayers());
+
+        Click(form, "MoveLayerUpRibbonGroupButton_Click");
+        Assert.Equal(layers[2].LayerID, service.GetLayerTracks()[1].LayerID);
+        Click(form, "MoveLayerDownRibbonGroupButton_Click");
+        Assert.Equal(layers[2].LayerID, service.GetLayerTracks()[2].LayerID);
+
+        service.SelectOnlyLayers((VidServiceTransactionClr)null, new[] { layers[0].LayerID, layers[1].LayerID });
+        Assert.True(Field<KryptonRibbonGroupButton>(form, "groupLayerRibbonGroupButton").Enabled);
+        Click(form, "GroupLayerRibbonGroupButton_Click");
+        Assert.Equal(2, service.GetLayerTracks().Count(l => l.IsMember));
+        Assert.True(Field<KryptonRibbonGroupButton>(form, "UngroupLayerRibbonGroupButton").Enabled);
+        Click(form, "UngroupLayerRibbonGroupButton_Click");
+        Assert.Equal(3, service.LayerCount);
+        Assert.DoesNotContain(service.GetLayerTracks(), l => l.IsMember || l.IsGroup);
+
+        using (var dialogs = new Dialogs(f => {
+          var tree = f.Controls.OfType<TreeView>().Single();
+          Assert.Equal("Layer", tree.SelectedNode.Text);
+          return false;
+        }))
+          Click(form, "CustomizeLayerContextMenuItem_Click");
+
+        service.SelectOnlyLayers((VidServiceTransactionClr)null, new[] { layers[2].LayerID });
+        Click(form, "DeleteLayersRibbonGroupButton_Click");
+        Assert.Equal(new[] { layers[0].LayerID, layers[1].LayerID }, service.GetLayerTracks().Select(l => l.LayerID).ToArray());
+      }
+    }
+    [Fact]
+    public void TheEditModesSwitchTheMaskEditorAndFaceDetectionTogglesTheDetector() {
+      using (MainForm form = Open(MakeClip(1))) {
+        var mask = Field<VidInpEditMaskComponent>(form, "vidInpEditMask");
+        Click(form, "RectangleEditModeRibbonGroupButton_Click");
+        Assert.Equal(PaintFrameViewShapesComponent.EditModeType.DrawRectangleShape, mask.EditMode);
+        Assert.True(Field<KryptonRibbonGroupButton>(form, "rectangleEditModeRibbonGroupButton").Checked);
+        Click(form, "EllipseEditModeRibbonGroupButton_Click");
+        Assert.Equal(PaintFrameViewShapesComponent.EditModeType.DrawEllipseShape, mask.EditMode);
+        Click(form, "PolygonEditModeRibbonGroupButton_Click");
+        Assert.Equal(PaintFrameViewShapesComponent.EditModeType.DrawPolygonShape, mask.EditMode);
+        Click(form, "SelectorEditModeRibbonGroupButton_Click");
+        Assert.Equal(PaintFrameViewShapesComponent.EditModeType.Gadget, mask.EditMode);
+        Assert.False(Field<KryptonRibbonGroupButton>(form, "rectangleEditModeRibbonGroupButton").Checked);
+
+        Click(form, "FaceDetectionEditModeRibbonGroupButton_Click");
+        Assert.True(Service(form).ObjectDetectionActivated);
+        Click(form, "FaceDetectionEditModeRibbonGroupButton_Click");
+        Assert.False(Service(form).ObjectDetectionActivated);
+      }
+    }
+
+    [Fact]
+    public void TheViewModesSetWhatTheFrameViewShowsAndOnlyTheSourceGetsAFrame() {
+      using (MainForm form = Open(MakeClip(1))) {
+        var frameView = Field<FrameViewControl>(form, "frameView");
+        Click(form, "SourceViewModeRibbonGroupButton_Click");
+        Assert.Equal(MediaParam.MediaSplitscreenValue_OnlySource, Service(form).DisplayMode);
+        Assert.Equal(3, frameView.BorderSize);
+        Click(form, "MaskViewModeRibbonGroupButton_Click");
+        Assert.Equal(VidInpaintParam.MediaSplitscreenValue_OnlyMask, Service(form).DisplayMode);
+        Click(form, "ResultViewModeRibbonGroupButton_Click");
+        Assert.Equal(VidInpaintParam.MediaSplitscreenValue_RenderUneditedLayers, Service(form).DisplayMode);
+        Assert.True(Field<KryptonRibbonGroupButton>(form, "resultViewModeRibbonGroupButton").Checked);
+        Click(form, "IntelliViewModeRibbonGroupButton_Click");
+        Assert.Equal(MediaParam.MediaSplitscreenValue_OnlyTarget, Service(form).DisplayMode);
+        Assert.Equal(0, frameView.BorderSize);
+        Assert.False(Field<KryptonRibbonGroupButton>(form, "resultViewModeRibbonGroupButton").Checked);
+      }
+    }
+
+    [Fact]
+    public void TheDisplayTypesSetTheFrameViewAndCheckTheirOwnEntryOnly() {
+      using (MainForm form = Open(MakeClip(1))) {
+        var frameView = Field<FrameViewControl>(form, "frameView");
+        var entries = new[] {
+          Tuple.Create("AnaglyphDisplayTypeContextMenuRadioButton_Click", "anaglyphDisplayTypeContextMenuRadioButton", MediaParam.MediaDisplayType_AnaglpyhRC),
+          Tuple.Create("DepthMixDisplayTypeContextMenuRadioButton_Click", "depthMixDisplayTypeContextMenuRadioButton", MediaParam.MediaDisplayType_AnaglpyhContrast),
+          Tuple.Create("RightEyeDisplayTypeContextMenuRadioButton_Click", "rightEyeDisplayTypeContextMenuRadioButton", MediaParam.MediaDisplayType_OnlyRightEye),
+          Tuple.Create("LeftEyeDisplayTypeContextMenuRadioButton_Click", "leftEyeDisplayTypeContextMenuRadioButton", MediaParam.MediaDisplayType_OnlyLeftEye),
+          Tuple.Create("NormalDisplayTypeContextMenuRadioButton_Click", "normalDisplayTypeContextMenuRadioButton", Guid.Empty) };
+        foreach (var entry in entries) {
+          Click(form, entry.Item1);
+          Assert.Equal(entry.Item3, frameView.DisplayType);
+          foreach (var other in entries)
+            Assert.Equal(other == entry, Field<KryptonContextMenuCheckBox>(form, other.Item2).Checked);
+        }
+      }
+    }
+
+    [Fact]
+    public void KeyframeModeShowsTheLayersKeyframesAndTheEffectKeyframeToolNeedsAHigherLicence() {
+      using (MainForm form = Open(MakeClip(1))) {
+        var layerView = Field<VidInpLayerViewControl>(form, "vidInpLayerView");
+        var check = Field<KryptonRibbonGroupCheckBox>(form, "keyframeModeRibbonGroupCheckBox");
+        check.Checked = !layerView.ShowKeyframes;
+        Click(form, "KeyframeModeRibbonGroupCheckBox_Click");
+        Assert.Equal(check.Checked, layerView.ShowKeyframes);
+
+        var toolWindows = Field<MedullaToolWindowManagerComponentClr>(form, "toolWindowManager");
+        Field<KryptonRibbonGroupButton>(form, "toolEffectKeyframesRibbonGroupButton").Checked = true;
+        using (var dialogs = new Dialogs()) {
+          Click(form, "ToolEffectKeyframesRibbonGroupButton_Click");
+          Pump(300);
+          Assert.Contains(dialogs.Seen, d => d.Contains("extended licence"));
+        }
+        Assert.False(toolWindows.IsWindowOpened(new Guid("D1E1E847-2F52-4851-A399-A8F07AC89E28")));
+      }
+    }
+
+    [Fact]
+    public void TheTrackBuilderOpensAsAToolWindowOverTheService() {
+      using (MainForm form = Open(MakeClip(1))) {
+        Click(form, "TrackBuilderRibbonGroupButton_Click");
+        var builder = Application.OpenForms.OfType<FormTrackBuilder>().Single();
+        Assert.Same(Service(form), builder.Service);
+        builder.Close();
+      }
+    }
+
+    [Fact]
+    public void SavingAYFrameNeedsASavedProjectAndThenWritesBesideIt() {
+      string project = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + ".phantom");
+      using (MainForm form = Open(MakeClip(1))) {
+        using (var dialogs = new Dialogs()) {
+          Click(form, "SaveYFrameRibbonQATButton_Click");
+          Pump(300);
+          Assert.Contains(dialogs.Seen, d => d.Contains("isn't saved yet"));
+        }
+        Assert.True(Field<ProjectManagerComponent>(form, "projectManager").InteractiveSaveProject(project));
+        string yframes = Path.ChangeExtension(project, null) + "-yframes.dat";
+        using (var dialogs = new Dialogs(f => {
+          if (!(f is FormSaveYFrame)) return false;
+          Assert.Equal(yframes, ((FormSaveYFrame)f).FileName);
+          f.Close();
+          return true;
+        })) {
+          Click(form, "SaveYFrameRibbonQATButton_Click");
+          Assert.Contains(dialogs.Seen, d => d.StartsWith("FormSaveYFrame"));
+        }
+      }
+    }
+
+    [Fact]
+    public void TheApplicationMenusSettingsChangeTheMouseWheelOfTheWholeProgram() {
+      using (MainForm form = Open()) {
+        var ribbon = Field<KryptonRibbon>(form, "ribbon");
+        bool forward = MediaSingletonComponent.Singleton.MouseWheelForward;
+        using (var dialogs = new Dialogs(f => {
+          if (!(f is FormCommonItemProperties)) return false;
+          var tree = f.Controls.OfType<TreeView>().Single();
+          tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Text == "Customize");
+          var wheel = Find<CheckBox>(f, c => c.Text.StartsWith("Mouse wheel"));
+          wheel.Checked = !wheel.Checked;
+          return false;
+        })) {
+          ribbon.PerformOpenAppButtonMenu();
+          var entry = Field<ButtonSpecAppMenu>(form, "settingsButtonSpecAppMenu");
+          entry.PerformClick();
+          Assert.Single(dialogs.Seen);
+        }
+        Assert.Equal(!forward, MediaSingletonComponent.Singleton.MouseWheelForward);
+      }
+    }
+
+    [Fact]
+    public void TheViewSwitchesReachTheFrameViewTheLayerTimelineAndTheMaskEditor() {
+      using (MainForm form = Open(MakeClip(1))) {
+        var mask = Field<VidInpEditMaskComponent>(form, "vidInpEditMask");
+        Action<string, string> toggle = (box, handler) => {
+          var check = Field<KryptonRibbonGroupCheckBox>(form, box);
+          check.Checked = !check.Checked;
+          Click(form, handler);
+        };
+        toggle("showGridRibbonGroupCheckBox", "ShowGridRibbonGroupCheckBox_Click");
+        Assert.True(Field<FrameViewControl>(form, "frameView").ShowSphereOverlayGrid);
+        toggle("showCompactTimelineRibbonGroupCheckBox", "ShowCompactTimelineRibbonGroupCheckBox_Click");
+        Assert.True(Field<VidInpLayerViewControl>(form, "vidInpLayerView").ShowCompactTracks);
+        toggle("showSolidGadgetsRibbonGroupCheckBox", "ShowSolidGadgetsRibbonGroupCheckBox_Click");
+        Assert.True(mask.ShowSolidGadget);
+        bool always = mask.AlwaysShowGadget;
+        toggle("showLayersAlwaysRibbonGroupCheckBox", "ShowLayersAlwaysRibbonGroupCheckBox_Click");
+        Assert.NotEqual(always, mask.AlwaysShowGadget);
+        toggle("showOnlySelectedLayerRibbonGroupCheckBox", "ShowOnlySelectedLayerRibbonGroupCheckBox_Click");
+        Assert.True(mask.OnlySelectedLayerVisible);
+      }
+    }
+
+    [Fact]
+    public void ZeroParallaxIsAppliedToTheSelectedLayerAndLinkedAgain() {
+      using (MainForm form = Open(MakeClip(1))) {
+        Click(form, "AddLayerRibbonGroupButton_Click");
+        var link = Field<KryptonRibbonGroupCheckBox>(form, "zeroParallaxLinkRibbonGroupCheckBox");
+        Field<KryptonRibbonGroupNumericUpDown>(form, "zeroParallaxRibbonGroupNumericUpDown").Value = 40;
+        Application.DoEvents();
+        Assert.Equal(0.4f, Field<FrameViewControl>(form, "frameView").ZeroParallaxDepth, 3);
+        Assert.False(link.Checked);
+        Click(form, "ApplyZeroParallaxDepthRibbonGroupButton_Click");
+        float depth;
+        Assert.True(Service(form).GetObjectDepth(out depth));
+        Assert.Equal(0.4f, depth, 3);
+        Assert.True(link.Checked);
+      }
+    }
+
+    [Fact]
+    public void TheChessboardButtonShowsTheAreasTheFillingLeaves() {
+      using (MainForm form = Open(MakeClip(1))) {
+        var button = Field<KryptonRibbonGroupButton>(form, "chessboardRibbonGroupButton");
+        button.Checked = !Service(form).ChessboardBackground;
+        Click(form, "ChessboardRibbonGroupButton_Click");
+        Assert.Equal(button.Checked, Service(form).ChessboardBackground);
+      }
+    }
+
+    [Fact]
+    public void AnUnlicensedExportIsATryoutCutToTwoSeconds() {
+      string clip = MakeClip(4);
+      using (MainForm form = Open(clip)) {
+        using (var dialogs = new Dialogs()) {
+          Gear(form).RibbonStartExportButton.PerformClick();
+          Assert.Contains(dialogs.Seen, d => d.Contains("tryout"));
+        }
+        var target = Field<MediaBinComponent>(form, "mediaBinTarget");
+        string written = target.BinClips.Single().GetFullFileName();
+        Assert.Contains("-tryout", Path.GetFileName(written));
+        using (var media = SuperMedia.FromPath(written))
+          Assert.Equal(50, media.VideoStreamInf.Duration.FrameNumber);
+        Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is FormExportedMedia);
+      }
+    }
+
+    [Fact]
+    public void TheAboutBoxOpensFromTheRibbon() {
+      using (MainForm form = Open())
+      using (var dialogs = new Dialogs()) {
+        var about = Field<KryptonRibbon>(form, "ribbon").ButtonSpecs.Cast<ButtonSpec>().Single(b => b.Text == "About");
+        about.PerformClick();
+        Assert.Contains(dialogs.Seen, d => d.StartsWith("AboutForm"));
+      }
+    }
+
+    [Fact]
+    public void TheUndoProtocolListsTheLayerChanges() {
+      using (MainForm form = Open(MakeClip(1))) {
+        Click(form, "AddLayerRibbonGroupButton_Click");
+        Click(form, "DeleteLayersRibbonGroupButton_Click");
+        var list = Field<UndoProtocolListViewControl>(form, "undoProtocolListView");
+        list.UpdateList();
+        var lines = list.ListView.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+        Assert.Contains(lines, l => l.EndsWith("Add Layer"));
+        Assert.Contains(lines, l => l.EndsWith("Delete Layer"));
+      }
+    }
+  }
+}
