@@ -404,5 +404,65 @@ namespace Games.Tests {
         Assert.Contains(lines, l => l.EndsWith("Delete Layer"));
       }
     }
+    [Fact]
+    public void SceneDetectionPutsEachSceneOfTheClipIntoTheBin() {
+      string clip = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
+      var p = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -y -f lavfi -i testsrc=duration=1:size=32x24:rate=25 -f lavfi -i color=c=red:duration=1:size=32x24:rate=25 " +
+        "-filter_complex [0][1]concat=n=2:v=1 -pix_fmt yuv420p " + clip) { UseShellExecute = false });
+      p.WaitForExit();
+      using (MainForm form = Open(clip)) {
+        Gear(form).RibbonSceneDetectionCheckButton.PerformClick();
+        var clips = Field<MediaBinComponent>(form, "mediaBinSource").BinClips.Skip(1).ToArray();
+        Assert.Equal(2, clips.Length);
+        Assert.Equal(1.0, clips[0].CutOutTimeCode.Time, 1);
+        Assert.Equal(clips[0].CutOutTimeCode.Time, clips[1].CutInTimeCode.Time);
+      }
+    }
+
+    [Fact]
+    public void AProjectIsNotMergedIntoAFilledBinWithoutTheTeamLicence() {
+      string project = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + ".phantom");
+      string first = MakeClip(1), second = MakeClip(1);
+      using (MainForm form = Open(first)) {
+        var manager = Field<ProjectManagerComponent>(form, "projectManager");
+        Assert.True(manager.InteractiveSaveProject(project));
+        Field<MediaBinComponent>(form, "mediaBinSource").AddMedia(second);
+        using (var dialogs = new Dialogs()) {
+          manager.InteractiveAppendProjectFile(project);
+          Assert.Contains(dialogs.Seen, d => d.Contains("extended licence"));
+        }
+        Assert.Equal(new[] { first, second }, Field<MediaBinComponent>(form, "mediaBinSource").BinClips.Select(c => c.FileName).ToArray());
+      }
+    }
+
+    [Fact]
+    public void ASphericalClipIsNotExportedWithoutTheExtendedLicence() {
+      string clip = MakeClip(1);
+      using (MainForm form = Open(clip)) {
+        var bin = Field<MediaBinComponent>(form, "mediaBinSource");
+        bin.CaretClip.Properties[MediaClip.Property_CameraType] = MediaParam.CameraType_Spherical;
+        bin.SelectedClips.Add(bin.CaretClip);
+        using (var dialogs = new Dialogs()) {
+          Gear(form).StartExport();
+          Assert.Contains(dialogs.Seen, d => d.Contains("spherical video"));
+        }
+        Assert.Empty(Field<MediaBinComponent>(form, "mediaBinTarget").BinClips);
+      }
+    }
+
+    [Fact]
+    public void AProjectWhoseMediaMovedAsksForTheirNewFolder() {
+      string clip = MakeClip(1);
+      string project = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + ".phantom");
+      using (MainForm form = Open(clip)) {
+        var manager = Field<ProjectManagerComponent>(form, "projectManager");
+        Assert.True(manager.InteractiveSaveProject(project));
+        File.Move(clip, clip + ".moved");
+        using (var dialogs = new Dialogs()) {
+          Assert.True(manager.InteractiveLoadProjectFile(project, false));
+          Assert.Contains(dialogs.Seen, d => d.StartsWith("FormCorrectMediaPath"));
+        }
+      }
+    }
   }
 }

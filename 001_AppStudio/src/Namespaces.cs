@@ -5,7 +5,6 @@ namespace melveLia.MedullaClr.ExceptionClr { }
 namespace melveLia.MedullaClr.MediaClr.Client { }
 namespace melveLia.MedullaClr.MediaClr.Extra { }
 namespace melveLia.MedullaClr.MediaClr.HardwareIO.Service { }
-namespace melveLia.MedullaClr.MediaClr.Krypton.PaletteShells { }
 namespace melveLia.MedullaClr.MediaClr.RenderJob.Service { }
 namespace melveLia.MedullaClr.MediaClr.Settings { }
 namespace melveLia.MedullaClr.Settings { }

@@ -170,16 +170,41 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
     }
 
     /// <summary>
-    /// Splits the caret clip at its scene changes into clips of the source bin. Finding the
-    /// scene changes is the engine's work, which the engine here does not do: the clip stays
-    /// whole.
+    /// Splits the caret clip's cut range at its scene changes: each scene goes into the source
+    /// bin as a clip of its own.
     /// </summary>
     public void PerformSceneDetection()
     {
-      SceneDetectionStarted?.Invoke( this, EventArgs.Empty);
+      MediaClip caret = MediaBinSource?.CaretClip;
       if( RibbonSceneDetectionCheckButton != null)
         RibbonSceneDetectionCheckButton.Checked = false;
-      MessageDialog( "No scene changes were found.", MessageBoxButtons.OK, MessageBoxIcon.Information);
+      if( caret == null || MediaProperty == null || !MediaProperty.Online)
+        return;
+      SceneDetectionStarted?.Invoke( this, EventArgs.Empty);
+      TimeCode cutIn = MediaProperty.MediaCutInTimeCode, cutOut = MediaProperty.MediaCutOutTimeCode;
+      double[] cuts;
+      using( new ComponentFactory.Krypton.Toolkit.WaitCursorSpan())
+        cuts = melveLia.Medulla.Media.SceneDetectorStandIn.DetectCuts( caret.GetFullFileName(), cutIn.Time, cutOut.Time, 0.3);
+      if( cuts.Length == 0)
+      {
+        MessageDialog( "No scene change was found.", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        return;
+      }
+      TimeCode start = cutIn;
+      foreach( double cut in cuts)
+      {
+        TimeCode end = TimeCode.FromRoundSeconds( cut, MediaProperty.FrameRate);
+        AddSceneClip( caret, start, end);
+        start = end;
+      }
+      AddSceneClip( caret, start, cutOut);
+    }
+
+    private void AddSceneClip( MediaClip source, TimeCode cutIn, TimeCode cutOut)
+    {
+      MediaClip clip = source.NewInstance( true);
+      clip.SetCutInOut( cutIn, cutOut);
+      MediaBinSource.BinClips.Add( clip);
     }
 
     #endregion

@@ -125,7 +125,8 @@ namespace melveLia.VidInpaintServive
 
 		/// <summary>
 		/// Adds a layer to the clip shown in the transaction and hands back its id; Guid.Empty
-		/// when no clip is shown. A disabled range spans the whole clip.
+		/// when no clip is shown. A disabled range spans the whole clip (from the time shown with
+		/// NewLayerAtCursor).
 		/// </summary>
 		public Guid AddLayer(VidServiceTransactionClr trans, AddLayerParams p)
 		{
@@ -134,7 +135,7 @@ namespace melveLia.VidInpaintServive
 				return Guid.Empty;
 			TimeBounds range = p.LayerRange;
 			if (TimeBounds.IsDisabledOrInvalid(range))
-				range = TimeBounds.FromFromAbsValue(mMediaProperty.MediaStartTimeCode, mMediaProperty.MediaEndTimeCode);
+				range = TimeBounds.FromFromAbsValue(NewLayerAtCursor ? mMediaProperty.MediaTimeCode : mMediaProperty.MediaStartTimeCode, mMediaProperty.MediaEndTimeCode);
 			var layer = new VidInpaintUnitStandIn.Layer();
 			layer.LayerID = Guid.NewGuid();
 			layer.MixMode = (int)p.LayerMixMode;
