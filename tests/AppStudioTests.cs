@@ -104,10 +104,15 @@ namespace Games.Tests {
     [Fact]
     public void TheStudioStartsUnlicensedWithTheImportHintOverItsFrameView() {
       using (MainForm form = Open()) {
-        Assert.StartsWith("Contoso Hide", form.Text);
+        Assert.Equal("Contoso Hide", form.Text);
         Assert.False(Gear(form).Licensed);
         Pump(500);
         Assert.IsType<OverlayButtonControl>(Field<FrameViewControl>(form, "frameView").Controls.OfType<OverlayButtonControl>().Single());
+        using (var dialogs = new Dialogs()) {
+          form.Close();
+          Assert.Empty(dialogs.Seen);
+        }
+        Assert.True(form.IsDisposed);
       }
     }
 

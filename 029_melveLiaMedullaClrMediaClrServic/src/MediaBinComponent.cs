@@ -155,12 +155,13 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		}
 
 		/// <summary>
-		/// Removes every clip; touchProject marks the project as changed.
+		/// Removes every clip; touchProject marks the project as changed when there were clips.
 		/// </summary>
 		public void ClearBin(bool touchProject)
 		{
+			bool had = mBinClips.Count > 0;
 			mBinClips.Clear();
-			if (touchProject)
+			if (touchProject && had)
 				Touch();
 		}
 
