@@ -1,6 +1,7 @@
 // Stand-in for the native Medulla engine (not the real library): the video inpainting unit
 // written to bytes and read back, as the engine keeps a unit in a project file. The format is
-// the stand-in's own: the layers in order with their states, keyframes and shapes.
+// the stand-in's own: the layers in order with their states, parameter values, keyframes and
+// shapes.
 using System;
 using System.IO;
 
@@ -8,7 +9,7 @@ namespace melveLia.Medulla.SDK.VidInpaint
 {
 	public sealed unsafe partial class VidInpaintUnitStandIn
 	{
-		private const int SaveVersion = 1;
+		private const int SaveVersion = 2;
 
 		public byte[] Save()
 		{
@@ -30,7 +31,7 @@ namespace melveLia.Medulla.SDK.VidInpaint
 				w.Write(l.Visible);
 				w.Write(l.Selected);
 				w.Write(l.Group);
-				w.Write(l.MaskBoldSize);
+				l.Parameters.Write(w);
 				w.Write(l.Keyframes.Count);
 				foreach (Keyframe k in l.Keyframes)
 				{
@@ -76,7 +77,7 @@ namespace melveLia.Medulla.SDK.VidInpaint
 				l.Visible = r.ReadBoolean();
 				l.Selected = r.ReadBoolean();
 				l.Group = r.ReadBoolean();
-				l.MaskBoldSize = r.ReadSingle();
+				l.Parameters.Read(r);
 				int keys = r.ReadInt32();
 				for (int n = 0; n < keys; n++)
 				{
