@@ -5,88 +5,26 @@ using melveLia.Medulla.SDK.Mercalli.MercalliServiceClr;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
+using melveLia.MedullaClr.MediaClr.TranscodeClr;
 
 namespace melveLia.VidTriService
 {
     /// <summary>
     /// The export of one clip by the engine's transcode process through the VidTri units
     /// (stabiliser, undistortion, denoiser, colour filter), between the clip's cut points. In
-    /// tryout mode at most the first two seconds are exported.
+    /// tryout mode at most the first two seconds are exported. The target's cut points where set,
+    /// else the source's.
     /// </summary>
-    public class VidTriClipTranscoder : IMediaTranscoderClr
+    public class VidTriClipTranscoder : MediaProcessTranscoderClr
     {
-        private unsafe IMediaTranscoderProcess* mTranscoderProcess;
-        private readonly MediaClip mSourceClip;
-        private readonly MediaClip mTargetClip;
-        private readonly bool mTryout;
-
         public VidTriClipTranscoder(MediaClip sourceClip, MediaClip targetClip, MediaTranscodeProfile profile, bool tryoutMode,
                                     Image sourceDecoImage, Image targetDecoImage, VidTriUnit unit, CommonDisplayAttributs displayAttr,
                                     object mercalliUnit, object calibUnit, ComObject filterUnitDenoise, ComObject filterUnitCBS)
+            : base(sourceClip.GetFullFileName(), targetClip.GetFullFileName(),
+                   TimeCode.IsDisabledOrInvalid(targetClip.CutInTimeCode) ? sourceClip.CutInTimeCode : targetClip.CutInTimeCode,
+                   TimeCode.IsDisabledOrInvalid(targetClip.CutOutTimeCode) ? sourceClip.CutOutTimeCode : targetClip.CutOutTimeCode,
+                   tryoutMode)
         {
-            mSourceClip = sourceClip;
-            mTargetClip = targetClip;
-            mTryout = tryoutMode;
-        }
-
-        /// <summary>
-        /// The target's cut points where set, else the source's; an unset cut-out is the end.
-        /// </summary>
-        public unsafe int Create()
-        {
-            TimeCode cutIn = TimeCode.IsDisabledOrInvalid(mTargetClip.CutInTimeCode) ? mSourceClip.CutInTimeCode : mTargetClip.CutInTimeCode;
-            TimeCode cutOut = TimeCode.IsDisabledOrInvalid(mTargetClip.CutOutTimeCode) ? mSourceClip.CutOutTimeCode : mTargetClip.CutOutTimeCode;
-            double start = TimeCode.IsDisabledOrInvalid(cutIn) ? 0 : cutIn.Time;
-            double end = TimeCode.IsDisabledOrInvalid(cutOut) ? -1 : cutOut.Time;
-            if (mTryout && (end < 0 || end - start > 2.0))
-            {
-                end = start + 2.0;
-            }
-            mTranscoderProcess = IMediaTranscoderProcess.Create(mSourceClip.GetFullFileName(), mTargetClip.GetFullFileName(), start, end);
-            return 0;
-        }
-
-        public unsafe int Begin()
-        {
-            return mTranscoderProcess->begin();
-        }
-
-        public unsafe int NextFrame()
-        {
-            return mTranscoderProcess->next();
-        }
-
-        public unsafe int Finish()
-        {
-            return mTranscoderProcess->finish();
-        }
-
-        public unsafe int Abort()
-        {
-            if (mTranscoderProcess != null)
-            {
-                mTranscoderProcess->abort();
-            }
-            return 0;
-        }
-
-        /// <summary>
-        /// Progress in thousandths.
-        /// </summary>
-        public unsafe int GetProgress(out long done, out long total)
-        {
-            total = 1000;
-            done = mTranscoderProcess == null ? 0 : (long)(mTranscoderProcess->getProgress() * 1000);
-            return 0;
-        }
-
-        public unsafe void Dispose()
-        {
-            if (mTranscoderProcess != null)
-            {
-                mTranscoderProcess->free(1);
-                mTranscoderProcess = null;
-            }
         }
     }
 }

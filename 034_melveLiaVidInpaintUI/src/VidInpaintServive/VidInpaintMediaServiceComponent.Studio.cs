@@ -6,6 +6,7 @@ using melveLia.Medulla.SDK.VidInpaint;
 using melveLia.MedullaClr;
 using melveLia.MedullaClr.MediaClr;
 using melveLia.MedullaClr.MediaClr.Service;
+using melveLia.MedullaClr.MediaClr.TranscodeClr;
 using melveLia.MedullaClr.SDKClr.VidInpaintClr;
 using melveLia.pProject;
 
@@ -538,6 +539,17 @@ namespace melveLia.VidInpaintServive
 		#region Presets of layers
 
 		/// <summary>
+		/// The layers a preset of layers holds: a unit saved as bytes.
+		/// </summary>
+		private static VidInpaintUnitStandIn UnitOfPreset(ComObject preset)
+		{
+			var unit = new VidInpaintUnitStandIn();
+			using (var values = new ValueSetObject(preset))
+				unit.Load(Convert.FromBase64String(values.GetString(Key_Unit)));
+			return unit;
+		}
+
+		/// <summary>
 		/// Adds the layers a preset holds (a unit saved as bytes) to the clip shown, as new
 		/// layers.
 		/// </summary>
@@ -546,9 +558,7 @@ namespace melveLia.VidInpaintServive
 			var u = CurrentUnit;
 			if (u == null || preset == null)
 				return;
-			var source = new VidInpaintUnitStandIn();
-			using (var values = new ValueSetObject(preset))
-				source.Load(Convert.FromBase64String(values.GetString(Key_Unit)));
+			var source = UnitOfPreset(preset);
 			ChangeLayers("Paste Layers", unit =>
 			{
 				var ids = new List<Guid>();
@@ -574,9 +584,7 @@ namespace melveLia.VidInpaintServive
 			var u = CurrentUnit;
 			if (u == null || preset == null)
 				return;
-			var source = new VidInpaintUnitStandIn();
-			using (var values = new ValueSetObject(preset))
-				source.Load(Convert.FromBase64String(values.GetString(Key_Unit)));
+			var source = UnitOfPreset(preset);
 			if (source.LayerCount == 0)
 				return;
 			var keys = source.Layers[0].Keyframes;
@@ -617,26 +625,19 @@ namespace melveLia.VidInpaintServive
 		/// </summary>
 		public void SerializeMediaBinClips(MedullaSerialization writer, AsyncTaskProgress progress)
 		{
-			using (var page = new MedullaSerialization())
-			{
-				page.Create(writer, PageID);
-				if (mSourceMediaBin != null && mSourceMediaBin.BinClips != null)
+			var units = new List<KeyValuePair<Guid, VidInpaintUnitStandIn>>();
+			if (mSourceMediaBin != null && mSourceMediaBin.BinClips != null)
+				foreach (MediaClip clip in mSourceMediaBin.BinClips)
 				{
-					foreach (MediaClip clip in mSourceMediaBin.BinClips)
-					{
-						var u = UnitOf(mVIProjectExt.GetVidInpaintUnitFor(clip, false));
-						if (u == null || u.LayerCount == 0)
-							continue;
-						using (ValueSetObject elements = page.ObtainElements())
-						{
-							elements.SetGuid(Key_ClipID, clip.GID);
-							elements.SetString(Key_Unit, Convert.ToBase64String(u.Save()));
-						}
-						page.CommitContinue();
-					}
+					var u = UnitOf(mVIProjectExt.GetVidInpaintUnitFor(clip, false));
+					if (u != null && u.LayerCount > 0)
+						units.Add(new KeyValuePair<Guid, VidInpaintUnitStandIn>(clip.GID, u));
 				}
-				page.CommitFinished();
-			}
+			WritePage(writer, PageID, units, (elements, unit) =>
+			{
+				elements.SetGuid(Key_ClipID, unit.Key);
+				elements.SetString(Key_Unit, Convert.ToBase64String(unit.Value.Save()));
+			});
 		}
 
 		/// <summary>
@@ -650,48 +651,33 @@ namespace melveLia.VidInpaintServive
 			try
 			{
 				var map = ImportMediaClipCollectionInfo.MakeOriginalGIDMap(importInfo.ClipInfos ?? new ImportMediaClipInfo[0]);
-				using (var page = new MedullaSerialization())
+				ReadPage(reader, PageID, elements =>
 				{
-					if (!page.OpenIfExist(reader, PageID))
+					ImportMediaClipInfo ci;
+					if (!map.TryGetValue(elements.GetGuid(Key_ClipID), out ci))
 						return;
-					int count = page.GetCount();
-					for (int i = 0; i < count; i++)
+					MediaClip clip = mSourceMediaBin == null ? null : mSourceMediaBin.BinClips.FindByGID(ci.CurrentGID);
+					if (clip == null)
+						return;
+					byte[] bytes = Convert.FromBase64String(elements.GetString(Key_Unit));
+					var u = UnitOf(mVIProjectExt.GetVidInpaintUnitFor(clip, true));
+					if (!merge)
 					{
-						page.Select(i);
-						Guid clipID;
-						byte[] bytes;
-						using (ValueSetObject elements = page.ObtainElements())
-						{
-							clipID = elements.GetGuid(Key_ClipID);
-							bytes = Convert.FromBase64String(elements.GetString(Key_Unit));
-						}
-						ImportMediaClipInfo ci;
-						if (!map.TryGetValue(clipID, out ci))
-							continue;
-						MediaClip clip = mSourceMediaBin == null ? null : mSourceMediaBin.BinClips.FindByGID(ci.CurrentGID);
-						if (clip == null)
-							continue;
-						var u = UnitOf(mVIProjectExt.GetVidInpaintUnitFor(clip, true));
-						if (merge)
-						{
-							var read = new VidInpaintUnitStandIn();
-							read.Load(bytes);
-							bool added = false;
-							foreach (var l in read.Layers)
-								if (u.FindLayer(l.LayerID) == null)
-								{
-									u.AddLayer(l);
-									added = true;
-								}
-							if (added)
-								importInfo.AddMetaGuidSetItem(VidInpaintParam.Meta_ModifiedClipIDs, clip.GID);
-						}
-						else
-						{
-							u.Load(bytes);
-						}
+						u.Load(bytes);
+						return;
 					}
-				}
+					var read = new VidInpaintUnitStandIn();
+					read.Load(bytes);
+					bool added = false;
+					foreach (var l in read.Layers)
+						if (u.FindLayer(l.LayerID) == null)
+						{
+							u.AddLayer(l);
+							added = true;
+						}
+					if (added)
+						importInfo.AddMetaGuidSetItem(VidInpaintParam.Meta_ModifiedClipIDs, clip.GID);
+				});
 			}
 			finally
 			{
@@ -699,42 +685,60 @@ namespace melveLia.VidInpaintServive
 			}
 		}
 
-		public void SerializeClassificationItems(MedullaSerialization writer)
+		/// <summary>
+		/// Writes a page of the writer, an element for each item.
+		/// </summary>
+		private static void WritePage<T>(MedullaSerialization writer, Guid pageID, IEnumerable<T> items, Action<ValueSetObject, T> write)
 		{
 			using (var page = new MedullaSerialization())
 			{
-				page.Create(writer, ClassificationPageID);
-				foreach (ClassificationItem item in mClassificationItems.Values)
+				page.Create(writer, pageID);
+				foreach (T item in items)
 				{
 					using (ValueSetObject elements = page.ObtainElements())
-					{
-						elements.SetGuid(Key_ID, item.ID);
-						elements.SetString(Key_Name, item.Name ?? "");
-					}
+						write(elements, item);
 					page.CommitContinue();
 				}
 				page.CommitFinished();
 			}
 		}
 
-		public void DeserializeClassificationItems(MedullaSerialization reader)
+		/// <summary>
+		/// Reads each element of a page of the reader, when the page is there.
+		/// </summary>
+		private static void ReadPage(MedullaSerialization reader, Guid pageID, Action<ValueSetObject> read)
 		{
-			mClassificationItems.Clear();
 			using (var page = new MedullaSerialization())
 			{
-				if (!page.OpenIfExist(reader, ClassificationPageID))
+				if (!page.OpenIfExist(reader, pageID))
 					return;
 				int count = page.GetCount();
 				for (int i = 0; i < count; i++)
 				{
 					page.Select(i);
 					using (ValueSetObject elements = page.ObtainElements())
-					{
-						var item = new ClassificationItem(elements.GetString(Key_Name), elements.GetGuid(Key_ID));
-						mClassificationItems[item.ID] = item;
-					}
+						read(elements);
 				}
 			}
+		}
+
+		public void SerializeClassificationItems(MedullaSerialization writer)
+		{
+			WritePage(writer, ClassificationPageID, mClassificationItems.Values, (elements, item) =>
+			{
+				elements.SetGuid(Key_ID, item.ID);
+				elements.SetString(Key_Name, item.Name ?? "");
+			});
+		}
+
+		public void DeserializeClassificationItems(MedullaSerialization reader)
+		{
+			mClassificationItems.Clear();
+			ReadPage(reader, ClassificationPageID, elements =>
+			{
+				var item = new ClassificationItem(elements.GetString(Key_Name), elements.GetGuid(Key_ID));
+				mClassificationItems[item.ID] = item;
+			});
 		}
 
 		/// <summary>
@@ -742,37 +746,18 @@ namespace melveLia.VidInpaintServive
 		/// </summary>
 		public void SerializeNeedEditItems(MedullaSerialization writer)
 		{
-			using (var page = new MedullaSerialization())
+			WritePage(writer, NeedEditPageID, mNeedEditItems, (elements, item) =>
 			{
-				page.Create(writer, NeedEditPageID);
-				foreach (NeedEditItem item in mNeedEditItems)
-				{
-					using (ValueSetObject elements = page.ObtainElements())
-					{
-						elements.SetGuid(Key_ClipID, item.ClipID);
-						elements.SetFLOAT64(Key_Time, item.TC.Time);
-					}
-					page.CommitContinue();
-				}
-				page.CommitFinished();
-			}
+				elements.SetGuid(Key_ClipID, item.ClipID);
+				elements.SetFLOAT64(Key_Time, item.TC.Time);
+			});
 		}
 
 		public void DeserializeNeedEditItems(MedullaSerialization reader)
 		{
 			mNeedEditItems.Clear();
-			using (var page = new MedullaSerialization())
-			{
-				if (!page.OpenIfExist(reader, NeedEditPageID))
-					return;
-				int count = page.GetCount();
-				for (int i = 0; i < count; i++)
-				{
-					page.Select(i);
-					using (ValueSetObject elements = page.ObtainElements())
-						mNeedEditItems.Add(new NeedEditItem(elements.GetGuid(Key_ClipID), TimeCode.FromSeconds(elements.GetFLOAT64(Key_Time))));
-				}
-			}
+			ReadPage(reader, NeedEditPageID, elements =>
+				mNeedEditItems.Add(new NeedEditItem(elements.GetGuid(Key_ClipID), TimeCode.FromSeconds(elements.GetFLOAT64(Key_Time)))));
 		}
 
 		#endregion
@@ -811,7 +796,8 @@ namespace melveLia.VidInpaintServive
 		/// </summary>
 		public IMediaTranscoderClr CreateMediaClipTranscoder(MediaTranscodeServiceComponent.CreateClipTranscoderEventArgs e)
 		{
-			return new VidInpaintClipTranscoder(e.Config, UnitOf(mVIProjectExt.GetVidInpaintUnitFor(e.SourceClip, false)));
+			MediaTranscoderConfigClr c = e.Config;
+			return new MediaProcessTranscoderClr(c.SourceClip.GetFullFileName(), c.TargetClip.GetFullFileName(), c.CutIn, c.CutOut, c.TryoutMode);
 		}
 
 		/// <summary>
