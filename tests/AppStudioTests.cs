@@ -26,12 +26,7 @@ namespace Games.Tests {
     public void Dispose() { Medulla._IsInDesigner = designer; }
 
     static string MakeClip(int seconds) {
-      string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
-      var p = Process.Start(new ProcessStartInfo("ffmpeg",
-        "-v error -y -f lavfi -i testsrc=duration=" + seconds + ":size=32x24:rate=25 -pix_fmt yuv420p " + file) { UseShellExecute = false });
-      p.WaitForExit();
-      Assert.Equal(0, p.ExitCode);
-      return file;
+      return VidTriAppTests.MakeClip(seconds);
     }
 
     static T Field<T>(MainForm form, string name) {

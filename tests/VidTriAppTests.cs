@@ -21,7 +21,7 @@ namespace Games.Tests {
       melveLia.SDK.CameraCalibrationClr.CalibPA.AlwaysLicensed = false;
     }
 
-    static string MakeClip(int seconds) {
+    internal static string MakeClip(int seconds) {
       string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
       var p = Process.Start(new ProcessStartInfo("ffmpeg",
         "-v error -y -f lavfi -i testsrc=duration=" + seconds + ":size=32x24:rate=25 -pix_fmt yuv420p " + file) { UseShellExecute = false });
