@@ -696,15 +696,6 @@ namespace melveLia.VidInpaintServive
 			get { return Array.FindAll(SelectedLayers(false), l => !l.Group && l.LayerGroupID != Guid.Empty).Length; }
 		}
 
-		/// <summary>
-		/// True when the clip shown has layers to render.
-		/// </summary>
-		[Browsable(false)]
-		public bool Renderable
-		{
-			get { return LayerCount > 0; }
-		}
-
 		#endregion
 
 		#region Presets

@@ -110,7 +110,8 @@ namespace melveLia.VidInpaintServive
 		{
 			if (MediaChanged != null)
 				MediaChanged(this, EventArgs.Empty);
-			OnEffectParamModified();
+			// The layers shown are another clip's now.
+			OnLayerModified();
 		}
 
 		/// <summary>
@@ -219,6 +220,7 @@ namespace melveLia.VidInpaintServive
 
 		private void OnLayerModified()
 		{
+			UpdateRenderable();
 			mLayerModifiedCounter++;
 			if (LayerModified != null)
 				LayerModified(this, EventArgs.Empty);
