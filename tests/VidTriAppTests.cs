@@ -133,16 +133,13 @@ namespace Games.Tests {
     }
 
     [Fact]
-    public void ExportedMediaListShowsEachFilesDurationAndResolutionWhenChosen() {
+    public void ExportedMediaListShowsEachFilesDurationAndResolution() {
       using (FormVideoTriumviratApp form = Open()) {
         Field<MediaBinComponent>(form, "mediaBinSource").AddMediaRange(new[] { MakeClip(2), MakeClip(1) });
         ExportInto(form);
         ListView list = FindControl<ListView>(Field<Form>(form, "mExportedMediaForm"));
         Assert.Equal(2, list.Items.Count);
         foreach (ListViewItem item in list.Items) {
-          list.SelectedItems.Clear();
-          item.Selected = true;
-          Application.DoEvents();
           Assert.Equal("32 x 24", item.SubItems[2].Text);
           Assert.NotEqual(System.Drawing.Color.Gray, item.ForeColor);
         }

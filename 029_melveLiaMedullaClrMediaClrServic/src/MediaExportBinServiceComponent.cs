@@ -137,9 +137,15 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			return !mFinished.TryGetValue(targetClip.GetFullFileName(), out made) || made != IdentityOf(sourceClip, targetClip);
 		}
 
+		/// <summary>
+		/// Keeps what the target was made of, and reads the made file's stream infos into it, so
+		/// the target bin shows them.
+		/// </summary>
 		public void TranscodeFinished(MediaClip sourceClip, MediaClip targetClip)
 		{
 			mFinished[targetClip.GetFullFileName()] = IdentityOf(sourceClip, targetClip);
+			if (MediaBinComponent.PerformUpdateClipStreamInfo(targetClip, true) && mTargetMediaBin != null && mTargetMediaBin.BinClips.Contains(targetClip))
+				mTargetMediaBin.OnClipPropertyChanged(new MediaClipEventArgs(targetClip, MediaBinComponent.ClipProperty_MediaOrStream));
 		}
 
 		private string IdentityOf(MediaClip sourceClip, MediaClip targetClip)
