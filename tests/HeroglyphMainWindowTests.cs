@@ -48,13 +48,14 @@ namespace Games.Tests
         }
 
         // The font name box lists the machine's installed fonts when it drops down, and a font
-        // chosen by name goes to the engine as the text's font.
+        // chosen by name goes to the engine as the text's font; its height stays to be chosen.
         [Fact]
         public void FontNameBoxListsTheInstalledFontsAndSendsTheChosenOne()
         {
             var wm = new WindowManager();
             using (var form = MainWindow(wm))
             {
+                wm.ExecuteCommand(EnumValues.InsertTextFoil);
                 ComboBox box = Field<KryptonRibbonGroupComboBox>(form, "fontNameRibbonGroupComboBox").ComboBox;
                 box.DroppedDown = true;
                 box.DroppedDown = false;
@@ -68,6 +69,7 @@ namespace Games.Tests
                 box.SelectedIndex = names.IndexOf(font);
 
                 Assert.Equal(font, wm.Values[EnumValues.FontInfo].ReadString("fontname"));
+                Assert.True(Field<KryptonRibbonGroupComboBox>(form, "fontHeightRibbonGroupComboBox").ComboBox.Enabled);
                 form.WindowManager = null;
             }
         }
@@ -103,7 +105,8 @@ namespace Games.Tests
         }
 
         // The application menu offers Settings and Exit with their commands' texts, and the View
-        // tab's switches show theirs; Exit, and Ctrl+Q, close the main window.
+        // tab's switches show theirs and stay usable once switched; Exit, and Ctrl+Q, close the
+        // main window.
         [Fact]
         public void ApplicationMenuOffersSettingsAndExitAndCtrlQCloses()
         {
@@ -117,6 +120,9 @@ namespace Games.Tests
             Assert.True(Field<KryptonContextMenu>(ribbon, "mAppMenu").Strip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == wm.LocalizedLabelText(EnumValues.Quit)).Enabled);
             ribbon.SelectedTab = Field<KryptonRibbonTab>(form, "displayRibbonTab");
             Assert.Contains(wm.LocalizedLabelText(EnumOptions.ShowTransparentBackground), All(ribbon).OfType<CheckBox>().Select(c => c.Text));
+            var transparent = Field<KryptonRibbonGroupCheckBox>(form, "displayTransparentRibbonGroupCheckBox");
+            transparent.PerformClick();
+            Assert.True(transparent.Checked && transparent.Enabled && Field<KryptonRibbonGroupCheckBox>(form, "displayTextSafeBordersRibbonGroupCheckBox").Enabled);
             Field<KryptonContextMenu>(ribbon, "mAppMenu").Close();
 
             Call(form, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Q));

@@ -119,8 +119,8 @@ namespace Games.Tests
             }
         }
 
-        // A script chosen on the welcome form and cancelled in its wizard leaves no project, sends
-        // no production, and the welcome form stays.
+        // A script chosen on the welcome form and cancelled in its wizard, once previewed, leaves no
+        // project, sends no production, and the welcome form stays.
         [Fact]
         public void ScriptWizardCancelledLeavesNoProject()
         {
@@ -133,6 +133,9 @@ namespace Games.Tests
                     var wizard = ChooseFirstItem(form);
                     All<KryptonTextBox>(TextOf(wizard, "names")).Single().Text = "Anna, Ben";
                     Assert.Equal(1m, All<ProductionStockTimeControl>(wizard).Single().Stock.Behavior.MinTime);
+                    for (DateTime until = DateTime.Now.AddSeconds(5); !wm.Parenthesis && DateTime.Now < until; )
+                        Application.DoEvents();        // the preview of the production entered
+                    Assert.True(wm.Parenthesis);
                     wizard.WizardNavigator.Wizard.PerformCancel();
                 });
                 Assert.True(welcome.Visible);

@@ -308,6 +308,8 @@ namespace melveLiaIntuiUiV1
             mSettingsFile = settingsFile;
             // The engine's format before any project: DV PAL.
             Apply(mDefaultFormat, "width=720;height=576;fps=25;pra=1.094");
+            // The display options the engine's canvas offers.
+            Apply(((GenomeValue)Value("DisplayOptionInfo")).Node, "used/VideoBackground=1;used/Transparent=1;used/TextSafeBorders=1");
             if (File.Exists(settingsFile))
                 mValues["RecentDocuments"] = new GenomeValue(mBase, ReadTree(settingsFile));
         }
@@ -402,9 +404,9 @@ namespace melveLiaIntuiUiV1
         }
 
         /// <summary>
-        /// Takes a value sent by the UI: a request is performed, and kept as it came; any other
-        /// change is merged into the key's state (the selected piece's for a design key), and the
-        /// key's notification is raised.
+        /// Takes a value sent by the UI: a request is performed, and kept as it came (not when tried
+        /// out in a parenthesis, which is taken back); any other change is merged into the key's
+        /// state (the selected piece's for a design key), and the key's notification is raised.
         /// </summary>
         public void Send(string key, IGenomeValue value)
         {
@@ -479,7 +481,8 @@ namespace melveLiaIntuiUiV1
                     Raise("PlayStatusChanged");
                 return;
             }
-            mValues[key] = value;
+            if (mParenthesis == 0)
+                mValues[key] = value;
         }
 
         #endregion
