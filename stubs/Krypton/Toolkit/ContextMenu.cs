@@ -190,7 +190,7 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public override ViewBase GenerateView(IContextMenuProvider provider, object parent, ViewLayoutStack columns, bool standardStyle, bool imageColumn)
         {
-            string text = KryptonCommand != null && string.IsNullOrEmpty(Text) ? KryptonCommand.Text : Text;
+            string text = KryptonCommand != null ? KryptonCommand.Text : Text;
             ToolStripMenuItem mi = new ToolStripMenuItem(text, Image ?? KryptonCommand?.ImageSmall);
             mi.Enabled = Enabled && (KryptonCommand == null || KryptonCommand.Enabled);
             mi.Checked = KryptonCommand != null ? KryptonCommand.Checked || Checked : Checked;
