@@ -236,8 +236,8 @@ namespace Games.Tests {
         s.Idle();
         corners = FramePoints(s, layer);
         Near(lt, corners[0]);
-        Assert.True(corners[2].X > rb.X + s.View.GetWorldUnitPixel().X * 15, corners[2].ToString());
-        Assert.True(corners[2].Y > rb.Y + s.View.GetWorldUnitPixel().Y * 9, corners[2].ToString());
+        PointF from = s.World(knob), to = s.World(new Point(knob.X + 20, knob.Y + 12));
+        Near(new PointF(rb.X + to.X - from.X, rb.Y + to.Y - from.Y), corners[2]);
       }
     }
 

@@ -27,8 +27,8 @@ namespace melveLia.MedullaClr
 		}
 
 		/// <summary>
-		/// The splash over a picture: the window takes the picture's size, and the product name
-		/// stands inside the padding.
+		/// The splash over a picture: the window takes the picture's size where the product name
+		/// finds room inside the padding (else it keeps its own), and the name stands inside it.
 		/// </summary>
 		public FormSplash(Image image, Padding padding) : this()
 		{
@@ -36,7 +36,17 @@ namespace melveLia.MedullaClr
 			BackgroundImageLayout = ImageLayout.Stretch;
 			Padding = padding;
 			Controls[0].BackColor = Color.Transparent;
-			if (image != null) ClientSize = image.Size;
+			if (image != null && image.Width > padding.Horizontal && image.Height > padding.Vertical) ClientSize = image.Size;
+		}
+
+		/// <summary>Shown, its name is painted and the window is due for painting, so that Update
+		/// paints it before the message loop runs.</summary>
+		protected override void SetVisibleCore(bool value)
+		{
+			base.SetVisibleCore(value);
+			if (!value) return;
+			Invalidate();
+			Controls[0].Refresh();
 		}
 	}
 }

@@ -73,6 +73,8 @@ namespace melveLia.MedullaClr.MediaClr
         {
             mWindow = window;
             mBackBuffer = new Bitmap(window.Width, window.Height);
+            using (Graphics g = Graphics.FromImage(mBackBuffer))
+                g.Clear(window.BackColor);   // a presented buffer covers the whole window
         }
 
         public void DrawBitmap(IMediaFrame frame, MedullaMedia.DeinterlaceModeType fields, Rectangle bounds)

@@ -470,12 +470,13 @@ namespace melveLia.VidInpaintUI
 							Math.Min(boundCornerPoints[1].Y, boundCornerPoints[0].Y));
 					startSize.X = Math.Max(minSize, startSize.X);
 					startSize.Y = Math.Max(minSize, startSize.Y);
-					if (!moveMutipleWay)
+					if (moveMutipleWay)
 					{
-						// Without Alt, only the dragged side moves and the opposite side stays
-						// fixed. The doubled factor plus a half-delta translate does this. For
-						// example, dragging the right knob by +10 with a start width of 100 gives
-						// a new width of 100 + 10*2 = 120 and shifts the centre by +5.
+						// With Alt, the opposite side moves the other way as far as the dragged
+						// one: the doubled factor. Without Alt, the size grows by the drag and the
+						// half-delta translate below keeps the opposite side fixed. For example,
+						// dragging the right knob by +10 with a start width of 100 gives a new
+						// width of 110 and shifts the centre by +5.
 						transformCorner *= 2f;
 					}
 					newSize = startSize + deltaPoint * transformCorner;
