@@ -7,7 +7,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 {
     /// <summary>
     /// A comment and a button laid over the frame view; a click on the button is the control's
-    /// Click.
+    /// Click. The overlay itself takes no focus, so the focus given to the view stays there.
     /// </summary>
     public class OverlayButtonControl : UserControl
     {
@@ -24,6 +24,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
             Controls.Add(mButton);
             Controls.Add(mComment);
             Height = 84;
+            SetStyle(ControlStyles.Selectable, false);
         }
 
         public string CommentText { get { return mComment.Text; } set { mComment.Text = value; } }
