@@ -127,6 +127,9 @@ namespace Games.Tests {
         Application.DoEvents();
         Assert.Equal(new[] { clip }, bin.BinClips.Select(c => c.FileName).ToArray());
         Assert.Equal(1, Service(form).LayerCount);
+        Assert.False(manager.CurrentProjectModified);
+        Call(form, "AddLayerRibbonGroupButton_Click", null, EventArgs.Empty);
+        Assert.True(manager.CurrentProjectModified);
       }
     }
     static T Find<T>(Control root, Func<T, bool> match) where T : Control {
@@ -184,8 +187,10 @@ namespace Games.Tests {
     public void TheEditModesSwitchTheMaskEditorAndFaceDetectionTogglesTheDetector() {
       using (MainForm form = Open(MakeClip(1))) {
         var mask = Field<VidInpEditMaskComponent>(form, "vidInpEditMask");
+        Pump(500);   // the hint over a clip without layers
         Click(form, "RectangleEditModeRibbonGroupButton_Click");
         Assert.Equal(PaintFrameViewShapesComponent.EditModeType.DrawRectangleShape, mask.EditMode);
+        Assert.True(Field<FrameViewControl>(form, "frameView").Focused);   // the keys go to the shape drawn
         Assert.True(Field<KryptonRibbonGroupButton>(form, "rectangleEditModeRibbonGroupButton").Checked);
         Click(form, "EllipseEditModeRibbonGroupButton_Click");
         Assert.Equal(PaintFrameViewShapesComponent.EditModeType.DrawEllipseShape, mask.EditMode);
@@ -237,6 +242,21 @@ namespace Games.Tests {
           foreach (var other in entries)
             Assert.Equal(other == entry, Field<KryptonContextMenuCheckBox>(form, other.Item2).Checked);
         }
+      }
+    }
+
+    [Fact]
+    public void AClipMadeSideBySideInItsPropertiesShowsTheDisplayTypes() {
+      using (MainForm form = Open(MakeClip(1))) {
+        var bin = Field<MediaBinComponent>(form, "mediaBinSource");
+        using (var dialogs = new Dialogs(f => {
+          Find<ComboBox>(f, c => c.Items.Count == 3).SelectedIndex = 1;   // 2D, side by side, top and bottom
+          return false;
+        }))
+          Call(form, "ShowSourceClipProperties", (object)new[] { bin.CaretClip });
+        Application.DoEvents();
+        Assert.True(Field<FrameViewControl>(form, "frameView").S3D);
+        Assert.True(Field<KryptonRibbonGroup>(form, "v3dRibbonGroup").Visible);
       }
     }
 
@@ -308,7 +328,8 @@ namespace Games.Tests {
         })) {
           ribbon.PerformOpenAppButtonMenu();
           var entry = Field<ButtonSpecAppMenu>(form, "settingsButtonSpecAppMenu");
-          entry.PerformClick();
+          var menu = (KryptonContextMenu)typeof(KryptonRibbon).GetField("mAppMenu", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(ribbon);
+          menu.Strip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == entry.Text).PerformClick();
           Assert.Single(dialogs.Seen);
         }
         Assert.Equal(!forward, MediaSingletonComponent.Singleton.MouseWheelForward);

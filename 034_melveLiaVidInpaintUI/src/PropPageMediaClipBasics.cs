@@ -112,7 +112,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		{
 			if (Clips == null)
 				return false;
-			if (EditCryption)
+			if (EditCryption && keyTextBox.Text != mCryptKey)
 				foreach (MediaClip clip in Clips)
 					clip.SetCryptType(mCryptType, keyTextBox.Text);
 			mCryptKey = keyTextBox.Text;

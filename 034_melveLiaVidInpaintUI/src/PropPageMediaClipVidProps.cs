@@ -103,6 +103,11 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 				MediaBin.SetProperty(Clips, MediaClip.Property_FramePacking, FramePackings[packingCombo.SelectedIndex], true, UndoService != null);
 			mCamera = cameraCombo.SelectedIndex;
 			mPacking = packingCombo.SelectedIndex;
+			// The clip shown opens again, so that its stream has the properties set.
+			if (MediaService != null)
+				foreach (MediaClip clip in Clips)
+					if (MediaService.IsClipLoaded(clip))
+						MediaService.OpenFromFileName(clip);
 			return true;
 		}
 

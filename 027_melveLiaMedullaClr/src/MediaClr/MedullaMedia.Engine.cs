@@ -82,7 +82,17 @@ namespace melveLia.MedullaClr.MediaClr
 		/// </summary>
 		public static bool TryOpenMedia(out object media, OpenMediaParam p)
 		{
-			media = p.CryptType == Guid.Empty ? MediaStandIn.Open(p.FileName) : null;
+			MediaStandIn m = p.CryptType == Guid.Empty ? MediaStandIn.Open(p.FileName) : null;
+			// the video stream takes the media properties handed in (frame packing, camera type) as its values
+			IMediaStream video = m == null ? null : m.GetStream(MediaParam.StreamType_Video);
+			object values = null;
+			if (video != null && p.Properties != null)
+				video.GetValueSet(out values);
+			if (values != null)
+				foreach (ValueItem item in p.Properties)
+					if (item.Value is Guid)
+						MediaValues.SetGuid((melveLia.Medulla.ValueSetStandIn)values, item.Key, (Guid)item.Value);
+			media = m;
 			return media != null;
 		}
 
@@ -134,7 +144,9 @@ namespace melveLia.MedullaClr.MediaClr
 			info.TimeCodeOrigin = TimeCode.From(0, info.FrameRate);
 			info.PixelAspectRatio = ReadRational(vs, MediaParam.ID_PixelAspectRatio, Rational.One);
 			info.MediaFormat = ReadGuid(vs, MediaParam.ID_MediaFormat);
-			info.FramePacking = MediaParam.FramePacking_Standard;
+			Guid packing = ReadGuid(vs, Service.MediaClip.Property_FramePacking);
+			info.FramePacking = packing == Guid.Empty ? MediaParam.FramePacking_Standard : packing;
+			info.CameraType = ReadGuid(vs, Service.MediaClip.Property_CameraType);
 			info.DisplayOrientation = MediaParam.DisplayOrientation_Standard;
 			info.SVCM = SphericalVideoCaptureMetric.Default;
 			return info;

@@ -105,6 +105,9 @@ namespace melveLia.VidInpaintServive
 
 		private void WriteUndoSection(string name, IEnumerable<string> commands)
 		{
+			// A change the protocol notes is a change of the project.
+			if (ProjectManager != null)
+				ProjectManager.TouchCurrentProject();
 			if (UndoService == null)
 				return;
 			UndoService.BeginSection(name);

@@ -221,11 +221,6 @@ namespace ComponentFactory.Krypton.Ribbon
             mAppMenu.Items.Clear();
             foreach (KryptonContextMenuItemBase item in RibbonAppButton.AppButtonMenuItems)
                 mAppMenu.Items.Add(item);
-            foreach (ButtonSpecAppMenu spec in RibbonAppButton.AppButtonSpecs)
-            {
-                ButtonSpecAppMenu sp = spec;
-                if (sp.Visible) mAppMenu.Items.Add(new KryptonContextMenuItem(sp.Text, delegate { sp.PerformClick(); }) { Image = sp.Image });
-            }
             if (RibbonAppButton.AppButtonRecentDocs.Count > 0)
             {
                 mAppMenu.Items.Add(new KryptonContextMenuHeading(RibbonStrings.RecentDocuments));
