@@ -130,6 +130,13 @@ namespace Games.Tests {
         Assert.False(manager.CurrentProjectModified);
         Call(form, "AddLayerRibbonGroupButton_Click", null, EventArgs.Empty);
         Assert.True(manager.CurrentProjectModified);
+        Assert.True(manager.InteractiveSaveProject(project));
+        Assert.False(manager.CurrentProjectModified);
+        Guid layer = Service(form).GetLayerTracks()[0].LayerID;
+        LayerOrientation turned = Service(form).GetLayerInterpolateOrientation(layer);
+        turned.ZAngle += 1;   // as the layer's gadget turns it
+        Service(form).SetLayerKeyframeOrientation(layer, Field<MediaPropertyComponent>(form, "mediaProperty").MediaTimeCode, turned);
+        Assert.True(manager.CurrentProjectModified);
       }
     }
     static T Find<T>(Control root, Func<T, bool> match) where T : Control {

@@ -369,6 +369,8 @@ namespace melveLia.VidInpaintServive
 			if (l == null)
 				return;
 			AddKeyframeAt(l, tc.Time).Orientation = orientation.ToArray();
+			if (ProjectManager != null)
+				ProjectManager.TouchCurrentProject();
 			OnLayerModified();
 		}
 
