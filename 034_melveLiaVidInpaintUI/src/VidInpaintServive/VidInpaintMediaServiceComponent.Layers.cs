@@ -105,6 +105,9 @@ namespace melveLia.VidInpaintServive
 
 		private void WriteUndoSection(string name, IEnumerable<string> commands)
 		{
+			// A change the protocol notes is a change of the project.
+			if (ProjectManager != null)
+				ProjectManager.TouchCurrentProject();
 			if (UndoService == null)
 				return;
 			UndoService.BeginSection(name);
@@ -366,6 +369,8 @@ namespace melveLia.VidInpaintServive
 			if (l == null)
 				return;
 			AddKeyframeAt(l, tc.Time).Orientation = orientation.ToArray();
+			if (ProjectManager != null)
+				ProjectManager.TouchCurrentProject();
 			OnLayerModified();
 		}
 
