@@ -7,7 +7,6 @@ using System;
 using System.IO;
 using System.Text;
 using FFMpegCore;
-using FFMpegCore.Pipes;
 
 namespace melveLia.Medulla.SDK.VidInpaint
 {
@@ -19,24 +18,32 @@ namespace melveLia.Medulla.SDK.VidInpaint
 		public static byte[] Render(string fileName, double time, out int width, out int height)
 		{
 			width = height = 0;
-			MemoryStream pgm = new MemoryStream();
+			// written to a file of its own (as the media decoder does): a pipe's end may not have
+			// read it all when ffmpeg is done
+			string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".pgm");
+			byte[] bytes;
 			try
 			{
 				FFMpegResult done = FFMpegArguments
 					.FromFileInput(fileName, true, o => o.WithStartTime(TimeSpan.FromSeconds(Math.Max(0.0, time))))
-					.OutputToPipe(new StreamPipeSink(pgm), o => o
+					.OutputToFile(file, true, o => o
 						.WithCustomArgument("-frames:v 1 -vf format=yuv420p|yuvj420p|yuv422p|yuvj422p|yuv444p|yuvj444p,extractplanes=y -c:v pgm")
-						.ForceFormat("image2pipe"))
+						.ForceFormat("image2"))
 					.ProcessSynchronously(false);
-				if (!done.Success)
+				if (!done.Success || !File.Exists(file))
 					return null;
+				bytes = File.ReadAllBytes(file);
 			}
 			catch (Exception)
 			{
 				return null;
 			}
+			finally
+			{
+				if (File.Exists(file))
+					File.Delete(file);
+			}
 			// a PGM picture: "P5", width, height and maximum value, one white space, the pixels
-			byte[] bytes = pgm.ToArray();
 			int pos = 0;
 			string[] head = new string[4];
 			for (int i = 0; i < 4; i++)
