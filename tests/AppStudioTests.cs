@@ -58,6 +58,11 @@ namespace Games.Tests {
       }
     }
 
+    /// <summary>Writes the project file a licensed studio saves (the demo refuses to).</summary>
+    static void WriteProject(MainForm form, string file) {
+      Call(form, "SaveProjectFile", file, null);
+    }
+
     static RibbonMediaTranscodeUIGrearComponent Gear(MainForm form) {
       return Field<RibbonMediaTranscodeUIGrearComponent>(form, "ribbonMediaTranscodeUIGrear");
     }
@@ -112,7 +117,7 @@ namespace Games.Tests {
     }
 
     [Fact]
-    public void AnImportedClipIsSavedWithItsLayerAndOpensAgainFromTheProjectFile() {
+    public void TheDemoSavesNoProjectButAClipWithItsLayerOpensFromAProjectFile() {
       string clip = MakeClip(2);
       string project = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + ".phantom");
       using (MainForm form = Open(clip)) {
@@ -122,15 +127,17 @@ namespace Games.Tests {
         Assert.Equal(1, Service(form).LayerCount);
 
         var manager = Field<ProjectManagerComponent>(form, "projectManager");
-        Assert.True(manager.InteractiveSaveProject(project));
+        using (var dialogs = new Dialogs()) {
+          Assert.False(manager.InteractiveSaveProject(project));
+          Assert.Contains(dialogs.Seen, d => d.Contains("requires a licence"));
+        }
+        Assert.False(File.Exists(project));
+        Assert.True(manager.CurrentProjectModified);
+        WriteProject(form, project);
         Assert.True(manager.InteractiveLoadProjectFile(project, false));
         Application.DoEvents();
         Assert.Equal(new[] { clip }, bin.BinClips.Select(c => c.FileName).ToArray());
         Assert.Equal(1, Service(form).LayerCount);
-        Assert.False(manager.CurrentProjectModified);
-        Call(form, "AddLayerRibbonGroupButton_Click", null, EventArgs.Empty);
-        Assert.True(manager.CurrentProjectModified);
-        Assert.True(manager.InteractiveSaveProject(project));
         Assert.False(manager.CurrentProjectModified);
         Guid layer = Service(form).GetLayerTracks()[0].LayerID;
         LayerOrientation turned = Service(form).GetLayerInterpolateOrientation(layer);
@@ -268,7 +275,7 @@ namespace Games.Tests {
     }
 
     [Fact]
-    public void KeyframeModeShowsTheLayersKeyframesAndTheEffectKeyframeToolNeedsAHigherLicence() {
+    public void KeyframeModeShowsTheLayersKeyframesAndTheDemoOpensTheEffectKeyframeTool() {
       using (MainForm form = Open(MakeClip(1))) {
         var layerView = Field<VidInpLayerViewControl>(form, "vidInpLayerView");
         var check = Field<KryptonRibbonGroupCheckBox>(form, "keyframeModeRibbonGroupCheckBox");
@@ -281,9 +288,9 @@ namespace Games.Tests {
         using (var dialogs = new Dialogs()) {
           Click(form, "ToolEffectKeyframesRibbonGroupButton_Click");
           Pump(300);
-          Assert.Contains(dialogs.Seen, d => d.Contains("extended licence"));
+          Assert.Empty(dialogs.Seen);
         }
-        Assert.False(toolWindows.IsWindowOpened(new Guid("D1E1E847-2F52-4851-A399-A8F07AC89E28")));
+        Assert.True(toolWindows.IsWindowOpened(new Guid("D1E1E847-2F52-4851-A399-A8F07AC89E28")));
       }
     }
 
@@ -306,7 +313,8 @@ namespace Games.Tests {
           Pump(300);
           Assert.Contains(dialogs.Seen, d => d.Contains("isn't saved yet"));
         }
-        Assert.True(Field<ProjectManagerComponent>(form, "projectManager").InteractiveSaveProject(project));
+        WriteProject(form, project);
+        Assert.True(Field<ProjectManagerComponent>(form, "projectManager").InteractiveLoadProjectFile(project, false));
         string yframes = Path.ChangeExtension(project, null) + "-yframes.dat";
         using (var dialogs = new Dialogs(f => {
           if (!(f is FormSaveYFrame)) return false;
@@ -394,19 +402,13 @@ namespace Games.Tests {
     }
 
     [Fact]
-    public void AnUnlicensedExportIsATryoutCutToTwoSeconds() {
-      string clip = MakeClip(4);
-      using (MainForm form = Open(clip)) {
+    public void TheDemoExportsNothing() {
+      using (MainForm form = Open(MakeClip(1))) {
         using (var dialogs = new Dialogs()) {
           Gear(form).RibbonStartExportButton.PerformClick();
-          Assert.Contains(dialogs.Seen, d => d.Contains("tryout"));
+          Assert.Equal(new[] { "requires a licence" }, dialogs.Seen.Select(d => d.Contains("requires a licence") ? "requires a licence" : d));
         }
-        var target = Field<MediaBinComponent>(form, "mediaBinTarget");
-        string written = target.BinClips.Single().GetFullFileName();
-        Assert.Contains("-tryout", Path.GetFileName(written));
-        using (var media = SuperMedia.FromPath(written))
-          Assert.Equal(50, media.VideoStreamInf.Duration.FrameNumber);
-        Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is FormExportedMedia);
+        Assert.Empty(Field<MediaBinComponent>(form, "mediaBinTarget").BinClips);
       }
     }
 
@@ -453,7 +455,7 @@ namespace Games.Tests {
       string first = MakeClip(1), second = MakeClip(1);
       using (MainForm form = Open(first)) {
         var manager = Field<ProjectManagerComponent>(form, "projectManager");
-        Assert.True(manager.InteractiveSaveProject(project));
+        WriteProject(form, project);
         Field<MediaBinComponent>(form, "mediaBinSource").AddMedia(second);
         using (var dialogs = new Dialogs()) {
           manager.InteractiveAppendProjectFile(project);
@@ -484,7 +486,7 @@ namespace Games.Tests {
       string project = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + ".phantom");
       using (MainForm form = Open(clip)) {
         var manager = Field<ProjectManagerComponent>(form, "projectManager");
-        Assert.True(manager.InteractiveSaveProject(project));
+        WriteProject(form, project);
         File.Move(clip, clip + ".moved");
         using (var dialogs = new Dialogs()) {
           Assert.True(manager.InteractiveLoadProjectFile(project, false));

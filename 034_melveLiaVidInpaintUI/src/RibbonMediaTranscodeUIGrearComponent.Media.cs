@@ -10,22 +10,23 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
   /// <summary>
   /// The gear's media work (import, a clip from the cut range, scene detection, export and the
   /// window of the exported media) and its licence dialogs. Without a licence the program runs as
-  /// a tryout: with TryoutBehavior.Hard an export is made in the transcode service's tryout mode
-  /// (cut short and named so); with None it is refused.
+  /// a tryout: with TryoutBehavior.Hard an export is refused; with None it is made in the
+  /// transcode service's tryout mode (cut short and named so).
   /// </summary>
   public partial class RibbonMediaTranscodeUIGrearComponent
   {
     /// <summary>What an unlicensed program may export.</summary>
     public enum TryoutBehavior
     {
-      /// <summary>Nothing: an export asks for the licence.</summary>
-      None,
       /// <summary>A tryout export, cut short.</summary>
+      None,
+      /// <summary>Nothing: an export asks for the licence.</summary>
       Hard
     }
 
     private FormExportedMedia mExportedMediaForm;
-    private LicenseKind mLicense = LicenseKind.Unregistered;
+    /// <summary>The licence last told; none before the main window loads.</summary>
+    private LicenseKind? mLicense;
 
     [DefaultValue( TryoutBehavior.None)]
     public TryoutBehavior Tryout { get; set; }
@@ -45,8 +46,8 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
     }
 
     /// <summary>
-    /// Raises LicenseChanged when the activation now holds another licence than the gear last
-    /// saw (after an unlock).
+    /// Raises LicenseChanged when the activation holds another licence than the gear last told
+    /// (at the start, and after an unlock).
     /// </summary>
     public void UpdateLicense()
     {
@@ -235,15 +236,13 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
         return;
       }
       bool tryout = !Licensed;
-      if( tryout && Tryout == TryoutBehavior.None)
+      if( tryout && Tryout == TryoutBehavior.Hard)
       {
         ShowDialogUnlicensed();
         return;
       }
       if( !ConfirmEncodeSettings())
         return;
-      if( tryout)
-        MessageDialog( "This is the tryout of " + PublicAppName + ": the export is cut short and named \"-" + MediaTranscodeService.TryoutFileNameExtension + "\".", MessageBoxButtons.OK, MessageBoxIcon.Information);
       MediaTranscodeService.TryoutMode = tryout;
       MediaPlayback?.Stop();
       MediaTranscodeService.Start();

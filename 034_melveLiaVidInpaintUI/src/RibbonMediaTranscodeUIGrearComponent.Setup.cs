@@ -265,6 +265,7 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
         ApplicationMainForm.BeginInvoke( (Action)ApplicationMainForm.Close);
         return;
       }
+      UpdateLicense();
       CheckSystemRequirements();
       if( UndoEnabled && UndoService != null)
       {
