@@ -29,9 +29,6 @@ namespace melveLia.Heroglyph.UI
 				Read((XmlElement)node, value);
 				wm.ValuesApplication.Store((EnumValues)Enum.Parse(typeof(EnumValues), node.Name), value);
 			}
-			IGenomeValue fonts = wm.MakeValue();
-			EngineFonts.FillFontList(fonts);
-			wm.Values.Store(EnumValues.FontList, fonts);
 		}
 
 		static void Read(XmlElement element, IGenomeValue into)

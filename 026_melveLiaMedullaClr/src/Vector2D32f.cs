@@ -48,15 +48,6 @@ namespace melveLia.MedullaClr
 			editor.SetData(MedullaValueType.Vector2D32f, (IntPtr)(&v), sizeof(Vector2D32f));
 		}
 
-		public int ReadFrom(ValueSet vs, Guid id)
-		{
-			Vector2D32f v;
-			if (vs.GetData(id, MedullaValueType.Vector2D32f, (IntPtr)(&v), sizeof(Vector2D32f)) != sizeof(Vector2D32f))
-				return 1;
-			this = v;
-			return 0;
-		}
-
 		public void WriteTo(Guid id, ValueSet vs)
 		{
 			Vector2D32f v = this;

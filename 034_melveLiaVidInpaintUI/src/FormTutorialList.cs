@@ -37,11 +37,6 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 			get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tutorials.xml"); }
 		}
 
-		public int Count
-		{
-			get { return listView.Items.Count; }
-		}
-
 		private void ReadConfig(string fileName)
 		{
 			if (!File.Exists(fileName))

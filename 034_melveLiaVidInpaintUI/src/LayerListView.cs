@@ -46,16 +46,10 @@ namespace melveLia.VidInpaintUI
 				if (mService == value)
 					return;
 				if (mService != null)
-				{
 					mService.LayerModified -= Service_Changed;
-					mService.MediaChanged -= Service_Changed;
-				}
 				mService = value;
 				if (mService != null)
-				{
 					mService.LayerModified += Service_Changed;
-					mService.MediaChanged += Service_Changed;
-				}
 				Fill();
 			}
 		}

@@ -154,10 +154,18 @@ namespace melveLia.VidInpaintUI
 		/// </summary>
 		public void SelectBob(Bob bob)
 		{
+			SetSelected(b => b == bob);
+		}
+
+		/// <summary>
+		/// Gives each bob the selection the rule tells, and tells of a change once.
+		/// </summary>
+		private void SetSelected(Func<Bob, bool> selected)
+		{
 			bool changed = false;
 			foreach (Bob b in AllBobs())
 			{
-				bool sel = b == bob;
+				bool sel = selected(b);
 				if (b.Selected != sel)
 				{
 					b.Selected = sel;
@@ -323,20 +331,8 @@ namespace melveLia.VidInpaintUI
 				HitTestArgs args = C.HitTest(e.Location);
 				Bob hit = args.CatcheBobs.Count > 0 ? args.CatcheBobs[0].Bob : null;
 				bool add = (Control.ModifierKeys & Keys.Shift) != 0;
-				bool changed = false;
-				foreach (Bob b in C.AllBobs())
-				{
-					bool sel = b == hit || (add && b.Selected && b != hit);
-					if (b == hit && add && b.Selected)
-						sel = false;
-					if (b.Selected != sel)
-					{
-						b.Selected = sel;
-						changed = true;
-					}
-				}
-				if (changed)
-					C.OnBobSelectedChanged();
+				// With Shift the hit bob toggles and the others keep theirs; else the hit bob alone.
+				C.SetSelected(b => add ? b.Selected != (b == hit) : b == hit);
 				if (hit != null && hit.Selected)
 				{
 					view.Capture = true;

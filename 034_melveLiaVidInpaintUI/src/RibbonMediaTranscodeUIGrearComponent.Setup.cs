@@ -305,24 +305,9 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
       Medulla.EnvarcGetBool( MediaParam.EnvarcGpuEnabled, out gpu, true);
       if( OglGPURequired && !gpu)
         Medulla.WarnWriteLine( PublicAppName + " runs without the graphics card (-nogpu).");
-      long memory = PhysicalMemoryMB();
+      long memory = (long)(Medulla.MemoryStatus.TotalPhys / (1024 * 1024));
       if( MinimumRequiredPhyMemoryMB > 0 && memory > 0 && memory < MinimumRequiredPhyMemoryMB)
         Medulla.WarnWriteLine( string.Format( "{0} needs {1} MB of memory; this machine has {2} MB.", PublicAppName, MinimumRequiredPhyMemoryMB, memory));
-    }
-
-    /// <summary>The machine's memory in MB as the system tells it; 0 when unknown.</summary>
-    private static long PhysicalMemoryMB()
-    {
-      try
-      {
-        foreach( string line in File.ReadAllLines( "/proc/meminfo"))
-          if( line.StartsWith( "MemTotal:"))
-            return long.Parse( line.Split( new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1]) / 1024;
-      }
-      catch( Exception)
-      {
-      }
-      return 0;
     }
 
     #region Project menu

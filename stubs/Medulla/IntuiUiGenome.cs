@@ -310,6 +310,7 @@ namespace melveLiaIntuiUiV1
             Apply(mDefaultFormat, "width=720;height=576;fps=25;pra=1.094");
             // The display options the engine's canvas offers.
             Apply(((GenomeValue)Value("DisplayOptionInfo")).Node, "used/VideoBackground=1;used/Transparent=1;used/TextSafeBorders=1");
+            EngineFonts.FillFontList(Value("FontList"));
             if (File.Exists(settingsFile))
                 mValues["RecentDocuments"] = new GenomeValue(mBase, ReadTree(settingsFile));
         }

@@ -1,7 +1,7 @@
 // Stand-in for the native Medulla engine (not the real library): the inpainting engine's track
 // builder and its decryption of encrypted profile files. Scene detection, the object detector
 // (a network named by the profile's files) and tracking are native work that is not rebuilt:
-// each media range counts as one scene, the ranges and scenes are walked frame by frame on the
+// each media range counts as one scene, the ranges and scenes are marked walked on the
 // builder's own thread, and no objects are found, so no tracks are made. The engine's cipher is
 // the maker's: no encrypted file decrypts here.
 using System;
@@ -21,7 +21,7 @@ namespace melveLia.Medulla.SDK.VidInpaint
 			public Guid ID = Guid.NewGuid();
 			public Guid GID;
 			public string Path;
-			public double Start, End, FrameRate;
+			public double Start, End;
 			public float Progress;
 		}
 
@@ -51,10 +51,10 @@ namespace melveLia.Medulla.SDK.VidInpaint
 			get { return mState; }
 		}
 
-		public void AddMedia(Guid gid, string path, double start, double end, double frameRate)
+		public void AddMedia(Guid gid, string path, double start, double end)
 		{
 			lock (mMedia)
-				mMedia.Add(new Item { GID = gid, Path = path, Start = start, End = end, FrameRate = frameRate });
+				mMedia.Add(new Item { GID = gid, Path = path, Start = start, End = end });
 		}
 
 		public void ClearMedia()
@@ -98,7 +98,7 @@ namespace melveLia.Medulla.SDK.VidInpaint
 
 		private static Item[] Copy(List<Item> items)
 		{
-			return items.ConvertAll(i => new Item { ID = i.ID, GID = i.GID, Path = i.Path, Start = i.Start, End = i.End, FrameRate = i.FrameRate, Progress = i.Progress }).ToArray();
+			return items.ConvertAll(i => new Item { ID = i.ID, GID = i.GID, Path = i.Path, Start = i.Start, End = i.End, Progress = i.Progress }).ToArray();
 		}
 
 		public void Start()
@@ -137,7 +137,7 @@ namespace melveLia.Medulla.SDK.VidInpaint
 				}
 				if (!Walk(media, mMedia))
 					return;
-				Item scene = new Item { GID = media.GID, Path = media.Path, Start = media.Start, End = media.End, FrameRate = media.FrameRate };
+				Item scene = new Item { GID = media.GID, Path = media.Path, Start = media.Start, End = media.End };
 				lock (mMedia)
 					mScenes.Add(scene);
 			}
@@ -150,21 +150,14 @@ namespace melveLia.Medulla.SDK.VidInpaint
 		}
 
 		/// <summary>
-		/// Steps through the frames of the item (as kept in the list); false when stopped.
+		/// Marks the item (as kept in the list) walked; false when stopped.
 		/// </summary>
 		private bool Walk(Item item, List<Item> list)
 		{
-			Item kept;
+			if (mStop)
+				return false;
 			lock (mMedia)
-				kept = list.Find(i => i.ID == item.ID);
-			long frames = Math.Max(1, (long)Math.Round((item.End - item.Start) * Math.Max(1.0, item.FrameRate)));
-			for (long frame = 1; frame <= frames; frame++)
-			{
-				if (mStop)
-					return false;
-				lock (mMedia)
-					kept.Progress = (float)frame / frames;
-			}
+				list.Find(i => i.ID == item.ID).Progress = 1;
 			return true;
 		}
 	}

@@ -21,7 +21,6 @@ namespace melveLia.Medulla.SDK.VidInpaint
 			public double Time;
 			public float[] Orientation = new float[OrientationLength];
 			public ValueSetStandIn Values = new ValueSetStandIn();
-			public bool Selected;
 
 			public Keyframe Clone()
 			{
@@ -63,6 +62,11 @@ namespace melveLia.Medulla.SDK.VidInpaint
 			/// </summary>
 			public List<Keyframe> Keyframes = new List<Keyframe>();
 			public List<Shape> Shapes = new List<Shape>();
+			/// <summary>
+			/// The values of the parameters that have no keyframes (those with keyframes are in the
+			/// keyframes' values).
+			/// </summary>
+			public ValueSetStandIn Parameters = new ValueSetStandIn();
 
 			public int KeyframeCount
 			{
@@ -87,19 +91,17 @@ namespace melveLia.Medulla.SDK.VidInpaint
 			}
 
 			/// <summary>
-			/// A deep copy: keyframes and shapes are copied, and what other parts of the unit
-			/// keep on a layer by reference is copied through CloneParts.
+			/// A deep copy: keyframes, shapes and parameter values are copied.
 			/// </summary>
 			public Layer Clone()
 			{
 				Layer l = (Layer)MemberwiseClone();
 				l.Keyframes = Keyframes.ConvertAll(k => k.Clone());
 				l.Shapes = Shapes.ConvertAll(s => s.Clone());
-				CloneParts(l);
+				l.Parameters = new ValueSetStandIn();
+				l.Parameters.CopyFrom(Parameters);
 				return l;
 			}
-
-			partial void CloneParts(Layer copy);
 		}
 
 		/// <summary>

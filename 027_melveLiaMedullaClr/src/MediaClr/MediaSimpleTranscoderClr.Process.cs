@@ -13,7 +13,7 @@ namespace melveLia.MedullaClr.MediaClr
 	{
 		private IUnknown* mTranscoderProcess;
 
-		private TranscoderStandIn Process
+		protected TranscoderStandIn Process
 		{
 			get { return NativeObject.Target<TranscoderStandIn>(mTranscoderProcess); }
 		}

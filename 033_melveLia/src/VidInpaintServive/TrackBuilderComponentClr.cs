@@ -145,7 +145,6 @@ namespace melveLia.VidInpaintServive
 		{
 			if (clip == null || !MediaBinComponent.PerformUpdateClipStreamInfo(clip, false) || !clip.HasVideoStream)
 				return;
-			double rate = clip.VideoStreamInf.FrameRate.Rate;
 			List<TimeBounds> ranges = new List<TimeBounds>();
 			if (useSlices)
 			{
@@ -164,7 +163,7 @@ namespace melveLia.VidInpaintServive
 			}
 			mMediaBin.Add(clip);
 			foreach (TimeBounds range in ranges)
-				mEngine.AddMedia(clip.GID, clip.GetFullFileName(), range.Start.Time, range.End.Time, rate);
+				mEngine.AddMedia(clip.GID, clip.GetFullFileName(), range.Start.Time, range.End.Time);
 		}
 
 		/// <summary>

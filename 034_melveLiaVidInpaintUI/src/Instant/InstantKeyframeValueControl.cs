@@ -229,18 +229,6 @@ namespace melveLia.MedullaClr.MediaClr.KryptonEx
 			Update(true);
 		}
 
-		/// <summary>
-		/// Adds a value row: its label (when given) and its control.
-		/// </summary>
-		protected void AddValueRow(string label, Control control)
-		{
-			int row = valuePanel.RowCount++;
-			valuePanel.RowStyles.Add(new RowStyle());
-			if (label != null)
-				valuePanel.Controls.Add(new KryptonLabel { Text = label, Anchor = AnchorStyles.Right, ForeColor = Color.White }, 0, row);
-			valuePanel.Controls.Add(control, 1, row);
-		}
-
 		bool IInstantKeyframeControl.Enabled
 		{
 			get { return Enabled; }

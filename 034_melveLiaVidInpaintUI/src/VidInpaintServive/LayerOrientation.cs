@@ -27,15 +27,10 @@ namespace melveLia.VidInpaintServive
 			set { Rotation.Z = value; }
 		}
 
-		public LayerOrientation Clone()
-		{
-			return (LayerOrientation)MemberwiseClone();
-		}
-
 		/// <summary>
 		/// The layer's axes as they stand in the frame, before the depth divides.
 		/// </summary>
-		private Point2D AxisScale
+		internal Point2D AxisScale
 		{
 			get { return new Point2D(Scale.X * (float)Math.Cos(Rotation.Y), Scale.Y * (float)Math.Cos(Rotation.X)); }
 		}
@@ -253,7 +248,7 @@ namespace melveLia.VidInpaintServive
 		{
 			Point2D c = new Point2D(x, y);
 			Point2D d = ori.Center - c;
-			Point2D moved = Point2D.Rotate(ori.ZAngle, d * new Point2D(ori.Scale.X * (float)Math.Cos(ori.Rotation.Y), ori.Scale.Y * (float)Math.Cos(ori.Rotation.X)));
+			Point2D moved = Point2D.Rotate(ori.ZAngle, d * ori.AxisScale);
 			ori.Translate += d - moved;
 			ori.Center = c;
 		}

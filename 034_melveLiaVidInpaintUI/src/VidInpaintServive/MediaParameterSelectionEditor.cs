@@ -58,7 +58,7 @@ namespace melveLia.VidInpaintServive
 			get { return Service.EffectParamModifiedCounter; }
 		}
 
-		private static TimeBounds BoundsOf(ValueSet vs)
+		internal static TimeBounds BoundsOf(ValueSet vs)
 		{
 			TimeBounds bounds = TimeBounds.Disabled;
 			if (bounds.ReadFrom(vs) != 0)

@@ -163,10 +163,7 @@ namespace melveLia.VidInpaintServive
 		/// </summary>
 		public Guid[] FindSelectedLayers()
 		{
-			var u = CurrentUnit;
-			if (u == null)
-				return new Guid[0];
-			return Array.ConvertAll(Array.FindAll(u.Layers, l => l.Selected), l => l.LayerID);
+			return Array.ConvertAll(SelectedLayers(false), l => l.LayerID);
 		}
 
 		[Browsable(false)]
@@ -287,15 +284,6 @@ namespace melveLia.VidInpaintServive
 		}
 
 		/// <summary>
-		/// The keyframes of a layer of the clip shown, in time order; none for an unknown id.
-		/// </summary>
-		internal VidInpaintUnitStandIn.Keyframe[] GetLayerKeyframes(Guid layerID)
-		{
-			var l = FindCurrentLayer(layerID);
-			return l == null ? new VidInpaintUnitStandIn.Keyframe[0] : l.Keyframes.ToArray();
-		}
-
-		/// <summary>
 		/// Adds a keyframe at the time shown, holding the orientation and values the layer has
 		/// there; an existing keyframe at that time is kept. Hands back the keyframe's id.
 		/// </summary>
@@ -319,7 +307,6 @@ namespace melveLia.VidInpaintServive
 			k = before == null ? new VidInpaintUnitStandIn.Keyframe() : before.Clone();
 			k.KeyframeID = Guid.NewGuid();
 			k.Time = time;
-			k.Selected = false;
 			k.Orientation = InterpolateOrientation(l, time).ToArray();
 			SetKeyframeValues(l, k);
 			l.AddKeyframe(k);

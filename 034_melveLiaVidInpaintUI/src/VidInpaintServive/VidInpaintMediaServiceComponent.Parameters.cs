@@ -413,9 +413,7 @@ namespace melveLia.VidInpaintServive
 			if (type != MedullaValueType.FLOAT32 && type != MedullaValueType.Vector2D32f)
 				throw Medulla.NewExceptionHR(unchecked((int)0x80070057), "id");
 			int count = type == MedullaValueType.FLOAT32 ? 1 : 2;
-			TimeBounds bounds = TimeBounds.Disabled;
-			if (bounds.ReadFrom(vs) != 0)
-				throw Medulla.NewExceptionHR(unchecked((int)0x80070057), "vs");
+			TimeBounds bounds = MediaParameterSelectionEditor.BoundsOf(vs);
 			float[] mul = ReadFloats(vs, Medulla.EvaluateValue_Mul, type, count);
 			float[] add = ReadFloats(vs, Medulla.EvaluateValue_Add, type, count);
 			float[] min = ReadFloats(vs, Medulla.EvaluateValue_Min, type, count);

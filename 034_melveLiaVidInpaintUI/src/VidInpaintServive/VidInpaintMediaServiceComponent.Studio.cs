@@ -234,7 +234,6 @@ namespace melveLia.VidInpaintServive
 		{
 			OnLayerModified();
 			OnMaskModified();
-			UpdateRenderable();
 			TriggerTimerUpdate();
 		}
 
@@ -285,7 +284,6 @@ namespace melveLia.VidInpaintServive
 				RecordCommand(trans, name);
 				trans.Commit();
 				OnLayerModified();
-				UpdateRenderable();
 			}
 			else
 			{
@@ -502,7 +500,7 @@ namespace melveLia.VidInpaintServive
 			public IEnumerable<KeyValuePair<Guid, double>> Keyframes(Guid parameterID)
 			{
 				foreach (var k in Layer.Keyframes)
-					if (parameterID == Guid.Empty || Array.IndexOf(k.Values.Keys, parameterID) >= 0)
+					if (parameterID == Guid.Empty || k.Values.Contains(parameterID, Guid.Empty))
 						yield return new KeyValuePair<Guid, double>(k.KeyframeID, k.Time);
 			}
 		}

@@ -41,14 +41,6 @@ namespace melveLia.VidInpaintServive
 			get { return mSectionName; }
 		}
 
-		/// <summary>
-		/// What was noted so far.
-		/// </summary>
-		public string[] Commands
-		{
-			get { return mCommands.ToArray(); }
-		}
-
 		public void BeginSection(string name)
 		{
 			mSectionName = name;
