@@ -75,6 +75,29 @@ namespace Games.Tests {
     }
 
     [Fact]
+    public void AnotherClipChosenInTheBinShowsItsOwnFrame() {
+      Func<string, string> clip = colour => {
+        string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
+        Process.Start(new ProcessStartInfo("ffmpeg", "-v error -y -f lavfi -i color=c=" + colour + ":size=32x24:duration=1 -pix_fmt yuv420p " + file) { UseShellExecute = false }).WaitForExit();
+        return file;
+      };
+      using (FormVideoTriumviratApp form = Open()) {
+        var bin = Field<MediaBinComponent>(form, "mediaBinSource");
+        bin.AddMediaRange(new[] { clip("red"), clip("blue") });
+        var view = Field<melveLia.MedullaClr.MediaClr.FormControls.FrameViewControl>(form, "frameView");
+        foreach (int i in new[] { 0, 1 }) {
+          bin.CaretClip = bin.BinClips[i];   // as a click in the bin's list sets it
+          var watch = Stopwatch.StartNew();
+          while (watch.ElapsedMilliseconds < 500) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+          var shot = new System.Drawing.Bitmap(view.Width, view.Height);
+          view.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, shot.Width, shot.Height));
+          System.Drawing.Color c = shot.GetPixel(shot.Width / 2, shot.Height / 2);
+          Assert.True(i == 0 ? c.R > 200 && c.B < 50 : c.B > 200 && c.R < 50, c.ToString());
+        }
+      }
+    }
+
+    [Fact]
     public void SplitViewExportWritesTheWholeClipAndListsItAsExported() {
       string clip = MakeClip(3);
       string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

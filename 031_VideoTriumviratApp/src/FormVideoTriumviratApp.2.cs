@@ -809,7 +809,7 @@ namespace VideoTriumviratApp
 				// New media replaces the frame view's source. Playback is stopped first so that
 				// playback does not continue on the old media.
 				this.frameView.Media = vidTriMediaService.ObtainTargetMedia();
-				this.frameView.Invalidate();
+				this.frameView.Refresh();
 			}
 		}
 
