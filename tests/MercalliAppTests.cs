@@ -25,12 +25,31 @@ namespace Games.Tests {
       Observer.Default.ReplaceByLoadFromFile(protocol);
     }
 
-    static string MakeClip() {
+    static string MakeClip(bool sound = false) {
       string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
-      var p = Process.Start(new ProcessStartInfo("ffmpeg",
-        "-v error -y -f lavfi -i testsrc=duration=1:size=160x120:rate=25 -pix_fmt yuv420p " + file) { UseShellExecute = false });
+      var p = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -y -f lavfi -i testsrc=duration=1:size=160x120:rate=25 "
+        + (sound ? "-f lavfi -i sine=duration=1 " : "") + "-pix_fmt yuv420p " + file) { UseShellExecute = false });
       p.WaitForExit();
       return file;
+    }
+
+    // The kinds of the file's streams, as ffprobe reads them ("video,audio").
+    static string Streams(string file) {
+      var p = Process.Start(new ProcessStartInfo("ffprobe", "-v error -show_entries stream=codec_type -of default=nw=1:nk=1 \"" + file + "\"")
+        { UseShellExecute = false, RedirectStandardOutput = true });
+      string kinds = string.Join(",", p.StandardOutput.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
+      p.WaitForExit();
+      return kinds;
+    }
+
+    // Starts the export from the Export tab, as set, and waits for the finished page.
+    static void ExportFromTheRibbon(MercalliRibbonForm form, string exporter, string file) {
+      var export = Field<ExportComponent>(form, "export");
+      export.SelectedExporter = export.AvailableExporters.Find(e => e.Name == exporter);
+      export.ExportFileName = file;
+      Field<KryptonRibbon>(form, "kryptonRibbon").SelectedTab = Field<KryptonRibbonTab>(form, "exportRibbonTab");
+      Field<KryptonRibbonGroupButton>(form, "exportStartRibbonGroupButton").PerformClick();
+      PumpUntil(() => Field<KryptonNavigator>(form, "workflowNavigator").SelectedPage == Field<KryptonPage>(form, "exportFinishedPage"), 30);
     }
 
     static void PumpUntil(Func<bool> done, int seconds) {
@@ -126,6 +145,7 @@ namespace Games.Tests {
         var deshake = Field<DeshakeComponent>(form, "deshake");
         var analyse = Field<KryptonRibbonGroupButton>(form, "startAnalysisRibbonGroupButton");
         var bypass = Field<KryptonRibbonGroupCustomControl>(form, "bypassRibbonGroupCustomControl");
+        var ribbon = Field<KryptonRibbon>(form, "kryptonRibbon");
         Assert.False(analyse.Enabled);
         Assert.True(bypass.Enabled);
 
@@ -136,6 +156,7 @@ namespace Games.Tests {
         Assert.True(workflow.AnalysisRequired);
         Assert.True(analyse.Enabled);
         Assert.False(bypass.Enabled);
+        Assert.Equal("", ribbon.SelectedContext);   // the Export tab waits for the analysis
         Call(form, "playButton_Click", form, EventArgs.Empty);
         Assert.True(deshake.Playing);
 
@@ -144,6 +165,7 @@ namespace Games.Tests {
         Assert.Equal(second, deshake.Graph.FileName);
         Assert.False(analyse.Enabled);
         Assert.True(bypass.Enabled);
+        Assert.Equal("Export", ribbon.SelectedContext);
       }
     }
 
@@ -163,6 +185,31 @@ namespace Games.Tests {
         Call(form, "formatInfoControl_AudioEnabled", form, EventArgs.Empty);
         Assert.True(filterGraph.AudioEnabled);
         Assert.Equal(clip, Field<DeshakeComponent>(form, "deshake").Graph.FileName);
+      }
+    }
+
+    // A clip with sound exported as Microsoft MPEG-2 ends on the finished page, its sound in the file.
+    [Fact]
+    public void ExportsAClipWithSoundAsMpeg2() {
+      string clip = MakeClip(true);
+      using (MercalliRibbonForm form = OpenAndAnalyse(clip)) {
+        ExportFromTheRibbon(form, "Microsoft MPEG-2", Path.ChangeExtension(clip, ".export.mpg"));
+        Assert.Same(Field<KryptonPage>(form, "exportFinishedPage"), Field<KryptonNavigator>(form, "workflowNavigator").SelectedPage);
+        Assert.Equal("video,audio", Streams(Path.ChangeExtension(clip, ".export.mpg")));
+      }
+    }
+
+    // Sound turned off on the Format page stays out of the exported file.
+    [Fact]
+    public void SoundTurnedOffStaysOutOfTheExport() {
+      string clip = MakeClip(true);
+      using (MercalliRibbonForm form = OpenWindow()) {
+        Assert.True((bool)Call(form, "OpenMedia", clip));
+        Call(form, "formatInfoControl_AudioDisabled", form, EventArgs.Empty);
+        Field<KryptonRibbonGroupButton>(form, "startAnalysisRibbonGroupButton").PerformClick();
+        PumpUntil(() => Field<ExportComponent>(form, "export").CanConfigureExport, 20);
+        ExportFromTheRibbon(form, "Video For Windows", Path.ChangeExtension(clip, ".export.avi"));
+        Assert.Equal("video", Streams(Path.ChangeExtension(clip, ".export.avi")));
       }
     }
 

@@ -49,6 +49,7 @@ namespace MercalliRibbon20SAL
                 Pathology = this.pathology, Transform = this.transform, Profile = this.profile,
                 DeshakePreview = this.deshakePreviewControl, Export = this.export
             };
+            this.export.Workflow = this.workflow;
             this.errorReportComponent = new ErrorReportComponent(this.components) { FilterGraphComponent = this.filterGraph };
             this.checkInstalledComponent = new CheckInstalledComponent(this.components);
             this.toolTip = new ExtToolTipComponent(this.components);

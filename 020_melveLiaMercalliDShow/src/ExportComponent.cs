@@ -10,7 +10,7 @@ namespace melveLia.Mercalli.DShow
     /// <summary>
     /// Writes the stabilised clip: an export graph decodes the clip through the Mercalli filter and
     /// the selected exporter's graph builder encodes it into the export file. A timer follows the
-    /// writing and ends it at the stop time.
+    /// writing and ends it at the stop time, or stops it and throws when the graph reports an error.
     /// </summary>
     public class ExportComponent : Component
     {
@@ -78,6 +78,10 @@ namespace melveLia.Mercalli.DShow
         [Category("Linking")]
         public FilterGraphComponent FilterGraphComponent { get; set; }
 
+        /// <summary>The workflow whose analysis the clip needs before it is offered for export.</summary>
+        [Category("Linking")]
+        public WorkflowComponent Workflow { get; set; }
+
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public ExportGraph Graph { get; private set; }
@@ -137,9 +141,9 @@ namespace melveLia.Mercalli.DShow
             }
         }
 
-        /// <summary>True once a clip to export is known.</summary>
+        /// <summary>True once a clip to export is known and, in a workflow, analysed (a clip opened since has no analysis).</summary>
         [Browsable(false)]
-        public bool CanConfigureExport { get { return !string.IsNullOrEmpty(SourceFileName); } }
+        public bool CanConfigureExport { get { return !string.IsNullOrEmpty(SourceFileName) && (Workflow == null || Workflow.DeshakeAvailable); } }
 
         /// <summary>The share of the clip written (0..1).</summary>
         [Browsable(false)]
@@ -317,6 +321,17 @@ namespace melveLia.Mercalli.DShow
         {
             if (!Running || Graph == null)
                 return;
+            DirectShowLib.EventCode code;
+            IntPtr param1, param2;
+            while (Graph.IMediaEventEx.GetEvent(out code, out param1, out param2, 0) == 0)
+            {
+                Graph.IMediaEventEx.FreeEventParams(code, param1, param2);
+                if (code == DirectShowLib.EventCode.ErrorAbort)
+                {
+                    Stop();
+                    DirectShowLib.DsError.ThrowExceptionForHR(param1.ToInt32());
+                }
+            }
             Raise(Progress);
             if (Graph.CurrentTime >= Graph.StopTime)
             {

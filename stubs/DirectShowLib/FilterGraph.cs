@@ -2,7 +2,8 @@
 // Filters added to it can be enumerated and found, their pins connect and disconnect, and the
 // graph runs, pauses and stops and reports its state and position. Position runs on a clock
 // from the source file's duration; a graph that ends in a file writer hands the writing of
-// its source file to ffmpeg through FFMpegCore, and reports ffmpeg's progress.
+// its source file to ffmpeg through FFMpegCore (the sound only where the graph connects it to
+// the writer), and reports ffmpeg's progress; a write that fails raises EC_ERRORABORT.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -27,6 +28,7 @@ namespace DirectShowLib
         private bool completed;
         private System.Threading.Tasks.Task<FFMpegCore.FFMpegResult> writing;
         private CancellationTokenSource cancelWriting;
+        private readonly System.Collections.Concurrent.ConcurrentQueue<KeyValuePair<EventCode, int>> events = new System.Collections.Concurrent.ConcurrentQueue<KeyValuePair<EventCode, int>>();
         private int volume;
         private int balance;
         private IntPtr owner;
@@ -246,13 +248,16 @@ namespace DirectShowLib
                 if (writer == null || writer.FileName == null) continue;
                 string format = writer.FFmpegName, videoCodec = null, audioCodec = null;
                 StandInSourceFilter source = null;
+                Predicate<StandInPin> soundIn = p => p.Direction == PinDirection.Input && p.Connection != null && p.Connection.majorType == MediaType.Audio;
+                bool sound = writer.Pins.Exists(soundIn);
                 Stack<StandInFilter> todo = new Stack<StandInFilter>(writer.Upstream());
                 while (todo.Count > 0)
                 {
                     StandInFilter u = todo.Pop();
+                    sound |= u.Pins.Exists(soundIn);
                     if (u is StandInSourceFilter) source = (StandInSourceFilter)u;
                     else if (u is StandInMuxFilter) format = u.FFmpegName;
-                    else if (u.FFmpegName != null && u.Pins.Exists(p => p.MajorType == MediaType.Audio)) audioCodec = u.FFmpegName;
+                    else if (u.FFmpegName != null && u.Pins.TrueForAll(p => p.MajorType == MediaType.Audio)) audioCodec = u.FFmpegName;
                     else if (u.FFmpegName != null) videoCodec = u.FFmpegName;
                     foreach (StandInFilter up in u.Upstream()) todo.Push(up);
                 }
@@ -265,14 +270,18 @@ namespace DirectShowLib
                         if (format != null) o.ForceFormat(format);
                         if (videoCodec != null) o.WithVideoCodec(videoCodec);
                         if (audioCodec != null) o.WithAudioCodec(audioCodec);
+                        if (!sound) o.WithCustomArgument("-an");
                     })
                     .NotifyOnProgress(t => writtenPosition = t.Ticks)
                     .CancellableThrough(cancelWriting.Token);
+                CancellationToken stopped = cancelWriting.Token;
                 writing = args.ProcessAsynchronously(false);
                 writing.ContinueWith(t =>
                 {
                     completed = t.Status == System.Threading.Tasks.TaskStatus.RanToCompletion && t.Result.Success;
-                    if (!completed) Trace.TraceError("ffmpeg could not write {0}", writer.FileName);
+                    if (completed || stopped.IsCancellationRequested) return;
+                    Trace.TraceError("ffmpeg could not write {0}", writer.FileName);
+                    events.Enqueue(new KeyValuePair<EventCode, int>(EventCode.ErrorAbort, DsResults.E_FAIL));
                 });
                 return 0;
             }
@@ -360,10 +369,19 @@ namespace DirectShowLib
         public int put_Rate(double dRate) { return SetRate(dRate); }
         public int put_PrerollTime(double llTime) { return 0; }
 
-        // ---- IMediaEventEx
+        // ---- IMediaEventEx: the events the graph raised, oldest first
 
+        public int GetEvent(out EventCode lEventCode, out IntPtr lParam1, out IntPtr lParam2, int msTimeout)
+        {
+            KeyValuePair<EventCode, int> e;
+            bool raised = events.TryDequeue(out e);
+            lEventCode = e.Key;
+            lParam1 = (IntPtr)e.Value;
+            lParam2 = IntPtr.Zero;
+            return raised ? 0 : unchecked((int)0x80004004); // E_ABORT: none within the time-out
+        }
 
-
+        public int FreeEventParams(EventCode lEvCode, IntPtr lParam1, IntPtr lParam2) { return 0; }
 
 
         // ---- IVideoWindow / IBasicVideo2 / IBasicAudio: kept values, no video is drawn

@@ -137,6 +137,8 @@ namespace DirectShowLib
 
     public interface IMediaEventEx
     {
+        int GetEvent(out EventCode lEventCode, out IntPtr lParam1, out IntPtr lParam2, int msTimeout);
+        int FreeEventParams(EventCode lEvCode, IntPtr lParam1, IntPtr lParam2);
     }
 
     public interface IVideoWindow
