@@ -10,7 +10,7 @@ namespace melveLia.Mercalli.DShow
     /// <summary>
     /// Writes the stabilised clip: an export graph decodes the clip through the Mercalli filter and
     /// the selected exporter's graph builder encodes it into the export file. A timer follows the
-    /// writing and ends it at the stop time, or stops it and throws when the graph reports an error.
+    /// writing and ends it at the stop time, or when the graph reports an error.
     /// </summary>
     public class ExportComponent : Component
     {
@@ -328,8 +328,12 @@ namespace melveLia.Mercalli.DShow
                 Graph.IMediaEventEx.FreeEventParams(code, param1, param2);
                 if (code == DirectShowLib.EventCode.ErrorAbort)
                 {
+                    // The graph stopped writing: the export ends and its error goes to the
+                    // program's handler of thread exceptions.
                     Stop();
-                    DirectShowLib.DsError.ThrowExceptionForHR(param1.ToInt32());
+                    int hr = param1.ToInt32();
+                    System.Windows.Forms.Application.OnThreadException(new System.Runtime.InteropServices.COMException(DirectShowLib.DsError.GetErrorText(hr), hr));
+                    return;
                 }
             }
             Raise(Progress);
