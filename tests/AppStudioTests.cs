@@ -446,6 +446,11 @@ namespace Games.Tests {
         Assert.Equal(2, clips.Length);
         Assert.Equal(1.0, clips[0].CutOutTimeCode.Time, 1);
         Assert.Equal(clips[0].CutOutTimeCode.Time, clips[1].CutInTimeCode.Time);
+
+        Field<MediaBinComponent>(form, "mediaBinSource").CaretClip = clips[1];   // the scene selected shows its own cut
+        Assert.Equal(1.0, Field<MediaPropertyComponent>(form, "mediaProperty").MediaTimeCode.Time, 1);
+        Assert.Equal("Range: 00:00:01:00 - 00:00:02:00", Field<ToolStripStatusLabel>(form, "mediaRangeToolStripStatusLabel").Text);
+        Assert.Equal("00:00:01:00", Field<ToolStripStatusLabel>(form, "mediaDurationToolStripStatusLabel").Text);
       }
     }
 
@@ -481,16 +486,42 @@ namespace Games.Tests {
     }
 
     [Fact]
-    public void AProjectWhoseMediaMovedAsksForTheirNewFolder() {
+    public void AProjectWhoseMediaMovedAsksForTheirNewFolderAndShowsThemFromIt() {
       string clip = MakeClip(1);
       string project = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + ".phantom");
       using (MainForm form = Open(clip)) {
         var manager = Field<ProjectManagerComponent>(form, "projectManager");
         WriteProject(form, project);
-        File.Move(clip, clip + ".moved");
-        using (var dialogs = new Dialogs()) {
+        string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+        File.Move(clip, Path.Combine(folder, Path.GetFileName(clip)));
+        using (var dialogs = new Dialogs(f => {
+          if (!(f is FormCorrectMediaPath)) return false;
+          // the folder named in its folder dialog
+          typeof(FormCorrectMediaPath).GetMethod("CorrectFrom", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new[] {
+            Field<MediaBinComponent>(form, "mediaBinSource"), typeof(FormCorrectMediaPath).GetField("mMissing", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f), folder });
+          f.Close();
+          return true;
+        })) {
           Assert.True(manager.InteractiveLoadProjectFile(project, false));
           Assert.Contains(dialogs.Seen, d => d.StartsWith("FormCorrectMediaPath"));
+        }
+        Assert.Equal("Video: 32x24", Field<ToolStripStatusLabel>(form, "videoFormatToolStripStatusLabel").Text);   // the clip is shown from its new path
+      }
+    }
+
+    [Fact]
+    public void EachLayerOfTheLayerListIsSelectedWithOneClick() {
+      using (MainForm form = Open(MakeClip(1))) {
+        for (int i = 0; i < 3; i++)
+          Click(form, "AddLayerRibbonGroupButton_Click");
+        var list = Field<LayerListView>(form, "layerListView").ListView;
+        Assert.NotEqual(IntPtr.Zero, list.Handle);   // its page shown
+        foreach (int row in new[] { 0, 2, 1 }) {
+          ListViewItem clicked = list.Items[row];
+          foreach (ListViewItem item in list.Items)   // the click unselects the rows, then selects its own
+            item.Selected = false;
+          clicked.Selected = true;
+          Assert.Equal(new[] { Service(form).GetLayerTracks()[row].LayerID }, Service(form).FindSelectedLayers());
         }
       }
     }

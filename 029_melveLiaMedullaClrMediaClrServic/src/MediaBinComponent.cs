@@ -274,11 +274,14 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		}
 
 		/// <summary>
-		/// Tells the listeners that a property of the clip changed.
+		/// Tells the listeners that a property of the clip changed; the caret clip whose media
+		/// changed is opened again.
 		/// </summary>
 		public void OnClipPropertyChanged(MediaClipEventArgs e)
 		{
 			Touch();
+			if (e.Clip == mCaretClip && e.PropertyName == ClipProperty_MediaOrStream)
+				OpenCaretClip();
 			if (ClipPropertyChanged != null)
 				ClipPropertyChanged(this, e);
 		}
@@ -485,8 +488,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		}
 
 		/// <summary>
-		/// Opens the caret clip's media in the caret media service, or closes it. A clip opened
-		/// without stream infos (a file written after it was added) takes the media's.
+		/// Opens the caret clip's media in the caret media service, or closes it; the caret media
+		/// property takes the clip's cut and goes to its in. A clip opened without stream infos (a
+		/// file written after it was added) takes the media's.
 		/// </summary>
 		private void OpenCaretClip()
 		{
@@ -497,6 +501,11 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			else if (!CaretMediaService.IsClipLoaded(mCaretClip))
 			{
 				mCaretClip.Status = CaretMediaService.OpenFromFileName(mCaretClip);
+				if (CaretMediaProperty != null)
+				{
+					CaretMediaProperty.SetCutInOut(mCaretClip.CutInTimeCode, mCaretClip.CutOutTimeCode, false, true);
+					CaretMediaProperty.GotoCutIn();
+				}
 				ISuperMedia media = CaretMediaService.Media;
 				if (mCaretClip.Status == MediaClip.StatusType.Ready && mCaretClip.VideoStreamInf == null && media != null)
 				{

@@ -61,7 +61,8 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 		}
 
 		/// <summary>
-		/// Gives each clip the file of the same name in the folder; the number of clips found.
+		/// Gives each clip the file of the same name in the folder, and its streams; the number of
+		/// clips found.
 		/// </summary>
 		internal static int CorrectFrom(MediaBinComponent bin, List<MediaClip> missing, string folder)
 		{
@@ -73,7 +74,8 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
 				{
 					clip.FileName = candidate;
 					missing.Remove(clip);
-					bin.OnClipPropertyChanged(new MediaClipEventArgs(clip));
+					MediaBinComponent.PerformUpdateClipStreamInfo(clip, true);
+					bin.OnClipPropertyChanged(new MediaClipEventArgs(clip, MediaBinComponent.ClipProperty_MediaOrStream));
 					found++;
 				}
 			}

@@ -56,7 +56,8 @@ namespace melveLia.VidInpaintUI
 
 		private void Service_Changed(object sender, EventArgs e)
 		{
-			Fill();
+			if (Filling == 0)   // not the rows' own selection handed on
+				Fill();
 		}
 
 		private void Fill()
@@ -97,7 +98,15 @@ namespace melveLia.VidInpaintUI
 			var unselect = new List<Guid>();
 			foreach (ListViewItem item in listView.Items)
 				(item.Selected ? select : unselect).Add((Guid)item.Tag);
-			mService.SelectOnlyLayers(select.ToArray(), unselect.ToArray());
+			Filling++;
+			try
+			{
+				mService.SelectOnlyLayers(select.ToArray(), unselect.ToArray());
+			}
+			finally
+			{
+				Filling--;
+			}
 		}
 	}
 }

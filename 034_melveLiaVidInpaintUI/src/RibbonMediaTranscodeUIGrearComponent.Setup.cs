@@ -350,8 +350,9 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
       SetStatus( StatusBarVideoFormatLabel, string.Format( "Video: {0}x{1}", info.Size.Width, info.Size.Height));
       SetStatus( StatusBarVideoRateLabel, string.Format( "{0:0.000} fps", info.FrameRate.Rate));
       SetStatus( StatusBarVideoFieldOrderLabel, !info.Interlaced ? "Progressive" : info.TopFieldFirst ? "Top field first" : "Bottom field first");
-      SetStatus( StatusBarMediaDurationLabel, MedullaMedia.SmpteTimeCodeTextFrom( info.Duration));
-      if( MediaProperty != null && MediaProperty.Online)
+      bool online = MediaProperty != null && MediaProperty.Online;
+      SetStatus( StatusBarMediaDurationLabel, MedullaMedia.SmpteTimeCodeTextFrom( online ? MediaProperty.MediaCutOutTimeCode - MediaProperty.MediaCutInTimeCode : info.Duration));
+      if( online)
         SetStatus( StatusBarMediaRangeLabel, string.Format( "Range: {0} - {1}", MedullaMedia.SmpteTimeCodeTextFrom( MediaProperty.MediaCutInTimeCode), MedullaMedia.SmpteTimeCodeTextFrom( MediaProperty.MediaCutOutTimeCode)));
       else
         SetStatus( StatusBarMediaRangeLabel, "");
