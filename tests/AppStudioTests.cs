@@ -274,6 +274,32 @@ namespace Games.Tests {
       }
     }
 
+    // On a screen 1400 pixels wide the 3D group of a side-by-side clip lies past the window's
+    // edge: the ribbon's arrow scrolls to it, and a display type is chosen from its button.
+    [Fact]
+    public void TheRibbonScrollsToThe3DGroupWhereADisplayTypeIsChosen() {
+      using (MainForm form = Open(MakeClip(1))) {
+        form.Size = new System.Drawing.Size(1400, 1000);
+        var bin = Field<MediaBinComponent>(form, "mediaBinSource");
+        using (var dialogs = new Dialogs(f => {
+          Find<ComboBox>(f, c => c.Items.Count == 3).SelectedIndex = 1;
+          return false;
+        }))
+          Call(form, "ShowSourceClipProperties", (object)new[] { bin.CaretClip });
+        Application.DoEvents();
+        var ribbon = Field<KryptonRibbon>(form, "ribbon");
+        Control group = Find<Label>(ribbon, l => l.Text == "3D").Parent.Parent;
+        Func<bool> shown = () => ribbon.ClientRectangle.Contains(ribbon.RectangleToClient(group.RectangleToScreen(group.ClientRectangle)));
+        Assert.False(shown());
+        for (int i = 0; i < 5 && !shown(); i++)
+          Find<Button>(ribbon, b => b.Text == "\u25B8").PerformClick();
+        Assert.True(shown());
+        Find<Button>(group, b => true).PerformClick();
+        Field<KryptonContextMenu>(form, "displayTypeContextMenu").Strip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Anaglyph").PerformClick();
+        Assert.Equal(MediaParam.MediaDisplayType_AnaglpyhRC, Field<FrameViewControl>(form, "frameView").DisplayType);
+      }
+    }
+
     [Fact]
     public void KeyframeModeShowsTheLayersKeyframesAndTheDemoOpensTheEffectKeyframeTool() {
       using (MainForm form = Open(MakeClip(1))) {

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Ribbon;
@@ -204,8 +205,8 @@ namespace Games.Tests
         }
     
         // A project saved to the file picked (as the Save As dialog hands it on) is in the recent
-        // documents, opens again from the application menu's list in a new start, and the
-        // quick-access Save then saves it to its file.
+        // documents, opens again from the application menu's list (the first opening shows it) in
+        // a new start, and the quick-access Save then saves it to its file.
         [Fact]
         public void ProjectIsSavedOpenedAndRecent()
         {
@@ -228,10 +229,8 @@ namespace Games.Tests
             using (ProfessionalForm form = Start(out wm))
             {
                 var ribbon = Field<KryptonRibbon>(form, "ribbonControl");
-                form.GetType().GetMethod("UpdateRecentDocuments", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
-                KryptonRibbonRecentDoc recentDoc = ribbon.RibbonAppButton.AppButtonRecentDocs[0];
-                Assert.Equal(file, recentDoc.Text);
-                recentDoc.PerformClick();
+                ribbon.PerformOpenAppButtonMenu();
+                Field<KryptonContextMenu>(ribbon, "mAppMenu").Strip.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == file).PerformClick();
 
                 Assert.Equal(file, wm.ProjectStatus.Filename);
                 Assert.True(Field<KryptonCommand>(form, "saveProjectCommand").Enabled);

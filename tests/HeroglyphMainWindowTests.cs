@@ -96,6 +96,22 @@ namespace Games.Tests
             }
         }
 
+        // The quick-access Undo shows its command's state: greyed before any change, usable after one.
+        [Fact]
+        public void QuickAccessUndoIsGreyedUntilAChange()
+        {
+            var wm = new WindowManager();
+            using (var form = MainWindow(wm))
+            {
+                string undo = Field<KryptonRibbonQATButton>(form, "undoRibbonQATButton").Text;
+                KryptonRibbon ribbon = Field<KryptonRibbon>(form, "ribbonControl");
+                Assert.False(All(ribbon).OfType<Button>().Single(b => b.Text == undo).Enabled);
+                wm.ExecuteCommand(EnumValues.InsertTextFoil);
+                Assert.True(All(ribbon).OfType<Button>().Single(b => b.Text == undo).Enabled);
+                form.WindowManager = null;
+            }
+        }
+
         static System.Collections.Generic.IEnumerable<Control> All(Control c)
         {
             yield return c;

@@ -1,7 +1,7 @@
 // Stand-in for the Krypton ribbon, written from this project's callers: not the real library.
 // The ribbon shows a strip of tab headers (with the application button) and the groups of the
-// selected tab, each item as the Windows Forms control that stands for it; an item's click
-// raises its Click and runs its KryptonCommand.
+// selected tab, each item as the Windows Forms control that stands for it (arrows at the edges
+// scroll to groups that don't fit); an item's click raises its Click and runs its KryptonCommand.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -86,17 +86,44 @@ namespace ComponentFactory.Krypton.Ribbon
         public void PerformClick() { Click?.Invoke(this, EventArgs.Empty); }
     }
 
-    /// <summary>A button of the quick access toolbar.</summary>
+    /// <summary>A button of the quick access toolbar; one with a command shows the command's enabled state.</summary>
     public class KryptonRibbonQATButton : Component
     {
+        private KryptonCommand mCommand;
+        private Button mView;
+
         public string Text { get; set; } = "";
         public string ToolTipBody { get; set; } = "";
         public Image Image { get; set; }
         public Keys ShortcutKeys { get; set; }
-        public KryptonCommand KryptonCommand { get; set; }
         public bool Visible { get; set; } = true;
         public bool Enabled { get; set; } = true;
         public event EventHandler Click;
+
+        public KryptonCommand KryptonCommand
+        {
+            get { return mCommand; }
+            set
+            {
+                if (mCommand != null) mCommand.PropertyChanged -= Command_PropertyChanged;
+                mCommand = value;
+                if (mCommand != null) mCommand.PropertyChanged += Command_PropertyChanged;
+                Command_PropertyChanged(this, null);
+            }
+        }
+
+        internal Control CreateView()
+        {
+            mView = new Button { Text = Image == null ? Text : "", Image = Image, AutoSize = true };
+            mView.Click += delegate { PerformClick(); };
+            Command_PropertyChanged(this, null);
+            return mView;
+        }
+
+        private void Command_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (mView != null) mView.Enabled = mCommand != null ? mCommand.Enabled : Enabled;
+        }
 
         public void PerformClick()
         {
@@ -147,7 +174,10 @@ namespace ComponentFactory.Krypton.Ribbon
     {
         private readonly Panel mTop = new Panel { Dock = DockStyle.Top, Height = 28 };
         private readonly FlowLayoutPanel mHeader = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false };
-        private readonly FlowLayoutPanel mBody = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false, AutoScroll = true };
+        private readonly Panel mBody = new Panel { Dock = DockStyle.Fill };
+        private readonly FlowLayoutPanel mGroups = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false, Margin = new Padding(0) };
+        private readonly Button mScrollLeft = new Button { Text = "\u25C2", Dock = DockStyle.Left, Width = 14, Visible = false };
+        private readonly Button mScrollRight = new Button { Text = "\u25B8", Dock = DockStyle.Right, Width = 14, Visible = false };
         private readonly KryptonContextMenu mAppMenu = new KryptonContextMenu();
         private KryptonRibbonTab mSelectedTab;
         private Form mForm;
@@ -162,9 +192,15 @@ namespace ComponentFactory.Krypton.Ribbon
             Height = 115;
             mTop.Controls.Add(mHeader);
             mTop.Controls.Add(ButtonSpecs.Strip);
+            mBody.Controls.Add(mScrollLeft);
+            mBody.Controls.Add(mScrollRight);
+            mBody.Controls.Add(mGroups);
+            mScrollLeft.Click += delegate { ScrollGroups(mBody.ClientSize.Width / 2); };
+            mScrollRight.Click += delegate { ScrollGroups(-mBody.ClientSize.Width / 2); };
+            mBody.Resize += delegate { ScrollGroups(0); };
+            mGroups.SizeChanged += delegate { ScrollGroups(0); };
             Controls.Add(mBody);
             Controls.Add(mTop);
-            mAppMenu.Opening += delegate(object s, CancelEventArgs e) { AppButtonMenuOpening?.Invoke(this, e); };
             mAppMenu.Closed += delegate(object s, ToolStripDropDownClosedEventArgs e) { AppButtonMenuClosed?.Invoke(this, e); };
         }
 
@@ -213,11 +249,15 @@ namespace ComponentFactory.Krypton.Ribbon
         }
 
         /// <summary>
-        /// Opens the application button's menu: its items, the recent documents, and below them its
-        /// button specs (a spec with a command shows the command's text and state).
+        /// Opens the application button's menu: raises AppButtonMenuOpening, then, unless cancelled,
+        /// shows its items, the recent documents, and below them its button specs (a spec with a
+        /// command shows the command's text and state).
         /// </summary>
         public void PerformOpenAppButtonMenu()
         {
+            CancelEventArgs opening = new CancelEventArgs();
+            AppButtonMenuOpening?.Invoke(this, opening);
+            if (opening.Cancel) return;
             mAppMenu.Items.Clear();
             foreach (KryptonContextMenuItemBase item in RibbonAppButton.AppButtonMenuItems)
                 mAppMenu.Items.Add(item);
@@ -328,7 +368,7 @@ namespace ComponentFactory.Krypton.Ribbon
 
             SuspendLayout();
             mHeader.Controls.Clear();
-            mBody.Controls.Clear();
+            mGroups.Controls.Clear();
             if (RibbonAppButton.AppButtonVisible)
             {
                 Button app = new Button { Text = RibbonAppButton.AppButtonText, Image = RibbonAppButton.AppButtonImage, AutoSize = true };
@@ -338,10 +378,7 @@ namespace ComponentFactory.Krypton.Ribbon
             foreach (Component c in QATButtons)
             {
                 KryptonRibbonQATButton qat = c as KryptonRibbonQATButton;
-                if (qat == null || !qat.Visible) continue;
-                Button b = new Button { Text = qat.Image == null ? qat.Text : "", Image = qat.Image, AutoSize = true, Enabled = qat.Enabled };
-                b.Click += delegate { qat.PerformClick(); };
-                mHeader.Controls.Add(b);
+                if (qat != null && qat.Visible) mHeader.Controls.Add(qat.CreateView());
             }
             foreach (KryptonRibbonTab tab in RibbonTabs)
             {
@@ -357,11 +394,23 @@ namespace ComponentFactory.Krypton.Ribbon
                     if (group.Visible)
                     {
                         Control view = group.CreateView();
-                        mBody.Controls.Add(view);
+                        mGroups.Controls.Add(view);
                         height = Math.Max(height, view.PreferredSize.Height + view.Margin.Vertical);
                     }
-            if (height > 0) Height = mTop.Height + height + SystemInformation.HorizontalScrollBarHeight;
+            if (height > 0) Height = mTop.Height + height;
             ResumeLayout(true);
+        }
+
+        /// <summary>
+        /// Moves the groups by the given pixels (to the right when positive), as far as they reach;
+        /// an arrow at an edge shows while groups lie past it.
+        /// </summary>
+        private void ScrollGroups(int by)
+        {
+            int width = mBody.ClientSize.Width;
+            mGroups.Left = Math.Max(Math.Min(0, width - mGroups.Width), Math.Min(0, mGroups.Left + by));
+            mScrollLeft.Visible = mGroups.Left < 0;
+            mScrollRight.Visible = mGroups.Right > width;
         }
     }
 
