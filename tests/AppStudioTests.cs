@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -434,6 +435,34 @@ namespace Games.Tests {
         Assert.Contains(lines, l => l.EndsWith("Delete Layer"));
       }
     }
+
+    static void Raise(Control c, string name, EventArgs e) {
+      typeof(Control).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+    }
+
+    [Fact]
+    public void AShapeMovedByItsHandleIsListedInTheUndoProtocol() {
+      using (MainForm form = Open(MakeClip(1))) {
+        var view = Field<FrameViewControl>(form, "frameView");
+        Func<float, float, MouseEventArgs> at = (x, y) => {
+          PointF p = view.TransformPoint(FrameViewControl.TranslationMode.WorldToDisplay, new PointF(x, y));
+          return new MouseEventArgs(MouseButtons.Left, 1, (int)p.X, (int)p.Y, 0);
+        };
+        Click(form, "RectangleEditModeRibbonGroupButton_Click");
+        Raise(view, "OnMouseDown", at(-0.2f, -0.1f));
+        Raise(view, "OnMouseMove", at(0.1f, 0.15f));
+        Raise(view, "OnMouseUp", at(0.1f, 0.15f));
+        Raise(view, "OnKeyDown", new KeyEventArgs(Keys.Return));
+        Application.RaiseIdle(EventArgs.Empty);   // the mask editor makes the new layer's gadget
+        Raise(view, "OnKeyDown", new KeyEventArgs(Keys.Right));   // the selected shape's handle moved a step
+        var list = Field<UndoProtocolListViewControl>(form, "undoProtocolListView");
+        list.UpdateList();
+        var lines = list.ListView.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+        Assert.Contains(lines, l => l.EndsWith("] Add Shape"));
+        Assert.Contains(lines, l => l.EndsWith("] Change Orientation"));
+      }
+    }
+
     [Fact]
     public void SceneDetectionPutsEachSceneOfTheClipIntoTheBin() {
       string clip = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");

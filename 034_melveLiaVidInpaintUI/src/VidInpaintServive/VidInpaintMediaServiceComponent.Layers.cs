@@ -348,7 +348,8 @@ namespace melveLia.VidInpaintServive
 		}
 
 		/// <summary>
-		/// Sets the layer's orientation at the time, in the keyframe there (added if missing).
+		/// Sets the layer's orientation at the time, in the keyframe there (added if missing),
+		/// noted in the open transaction (a recording), else in a section of its own.
 		/// </summary>
 		public void SetLayerKeyframeOrientation(Guid layerID, TimeCode tc, LayerOrientation orientation)
 		{
@@ -356,8 +357,7 @@ namespace melveLia.VidInpaintServive
 			if (l == null)
 				return;
 			AddKeyframeAt(l, tc.Time).Orientation = orientation.ToArray();
-			if (ProjectManager != null)
-				ProjectManager.TouchCurrentProject();
+			RecordCommand(null, "Change Orientation");
 			OnLayerModified();
 		}
 
