@@ -464,6 +464,25 @@ namespace Games.Tests {
     }
 
     [Fact]
+    public void NoGpuHoldsForItsOwnStartOnly() {
+      TextWriter error = Console.Error;
+      var warnings = new StringWriter();
+      bool gpu;
+      Medulla.EnvarcSetBool(MediaParam.EnvarcGpuEnabled, false);   // as Program takes -nogpu
+      Console.SetError(warnings);
+      try {
+        Open().Dispose();
+        // the archive saved at exit, which the next start reads
+        Medulla.PersistentEnvarcGetBool(Envarc_Location.Envarc_Location_Local, MediaParam.EnvarcGpuEnabled, out gpu, true);
+      } finally {
+        Console.SetError(error);
+        Medulla.EnvarcSetBool(MediaParam.EnvarcGpuEnabled, true);
+      }
+      Assert.Contains("(-nogpu)", warnings.ToString());
+      Assert.True(gpu);
+    }
+
+    [Fact]
     public void SceneDetectionPutsEachSceneOfTheClipIntoTheBin() {
       string clip = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
       var p = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -y -f lavfi -i testsrc=duration=1:size=32x24:rate=25 -f lavfi -i color=c=red:duration=1:size=32x24:rate=25 " +

@@ -21,11 +21,29 @@ namespace melveLia.MedullaClr
 	/// <summary>
 	/// The persistent environment archives: one value set for each location, read from its
 	/// Envarc.dat when first used (unless reading is blocked) and written back by
-	/// SavePersistentEnvarc (unless writing is blocked). The Envarc* calls use the local one.
+	/// SavePersistentEnvarc (unless writing is blocked). The Envarc* calls use the process's own
+	/// environment, which is not archived: what a start sets there holds for that run only.
 	/// </summary>
 	public partial class Medulla
 	{
 		private static readonly Dictionary<Envarc_Location, ValueSetObject> Envarcs = new Dictionary<Envarc_Location, ValueSetObject>();
+		private static ValueSetObject sEnvarc;
+
+		private static ValueSetObject Envarc
+		{
+			get
+			{
+				lock (Envarcs)
+				{
+					if (sEnvarc == null)
+					{
+						sEnvarc = new ValueSetObject();
+						sEnvarc.Create();
+					}
+					return sEnvarc;
+				}
+			}
+		}
 
 		private static string AppPath0(Envarc_Location location)
 		{
@@ -165,22 +183,22 @@ namespace melveLia.MedullaClr
 
 		public static int EnvarcGetBool(Guid key, out bool value, bool defaultValue)
 		{
-			return PersistentEnvarcGetBool(Envarc_Location.Envarc_Location_Local, key, out value, defaultValue);
+			return Envarc.GetBool(key, out value, defaultValue);
 		}
 
 		public static void EnvarcSetBool(Guid key, bool value)
 		{
-			PersistentEnvarcSetBool(Envarc_Location.Envarc_Location_Local, key, value);
+			Envarc.SetBool(key, value);
 		}
 
 		public static int EnvarcGetSINT32(Guid key, out int value, int defaultValue)
 		{
-			return EnvarcOf(Envarc_Location.Envarc_Location_Local).GetSINT32(key, out value, defaultValue);
+			return Envarc.GetSINT32(key, out value, defaultValue);
 		}
 
 		public static void EnvarcSetSINT32(Guid key, int value)
 		{
-			EnvarcOf(Envarc_Location.Envarc_Location_Local).SetSINT32(key, value);
+			Envarc.SetSINT32(key, value);
 		}
 
 		public static void DisposeObject(IDisposable obj)
