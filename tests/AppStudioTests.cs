@@ -483,6 +483,18 @@ namespace Games.Tests {
     }
 
     [Fact]
+    public void TheWindowOpensAgainAtTheSizeItWasClosedWith() {
+      Size size;
+      using (MainForm form = Open()) {
+        size = form.Size - new Size(40, 30);
+        form.Size = size;
+        form.Close();
+      }
+      using (MainForm form = Open())
+        Assert.Equal(size, form.Size);
+    }
+
+    [Fact]
     public void SceneDetectionPutsEachSceneOfTheClipIntoTheBin() {
       string clip = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mp4");
       var p = Process.Start(new ProcessStartInfo("ffmpeg", "-v error -y -f lavfi -i testsrc=duration=1:size=32x24:rate=25 -f lavfi -i color=c=red:duration=1:size=32x24:rate=25 " +

@@ -32,13 +32,12 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
     public void EndInit() { }
 
     /// <summary>
-    /// Prepares a program's main window before its controls are made: it gets the bounds the
-    /// user left it with.
+    /// Prepares a program's main window before its controls are made: it is placed by hand, with
+    /// the bounds the user left it with (given as it loads, past the size its controls set).
     /// </summary>
     public static void ApplicationFormInitialize( Form form)
     {
       form.StartPosition = FormStartPosition.Manual;
-      ApplicationWindowLayout.AutoLoadMainFormBounds( form);
     }
 
     /// <summary>Reads the program's settings kept by the gear.</summary>
@@ -254,11 +253,13 @@ namespace melveLia.MedullaClr.MediaClr.Krypton
     }
 
     /// <summary>
-    /// As the main window loads: an expired program closes; the licence is told; the start is
-    /// written to the protocol; the media and project named on the command line are opened.
+    /// As the main window loads: it gets the bounds the user left it with; an expired program
+    /// closes; the licence is told; the start is written to the protocol; the media and project
+    /// named on the command line are opened.
     /// </summary>
     private void ApplicationMainForm_Load()
     {
+      ApplicationWindowLayout.AutoLoadMainFormBounds( ApplicationMainForm);
       if( ExpireDate.Ticks != 0 && DateTime.Now > ExpireDate)
       {
         MessageDialog( "This version of " + PublicAppName + " has expired." + ( string.IsNullOrEmpty( ExpireURL) ? "" : "\n\n" + ExpireURL), MessageBoxButtons.OK, MessageBoxIcon.Stop);
