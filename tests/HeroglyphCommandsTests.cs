@@ -7,6 +7,7 @@ using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Toolkit;
 using melveLia.Heroglyph.UI;
 using melveLia.Heroglyph.UI.Components;
+using melveLia.Heroglyph.UI.Wizard;
 using melveLiaIntuiUiV1;
 using Xunit;
 
@@ -246,6 +247,63 @@ namespace Games.Tests
             {
                 wm2.OpenProject(file);
                 Assert.Equal(0f, BoldInfo.Current(wm2).Weight);
+            }
+        }
+
+        // A damaged (binary) project file picked from the welcome form's recent list at the
+        // program's start is refused: the welcome form stays, and the program goes on from it.
+        [Fact]
+        public void DamagedRecentProjectIsRefusedOnTheWelcomeForm()
+        {
+            string file = TempFile("damaged.hprj");
+            using (var wm = new WindowManager())
+            {
+                wm.NewProject();
+                IGenomeValue save = wm.MakeValue();
+                save.SetString("Filename", file);
+                wm.SendAndDisposeValue(EnumValues.SaveAsProject, save);
+            }
+            File.WriteAllBytes(file, new byte[] { 0xff, 0xff, 0xff, 0xff, 0xff, 0xff, 0x00, 0x7f });
+            var wm2 = new WindowManager();
+            using (var form = new ProfessionalForm())
+            {
+                HeroglyphProductionTests.StartAtTheWelcomeForm(wm2, form, welcome =>
+                {
+                    var link = Field<KryptonLinkLabel>(welcome, "projectLink02");
+                    Assert.Equal(file, link.Tag);
+                    Click(link);
+                    Assert.True(welcome.Visible);
+                    Assert.False(wm2.ProjectCreated);
+                    Click(Field<KryptonLinkLabel>(welcome, "openExampleButton01"));   // the sample: an empty project
+                });
+                Assert.True(wm2.ProjectCreated);
+                Assert.True(form.Visible);
+                form.WindowManager = null;
+            }
+        }
+
+        static void Click(LinkLabel link)
+        {
+            link.GetType().GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(null) });
+        }
+
+        // Faster and Slower step the time of the effect level chosen by half a second, and the
+        // effect speed shows it.
+        [Fact]
+        public void EffectSpeedStepsTheChosenEffectsTime()
+        {
+            WindowManager wm;
+            using (ProfessionalForm form = Start(out wm))
+            {
+                Run(form, "insertTextFoilCommand");
+                Run(form, "selectInEffectCommand");
+                Run(form, "fasterEffectSpeedCommand");
+                Run(form, "fasterEffectSpeedCommand");
+                Run(form, "slowerEffectSpeedCommand");
+                Assert.Equal(0.5f, TimelineObjectStatus.Current(wm).InTime);
+                Assert.Equal(5f, TimelineObjectStatus.Current(wm).DurationTime);
+                Assert.Equal(string.Format("      {0:0.00}s", 0.5), Field<KryptonRibbonGroupLabel>(form, "effectSpeedRibbonGroupLabel").TextLine1);
+                form.WindowManager = null;
             }
         }
 

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Drawing;
 using System.Drawing.Text;
 using System.Linq;
@@ -9,6 +11,7 @@ using ComponentFactory.Krypton.Toolkit;
 using melveLia.Heroglyph.UI;
 using melveLia.Heroglyph.UI.Controls;
 using melveLia.UI.Controls;
+using melveLiaIntuiUiV1;
 using Xunit;
 
 namespace Games.Tests
@@ -128,6 +131,69 @@ namespace Games.Tests
             Call(form, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Q));
             Application.DoEvents();
             Assert.True(form.IsDisposed);
+        }
+
+        // Quit with the project changed since it was saved asks first: Cancel keeps the window,
+        // Yes saves the project to its file and closes.
+        [Fact]
+        public void QuitWithChangesAsksToSaveThem()
+        {
+            var wm = new WindowManager();
+            var form = MainWindow(wm);
+            string file = Path.Combine(Path.GetTempPath(), "hg-" + Guid.NewGuid().ToString("N") + ".hprj");
+            IGenomeValue save = wm.MakeValue();
+            save.SetString("Filename", file);
+            wm.SendAndDisposeValue(EnumValues.SaveAsProject, save);
+            wm.ExecuteCommand(EnumValues.InsertTextFoil);
+            var answers = new Queue<DialogResult>(new[] { DialogResult.Cancel, DialogResult.Yes });
+            Form asked = null;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+                        if (open.GetType().Name.Contains("MessageBox") && open != asked)
+                            (asked = open).DialogResult = answers.Dequeue();
+                };
+                timer.Start();
+                Field<KryptonCommand>(form, "quitCommand").PerformExecute();
+                Assert.False(form.IsDisposed);
+                Assert.True(wm.CurrentProjectStatus.Modified);
+                Field<KryptonCommand>(form, "quitCommand").PerformExecute();
+                Application.DoEvents();
+            }
+            Assert.Empty(answers);
+            Assert.True(form.IsDisposed);
+            Assert.False(wm.CurrentProjectStatus.Modified);
+            using (var reopened = new WindowManager())
+            {
+                reopened.OpenProject(file);
+                reopened.ExecuteCommand(EnumValues.AutoSelectGfxObject);
+                Assert.True(FontInfo.Current(reopened).FontMode);   // the text foil was saved
+            }
+        }
+
+        // Heroglyph.exe's own start: the welcome form first (its sample link makes a project),
+        // then the main window on that project; closing the main window ends the start.
+        [Fact]
+        public void ProgramStartsAtTheWelcomeFormThenItsMainWindow()
+        {
+            bool shown = false;
+            EventHandler idle = (s, e) =>
+            {
+                var welcome = Application.OpenForms.OfType<melveLia.Heroglyph.UI.Wizard.WelcomePresentForm>().FirstOrDefault(f => f.Visible);
+                var main = Application.OpenForms.OfType<ProfessionalForm>().FirstOrDefault(f => f.Visible);
+                if (welcome != null)
+                    Call(Field<KryptonLinkLabel>(welcome, "openExampleButton01"), "OnLinkClicked", new LinkLabelLinkClickedEventArgs(null));
+                else if (main != null && !shown)
+                {
+                    shown = main.WindowManager.ProjectCreated;
+                    main.Close();
+                }
+            };
+            Application.Idle += idle;
+            try { System.Reflection.Assembly.Load("Heroglyph").EntryPoint.Invoke(null, null); }
+            finally { Application.Idle -= idle; }
+            Assert.True(shown);
         }
     }
 }

@@ -54,6 +54,30 @@ namespace Games.Tests
             if (failure != null) throw new Exception("in the wizard", failure);
         }
 
+        // Program.cs's start with no project open: on the first idle turn the main window shows
+        // the welcome form, and the user's part runs once it is open.
+        internal static void StartAtTheWelcomeForm(WindowManager wm, ProfessionalForm form, Action<WelcomePresentForm> user)
+        {
+            wm.MainWindow = form;
+            form.WindowManager = wm;
+            wm.OnApplicationStarted();
+            form.Show();
+            Exception failure = null;
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                var welcome = Application.OpenForms.OfType<WelcomePresentForm>().FirstOrDefault(f => f.Visible);
+                if (welcome == null) return;
+                Application.Idle -= idle;
+                try { user(welcome); }
+                catch (Exception ex) { failure = ex; welcome.Close(); }
+            };
+            Application.Idle += idle;
+            wm.OnIdel();                               // Application.Run's first idle turn
+            Application.Idle -= idle;
+            if (failure != null) throw new Exception("in the welcome form", failure);
+        }
+
         // Chooses the collection's first item and a format, as the user does on the chooser's
         // pages; Next stays off while no item is chosen.
         static SmartProductionWizardNavigator ChooseFirstItem(WizardGenForm form)
@@ -116,6 +140,26 @@ namespace Games.Tests
             finally
             {
                 File.Delete(picture);
+            }
+        }
+
+        // A script chosen on the welcome form at the program's start, with 12 s entered as its
+        // duration, makes a piece of 12 s.
+        [Fact]
+        public void ScriptWizardMakesAPieceOfTheDurationEntered()
+        {
+            var wm = new WindowManager();
+            using (var form = new ProfessionalForm())
+            {
+                StartAtTheWelcomeForm(wm, form, welcome => ClickAndRunWizard(welcome, "scriptWizardButton", wizardForm =>
+                {
+                    var wizard = ChooseFirstItem(wizardForm);
+                    All<ProductionProjectOptionControl>(wizard).Single().ProjectDuration = 12;
+                    wizard.WizardNavigator.Wizard.PerformWizardNext();   // Insert
+                }));
+                Assert.True(form.Visible);
+                Assert.Equal(12f, TimelineObjectStatus.Current(wm).DurationTime);
+                form.WindowManager = null;
             }
         }
 

@@ -485,9 +485,25 @@ namespace melveLia.Heroglyph.UI
 			ExecuteCommand(EnumValues.ShowMainGui);
 		}
 
-		/// <summary>The main window closes: the engine lets it.</summary>
+		/// <summary>
+		/// A window closes: a project changed since it was saved is offered to be saved first.
+		/// Cancel keeps the window; Yes saves (to a file picked when it has none), and a save that
+		/// did not happen keeps it too.
+		/// </summary>
 		public void FormClosing(object sender, FormClosingEventArgs e)
 		{
+			ProjectStatus status = CurrentProjectStatus;
+			if (e.Cancel || !status.Created || !status.Modified)
+				return;
+			switch (MessageBox.Show(MainWindow, LocalizedLabelText(EnumValues.SaveProject), LocalizedText(EnumTxt.ApplicationName), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question)) {
+			case DialogResult.Cancel:
+				e.Cancel = true;
+				break;
+			case DialogResult.Yes:
+				ExecuteCommand(EnumValues.SaveProject);
+				e.Cancel = CurrentProjectStatus.Modified;
+				break;
+			}
 		}
 
 		#endregion

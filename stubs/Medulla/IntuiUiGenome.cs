@@ -257,7 +257,7 @@ namespace melveLiaIntuiUiV1
 
         static readonly HashSet<string> sRendererCommands = new HashSet<string>(("Test BlockAlignLeft BlockAlignRight BlockAlignTop BlockAlignBottom " +
             "BlockAlignHrzCenter BlockAlignVrtCenter BlockAlignCenter BlockToFirst BlockToLast BlockToFront BlockToBack BlockJustifyWidth " +
-            "BlockJustifyHeight BlockJustifySize FasterEffectSpeed SlowerEffectSpeed GlyphFlipHorizontal GlyphFlipVertical MaskFlipHorizontal " +
+            "BlockJustifyHeight BlockJustifySize GlyphFlipHorizontal GlyphFlipVertical MaskFlipHorizontal " +
             "MaskFlipVertical TextureFlipHorizontal TextureFlipVertical TextureDeleteAttributs RemoveDesignAttributes EnableToolWindows " +
             "DisableToolWindows DeleteEffect PathBlurLess PathBlurMed PathBlurGreat PathFlipHorizontal PathFlipVertical PathReverse PathSyncRoute " +
             "ImageDeleteAttributs FrameDeleteAttributs").Split(' '));
@@ -450,7 +450,15 @@ namespace melveLiaIntuiUiV1
                 if (mProject == null)
                     break;
                 Step();
+                // A production's pages (its list) each have their duration, one after the other.
                 double duration = request.ReadFloat("Duration");
+                if (change.Child("list") != null) {
+                    duration = 0;
+                    foreach (GenomeNode page in change.Child("list").Children) {
+                        double time = new GenomeValue(mBase, page).ReadFloat("Duration");
+                        duration += time > 0 ? time : 5;
+                    }
+                }
                 GenomeNode made = AddPiece(key.Substring(4), "Generic", duration > 0 ? duration : 5, Design);
                 made.Children.Add(Clone(change, "request"));
                 Changed();
@@ -600,6 +608,20 @@ namespace melveLiaIntuiUiV1
                 justify.SetInt32("checked/" + command.Substring(11).ToLowerInvariant(), 1);
                 Changed();
                 Raise("TextJustifyChanged");
+                return true;
+            case "FasterEffectSpeed":
+            case "SlowerEffectSpeed":
+                if (piece == null)
+                    return true;
+                // The time of the effect level chosen (the whole piece's for Total), a step of the
+                // timing fields (half a second) shorter or longer.
+                Step();
+                string level = Value("EffectLevel").ReadString("level");
+                string time = level == "In" ? "infx.duration.time" : level == "Out" ? "outfx.duration.time" : "duration.time";
+                GenomeValue timing = new GenomeValue(mBase, piece);
+                timing.SetFloat(time, Math.Max(0, timing.ReadFloat(time) + (command == "FasterEffectSpeed" ? -0.5 : 0.5)));
+                Changed();
+                RaiseSelection();
                 return true;
             case "SelectInEffect":
             case "SelectTotalEffect":
@@ -828,7 +850,7 @@ namespace melveLiaIntuiUiV1
             GenomeNode project;
             try {
                 project = ReadTree(fileName);
-            } catch (Exception e) when (e is IOException || e is UnauthorizedAccessException || e is ArgumentException) {
+            } catch (Exception e) {
                 Console.Error.WriteLine("The project " + fileName + " is not opened: " + e.Message);
                 return;
             }
