@@ -75,6 +75,31 @@ namespace Games.Tests {
     }
 
     [Fact]
+    public void PlayingAClipPaintsTheFramesOfItsTimeCode() {
+      using (FormVideoTriumviratApp form = Open()) {
+        Field<MediaBinComponent>(form, "mediaBinSource").AddMediaRange(new[] { MakeClip(5) });
+        Field<melveLia.VidTriService.VidTriMediaServiceComponent>(form, "vidTriMediaService").Refresh();
+        Application.DoEvents();
+        var property = Field<MediaPropertyComponent>(form, "mediaProperty");
+        var view = Field<melveLia.MedullaClr.MediaClr.FormControls.FrameViewControl>(form, "frameView");
+        FieldInfo painted = view.GetType().GetField("PlaybackDisplayPFrame", BindingFlags.Instance | BindingFlags.NonPublic);
+        Field<MediaPlaybackComponent>(form, "mediaPlayback").Play();
+        // how far the frame painted last is behind the time code, from the clip's second 1 to 3
+        var behind = new System.Collections.Generic.List<double>();
+        while (property.Playing && property.MediaTime < 3) {
+          Application.DoEvents();
+          System.Threading.Thread.Sleep(20);
+          object frame = painted.GetValue(view);
+          if (frame != null && property.MediaTime >= 1)
+            behind.Add(property.MediaTime - (double)frame.GetType().GetProperty("Time").GetValue(frame));
+        }
+        behind.Sort();
+        Assert.NotEmpty(behind);
+        Assert.True(behind[behind.Count / 2] < 0.2, "the picture is " + behind[behind.Count / 2] + " s behind the time code");
+      }
+    }
+
+    [Fact]
     public void SplitViewExportWritesTheWholeClipAndListsItAsExported() {
       string clip = MakeClip(3);
       string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

@@ -14,6 +14,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		private readonly Timer mTimer = new Timer();
 		private readonly Stopwatch mClock = new Stopwatch();
 		private MediaPropertyComponent mMediaPropertyService;
+		// the media time as played, which the media time holds rounded to its frame
+		private double mPlayed;
 
 		public MediaPlaybackComponent()
 		{
@@ -61,9 +63,12 @@ namespace melveLia.MedullaClr.MediaClr.Service
 				return;
 			if (mMediaPropertyService.MediaTime >= mMediaPropertyService.MediaCutOutTime)
 				mMediaPropertyService.MediaTime = mMediaPropertyService.MediaCutInTime;
-			mClock.Restart();
+			mPlayed = mMediaPropertyService.MediaTime;
+			mClock.Reset();
 			mTimer.Start();
 			mMediaPropertyService.Playing = true;
+			// the time runs from when the players are started (a frame view waits for its first frame)
+			mClock.Start();
 		}
 
 		public void Stop()
@@ -90,7 +95,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
 		public bool Advance(double seconds)
 		{
 			MediaPropertyComponent p = mMediaPropertyService;
-			double time = p.MediaTime + seconds * PlaybackSpeed;
+			// on from the time played, unless the media time was moved off its frame
+			double from = p.MediaTimeCode == TimeCode.FromRoundSeconds(mPlayed, p.FrameDuration) ? mPlayed : p.MediaTime;
+			double time = from + seconds * PlaybackSpeed;
 			if (time >= p.MediaCutOutTime)
 			{
 				if (!Repeating)
@@ -102,6 +109,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 				time = p.MediaCutInTime;
 			}
 			p.MediaTime = time;
+			mPlayed = time;
 			return true;
 		}
 

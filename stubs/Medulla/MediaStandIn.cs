@@ -2,10 +2,17 @@
 // file is opened, read and decoded by ffmpeg through the FFMpegCore package: the file's values
 // (path, size, frame rate, pixel aspect ratio, duration, format) go into value sets as the
 // engine keeps them, and a frame is decoded to a bitmap at the asked time (the last frame at
-// or past the end).
+// or past the end). As a decoder does, frames asked in order (a clip played) come from one
+// decoding run, ffmpeg's raw frames read in order; a time that is not the next frame is
+// decoded alone. Closing the media ends its runs.
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO;
+using System.Runtime.InteropServices;
 using FFMpegCore;
 
 namespace melveLia.MedullaClr.MediaClr
@@ -121,11 +128,12 @@ namespace melveLia.Medulla.Media
 		}
 	}
 
-	public sealed class MediaStandIn : IMedia
+	public sealed class MediaStandIn : IMedia, IDisposable
 	{
 		private readonly ValueSetStandIn mValues = new ValueSetStandIn();
 		private readonly IMediaAnalysis mAnalysis;
 		private MediaStreamStandIn mVideo, mAudio;
+		internal readonly List<FrameDecoderStandIn> Decoders = new List<FrameDecoderStandIn>();
 
 		public string Path { get; private set; }
 
@@ -170,6 +178,18 @@ namespace melveLia.Medulla.Media
 				return mAudio;
 			return null;
 		}
+
+		/// <summary>
+		/// Ends the decoding runs of the media's decoders (a frame asked later starts a new one).
+		/// </summary>
+		public void Dispose()
+		{
+			FrameDecoderStandIn[] decoders;
+			lock (Decoders)
+				decoders = Decoders.ToArray();
+			foreach (FrameDecoderStandIn decoder in decoders)
+				decoder.Close();
+		}
 	}
 
 	public sealed class MediaStreamStandIn : MedullaClr.MediaClr.IMediaStream
@@ -178,6 +198,7 @@ namespace melveLia.Medulla.Media
 		private readonly MediaStandIn mMedia;
 		private readonly bool mVideo;
 		private readonly int mWidth, mHeight;
+		private readonly long mRateNum, mRateDen;
 		private readonly double mLastFrame;
 
 		internal MediaStreamStandIn(MediaStandIn media, MediaStream stream, TimeSpan mediaDuration)
@@ -195,6 +216,8 @@ namespace melveLia.Medulla.Media
 				mHeight = turned ? width : height;
 				long num, den;
 				MediaValues.RateFraction(video.AverageFrameRate > 0 ? video.AverageFrameRate : video.RealFrameRate, out num, out den);
+				mRateNum = num;
+				mRateDen = den;
 				MediaValues.SetSize(mValues, MediaParam.ID_FrameSize, mWidth, mHeight);
 				MediaValues.SetLongs(mValues, MediaParam.ID_FrameRate, MediaValueTypes.Rational, num, den);
 				// the file's sample aspect ratio, square where it names none; read by name, as the
@@ -226,22 +249,33 @@ namespace melveLia.Medulla.Media
 
 		public IMediaVideoCpuFrameDecoder CreateVideoCpuFrameDecoder()
 		{
-			return mVideo ? new FrameDecoderStandIn(mMedia.Path, mWidth, mHeight, mLastFrame) : null;
+			return mVideo ? new FrameDecoderStandIn(mMedia, mWidth, mHeight, mRateNum, mRateDen, mLastFrame) : null;
 		}
 	}
 
-	public sealed class FrameDecoderStandIn : IMediaVideoCpuFrameDecoder
+	public sealed class FrameDecoderStandIn : IMediaVideoCpuFrameDecoder, IDisposable
 	{
-		private readonly string mPath;
+		private readonly MediaStandIn mMedia;
 		private readonly int mWidth, mHeight;
+		private readonly long mRateNum, mRateDen;
 		private readonly double mLastFrame;
+		// the decoding run: ffmpeg writing the frames from a time on, at a size, in bgra
+		private Process mRun;
+		private Size mRunSize;
+		private byte[] mPixels;
+		// the time of the frame after the last one handed out
+		private double mNext = double.NaN;
 
-		internal FrameDecoderStandIn(string path, int width, int height, double lastFrame)
+		internal FrameDecoderStandIn(MediaStandIn media, int width, int height, long rateNum, long rateDen, double lastFrame)
 		{
-			mPath = path;
+			mMedia = media;
 			mWidth = width;
 			mHeight = height;
+			mRateNum = rateNum;
+			mRateDen = rateDen;
 			mLastFrame = lastFrame;
+			lock (media.Decoders)
+				media.Decoders.Add(this);
 		}
 
 		public IMediaFrame GetFrame(double time, Size size, Guid format, Guid purpose)
@@ -249,23 +283,116 @@ namespace melveLia.Medulla.Media
 			if (size.Width <= 0 || size.Height <= 0)
 				size = new Size(mWidth, mHeight);
 			time = Math.Max(0.0, Math.Min(time, mLastFrame));
-			string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+			lock (this)
+			{
+				// in order: the next frame, or one less than a second after it (the frames
+				// between are passed over); any other time starts a new run, which for a frame
+				// not asked for playback decodes that frame alone
+				double frame = mRateNum > 0 ? (double)mRateDen / mRateNum : 0.0;
+				int skip = frame > 0 && size == mRunSize && time > mNext - frame / 2 && time < mNext + 1.0 ? (int)Math.Round((time - mNext) / frame) : -1;
+				try
+				{
+					Bitmap bitmap = mRun != null && skip >= 0 ? Read(skip, size) : null;
+					if (bitmap == null)
+					{
+						bool alone = skip < 0 && purpose != MediaParam.MediaPurpose_Playback;
+						Close();
+						mRun = Start(time, size, alone);
+						mRunSize = size;
+						bitmap = Read(0, size);
+						if (alone)
+							Close();
+					}
+					if (bitmap != null)
+					{
+						mNext = time + frame;
+						return new MediaFrameStandIn(bitmap, time);
+					}
+				}
+				catch (Exception)
+				{
+				}
+				Close();
+				mNext = double.NaN;
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// Starts ffmpeg at the time: all frames from there at the stream's rate, or one; null
+		/// when it can't be started.
+		/// </summary>
+		private Process Start(double time, Size size, bool one)
+		{
+			string rate = mRateNum > 0 ? string.Format(CultureInfo.InvariantCulture, "-r {0}/{1} ", mRateNum, mRateDen) : "";
+			var info = new ProcessStartInfo(GlobalFFOptions.GetFFMpegBinaryPath(), string.Format(CultureInfo.InvariantCulture,
+				"-v quiet -nostdin -ss {0:0.######} -i \"{1}\" -map 0:v:0 -an -sn -s {2}x{3} {4}{5}-pix_fmt bgra -f rawvideo -",
+				time, mMedia.Path, size.Width, size.Height, rate, one ? "-frames:v 1 " : ""))
+			{ UseShellExecute = false, RedirectStandardOutput = true };
 			try
 			{
-				if (!FFMpeg.Snapshot(mPath, file, size, TimeSpan.FromSeconds(time)).ProcessSynchronously().Success || !File.Exists(file))
-					return null;
-				using (Bitmap loaded = new Bitmap(file))
-					return new MediaFrameStandIn(new Bitmap(loaded), time);
+				return Process.Start(info);
 			}
 			catch (Exception)
 			{
 				return null;
 			}
-			finally
+		}
+
+		/// <summary>
+		/// The run's next frame after passing over skip frames; null at its end.
+		/// </summary>
+		private Bitmap Read(int skip, Size size)
+		{
+			if (mRun == null)
+				return null;
+			int length = size.Width * size.Height * 4;
+			if (mPixels == null || mPixels.Length != length)
+				mPixels = new byte[length];
+			Stream output = mRun.StandardOutput.BaseStream;
+			for (int i = 0; i <= skip; i++)
 			{
-				if (File.Exists(file))
-					File.Delete(file);
+				int got = 0, n;
+				while (got < length && (n = output.Read(mPixels, got, length - got)) > 0)
+					got += n;
+				if (got < length)
+					return null;
 			}
+			Bitmap bitmap = new Bitmap(size.Width, size.Height, PixelFormat.Format32bppArgb);
+			BitmapData data = bitmap.LockBits(new Rectangle(Point.Empty, size), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+			Marshal.Copy(mPixels, 0, data.Scan0, length);
+			bitmap.UnlockBits(data);
+			return bitmap;
+		}
+
+		/// <summary>
+		/// Ends the decoding run, if one is going.
+		/// </summary>
+		internal void Close()
+		{
+			lock (this)
+			{
+				if (mRun == null)
+					return;
+				try
+				{
+					if (!mRun.HasExited)
+						mRun.Kill();
+					mRun.WaitForExit();
+				}
+				catch (Exception)
+				{
+				}
+				mRun.Dispose();
+				mRun = null;
+			}
+		}
+
+		public void Dispose()
+		{
+			Close();
+			lock (mMedia.Decoders)
+				mMedia.Decoders.Remove(this);
 		}
 	}
 

@@ -348,6 +348,7 @@ namespace melveLia.MedullaClr.MediaClr
                 // One release is done on the shared wrapper, which affects every cast of it held
                 // elsewhere.
                 if (Marshal.IsComObject(mediaObject)) Marshal.ReleaseComObject(mediaObject);
+                else (mediaObject as IDisposable)?.Dispose();
                 mMediaObject = null;
             }
         }
