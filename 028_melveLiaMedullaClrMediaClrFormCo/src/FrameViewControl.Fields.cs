@@ -225,7 +225,13 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
         void MediaProperty_MediaTimeChanged(object sender, EventArgs e)
         {
             if (Initialized && PlaybackThread == null)
+            {
                 RefreshFrame();
+                // playing without the playback thread (the view's frame callbacks are set):
+                // Invalidate leaves the frames to that thread, so the time's frame is painted here
+                if (IsPlayback)
+                    OnlyInvalidate();
+            }
         }
 
         void MediaProperty_TimeRangeChanged(object sender, EventArgs e)
