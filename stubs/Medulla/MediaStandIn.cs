@@ -3,8 +3,8 @@
 // (path, size, frame rate, pixel aspect ratio, duration, format) go into value sets as the
 // engine keeps them, and a frame is decoded to a bitmap at the asked time (the last frame at
 // or past the end). As a decoder does, frames asked in order (a clip played) come from one
-// decoding run, ffmpeg's raw frames read in order; a time that is not the next frame is
-// decoded alone. Closing the media ends its runs.
+// decoding run, ffmpeg's raw frames read in order; a time that is not the next frame starts a
+// new run (of that frame alone when not asked for playback). Closing the media ends its runs.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
