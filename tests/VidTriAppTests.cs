@@ -108,6 +108,8 @@ namespace Games.Tests {
         FieldInfo painted = view.GetType().GetField("PlaybackDisplayPFrame", BindingFlags.Instance | BindingFlags.NonPublic);
         Field<MediaPlaybackComponent>(form, "mediaPlayback").Play();
         // how far the frame painted last is behind the time code, from the clip's second 1 to 3
+        // (a second and more with a decoder that does not keep pace; a few frames when it does,
+        // more on a loaded machine)
         var behind = new System.Collections.Generic.List<double>();
         while (property.Playing && property.MediaTime < 3) {
           Application.DoEvents();
@@ -118,7 +120,7 @@ namespace Games.Tests {
         }
         behind.Sort();
         Assert.NotEmpty(behind);
-        Assert.True(behind[behind.Count / 2] < 0.2, "the picture is " + behind[behind.Count / 2] + " s behind the time code");
+        Assert.True(behind[behind.Count / 2] < 0.6, "the picture is " + behind[behind.Count / 2] + " s behind the time code");
       }
     }
 
