@@ -38,20 +38,7 @@ namespace Games.Tests
         // form is open.
         static void ClickAndRunWizard(WelcomePresentForm welcome, string button, Action<WizardGenForm> user)
         {
-            Exception failure = null;
-            EventHandler idle = null;
-            idle = (s, e) =>
-            {
-                var form = Application.OpenForms.OfType<WizardGenForm>().FirstOrDefault(f => f.Visible);
-                if (form == null) return;
-                Application.Idle -= idle;
-                try { user(form); }
-                catch (Exception ex) { failure = ex; form.Close(); }
-            };
-            Application.Idle += idle;
-            Field<KryptonButton>(welcome, button).PerformClick();
-            Application.Idle -= idle;
-            if (failure != null) throw new Exception("in the wizard", failure);
+            RunOnceOpen(() => Field<KryptonButton>(welcome, button).PerformClick(), user);
         }
 
         // Program.cs's start with no project open: on the first idle turn the main window shows
@@ -62,20 +49,26 @@ namespace Games.Tests
             form.WindowManager = wm;
             wm.OnApplicationStarted();
             form.Show();
+            RunOnceOpen(wm.OnIdel, user);              // Application.Run's first idle turn
+        }
+
+        // Opens a modal form by the action; the user's part runs on an idle turn once it shows.
+        static void RunOnceOpen<T>(Action open, Action<T> user) where T : Form
+        {
             Exception failure = null;
             EventHandler idle = null;
             idle = (s, e) =>
             {
-                var welcome = Application.OpenForms.OfType<WelcomePresentForm>().FirstOrDefault(f => f.Visible);
-                if (welcome == null) return;
+                var shown = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (shown == null) return;
                 Application.Idle -= idle;
-                try { user(welcome); }
-                catch (Exception ex) { failure = ex; welcome.Close(); }
+                try { user(shown); }
+                catch (Exception ex) { failure = ex; shown.Close(); }
             };
             Application.Idle += idle;
-            wm.OnIdel();                               // Application.Run's first idle turn
+            open();
             Application.Idle -= idle;
-            if (failure != null) throw new Exception("in the welcome form", failure);
+            if (failure != null) throw new Exception("in the " + typeof(T).Name, failure);
         }
 
         // Chooses the collection's first item and a format, as the user does on the chooser's
