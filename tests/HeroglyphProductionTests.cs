@@ -156,6 +156,32 @@ namespace Games.Tests
             }
         }
 
+        // The script's Timing field typed as 12 and reset with its button goes back to the least
+        // time it allows (1 s), and Insert makes the piece with that time.
+        [Fact]
+        public void ScriptTimingResetTakesTheLeastTime()
+        {
+            var wm = new WindowManager();
+            using (var form = new ProfessionalForm())
+            {
+                StartAtTheWelcomeForm(wm, form, welcome => ClickAndRunWizard(welcome, "scriptWizardButton", wizardForm =>
+                {
+                    var wizard = ChooseFirstItem(wizardForm);
+                    var timing = Field<melveLia.UI.Controls.NumericControl>(All<ProductionStockTimeControl>(wizard).Single(), "timeNumeric");
+                    timing.Value = 12;
+                    Field<ButtonSpecAny>(timing, "mResetButtonSpec").PerformClick();
+                    Assert.Equal(1m, timing.Value);
+                    wizard.WizardNavigator.Wizard.PerformWizardNext();   // Insert
+                }));
+                IGenomeValue s = wm.Values[EnumValues.MakeProduction].GetValue("list/>#/stocks");
+                double time = 0;
+                if (s.Begin()) do if (s.ReadString("Type") == "Time") time = s.ReadFloat("time"); while (s.Next());
+                Assert.Equal(1.0, time);
+                Assert.True(TimelineObjectStatus.Current(wm).DurationTime > 0);   // the piece made
+                form.WindowManager = null;
+            }
+        }
+
         // A script chosen on the welcome form and cancelled in its wizard, once previewed, leaves no
         // project, sends no production, and the welcome form stays.
         [Fact]

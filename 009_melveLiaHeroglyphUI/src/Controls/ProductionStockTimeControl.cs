@@ -118,6 +118,7 @@ namespace melveLia.Heroglyph.UI.Controls
                 // UpdateValue writes into the control.
                 timeNumeric.Maximum = stock.Behavior.MaxTime;
                 timeNumeric.Minimum = stock.Behavior.MinTime;
+                timeNumeric.ResetValue = stock.Behavior.MinTime;
             }
 
             timeNumeric.Enabled = stock != null;
