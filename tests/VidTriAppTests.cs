@@ -87,13 +87,45 @@ namespace Games.Tests {
         var view = Field<melveLia.MedullaClr.MediaClr.FormControls.FrameViewControl>(form, "frameView");
         foreach (int i in new[] { 0, 1 }) {
           bin.CaretClip = bin.BinClips[i];   // as a click in the bin's list sets it
-          var watch = Stopwatch.StartNew();
-          while (watch.ElapsedMilliseconds < 500) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
-          var shot = new System.Drawing.Bitmap(view.Width, view.Height);
-          view.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, shot.Width, shot.Height));
-          System.Drawing.Color c = shot.GetPixel(shot.Width / 2, shot.Height / 2);
+          System.Drawing.Color c = Shown(view);
           Assert.True(i == 0 ? c.R > 200 && c.B < 50 : c.B > 200 && c.R < 50, c.ToString());
         }
+      }
+    }
+
+    /// <summary>
+    /// The colour at the middle of the frame view, half a second on.
+    /// </summary>
+    static System.Drawing.Color Shown(Control view) {
+      var watch = Stopwatch.StartNew();
+      while (watch.ElapsedMilliseconds < 500) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+      var shot = new System.Drawing.Bitmap(view.Width, view.Height);
+      view.DrawToBitmap(shot, new System.Drawing.Rectangle(0, 0, shot.Width, shot.Height));
+      return shot.GetPixel(shot.Width / 2, shot.Height / 2);
+    }
+
+    static string MakePicture(string suffix, string size) {
+      string file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + suffix);
+      Process.Start(new ProcessStartInfo("ffmpeg", "-v error -y -f lavfi -i color=c=blue:size=" + size + " -frames:v 1 " + file) { UseShellExecute = false }).WaitForExit();
+      return file;
+    }
+
+    [Fact]
+    public void APictureAmongTheClipsGoesIntoTheBinWithThem() {
+      using (FormVideoTriumviratApp form = Open()) {
+        var bin = Field<MediaBinComponent>(form, "mediaBinSource");
+        bin.AddMediaRange(new[] { MakePicture(".png", "32x24"), MakeClip(1) });
+        Assert.Equal(2, bin.BinClips.Count);
+      }
+    }
+
+    [Fact]
+    public void AJpegInTheBinShowsItsPicture() {
+      // past ffmpeg's 2 KiB probe, as a photo is, a JPEG is read as a picture file by its name
+      using (FormVideoTriumviratApp form = Open()) {
+        Field<MediaBinComponent>(form, "mediaBinSource").AddMediaRange(new[] { MakePicture(".jpg", "1280x720") });
+        System.Drawing.Color c = Shown(Field<melveLia.MedullaClr.MediaClr.FormControls.FrameViewControl>(form, "frameView"));
+        Assert.True(c.B > 200 && c.R < 50, c.ToString());
       }
     }
 

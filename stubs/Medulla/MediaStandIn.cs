@@ -137,6 +137,14 @@ namespace melveLia.Medulla.Media
 
 		public string Path { get; private set; }
 
+		/// <summary>
+		/// Whether ffmpeg reads the file as a picture (its picture demuxers: image2 and the *_pipe ones).
+		/// </summary>
+		internal bool Picture
+		{
+			get { return mAnalysis.Format.FormatName == "image2" || mAnalysis.Format.FormatName.EndsWith("_pipe"); }
+		}
+
 		private MediaStandIn(string path, IMediaAnalysis analysis)
 		{
 			Path = path;
@@ -226,8 +234,11 @@ namespace melveLia.Medulla.Media
 				int parW = (int)sar.GetType().GetField("Item1").GetValue(sar), parH = (int)sar.GetType().GetField("Item2").GetValue(sar);
 				if (parW <= 0 || parH <= 0) { parW = 1; parH = 1; }
 				MediaValues.SetLongs(mValues, MediaParam.ID_PixelAspectRatio, MediaValueTypes.Rational, turned ? parH : parW, turned ? parW : parH);
-				// the duration counted in frames: value and step in units of 1/num seconds
+				// the duration counted in frames: value and step in units of 1/num seconds; a
+				// picture, whose duration ffmpeg mostly leaves unnamed, is one frame
 				long frames = num > 0 ? (long)Math.Round(duration.TotalSeconds * num / den) : 0;
+				if (frames <= 0 && num > 0 && media.Picture)
+					frames = 1;
 				mLastFrame = num > 0 ? Math.Max(0, frames - 1) * (double)den / num : double.PositiveInfinity;
 				MediaValues.SetLongs(mValues, MediaParam.ID_Duration, MediaValueTypes.TimeCode, frames * den, den, num);
 				MediaValues.SetGuid(mValues, MediaParam.ID_MediaFormat, MediaParam.MediaFormat_BGRA_UNIT8);
@@ -326,8 +337,9 @@ namespace melveLia.Medulla.Media
 		{
 			string rate = mRateNum > 0 ? string.Format(CultureInfo.InvariantCulture, "-r {0}/{1} ", mRateNum, mRateDen) : "";
 			var info = new ProcessStartInfo(GlobalFFOptions.GetFFMpegBinaryPath(), string.Format(CultureInfo.InvariantCulture,
-				"-v quiet -nostdin -ss {0:0.######} -i \"{1}\" -map 0:v:0 -an -sn -s {2}x{3} {4}{5}-pix_fmt bgra -f rawvideo -",
-				time, mMedia.Path, size.Width, size.Height, rate, one ? "-frames:v 1 " : ""))
+				"-v quiet -nostdin {0}-i \"{1}\" -map 0:v:0 -an -sn -s {2}x{3} {4}{5}-pix_fmt bgra -f rawvideo -",
+				// a media of one frame (a picture) is read from its start: -ss gives no frame of a picture
+				mLastFrame > 0 ? string.Format(CultureInfo.InvariantCulture, "-ss {0:0.######} ", time) : "", mMedia.Path, size.Width, size.Height, rate, one ? "-frames:v 1 " : ""))
 			{ UseShellExecute = false, RedirectStandardOutput = true };
 			try
 			{
