@@ -541,6 +541,23 @@ namespace Games.Tests {
     }
 
     [Fact]
+    public void TwelvePicturesOfAFolderImportAsOneClipWhoseStepShowsTheNextPicture() {
+      string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+      Directory.CreateDirectory(folder);
+      // picture n is red n * 20
+      Process.Start(new ProcessStartInfo("ffmpeg", "-v error -f lavfi -i nullsrc=s=32x24:r=1,format=rgb24,geq=r=N*20:g=0:b=0 -frames:v 12 " +
+        Path.Combine(folder, "p%02d.png")) { UseShellExecute = false }).WaitForExit();
+      using (MainForm form = Open(Directory.GetFiles(folder))) {   // as with Yes to the sequence question
+        Assert.Equal(new[] { folder }, Field<MediaBinComponent>(form, "mediaBinSource").BinClips.Select(c => c.FileName).ToArray());
+        Assert.Equal("00:00:00:12", Field<ToolStripStatusLabel>(form, "mediaDurationToolStripStatusLabel").Text);
+        Field<MediaPropertyComponent>(form, "mediaProperty").FrameForward();
+        Pump(500);
+        Bitmap shot = FormControlsTests.ScreenShot(Field<FrameViewControl>(form, "frameView"));
+        Assert.InRange(shot.GetPixel(shot.Width / 2, shot.Height / 2).R, 15, 25);
+      }
+    }
+
+    [Fact]
     public void AProjectIsNotMergedIntoAFilledBinWithoutTheTeamLicence() {
       string project = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + ".phantom");
       string first = MakeClip(1), second = MakeClip(1);

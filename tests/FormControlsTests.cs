@@ -280,7 +280,7 @@ namespace Games.Tests {
       }
     }
 
-    static Bitmap ScreenShot(Control view) {
+    internal static Bitmap ScreenShot(Control view) {
       var screen = new Bitmap(view.Width, view.Height);
       using (Graphics g = Graphics.FromImage(screen))
         g.CopyFromScreen(view.PointToScreen(Point.Empty), Point.Empty, screen.Size);

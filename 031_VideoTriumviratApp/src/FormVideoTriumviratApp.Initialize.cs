@@ -847,7 +847,7 @@ namespace VideoTriumviratApp
 
         /// <summary>
         /// Argument 0 is the executable and is skipped. Arguments starting with '-' are switches.
-        /// Only paths that exist as files are added, in one batch.
+        /// Only paths that exist as files or folders (a folder of pictures) are added, in one batch.
         /// </summary>
         void LoadStartupMedia ()
         {
@@ -862,7 +862,7 @@ namespace VideoTriumviratApp
             {
                 if (!string.IsNullOrEmpty(args[idx]) && args[idx][0] != '-')
                 {
-                    if (File.Exists(args[idx]))
+                    if (File.Exists(args[idx]) || Directory.Exists(args[idx]))
                         list.Add(args[idx]);
                 }
             }

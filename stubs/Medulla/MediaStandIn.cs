@@ -5,6 +5,7 @@
 // or past the end). As a decoder does, frames asked in order (a clip played) come from one
 // decoding run, ffmpeg's raw frames read in order; a time that is not the next frame starts a
 // new run (of that frame alone when not asked for playback). Closing the media ends its runs.
+// A folder opens as a clip of its pictures in name order, read by ffmpeg's picture input.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -137,9 +138,15 @@ namespace melveLia.Medulla.Media
 
 		public string Path { get; private set; }
 
-		private MediaStandIn(string path, IMediaAnalysis analysis)
+		/// <summary>
+		/// ffmpeg's input arguments for the media: its file, or its folder's pictures.
+		/// </summary>
+		internal string Input { get; private set; }
+
+		private MediaStandIn(string path, string input, IMediaAnalysis analysis)
 		{
 			Path = path;
+			Input = input;
 			mAnalysis = analysis;
 			MediaValues.SetString(mValues, MediaParam.MediaObjectValue_Path, path);
 			if (analysis.PrimaryVideoStream != null)
@@ -153,16 +160,50 @@ namespace melveLia.Medulla.Media
 		/// </summary>
 		public static MediaStandIn Open(string path)
 		{
+			if (!string.IsNullOrEmpty(path) && Directory.Exists(path))
+				return OpenFolder(path);
 			if (string.IsNullOrEmpty(path) || !File.Exists(path))
 				return null;
 			try
 			{
-				return new MediaStandIn(path, FFProbe.Analyse(path));
+				return new MediaStandIn(path, "-i \"" + path + "\"", FFProbe.Analyse(path));
 			}
 			catch (Exception)
 			{
 				return null;
 			}
+		}
+
+		/// <summary>
+		/// Opens a folder as a clip of its pictures in name order, a picture a frame: those with
+		/// the suffix of its first file that ffmpeg reads as pictures (its image2 input, at its
+		/// own rate for pictures); null when there are none.
+		/// </summary>
+		private static MediaStandIn OpenFolder(string path)
+		{
+			string[] files = Directory.GetFiles(path);
+			Array.Sort(files, StringComparer.Ordinal);
+			foreach (string file in files)
+			{
+				string input = "-f image2 -pattern_type glob -i \"" + System.IO.Path.Combine(path, "*" + System.IO.Path.GetExtension(file)) + "\"";
+				var info = new ProcessStartInfo(GlobalFFOptions.GetFFProbeBinaryPath(), "-v quiet -print_format json -show_format -sexagesimal -show_streams " + input)
+				{ UseShellExecute = false, RedirectStandardOutput = true };
+				try
+				{
+					using (Process probe = Process.Start(info))
+					{
+						string json = probe.StandardOutput.ReadToEnd();
+						probe.WaitForExit();
+						IMediaAnalysis analysis = probe.ExitCode == 0 ? FFProbe.FromJson(json) : null;
+						if (analysis != null && analysis.PrimaryVideoStream != null && analysis.PrimaryVideoStream.Width > 0)
+							return new MediaStandIn(path, input, analysis);
+					}
+				}
+				catch (Exception)
+				{
+				}
+			}
+			return null;
 		}
 
 		public void GetValueSet(out object valueSet)
@@ -326,8 +367,8 @@ namespace melveLia.Medulla.Media
 		{
 			string rate = mRateNum > 0 ? string.Format(CultureInfo.InvariantCulture, "-r {0}/{1} ", mRateNum, mRateDen) : "";
 			var info = new ProcessStartInfo(GlobalFFOptions.GetFFMpegBinaryPath(), string.Format(CultureInfo.InvariantCulture,
-				"-v quiet -nostdin -ss {0:0.######} -i \"{1}\" -map 0:v:0 -an -sn -s {2}x{3} {4}{5}-pix_fmt bgra -f rawvideo -",
-				time, mMedia.Path, size.Width, size.Height, rate, one ? "-frames:v 1 " : ""))
+				"-v quiet -nostdin -ss {0:0.######} {1} -map 0:v:0 -an -sn -s {2}x{3} {4}{5}-pix_fmt bgra -f rawvideo -",
+				time, mMedia.Input, size.Width, size.Height, rate, one ? "-frames:v 1 " : ""))
 			{ UseShellExecute = false, RedirectStandardOutput = true };
 			try
 			{
