@@ -169,6 +169,22 @@ namespace Games.Tests {
       }
     }
 
+    // An analysis that runs to the clip's end takes each of its frames: the working range ends at
+    // the clip's end. The filter component's polling is held from half-way, so no poll of the
+    // scanned frames falls between the clip's end and the analysis' own count.
+    [Fact]
+    public void AnalysisToTheEndSetsTheRangeToTheClipsEnd() {
+      using (MercalliRibbonForm form = OpenWindow()) {
+        var analysis = Field<AnalysisComponent>(form, "analysis");
+        Assert.True((bool)Call(form, "OpenMedia", MakeClip()));
+        Field<KryptonRibbonGroupButton>(form, "startAnalysisRibbonGroupButton").PerformClick();
+        PumpUntil(() => analysis.CurrentTime >= 0.5m, 20);
+        Member<Timer>(analysis.Deshaker, "notifyTimer").Stop();
+        PumpUntil(() => !analysis.Running, 20);
+        Assert.EndsWith(" 1.00s", Field<ToolStripStatusLabel>(form, "rangeToolStripStatusLabel").Text);
+      }
+    }
+
     // Disabling and enabling audio on the Format page reopens the clip with or without its sound,
     // and the reopened clip asks for its analysis again.
     [Fact]

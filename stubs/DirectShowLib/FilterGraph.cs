@@ -215,7 +215,6 @@ namespace DirectShowLib
         public int Stop()
         {
             clock.Stop();
-            clock.Reset();
             if (cancelWriting != null) cancelWriting.Cancel();
             SetState(FilterState.Stopped);
             return 0;
