@@ -56,7 +56,10 @@ namespace ComponentFactory.Krypton.Toolkit
         public string Text { get; set; }
         public string ToolTipBody { get; set; }
         public Image Image { get; set; }
-        public bool Visible { get; set; } = true;
+        private bool mVisible = true;
+        /// <summary>Whether the button shows; the strip that shows it follows a change.</summary>
+        public bool Visible { get { return mVisible; } set { if (mVisible != value) { mVisible = value; VisibleChanged?.Invoke(this, EventArgs.Empty); } } }
+        internal event EventHandler VisibleChanged;
         public ButtonEnabled Enabled { get; set; } = ButtonEnabled.Container;
         public PaletteButtonSpecStyle Type { get; set; }
         public PaletteButtonStyle Style { get; set; } = PaletteButtonStyle.Inherit;
@@ -106,8 +109,10 @@ namespace ComponentFactory.Krypton.Toolkit
             }
         }
 
-        protected override void OnInserted(TypedCollectionEventArgs<ButtonSpec> e) { base.OnInserted(e); ShowButtons(); }
-        protected override void OnRemoved(TypedCollectionEventArgs<ButtonSpec> e) { base.OnRemoved(e); ShowButtons(); }
+        protected override void OnInserted(TypedCollectionEventArgs<ButtonSpec> e) { base.OnInserted(e); e.Item.VisibleChanged += SpecVisibleChanged; ShowButtons(); }
+        protected override void OnRemoved(TypedCollectionEventArgs<ButtonSpec> e) { base.OnRemoved(e); e.Item.VisibleChanged -= SpecVisibleChanged; ShowButtons(); }
+        protected override void OnClearing(EventArgs e) { foreach (ButtonSpec spec in this) spec.VisibleChanged -= SpecVisibleChanged; base.OnClearing(e); }
+        private void SpecVisibleChanged(object sender, EventArgs e) { ShowButtons(); }
         protected override void OnCleared(EventArgs e) { base.OnCleared(e); ShowButtons(); }
 
         private void ShowButtons()
