@@ -128,6 +128,7 @@ namespace ComponentFactory.Krypton.Toolkit
                 b.Click += delegate { s.PerformClick(); ShowButtons(); };
                 mStrip.Controls.Add(b);
             }
+            mStrip.Visible = mStrip.Controls.Count > 0;
         }
 
         private static string Glyph(PaletteButtonSpecStyle type)

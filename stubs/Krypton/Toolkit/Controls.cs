@@ -249,6 +249,9 @@ namespace ComponentFactory.Krypton.Toolkit
 
         /// <summary>Kept, but the box stays left-aligned: Mono shows no text in a right-aligned one.</summary>
         public new HorizontalAlignment TextAlign { get; set; }
+
+        /// <summary>Kept, but the buttons stay on the right: Mono draws left ones over the text.</summary>
+        public new LeftRightAlignment UpDownAlign { get; set; }
     }
 
     /// <summary>The states of a combo box: its box, its items and its drop-down back.</summary>
