@@ -13,6 +13,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using FFMpegCore;
 
@@ -184,16 +185,16 @@ namespace melveLia.Medulla.Media
 
 		/// <summary>
 		/// Opens a folder as a clip of its pictures in name order, a picture a frame: those with
-		/// the suffix of its first file that ffmpeg reads as pictures (its image2 input, at its
+		/// the first suffix (in name order) that ffmpeg reads as pictures (its image2 input, at its
 		/// own rate for pictures); null when there are none.
 		/// </summary>
 		private static MediaStandIn OpenFolder(string path)
 		{
 			string[] files = Directory.GetFiles(path);
 			Array.Sort(files, StringComparer.Ordinal);
-			foreach (string file in files)
+			foreach (string suffix in files.Select(System.IO.Path.GetExtension).Distinct())
 			{
-				string input = "-f image2 -pattern_type glob -i \"" + System.IO.Path.Combine(path, "*" + System.IO.Path.GetExtension(file)) + "\"";
+				string input = "-f image2 -pattern_type glob -i \"" + System.IO.Path.Combine(path, "*" + suffix) + "\"";
 				var info = new ProcessStartInfo(GlobalFFOptions.GetFFProbeBinaryPath(), "-v quiet -print_format json -show_format -sexagesimal -show_streams " + input)
 				{ UseShellExecute = false, RedirectStandardOutput = true };
 				try
