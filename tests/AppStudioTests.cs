@@ -628,5 +628,22 @@ namespace Games.Tests {
         }
       }
     }
+
+    // The zoom of the status strip raised and reset with its "x" goes back to the zoom the studio
+    // opens at (1), and the "x" hides.
+    [Fact]
+    public void TheZoomsResetButtonGoesBackToZoomOne() {
+      using (MainForm form = Open(MakeClip(1))) {
+        var frameView = Field<FrameViewControl>(form, "frameView");
+        var zoom = Field<melveLia.UI.Controls.ZoomSlider.ToolStripZoomSlider>(form, "toolStripZoomSlider").TrackBar.Controls.OfType<melveLia.UI.Controls.NumericControl>().Single();
+        Assert.False(zoom.ResetVisible);
+        zoom.Value = 2;
+        Assert.Equal(2f, frameView.DisplayScale);
+        ((ButtonSpecAny)typeof(melveLia.UI.Controls.NumericControl).GetField("mResetButtonSpec", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(zoom)).PerformClick();
+        Assert.Equal(1m, zoom.Value);
+        Assert.Equal(1f, frameView.DisplayScale);
+        Assert.False(zoom.ResetVisible);
+      }
+    }
   }
 }

@@ -6,7 +6,7 @@ namespace melveLia.UI.Controls.ZoomSlider
 {
 	/// <summary>
 	/// The zoom slider of a status strip: a NumericTrackBarControl hosted as a tool strip item, with
-	/// its value range and ValueChanged.
+	/// its value range and ValueChanged. Its reset button goes back to zoom 1.
 	/// </summary>
 	[DefaultEvent("ValueChanged")]
 	public class ToolStripZoomSlider : ToolStripControlHost
@@ -16,6 +16,7 @@ namespace melveLia.UI.Controls.ZoomSlider
 			TrackBar.DecimalPlaces = 1;
 			TrackBar.SliderIncrement = 0.1m;
 			TrackBar.NumericIncrement = 0.1m;
+			TrackBar.ResetValue = 1;
 			TrackBar.ValueChanged += delegate { ValueChanged?.Invoke(this, EventArgs.Empty); };
 		}
 
