@@ -13,6 +13,8 @@ namespace melveLia.UI.Controls.ZoomSlider
 	{
 		public ToolStripZoomSlider() : base(new NumericTrackBarControl())
 		{
+			// The item keeps the size it is given: Mono measures the control by its docked parts only.
+			AutoSize = false;
 			TrackBar.DecimalPlaces = 1;
 			TrackBar.SliderIncrement = 0.1m;
 			TrackBar.NumericIncrement = 0.1m;
