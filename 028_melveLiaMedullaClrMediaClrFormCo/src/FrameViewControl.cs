@@ -1441,23 +1441,14 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                 Invalidate();
             else
             {
-                // The first rectangle makes up the video region. The path then gains the client
-                // rectangle, and the video region is cut out of it, so only the border area around
-                // the image is invalidated and the video itself is not repainted.
-                using (GraphicsPath videoPn = new GraphicsPath())
+                // The video region is cut out of the client rectangle, so only the border area
+                // around the image is invalidated and the video itself is not repainted. Regions of
+                // rectangles, not of paths: Mono turns a path region into a bitmap, which fails
+                // (out of memory) for an image zoomed past about 3.
+                using (Region controlRg = new Region(ClientRectangle))
                 {
-                    videoPn.AddRectangle(dis.DrawBounds);
-                    using (Region videoRg = new Region(videoPn))
-                    {
-                        // The path now holds both rectangles. After the video region is excluded,
-                        // only the client area outside the image is left.
-                        videoPn.AddRectangle(ClientRectangle);
-                        using (Region controlRg = new Region(videoPn))
-                        {
-                            controlRg.Exclude(videoRg);
-                            Invalidate(controlRg);
-                        }
-                    }
+                    controlRg.Exclude(dis.DrawBounds);
+                    Invalidate(controlRg);
                 }
             }
         }
