@@ -628,5 +628,22 @@ namespace Games.Tests {
         }
       }
     }
+
+    [Fact]
+    public void TheZoomItemOfTheStatusStripHasItsDesignedWidthAndItsSliderMovesTheZoom() {
+      using (MainForm form = Open(CalibTests.MakeClip("640x360"))) {
+        var zoom = Field<melveLia.UI.Controls.ZoomSlider.ToolStripZoomSlider>(form, "toolStripZoomSlider");
+        Assert.Equal(180, zoom.Width);
+        TrackBar slider = zoom.TrackBar.Controls.OfType<TrackBar>().Single();
+        Assert.True(slider.Width > 100);
+        foreach (int step in new[] { 40, 20 }) {   // past 3 (Mono's regions failed there) and back, as a drag sets it
+          Application.DoEvents();
+          slider.Value = step;
+          typeof(TrackBar).GetMethod("OnScroll", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(slider, new object[] { EventArgs.Empty });
+          Assert.Equal(step / 10m, zoom.Value);
+          Assert.Equal(step / 10f, Field<FrameViewControl>(form, "frameView").DisplayScale);
+        }
+      }
+    }
   }
 }
