@@ -156,8 +156,8 @@ namespace Games.Tests
             }
         }
 
-        // The script's Timing field typed as 12 and reset with its button goes back to the least
-        // time it allows (1 s), and Insert makes the piece with that time.
+        // The script's Timing field typed as 12 reads 12.0 beside its arrows and reset button; reset
+        // it goes back to the least time it allows (1 s), and Insert makes the piece with that time.
         [Fact]
         public void ScriptTimingResetTakesTheLeastTime()
         {
@@ -169,6 +169,9 @@ namespace Games.Tests
                     var wizard = ChooseFirstItem(wizardForm);
                     var timing = Field<melveLia.UI.Controls.NumericControl>(All<ProductionStockTimeControl>(wizard).Single(), "timeNumeric");
                     timing.Value = 12;
+                    var text = All<TextBox>(timing).Single();
+                    Assert.True(text.Width >= TextRenderer.MeasureText("12.0", text.Font, Size.Empty, TextFormatFlags.NoPadding).Width);
+                    Assert.DoesNotContain(text.Parent.Controls.Cast<Control>(), c => c != text && c.Visible && c.Bounds.IntersectsWith(text.Bounds));
                     Field<ButtonSpecAny>(timing, "mResetButtonSpec").PerformClick();
                     Assert.Equal(1m, timing.Value);
                     wizard.WizardNavigator.Wizard.PerformWizardNext();   // Insert

@@ -125,6 +125,9 @@ namespace ComponentFactory.Krypton.Toolkit
                 ButtonSpec s = spec;
                 if (s.Owner == null) s.Owner = mStrip;
                 Button b = new Button { Size = new Size(24, 22), Margin = new Padding(1), Image = s.Image, Text = s.Image != null ? "" : s.Text ?? Glyph(s.Type), Enabled = s.Enabled != ButtonEnabled.False };
+                // In a number box a button takes the box's height and leaves the value its room beside the arrows;
+                // the padding gives back the 4 px Mono cuts off each side of a button's text, so the glyph shows.
+                if (mStrip.Parent is UpDownBase) { b.Size = new Size(14, mStrip.Parent.ClientSize.Height); b.Margin = new Padding(0); b.Padding = new Padding(-4); }
                 b.Click += delegate { s.PerformClick(); ShowButtons(); };
                 mStrip.Controls.Add(b);
             }

@@ -236,7 +236,8 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class KryptonNumericUpDown : NumericUpDown
     {
-        public KryptonNumericUpDown() { Controls.Add(ButtonSpecs.Strip); }
+        /// <summary>The text (Mono's second child) docks last: it fills what the arrows and the button strip leave.</summary>
+        public KryptonNumericUpDown() { Controls.Add(ButtonSpecs.Strip); Controls[1].BringToFront(); }
 
         public PaletteTriple StateCommon { get; } = new PaletteTriple();
         public PaletteTriple StateNormal { get; } = new PaletteTriple();
