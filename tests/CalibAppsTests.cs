@@ -57,6 +57,37 @@ namespace Games.Tests {
       }
     }
 
+    // The camera's Reset lies inside the ribbon as the window lays out its Customize Camera tab
+    // (no part of the ribbon cuts it off), and its click puts the camera back at the preset.
+    [Fact]
+    public void CalibratorCameraResetShowsOnItsRibbonTabAndResetsTheCamera() {
+      using (var form = new FormCalibrartorApp()) {
+        form.Show();
+        Get<KryptonRibbonGroupComboBox>(form, "cameraRibbonGroupComboBox").SelectedIndex = 1;
+        var ribbon = Get<KryptonRibbon>(form, "ribbon");
+        ribbon.SelectedTab = Get<KryptonRibbonTab>(form, "intrinsicsRibbonTab");
+        Application.DoEvents();
+        var settings = Get<melveLia.Calib.Krypton.RibbonCameraSettingsControl>(form, "ribbonCameraSettingsControl");
+        var reset = Get<KryptonButton>(settings, "resetButton");
+        var shown = reset.RectangleToScreen(reset.ClientRectangle);
+        for (Control c = reset; c != ribbon; c = c.Parent)
+          Assert.True(c.Parent.RectangleToScreen(c.Parent.ClientRectangle).Contains(shown), shown + " past " + c.Parent);
+
+        Get<KryptonNumericUpDown>(settings, "tiltNumericUpDown").Value = 10;
+        Get<KryptonNumericUpDown>(settings, "zoomNumericUpDown").UpButton();
+        var camera = Get<CameraIntrinsicComponent>(form, "CameraIntrinsic");
+        CameraIntrinsic preset = Get<CameraIntrinsicPresetsComponent>(form, "CameraIntrinsicPresets").SelectedIntrinsic;
+        Assert.NotEqual(preset.TiltAngle, camera.TiltAngle);
+        Assert.NotEqual(preset.UndistortZoom, camera.UndistortZoom);
+        Assert.True(reset.Enabled);
+        typeof(Control).GetMethod("OnClick", Private).Invoke(reset, new object[] { EventArgs.Empty });   // as a mouse click: it takes no focus
+        Assert.Equal(preset.TiltAngle, camera.TiltAngle);
+        Assert.Equal(preset.UndistortZoom, camera.UndistortZoom);
+        Assert.Equal((decimal)(preset.UndistortZoom * 100), Get<KryptonNumericUpDown>(settings, "zoomNumericUpDown").Value);
+        Assert.Equal(0m, Get<KryptonNumericUpDown>(settings, "tiltNumericUpDown").Value);
+      }
+    }
+
     [Fact]
     public void CalibratorRulerFollowsTheClipShownAndItsEndShowsTheLastFrame() {
       using (var form = new FormCalibrartorApp()) {

@@ -877,6 +877,19 @@ namespace ComponentFactory.Krypton.Ribbon
             set { mEnabled = value; if (CustomControl != null) CustomControl.Enabled = value; }
         }
 
-        internal override Control CreateView() { return CustomControl ?? new Label(); }
+        /// <summary>
+        /// Shows the control at its own size, in a plain panel: the group's flow panels would
+        /// lay an auto-sized control out wider at each of their resizes. The panel's size takes
+        /// in the control's right and bottom margins, its own margin the others.
+        /// </summary>
+        internal override Control CreateView()
+        {
+            if (CustomControl == null) return new Label();
+            Padding margin = CustomControl.Margin;
+            Panel host = new Panel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Margin = new Padding(margin.Left, margin.Top, 0, 0) };
+            CustomControl.Bounds = new Rectangle(Point.Empty, CustomControl.AutoSize ? CustomControl.PreferredSize : CustomControl.Size);
+            host.Controls.Add(CustomControl);
+            return host;
+        }
     }
 }
