@@ -427,6 +427,7 @@ namespace melveLia.Calib.Krypton {
             this.Margin = new System.Windows.Forms.Padding(0);
             this.Name = "RibbonCameraSettingsControl";
             this.Size = new System.Drawing.Size(652, 58);
+            this.Load += new System.EventHandler(this.RibbonCameraSettingsControl_Load);
             this.tableLayoutPanel.ResumeLayout(false);
             this.tableLayoutPanel.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.cameraSettingsControl)).EndInit();
