@@ -136,6 +136,23 @@ namespace Games.Tests {
       }
     }
 
+    // Started from the clip's folder with the clip named alone (the README's start): the export
+    // file proposed after the analysis lies in that folder.
+    [Fact]
+    public void AClipNamedWithoutItsFolderIsExportedIntoItsFolder() {
+      string clip = MakeClip();
+      string cwd = Environment.CurrentDirectory;
+      Environment.CurrentDirectory = Path.GetDirectoryName(clip);
+      try {
+        using (MercalliRibbonForm form = OpenAndAnalyse(Path.GetFileName(clip))) {
+          var export = Field<ExportComponent>(form, "export");
+          Assert.Equal(Path.ChangeExtension(clip, null) + "_stabilized." + export.SelectedExporter.Suffix, export.ExportFileName);
+        }
+      } finally {
+        Environment.CurrentDirectory = cwd;
+      }
+    }
+
     // A second clip opened after the first was analysed: the stabilised view shows and plays the
     // new clip, and the ribbon asks for its analysis again (and after it, offers bypass instead).
     [Fact]

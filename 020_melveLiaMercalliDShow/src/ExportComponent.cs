@@ -200,7 +200,7 @@ namespace melveLia.Mercalli.DShow
             if (string.IsNullOrEmpty(sourceFileName))
                 return "";
             string suffix = SelectedExporter == null ? "avi" : SelectedExporter.Suffix;
-            return Path.Combine(Path.GetDirectoryName(sourceFileName), Path.GetFileNameWithoutExtension(sourceFileName) + "_stabilized." + suffix);
+            return Path.Combine(Path.GetDirectoryName(Path.GetFullPath(sourceFileName)), Path.GetFileNameWithoutExtension(sourceFileName) + "_stabilized." + suffix);
         }
 
         /// <summary>Takes the clip to export, and proposes its export file, without opening a graph.</summary>
