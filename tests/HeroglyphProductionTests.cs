@@ -136,6 +136,41 @@ namespace Games.Tests
             }
         }
 
+        // The picture's "#" pop-up in the template wizard: Scale typed as 150 reads whole, the aspect
+        // ratio list and the Translate fields lie within the pop-up, and the Scale's "x" puts 100.
+        [Fact]
+        public void TemplatePictureOptionsShowWholeAndScaleResets()
+        {
+            var wm = new WindowManager();
+            using (var welcome = new WelcomePresentForm(wm))
+            {
+                welcome.Show();
+                ClickAndRunWizard(welcome, "templateWizardButton", form =>
+                {
+                    var wizard = ChooseFirstItem(form);
+                    var picture = All<ProductionStockGroupImageControl>(wizard).Single();
+                    var button = Field<ProductionStockDropButtonControl>(picture, "optionsButton");
+                    Field<KryptonDropButton>(button, "dropButton").PerformClick();   // "#"
+                    var options = Field<ProductionStockImageOptionsControl>(picture, "optionsControl");
+                    var scale = Field<melveLia.UI.Controls.NumericControl>(Field<ProductionStockTextScaleControl>(options, "scaleControl"), "textScaleNumericControl");
+                    scale.Value = 150;
+                    Application.DoEvents();
+                    var text = All<TextBox>(scale).Single();
+                    Assert.True(text.Width >= TextRenderer.MeasureText("150", text.Font, Size.Empty, TextFormatFlags.NoPadding).Width);
+                    foreach (string field in new[] { "scaleControl", "ratioControl", "translationControl" })
+                    {
+                        var c = Field<Control>(options, field);
+                        Assert.True(options.ClientRectangle.Contains(options.RectangleToClient(c.RectangleToScreen(c.ClientRectangle))), field);
+                    }
+                    Field<ButtonSpecAny>(scale, "mResetButtonSpec").PerformClick();
+                    Assert.Equal(100m, scale.Value);
+                    Assert.Equal(1m, options.Stock.TextScale);
+                    Field<KryptonContextMenu>(button, "contextMenu").Close();
+                    wizard.WizardNavigator.Wizard.PerformWizardNext();   // Insert
+                });
+            }
+        }
+
         // A script chosen on the welcome form at the program's start, with 12 s entered as its
         // duration, makes a piece of 12 s.
         [Fact]
