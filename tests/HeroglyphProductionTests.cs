@@ -248,6 +248,54 @@ namespace Games.Tests
             }
         }
 
+        // The part of a control that its parents leave in sight, in the page's coordinates.
+        static Rectangle SeenPart(Control c, Control page)
+        {
+            Rectangle seen = page.RectangleToClient(c.Parent.RectangleToScreen(c.Bounds));
+            for (Control p = c.Parent; p != page.Parent; p = p.Parent)
+                seen.Intersect(page.RectangleToClient(p.RectangleToScreen(p.ClientRectangle)));
+            return seen;
+        }
+
+        // The slide show wizard from the welcome form with two pictures: on its Text page the
+        // headline box and the size fields are seen whole.
+        [Fact]
+        public void SlideShowTextPageShowsItsFieldsWhole()
+        {
+            var wm = new WindowManager();
+            string dir = Path.Combine(Path.GetTempPath(), "hg-slides-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var files = new[] { Path.Combine(dir, "one.png"), Path.Combine(dir, "two.jpg") };
+            foreach (string file in files)
+                using (var bmp = new Bitmap(64, 48)) bmp.Save(file, file.EndsWith(".png") ? System.Drawing.Imaging.ImageFormat.Png : System.Drawing.Imaging.ImageFormat.Jpeg);
+            try
+            {
+                using (var welcome = new WelcomePresentForm(wm))
+                {
+                    welcome.Show();
+                    ClickAndRunWizard(welcome, "diashowWizardButton", form =>
+                    {
+                        var wizard = All<DiashowWizardNavigator>(form).Single().WizardNavigator.Wizard;
+                        var images = Field<melveLia.UI.Controls.ImageListViewControl>(All<DiashowPageChooseImages>(form).Single(), "imageListView");
+                        Assert.Equal(2, images.AddLoadableImages(files));
+                        while (!(wizard.ActivePage is DiashowPageText)) wizard.PerformWizardNext();
+                        Application.DoEvents();                    // the page shows
+                        var page = (DiashowPageText)wizard.ActivePage;
+                        foreach (string name in new[] { "headlineTextBox", "headlineSizeNumeric", "fotoTextSizeNumeric" })
+                        {
+                            var field = Field<Control>(page, name);
+                            Assert.Equal(field.Size, SeenPart(field, page).Size);
+                        }
+                        wizard.PerformCancel();
+                    });
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
         static Stock StockOf(BehaviorType type, string group, EnumValues preset = EnumValues.Undefined)
         {
             return new Stock { Behavior = new Behavior { Type = type, GroupID = group, PresetSource = preset } };

@@ -443,6 +443,13 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteDouble StateDisabled { get; } = new PaletteDouble();
         public void BeginInit() { }
         public void EndInit() { }
+
+        /// <summary>The panel fills the group at each size, also one set while its layout is suspended.</summary>
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            Panel.Bounds = DisplayRectangle;
+        }
     }
 
     /// <summary>A header bar: heading and description text with its button specs.</summary>
