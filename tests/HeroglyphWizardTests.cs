@@ -93,6 +93,46 @@ namespace Games.Tests
                 Directory.Delete(dir, true);
             }
         }
+
+        // The slide show wizard keeps its settings: opened again, its Style page shows the image
+        // adjust chosen the time before (the page fills its list when first shown).
+        [Fact]
+        public void SlideShowWizardOpenedAgainShowsTheImageAdjustChosen()
+        {
+            var wm = new WindowManager();
+            string file = Path.Combine(Path.GetTempPath(), "hg-adjust-" + Guid.NewGuid().ToString("N") + ".png");
+            using (var bmp = new Bitmap(32, 24)) bmp.Save(file);
+            try
+            {
+                for (int run = 0; run < 2; run++)
+                    using (var job = new DiashowWizardJob())
+                    using (var pictures = new ImageListViewControl())
+                    {
+                        PerformObject.Perform(job, wm, Hd(), null);
+                        var wizard = (DiashowWizard)job.WizardNavigator.Wizard;
+                        pictures.LoadableImage += (s, e) => e.Valid = wm.ImageCache.Loadable(e.FileName);
+                        RunToFinish(job, wizard, page =>
+                        {
+                            if (page is DiashowPageChooseImages)
+                            {
+                                pictures.AddLoadableImages(new[] { file });
+                                wizard.ImagesFrom(pictures.Images);
+                            }
+                            if (!(page is DiashowPageStyle)) return;
+                            var adjust = (ComboBox)((Control)page).Controls.Find("imageAdjustComboBox", true)[0];
+                            if (run == 0)
+                                adjust.SelectedItem = MakeDiashow.ImageAdjustMode.Upscale;
+                            else
+                                Assert.Equal(MakeDiashow.ImageAdjustMode.Upscale, adjust.SelectedItem);
+                        });
+                        Assert.Equal(MakeDiashow.ImageAdjustMode.Upscale, new MakeDiashow(wm.Values[EnumValues.MakeDiashow]).ImageAdjust);
+                    }
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
             // The video wall wizard: the grid picked on its first page goes to the engine as the
         // wall's fields and one list entry per cell, and the block edit mode follows.
         [Fact]

@@ -151,6 +151,8 @@ namespace melveLia.Heroglyph.UI.Wizard
 			imageAdjustComboBox.FormattingEnabled = true;
 			imageAdjustComboBox.Format += LocalizedEventHandler.ListControlConvertEventHandler(Wizard.WindowManager);
 			imageAdjustComboBox.DataSource = Enum.GetValues(typeof(MakeDiashow.ImageAdjustMode));
+			// Load comes after the page's first OnActivated, so the list shows the stored choice here.
+			imageAdjustComboBox.SelectedItem = Wizard.Env.ImageAdjust;
 		}
 
 		private void ComboBox_SelectedIndexChanged(object sender, EventArgs e)
