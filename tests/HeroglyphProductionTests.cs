@@ -292,8 +292,8 @@ namespace Games.Tests
             return seen;
         }
 
-        // The slide show wizard from the welcome form with two pictures: on its Text page the
-        // headline box and the size fields are seen whole.
+        // The slide show wizard from the welcome form with two pictures: Next three times shows its
+        // Text page, whose headline box and size fields are seen whole.
         [Fact]
         public void SlideShowTextPageShowsItsFieldsWhole()
         {
@@ -313,9 +313,9 @@ namespace Games.Tests
                         var wizard = All<DiashowWizardNavigator>(form).Single().WizardNavigator.Wizard;
                         var images = Field<melveLia.UI.Controls.ImageListViewControl>(All<DiashowPageChooseImages>(form).Single(), "imageListView");
                         Assert.Equal(2, images.AddLoadableImages(files));
-                        while (!(wizard.ActivePage is DiashowPageText)) wizard.PerformWizardNext();
+                        for (int i = 0; i < 3; i++) wizard.PerformWizardNext();   // Duration, Style, Text (the effect page is hidden)
                         Application.DoEvents();                    // the page shows
-                        var page = (DiashowPageText)wizard.ActivePage;
+                        var page = (DiashowPageText)All<DiashowWizardNavigator>(form).Single().WizardNavigator.SelectedKryptonPage.Controls[0];
                         foreach (string name in new[] { "headlineTextBox", "headlineSizeNumeric", "fotoTextSizeNumeric" })
                         {
                             var field = Field<Control>(page, name);

@@ -44,11 +44,11 @@ namespace ComponentFactory.Krypton.Navigator
         public PaletteNavigator StateCommon { get; } = new PaletteNavigator();
         public ButtonSpecCollection ButtonSpecs { get; } = new ButtonSpecCollection();
 
-        /// <summary>Whether the page takes part in its navigator (its button shows).</summary>
+        /// <summary>Whether the page takes part in its navigator (its button shows); a page left out is hidden as a control too.</summary>
         public bool LastVisibleSet
         {
             get { return mLastVisibleSet; }
-            set { if (mLastVisibleSet != value) { mLastVisibleSet = value; Navigator?.Rebuild(); } }
+            set { if (mLastVisibleSet != value) { mLastVisibleSet = value; base.Visible = value; Navigator?.Rebuild(); } }
         }
 
         /// <summary>Whether the page takes part in its navigator; the navigator shows the selected one.</summary>
