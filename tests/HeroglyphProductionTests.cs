@@ -331,6 +331,35 @@ namespace Games.Tests
             }
         }
 
+        // The video wall wizard from the welcome form, a grid chosen: on its Animation tab the
+        // fields of the whole-wall and the in/out effect groups are seen whole in the tab's
+        // (scrolling) content.
+        [Fact]
+        public void VideoWallAnimationTabShowsItsEffectFieldsWhole()
+        {
+            var wm = new WindowManager();
+            using (var welcome = new WelcomePresentForm(wm))
+            {
+                welcome.Show();
+                ClickAndRunWizard(welcome, "videowallWizardButton", form =>
+                {
+                    var wizard = (VideoWallWizard)All<VideoWallWizardNavigator>(form).Single().WizardNavigator.Wizard;
+                    wizard.Grid = melveLia.UI.Video.VideoWallGrid.MakeGrid(new Size(2, 2));
+                    wizard.PerformWizardNext();
+                    var wall = All<melveLia.UI.Controls.VideoWallPageControl>(form).Single();
+                    Field<ComponentFactory.Krypton.Navigator.KryptonNavigator>(wall, "optionNavigator").SelectedPage = Field<ComponentFactory.Krypton.Navigator.KryptonPage>(wall, "animPage");
+                    Application.DoEvents();                    // the tab shows
+                    var content = Field<Control>(wall, "animTableLayoutPanel");
+                    foreach (string name in new[] { "effectRangePresetDropButton", "effectInPresetDropButton", "effectInDurationNumericUpDown", "effectOutPresetDropButton", "effectOutDurationNumericUpDown" })
+                    {
+                        var field = Field<Control>(wall, name);
+                        Assert.Equal(field.Size, SeenPart(field, content).Size);
+                    }
+                    wizard.PerformCancel();
+                });
+            }
+        }
+
         static Stock StockOf(BehaviorType type, string group, EnumValues preset = EnumValues.Undefined)
         {
             return new Stock { Behavior = new Behavior { Type = type, GroupID = group, PresetSource = preset } };

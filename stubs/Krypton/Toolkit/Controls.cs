@@ -425,6 +425,13 @@ namespace ComponentFactory.Krypton.Toolkit
             Rectangle display = DisplayRectangle;
             return new Size(inner.Width + Width - display.Width, inner.Height + Height - display.Height);
         }
+
+        /// <summary>The panel fills the box inside its caption and border at each size, also one set while its layout is suspended.</summary>
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            Panel.Bounds = DisplayRectangle;
+        }
     }
 
     public class KryptonGroup : Panel, ISupportInitialize
@@ -443,6 +450,15 @@ namespace ComponentFactory.Krypton.Toolkit
         public PaletteDouble StateDisabled { get; } = new PaletteDouble();
         public void BeginInit() { }
         public void EndInit() { }
+
+        /// <summary>Sized to its content: what the panel's content asks for, with the border around it.</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            if (!AutoSize) return base.GetPreferredSize(proposedSize);
+            Size inner = Panel.GetPreferredSize(proposedSize);
+            Rectangle display = DisplayRectangle;
+            return new Size(inner.Width + Width - display.Width, inner.Height + Height - display.Height);
+        }
 
         /// <summary>The panel fills the group at each size, also one set while its layout is suspended.</summary>
         protected override void OnSizeChanged(EventArgs e)
@@ -525,6 +541,13 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public void BeginInit() { }
         public void EndInit() { }
+
+        /// <summary>The headers and the panel take their places at each size, also one set while its layout is suspended.</summary>
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            LayoutEngine.Layout(this, new LayoutEventArgs(this, "Bounds"));
+        }
     }
 
     /// <summary>A line drawn along one edge of its parent.</summary>
