@@ -420,10 +420,15 @@ namespace ComponentFactory.Krypton.Toolkit
         /// <summary>Sized to its content: what the panel's content asks for, with the caption and border around it.</summary>
         public override Size GetPreferredSize(Size proposedSize)
         {
-            if (!AutoSize) return base.GetPreferredSize(proposedSize);
-            Size inner = Panel.GetPreferredSize(proposedSize);
-            Rectangle display = DisplayRectangle;
-            return new Size(inner.Width + Width - display.Width, inner.Height + Height - display.Height);
+            return AutoSize ? AroundContent(this, Panel, proposedSize) : base.GetPreferredSize(proposedSize);
+        }
+
+        /// <summary>What the panel's content asks for, with what the box puts around its display rectangle.</summary>
+        internal static Size AroundContent(Control box, Control panel, Size proposedSize)
+        {
+            Size inner = panel.GetPreferredSize(proposedSize);
+            Rectangle display = box.DisplayRectangle;
+            return new Size(inner.Width + box.Width - display.Width, inner.Height + box.Height - display.Height);
         }
 
         /// <summary>The panel fills the box inside its caption and border at each size, also one set while its layout is suspended.</summary>
@@ -454,10 +459,7 @@ namespace ComponentFactory.Krypton.Toolkit
         /// <summary>Sized to its content: what the panel's content asks for, with the border around it.</summary>
         public override Size GetPreferredSize(Size proposedSize)
         {
-            if (!AutoSize) return base.GetPreferredSize(proposedSize);
-            Size inner = Panel.GetPreferredSize(proposedSize);
-            Rectangle display = DisplayRectangle;
-            return new Size(inner.Width + Width - display.Width, inner.Height + Height - display.Height);
+            return AutoSize ? KryptonGroupBox.AroundContent(this, Panel, proposedSize) : base.GetPreferredSize(proposedSize);
         }
 
         /// <summary>The panel fills the group at each size, also one set while its layout is suspended.</summary>
