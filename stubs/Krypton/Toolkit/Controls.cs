@@ -611,8 +611,11 @@ namespace ComponentFactory.Krypton.Toolkit
             // The control keeps its own font (in the strip it would take the menu's) and, when auto
             // sized, grows to its contents as a form would grow it (the strip keeps its size).
             Control.Font = Control.Font;
-            Size size = Control.GetPreferredSize(Size.Empty);
-            if (Control.AutoSize) Control.Size = new Size(Math.Max(size.Width, Control.Width), Math.Max(size.Height, Control.Height));
+            if (Control.AutoSize)
+            {
+                Size size = Control.GetPreferredSize(Size.Empty);
+                Control.Size = new Size(Math.Max(size.Width, Control.Width), Math.Max(size.Height, Control.Height));
+            }
             return View(new ToolStripControlHost(Control));
         }
     }
