@@ -122,10 +122,17 @@ namespace AppStudio
         DisableUpdateTimerCount++;
         DisableNotifyCount++;
 
-        vidInpaintMediaService.SaveSettings();
-        frameView.SaveSettings();
-        SaveSettings();
-        SaveWorkspace();
+        try
+        {
+          vidInpaintMediaService.SaveSettings();
+          frameView.SaveSettings();
+          SaveSettings();
+          SaveWorkspace();
+        }
+        catch (Exception exception)
+        {
+          Medulla.DebugException (exception);
+        }
         // On a Windows shutdown the project manager is told so, so that it can handle the save
         // prompt for that case; a false result keeps the form open.
         if (!projectManager.InteractiveSaveProjectOnExit ((e.CloseReason == CloseReason.WindowsShutDown)))
