@@ -30,6 +30,7 @@ namespace DirectShowLib.Conversion
             container.Add(this);
 
             InitializeComponent();
+            this.Disposed += new EventHandler(DSGraphBuilderComponent_Disposed);
         }
 
 
