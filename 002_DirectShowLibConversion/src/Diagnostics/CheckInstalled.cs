@@ -167,9 +167,9 @@ namespace DirectShowLib.Conversion.Diagnostics
                 if (ffdshowVideoDecoderTest.InstalledButNotAvailable) return true;
                 if (HaaliMediaSplitterTest.InstalledButNotAvailable) return true;
                 if (MPCMP4SplitterTest.InstalledButNotAvailable) return true;
-                // Because this ends with !KLite, it is true whenever KLite is false, even if no
-                // component is installed at all. The three checks above only return true earlier.
-                return !KLite;
+                // Only the three checks above report a component that is installed but not
+                // available. With no component installed at all, this is false.
+                return false;
             } 
         }
         
