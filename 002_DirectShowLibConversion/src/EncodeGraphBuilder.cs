@@ -2405,18 +2405,17 @@ namespace DirectShowLib.Conversion
 
                         // With an encoder, RenderStream is tried first and manual two-step
                         // connection is the fallback. Without one, the source output goes straight
-                        // to the mux with intelligent connect. Only hr == 0 marks the stream as
-                        // connected. Any other code, including a success code other than 0, is
-                        // thrown.
+                        // to the mux with intelligent connect. Any success code marks the stream
+                        // as connected. A failure code is thrown.
                         hr = ConnectFilters(MediaType.Video, VideoSourceFilter, VideoCodecFilter, MuxFilter);
-                        if (hr == 0)
+                        if (hr >= 0)
                         { SetVideoConnectedToMux(); }
                         else 
                         { DsError.ThrowExceptionForHR(hr); }
                     }
                 }
 
-                if (hr == 0)
+                if (hr >= 0)
                 {
                     if ((audio) && (!AudioConnectedToMux) && (AudioSourceFilter != null))
                     {
@@ -2439,7 +2438,7 @@ namespace DirectShowLib.Conversion
                         }
 
                         hr = ConnectFilters(MediaType.Audio, AudioSourceFilter, AudioCodecFilter, MuxFilter);
-                        if (hr == 0)
+                        if (hr >= 0)
                         { SetAudioConnectedToMux(); }
                         else { DsError.ThrowExceptionForHR(hr); }
                     }
