@@ -541,11 +541,15 @@ namespace DirectShowLib.Conversion.Export
                         else
                         {
                             // A config that matches no list entry is stored as a custom stream and
-                            // the custom entry is selected. When the Tag is null, the setter
-                            // replaces that entry with the codec read back from the filter.
+                            // the custom entry is selected. The field is set directly, because the
+                            // setter replaces that entry with the codec read back from the filter.
                             Current.VideoStream = value.GetPresetResourceStream(Ati.AtiAvivoConfig.InstalledGeneration);
+                            Current.SelectedVidCodec = Current.VidCodecs[0];
                             Modified = true;
-                            SelectedVideoCodec = Current.VidCodecs[0];
+                            if (NotifyEnabled)
+                            {
+                                OnSelectedVideoCodecChanged(EventArgs.Empty);
+                            }
                         }
                     }
                 }
@@ -576,8 +580,12 @@ namespace DirectShowLib.Conversion.Export
                         else
                         {
                             Current.AudioStream = value.GetPresetResourceStream(Ati.AtiAvivoConfig.InstalledGeneration);
+                            Current.SelectedAudCodec = Current.AudCodecs[0];
                             Modified = true;
-                            SelectedAudioCodec = Current.AudCodecs[0];
+                            if (NotifyEnabled)
+                            {
+                                OnSelectedAudioCodecChanged(EventArgs.Empty);
+                            }
                         }
                     }
                 }
