@@ -82,10 +82,10 @@ namespace DirectShowLib.Conversion.Export
       }
 
       int pels       = sz.Width * sz.Height;
-      // 12,000,000 bits per second at 640x480 (614400 pixels), scaled linearly by pixel count;
-      // 720x576 (414720 pixels) gives 8,100,000. The long literals keep the product from
+      // 12,000,000 bits per second at 640x480 (307200 pixels), scaled linearly by pixel count;
+      // 720x576 (414720 pixels) gives 16,200,000. The long literals keep the product from
       // overflowing int before the division.
-      int targetBits = (int) (12000000L * pels / 614400L);
+      int targetBits = (int) (12000000L * pels / 307200L);
       
       // The shared stored properties are loaded before any preset is applied, so for Custom (ID 0)
       // the encoder keeps exactly the settings saved from the last property page or export.
