@@ -29,10 +29,9 @@ namespace DirectShowLib.Conversion
 
         public override bool Equals(object obj)
         {
-            // The cast throws for a non-pair argument, and a null argument throws when its fields
-            // are read.
-            MediaTypeGuidPair item = (MediaTypeGuidPair) obj;
-            return item.MajorType.Equals(MajorType) && item.SubType.Equals(SubType);
+            // A null argument or an argument of another type is never equal to a pair.
+            MediaTypeGuidPair item = obj as MediaTypeGuidPair;
+            return item != null && item.MajorType.Equals(MajorType) && item.SubType.Equals(SubType);
         }
 
         public override int GetHashCode()
