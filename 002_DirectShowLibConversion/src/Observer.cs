@@ -620,6 +620,8 @@ namespace DirectShowLib.Conversion
             if (this.mSequenceList.Count > 0)
                 this.mCurrentSequence = this.mSequenceList[this.mSequenceList.Count - 1];
             this.SequenceStack.Clear();
+            this.mLastSequence = null;
+            this.ExceptionSequence = null;
         }
 
         public static Observer LoadFromXmlFile(string fileName)
