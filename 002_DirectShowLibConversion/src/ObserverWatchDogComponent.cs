@@ -379,14 +379,21 @@ namespace DirectShowLib.Conversion
                     MainThread.Resume();
                 }
 
-                Trace.WriteLine("WatchDog: Save Observer to " + FileNameObserver);
-                LastObserverSaveCount = Observer.ModifyCount;
-                LastSaveFileName = FileNameObserver;
-                Observer.SaveAsXmlFile(FileNameObserver);
-                // Tells the next timer tick that the main thread has recovered after a capture.
-                Saved = true;
+                try
+                {
+                    Trace.WriteLine("WatchDog: Save Observer to " + FileNameObserver);
+                    LastObserverSaveCount = Observer.ModifyCount;
+                    LastSaveFileName = FileNameObserver;
+                    Observer.SaveAsXmlFile(FileNameObserver);
+                    // Tells the next timer tick that the main thread has recovered after a capture.
+                    Saved = true;
 
-                SystemSounds.Beep.Play();
+                    SystemSounds.Beep.Play();
+                }
+                catch (Exception ex)
+                {
+                    DsDebug.PrintException(ex);
+                }
             }
         }
 
