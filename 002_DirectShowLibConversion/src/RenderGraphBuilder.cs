@@ -728,6 +728,7 @@ namespace DirectShowLib.Conversion
         {
             NeedReleaseVideoRenderFilter = needReleaseCom;
             mVideoRenderFilter = srcFilter;
+            VideoRenderFilterIsAdded = true;
 
             if (!isAdded)
             {
@@ -740,6 +741,7 @@ namespace DirectShowLib.Conversion
         {
             NeedReleaseAudioRenderFilter = needReleaseCom;
             mAudioRenderFilter = srcFilter;
+            AudioRenderFilterIsAdded = true;
 
             if (!isAdded)
             {
