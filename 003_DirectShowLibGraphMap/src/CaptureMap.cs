@@ -460,6 +460,10 @@ namespace DirectShowLib.GraphMap
             if (null == cmf)
             {
                 cmf                                 = AddCaptureMapFilter (basFlt);
+                if (null == cmf)
+                {
+                    return  null;
+                }
 
                 // Filter vendor infos
                 {
@@ -839,7 +843,7 @@ namespace DirectShowLib.GraphMap
                 capMap.BuildFilterGraph (null);
             }
 
-            return  fltMap.MapFilter;
+            return  (null != fltMap) ? fltMap.MapFilter : null;
         }
 
         public static Pin FromPin (IPin pin)
