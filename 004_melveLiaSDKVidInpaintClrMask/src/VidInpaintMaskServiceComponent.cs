@@ -15,6 +15,7 @@ namespace melveLia.SDK.VidInpaintClr.Mask {
 
 		public VidInpaintMaskServiceComponent() {
 			InitializeComponent();
+			PrvInit();
 		}
 		public VidInpaintMaskServiceComponent(IContainer container) {
 			container.Add(this);
@@ -22,8 +23,7 @@ namespace melveLia.SDK.VidInpaintClr.Mask {
 			PrvInit();
 		}
 		void PrvInit() {
-			// Layers exist only when the container constructor is used. The parameterless
-			// constructor leaves them null.
+			// Both constructors create the initial layer collection.
 			Layers = new VidInpaintMaskLayers();
 		}
 		void PrvDispose() {
