@@ -35,7 +35,7 @@ namespace ComponentFactory.Krypton.Toolkit
             KryptonComboBox cb = ComboBox;
 
             // Hook into the events of the combo box
-            cb.DragDrop += new DragEventHandler(CB_DragDrop);
+            cb.DropDown += new EventHandler(CB_DropDown);
             // The hosted combo box is the event source. Each of its events is forwarded through an
             // On... method, so the sender seen by subscribers is this menu item, not the inner
             // control.
@@ -64,7 +64,7 @@ namespace ComponentFactory.Krypton.Toolkit
                 KryptonComboBox cb = ComboBox;
 
                 // Unhook events from the combo box control
-                cb.DragDrop -= new DragEventHandler(CB_DragDrop);
+                cb.DropDown -= new EventHandler(CB_DropDown);
                 // Removing a freshly created delegate works because delegates compare equal when
                 // their target and method match. Every handler hooked in the constructor must have
                 // a matching removal here, or the combo box keeps this item alive.
@@ -136,7 +136,7 @@ namespace ComponentFactory.Krypton.Toolkit
             OnDropDownClosed(e);
         }
 
-        private void CB_DragDrop(object sender, DragEventArgs e)
+        private void CB_DropDown(object sender, EventArgs e)
         {
             OnDropDown(e);
         }
