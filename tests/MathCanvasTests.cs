@@ -40,10 +40,10 @@ namespace Games.Tests {
       var extra = new Matrix4ModifierComponent();
       scene.ExtraModelMatrixModifier = extra;
       extra.Translation3D = new Point3D(0, 0, 5);
-      Assert.Equal(3, changed);
+      Assert.Equal(4, changed);
       Near(new Point3D(0, 3, 5), scene.ModelMatrix.TransformPoint(1, 0, 0));
       scene.CameraLocationZ = 30;   // through the camera's PropertyChanged
-      Assert.Equal(4, changed);
+      Assert.Equal(5, changed);
       Near(new Point3D(0, 0, -30), scene.CameraMatrix.TransformPoint(0, 0, 0));
       Assert.Equal(90f, scene.fovDeg, 3);
     }

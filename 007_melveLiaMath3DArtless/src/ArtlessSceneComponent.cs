@@ -189,6 +189,7 @@ namespace melveLia.Math3D.Artless
 			// Only the settings are copied; mFrustum stays the same object, so references obtained
 			// from the Frustum property remain valid.
 			mFrustum.Set ( f );
+			OnChanged ( EventArgs.Empty );
 		}
 #endregion
 
@@ -371,6 +372,7 @@ namespace melveLia.Math3D.Artless
 					{
 						mExtraModelMatrixModifier.MatrixChanged += new EventHandler ( mExtraModelMatrixModifier_MatrixChanged );
 					}
+					OnChanged ( EventArgs.Empty );
 				}
 			}
 		}
@@ -487,6 +489,7 @@ namespace melveLia.Math3D.Artless
 					{
 						mExtraCameraMatrixModifier.MatrixChanged += new EventHandler ( mExtraCameraMatrixModifier_MatrixChanged );
 					}
+					OnChanged ( EventArgs.Empty );
 				}
 			}
 		}
