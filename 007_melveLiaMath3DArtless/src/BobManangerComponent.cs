@@ -848,12 +848,12 @@ namespace melveLia.Math3D.Artless
 				{
 				Point2D maxDist = args.MaxDistance2D;
 
-				Point2D a = Fa.XY;
-				// The box spans Fa.XY to the type f end point Fa + Fb + Fc + Fd; Min and Max make
-				// the corner order irrelevant.
+				Point2D a = Fd.XY;
+				// The box spans the type f start point Fd to the end point Fa + Fb + Fc + Fd,
+				// grown by the tolerance; Min and Max make the corner order irrelevant.
 				Point2D b = (Fa + Fb + Fc + Fd).XY;
 
-				if (Point2D.InCuboid(args.WorldLocation2D, Point2D.Min(a, b), Point2D.Max(a, b)))
+				if (Point2D.InCuboid(args.WorldLocation2D, Point2D.Min(a, b) - maxDist, Point2D.Max(a, b) + maxDist))
 					return new HitTestResult(0.0f);
 				else
 					return new HitTestResult();
