@@ -397,16 +397,18 @@ namespace melveLia.SDK.CameraCalibrationClr.Service
             // example 7.0 and 0.7168 count as the same value and raise no event. The subtraction
             // is done in float, so near the boundary the result can still round to exactly 2π.
             // Values set on a master are wrapped by the master's own setter.
-            while (value >= 2.0 * Math.PI)
+            while (value >= 2.0 * Math.PI && !float.IsInfinity(value))
             {
-               value -= (float)(2.0 * Math.PI);
+               float lReduced = value - (float)(2.0 * Math.PI);
+               value = (lReduced == value) ? (float)(value % (2.0 * Math.PI)) : lReduced;
             }
             // Negative angles are brought into range here: for example -0.5 becomes about 5.783.
-            // An infinite or NaN value never leaves this loop or the one above, or never enters
-            // them, so such a value is stored unchanged.
-            while (value < 0.0)
+            // A value too large for a step of 2π to change is reduced by the remainder; an
+            // infinite or NaN value is stored unchanged.
+            while (value < 0.0 && !float.IsInfinity(value))
             {
-               value += (float)(2.0 * Math.PI);
+               float lRaised = value + (float)(2.0 * Math.PI);
+               value = (lRaised == value) ? (float)(value % (2.0 * Math.PI)) : lRaised;
             }
             if (this.mCamera.RollAngle != value)
             {
