@@ -301,6 +301,12 @@ namespace melveLia.SDK.CameraCalibrationClr.Service
                             this.SelectedIndex = 0;
                         }
                         this.mIntrinsics.RemoveAt(index);
+                        // An entry removed above the selection shifts it down by one, so the same
+                        // entry stays selected.
+                        if (index < this.SelectedIndex)
+                        {
+                            this.SelectedIndex = this.SelectedIndex - 1;
+                        }
                         flag = true;
                     }
                 }
