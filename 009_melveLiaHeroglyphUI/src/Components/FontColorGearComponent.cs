@@ -469,6 +469,7 @@ namespace melveLia.Heroglyph.UI.Components
       // last opening are shown. The previous list is disposed first.
       if (RootContextMenuItems != null)
       {
+        menu.Items.Remove(RootContextMenuItems);
         RootContextMenuItems.Dispose();
         RootContextMenuItems = null;
       }
@@ -624,7 +625,7 @@ namespace melveLia.Heroglyph.UI.Components
         // that call.
         FrontDesignInfo specs = FrontDesignInfo.Empty(this.WindowManager);
         specs.Type = TextureCategory.Color;
-        specs.Color = this.SelectedColor ;
+        specs.Color = e.Color ;
         specs.SendAndDispose(WindowManager);
       }
     }
