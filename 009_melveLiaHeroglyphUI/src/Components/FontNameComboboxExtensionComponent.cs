@@ -718,8 +718,8 @@ namespace melveLia.Heroglyph.UI.Components
 		}
 		/// <summary>
 		/// Rebuilding adds or removes favourite rows above the current item. The selection is
-		/// shifted by the change in count to stay on the same font. For example, index 10 in 30
-		/// items, and adding a header plus one favourite gives 32 items, so the new index is 12.
+		/// looked up again by ID from the end, so it stays on the same font in its group. A header
+		/// row is shifted by the change in count; no selection stays empty.
 		/// </summary>
 		private void RebuildComboboxItemAfterFavoriteMofifing()
 		{
@@ -729,8 +729,25 @@ namespace melveLia.Heroglyph.UI.Components
 				return;
 			int	oldSel = CurCombobox.SelectedIndex;
 			int	oldCnt = CurCombobox.Items.Count;
+			string	oldID = IDNameFromComboboxItem(oldSel);
 			this.BuildComboboxItems();
-			SetSelectedIndexWithoutNotify(oldSel + (CurCombobox.Items.Count - oldCnt));
+			int	newSel = -1;
+			if (!string.IsNullOrEmpty(oldID))
+			{
+				for (int i = CurCombobox.Items.Count - 1; i >= 0; i--)
+				{
+					if (oldID.Equals(IDNameFromComboboxItem(i), StringComparison.CurrentCultureIgnoreCase))
+					{
+						newSel = i;
+						break;
+					}
+				}
+			}
+			else if (oldSel >= 0)
+			{
+				newSel = Math.Max(-1, Math.Min(oldSel + (CurCombobox.Items.Count - oldCnt), CurCombobox.Items.Count - 1));
+			}
+			SetSelectedIndexWithoutNotify(newSel);
 		}
 
 		#region Images
