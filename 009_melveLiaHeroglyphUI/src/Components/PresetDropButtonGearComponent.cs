@@ -493,7 +493,7 @@ namespace melveLia.Heroglyph.UI.Components {
 
         /// <summary>
         /// Selection also raises SelectedPresetChanged explicitly, since the SelectedPreset setter
-        /// suppresses that event. If select is false, nothing happens.
+        /// suppresses that event. If select is false, the path is only added.
         /// </summary>
         public void ImportPath(string path, bool select)
         {
@@ -502,6 +502,7 @@ namespace melveLia.Heroglyph.UI.Components {
             if (string.IsNullOrEmpty(path))
                 return;
 
+            AddFileName(path);
             if (select)
             {
                 SelectedPreset = path;
