@@ -808,6 +808,10 @@ namespace melveLia.Heroglyph.UI.Components
                 someState.GroupCollection.AddRange(Gallery.DropRangeGroups.ToArray());
                 someState.SelectedIndex = Gallery.SelectedIndex;
             }
+            else if (MenuImageSelect != null)
+            {
+                someState.GroupCollection.AddRange(MenuImageSelect.Groups.ToArray());
+            }
 
             return someState;
         }
@@ -837,6 +841,13 @@ namespace melveLia.Heroglyph.UI.Components
                     Gallery.KryptonImageList = NormalImageList;
                     Gallery.KryptonAnimImageList = ToolTipImageList;
                     Gallery.PreferredItemSize = ImageSize;
+                }
+                else if (MenuImageSelect != null)
+                {
+                    MenuImageSelect.Groups.Clear();
+                    MenuImageSelect.Groups.AddRange(sta.GroupCollection.ToArray());
+                    MenuImageSelect.KryptonImageList = NormalImageList;
+                    MenuImageSelect.KryptonAnimImageList = ToolTipImageList;
                 }
             }
             finally
