@@ -425,11 +425,12 @@ namespace melveLia.Heroglyph.UI.Components
         }
 
         /// <summary>
-        /// The timer is not stopped here; the next ClosePreview or StartDelayOpenPreview stops or
+        /// The timer is stopped here so the delay fires once; the next StartDelayOpenPreview
         /// restarts it.
         /// </summary>
         private void openDelayTimer_Tick(object sender, EventArgs e)
         {
+            this.StopDelayOpenPreview();
             this.OpenPreview(0);
         }
 
