@@ -56,9 +56,9 @@ namespace melveLia.Heroglyph.UI.Components
 			get { return mWindowManager; }
 			set
 			{
-				// Tracking is cancelled only when no window manager was set before, dropping any
-				// drag started without one.
-				if( ( mWindowManager == null ) )
+				// Tracking is cancelled whenever the window manager changes, so any bracket opened
+				// on the previous one is closed there.
+				if( ( mWindowManager != value ) )
 					CancelTracking();
 				
 				mWindowManager = value;
