@@ -168,7 +168,7 @@ namespace melveLia.Heroglyph.UI.Controls
             }
             else
             {
-                for (; mProduction.ResultProducts.Count > navigator.Pages.Count; )
+                for (int count = mProduction.ResultProducts.Count; count > navigator.Pages.Count; )
                 {
                     navigator.SuspendLayout();
                     AppendPage(true, false, false);
@@ -614,8 +614,8 @@ namespace melveLia.Heroglyph.UI.Controls
         }
 
         /// <summary>
-        /// Builds a map that swaps fromIndex and toIndex and leaves every other index unchanged.
-        /// For fromIndex 1, toIndex 3 and count 4 the map is [0, 3, 2, 1, 4]. It has count + 1
+        /// Builds a map that moves fromIndex to toIndex and shifts the indices in between by one.
+        /// For fromIndex 1, toIndex 3 and count 4 the map is [0, 3, 1, 2, 4]. It has count + 1
         /// entries so that index count is also valid.
         /// </summary>
         static int[] MakeRemapArray(int fromIndex, int toIndex, int count)
@@ -624,9 +624,12 @@ namespace melveLia.Heroglyph.UI.Controls
             for (int i = 0; i <= count; i += 1)
             {
                 map[i] = i;
+                if (fromIndex < toIndex && i > fromIndex && i <= toIndex)
+                    map[i] = i - 1;
+                else if (fromIndex > toIndex && i >= toIndex && i < fromIndex)
+                    map[i] = i + 1;
             }
             map[fromIndex] = toIndex;
-            map[toIndex] = fromIndex;
 
             return map;
         }
@@ -710,11 +713,11 @@ namespace melveLia.Heroglyph.UI.Controls
                 // page.PageIndex with the tab's current position in the navigator.
                 int fromIndex = page.PageIndex;
                 int toIndex = e.Index;
-                // Rebuilds ResultProducts in tab order, so the count passed to MakeRemapArray is
-                // the number of tabs that hold a project.
-                UpdateResultProject();
+                // The count passed to MakeRemapArray is the number of tabs that hold a project.
+                // UpdateResultProject then rebuilds ResultProducts in tab order.
                 int[] remap = MakeRemapArray(fromIndex, toIndex, Production.ResultProducts.Count);
                 RemapStocks(remap);
+                UpdateResultProject();
                 UpdatePageState();
                 OnModified(EventArgs.Empty);
             }
