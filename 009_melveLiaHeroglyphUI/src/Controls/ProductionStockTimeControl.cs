@@ -136,7 +136,10 @@ namespace melveLia.Heroglyph.UI.Controls
                 timeNumeric.Value = Math.Max(timeNumeric.Minimum, 
                     Math.Min(timeNumeric.Maximum, StockEdit.Time));
             else
+            {
+                timeNumeric.Minimum = Math.Min(timeNumeric.Minimum, (decimal)0);
                 timeNumeric.Value = (decimal)0; 
+            }
         }
 
         /// <summary>
