@@ -53,7 +53,7 @@ namespace melveLia.Heroglyph.UI.Routes
                     point = H.PathStartPoint(item.Path);
                     break;
                 case RouteButtonType.EndNumber:
-                    point = H.PathStartPoint(item.Path);
+                    point = H.PathEndPoint(item.Path);
                     break;
                 case RouteButtonType.AddCurveKnob:
                     point = H.PathEndPoint(item.Path);
