@@ -218,8 +218,7 @@ namespace melveLia.Heroglyph.UI
 								//Setting focus to window with DPI/UI - win32 - requires the handle of the window containing the Win32 window in this case in message itself since detection to which window the focus is set, is in KeyDown .Net is not active in this constellation
 								SetFocus(m.HWnd);
 								//propagate new hwnd to win32 direct call
-								if (Ctrl.WndProc(m.HWnd, m.Msg, m.WParam, m.LParam) != 0)
-									return true;
+								return Ctrl.WndProc(m.HWnd, m.Msg, m.WParam, m.LParam) != 0;
 							}
 						}
 						// Messages already aimed at a direct child of this window go straight to
