@@ -254,8 +254,9 @@ namespace melveLia.Heroglyph.UI.Wizard {
                 CloseDiashowPreview();
                 SaveEnv();
             }
-            // Runs even when WindowManager is null, unlike the save step above.
-            CreateDiashow();
+            // Builds the slideshow only when both a WindowManager and an image collection are set.
+            if ((WindowManager != null) && (mImageCollection != null))
+                CreateDiashow();
             base.OnFinished(e);
             melveLia.UI.Feedback.Successful();
         }
