@@ -294,7 +294,7 @@ namespace melveLia.Heroglyph.UI.Wizard
 					}
 				}
 				// add values
-				fileNames.Add(name1);
+				AddMask(fileNames, name1);
 				pixSizeArray.Add(size);
 			}
 			finally
