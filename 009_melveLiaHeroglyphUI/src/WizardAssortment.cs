@@ -113,6 +113,7 @@ namespace melveLia.Heroglyph.UI
 				}
 				// Any failure leaves an empty result: clusters are cleared and both preview
 				// outputs are reset before returning false.
+				int previewImageListIndex = 0;
 				try
 				{
 					foreach (melveLiaIntuiUiV1.IGenomeValue gv in values)
@@ -120,7 +121,9 @@ namespace melveLia.Heroglyph.UI
 						Builder builder = NewBuilder(wm, gv, clusters, ref previewImageProvider, ref previewImageList);
 						if (builder != null)
 						{
+							builder.PreviewImageListIndex = previewImageListIndex;
 							ReadClusters(builder, gv);
+							previewImageListIndex = builder.PreviewImageListIndex;
 						}
 					}
 				}
