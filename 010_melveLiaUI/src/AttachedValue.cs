@@ -45,6 +45,10 @@ namespace melveLia.UI
 
             var t = field.GetType();
             var f = t.GetField(field.ToString());
+            if (f == null)
+            {
+                return null;
+            }
             var attrList = f.GetCustomAttributes(typeof(AttachedValueAttribute), true);
 
             foreach (var attrObj in attrList)
