@@ -246,7 +246,7 @@ namespace melveLia.UI.Controls
         /// </summary>
         private void ClearBaseImage()
         {
-            mBaseImage = null;
+            BaseImage = null;
         }
 
         private Image MakeBaseImage()
