@@ -73,7 +73,7 @@ namespace melveLia.UI.Controls
         {
             get { return mSelectedFormat != null ? mSelectedFormat.Text : null; }
             // Unknown text, or the name of a group, clears the selection.
-            set { SelectedVideoFormat = MatchVideoFormat(value); }
+            set { VideoFormat fmt = MatchVideoFormat(value); SelectedVideoFormat = fmt != null ? fmt.Clone() : null; }
         }
 
         [Category("Format Custom"), DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
