@@ -807,6 +807,8 @@ namespace melveLia.UI.Controls
                 }
                 MergeMaskedBitmaps(outRender, mask);
                 g.DrawImageUnscaled(outRender, frame.Location);
+                outRender.Dispose();
+                mask.Dispose();
             }
             DrawCellSymbol(g, cell, palette, client, stat);
             g.Restore(state);
@@ -901,8 +903,10 @@ namespace melveLia.UI.Controls
                     MergeMaskedBitmaps(outRender, mask);
                 }
                 g.DrawImageUnscaled(outRender, frame.Location);
+                outRender.Dispose();
             }
             DrawCellSymbol(g, cell, palette, client, stat);
+            if (mask != null) mask.Dispose();
         }
 
         /// <summary>
