@@ -677,6 +677,7 @@ namespace melveLia.UI.Controls
 
             if (gd != null)
             {
+                mGridCellsMenuItem.Tag = null;
                 mGridCellsMenuItem.Control.MinimumGrid = gd.MinimunFields;
                 mGridCellsMenuItem.Control.MaximumGrid = gd.MaximumFields;
                 mGridCellsMenuItem.Control.SelectedGrid = gd.Fields;
