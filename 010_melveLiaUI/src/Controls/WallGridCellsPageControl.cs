@@ -55,6 +55,7 @@ namespace melveLia.UI.Controls
         /// </summary>
         private void InitializeComponent ( )
         {
+		    this.components = new System.ComponentModel.Container();
 		    this.gridTextBox = new ComponentFactory.Krypton.Toolkit.KryptonTextBox();
 		    this.presetContextMenu = new ComponentFactory.Krypton.Toolkit.KryptonContextMenu(this.components);
 		    this.kryptonContextMenuItems1 = new ComponentFactory.Krypton.Toolkit.KryptonContextMenuItems();
