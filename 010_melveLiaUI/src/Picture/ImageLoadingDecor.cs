@@ -22,10 +22,10 @@ namespace melveLia.UI.Picture
 			// With the fixed 0.4 this is 40 of the 100 pixels.
 			int activityWidth = (int)(activity * barLength);
 						
-			// Centring uses only Width and Height, so the bar sits relative to the origin; bounds
+			// Centring is measured from bounds.X and bounds.Y, so the bar sits within the bounds; bounds
 			// narrower than 100 give a negative offset.
-			Rectangle rect = new Rectangle((bounds.Width - barLength) / 2, (bounds.Height - barHeight) / 2, barLength, barHeight);
-			Rectangle rectActivity = new Rectangle((bounds.Width - barLength) / 2, (bounds.Height - barHeight) / 2, activityWidth, barHeight);
+			Rectangle rect = new Rectangle(bounds.X + (bounds.Width - barLength) / 2, bounds.Y + (bounds.Height - barHeight) / 2, barLength, barHeight);
+			Rectangle rectActivity = new Rectangle(bounds.X + (bounds.Width - barLength) / 2, bounds.Y + (bounds.Height - barHeight) / 2, activityWidth, barHeight);
 						
 			using(Brush backBrush = new SolidBrush(Color.Black))
 				g.FillRectangle(backBrush, rect);
