@@ -215,13 +215,16 @@ namespace melveLia.UI.Picture
 			{
 				// The label snaps in 40-pixel steps while the knob moves smoothly. Example: a
 				// 200-pixel bar has 182 pixels of travel, so time 5 of 10 puts the knob at 91.
+				decimal _pos = ResultTime;
+				if(RangeStartTime >= 0 && RangeEndTime >= 0)
+					_pos -= RangeStartTime;
 				m.CursorText.X = (int)(
 					m.AnimBar.X + 1 + 
-					BirdPosition(((m.AnimBar.Width - 2 - AnimCursorWidth) * ResultTime)/ResultDuration)  
+					BirdPosition(((m.AnimBar.Width - 2 - AnimCursorWidth) * _pos)/ResultDuration)  
 					);
 				m.CursorKnob.X = (int)(
 					m.AnimBar.X + 1 +
-					((m.AnimBar.Width - 2 - AnimCursorWidth) * ResultTime)/ResultDuration
+					((m.AnimBar.Width - 2 - AnimCursorWidth) * _pos)/ResultDuration
 					);
 			}
 			return m;
