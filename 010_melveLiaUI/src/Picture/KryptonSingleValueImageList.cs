@@ -153,7 +153,7 @@ namespace melveLia.UI.Picture
         {
             get
             {
-                if (this.mProvider != null)
+                if (this.mProvider != null && this.mProvider.FrameRate > 0)
                 {
                     // Total seconds of one loop, e.g. 48 frames at 24 fps gives 2.
                     return this.mProvider.FrameCount * 1m / this.mProvider.FrameRate;
