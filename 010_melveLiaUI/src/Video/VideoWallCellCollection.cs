@@ -262,7 +262,7 @@ namespace melveLia.UI.Video {
 
         /// <summary>
         /// Stretches or shrinks every row to the given width by nearest-neighbour picking from that
-        /// row's cells. It assumes each row holds at least as many cells as there are rows.
+        /// row's cells.
         /// </summary>
         private static VideoWallCellCollection HorizontalAdjustment(VideoWallCellCollection cells, int wide) {
             VideoWallCellCollection result = new VideoWallCellCollection();
@@ -271,10 +271,9 @@ namespace melveLia.UI.Video {
                 VideoWallCell[] rowCells = cells.Row(rows[irow]);
                 int[] nix = new int[wide];
                 for (int ix = 0; ix < wide; ix++) {
-                    // Spreads wide targets over rows.Length sources with rounding. E.g. 3 rows and
-                    // wide 5 give sources 0,1,1,2,2. The row count is used as the source width, so
-                    // the layout is assumed square.
-                    nix[ix] = (ix * rows.Length + (wide / 2)) / wide;
+                    // Spreads wide targets over rowCells.Length sources with rounding. E.g. 3 cells and
+                    // wide 5 give sources 0,1,1,2,2. The row's own cell count is the source width.
+                    nix[ix] = Math.Min((ix * rowCells.Length + (wide / 2)) / wide, rowCells.Length - 1);
                 }
                 for (int ix = 0; ix < wide; ix++) {
                     // Cells are cloned, so the source collection is left unchanged.
@@ -297,9 +296,8 @@ namespace melveLia.UI.Video {
                 VideoWallCell[] rowCells = cells.Column(cols[icol]);
                 int[] nix = new int[wide];
                 for (int ix = 0; ix < wide; ix++) {
-                    // Uses the column count as the source height. This matches only once the
-                    // horizontal pass has already produced square-like input.
-                    nix[ix] = (ix * cols.Length + (wide / 2)) / wide;
+                    // Uses the column's own cell count as the source height.
+                    nix[ix] = Math.Min((ix * rowCells.Length + (wide / 2)) / wide, rowCells.Length - 1);
                 }
                 for (int ix = 0; ix < wide; ix++) {
                     VideoWallCell cell = rowCells[nix[ix]].Clone();
