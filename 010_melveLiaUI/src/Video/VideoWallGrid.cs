@@ -184,9 +184,9 @@ namespace melveLia.UI.Video {
                     } else {
                         int bord = 0;
                         if (j < inlayRegion.Left) bord++;
-                        if (j > inlayRegion.Right) bord++;
+                        if (j >= inlayRegion.Right) bord++;
                         if (i < inlayRegion.Top) bord++;
-                        if (i < inlayRegion.Bottom) bord++;
+                        if (i >= inlayRegion.Bottom) bord++;
                         result.Cells.Add(new VideoWallCell(new Point(j, i), bord, taBorder));
                     }
                 }
