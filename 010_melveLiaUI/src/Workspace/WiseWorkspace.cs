@@ -428,9 +428,12 @@ namespace melveLia.UI.Workspace {
                             pp.UniqueName = pei.UniqueName;
                             pp.StarSize = pei.StarSize;
     
-                            // MakePage is invoked without a null check on the page it returns.
+                            // A page that MakePage leaves null is skipped.
                             // RestoreWorkspace checks only that a handler is attached.
                             MakePage(layoutName, pp, out page);
+                            if (page == null) {
+                                continue;
+                            }
                                 
                             AddPage(cell, page, pp);
     
