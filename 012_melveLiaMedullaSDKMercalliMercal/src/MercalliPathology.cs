@@ -57,7 +57,7 @@ public class MercalliPathology {
 				len = (len-1) / 2;
 			}
 		}
-		return result;
+		return result < mTimeCodes.Length ? result : mTimeCodes.Length - 1;
 	}
 	public TimeCode GetTimeCodeAt ( int index ) {
 		return mTimeCodes[ index ];
