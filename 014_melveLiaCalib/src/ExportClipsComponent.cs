@@ -36,12 +36,12 @@ namespace melveLia.Calib
 
 
         /// <summary>
-        /// This constructor skips PrvInit, so Clips and FinishedClips stay null until something
-        /// assigns them.
+        /// This constructor also calls PrvInit, so Clips and FinishedClips are created at once.
         /// </summary>
         public ExportClipsComponent()
         {
             InitializeComponent();
+            PrvInit();
         }
 
         public ExportClipsComponent(IContainer container)
@@ -342,6 +342,7 @@ namespace melveLia.Calib
                 {
                     mStatus = value;
                     OnStatusChanged(EventArgs.Empty);
+                    UpdateStates();
                 }
             }
         }
@@ -786,8 +787,7 @@ namespace melveLia.Calib
         /// <returns>returns true if "RunningStatus" can be reached, the false if starting Export aborted by the user</returns>
         public bool Start()
         {
-            // Clips is dereferenced without a null check. It is null when the parameterless
-            // constructor was used or after Dispose.
+            // Clips is dereferenced without a null check. It is null after Dispose.
             if ((Status == ExportStatus.Stopped) && (Clips.Count > 0))
             {
                 FinishedClips.Clear();
