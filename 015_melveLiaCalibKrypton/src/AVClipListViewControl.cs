@@ -723,7 +723,8 @@ namespace melveLia.Calib.Krypton
         {
             // Changes made by the control itself, e.g. UpdateListviewCheckedSelection, are
             // filtered out by the guard.
-            if ((this.DesignMode == false) && (this.Initialized == true) && (this.DisableNotifyCount == 0))
+            if ((this.DesignMode == false) && (this.Initialized == true) && (this.DisableNotifyCount == 0) &&
+                (this.SelectedClips != null))
             {
                 AVClip clip = (AVClip)e.Item.Tag;
 
@@ -790,7 +791,10 @@ namespace melveLia.Calib.Krypton
                     }
                 }
 
-                this.ClipsService.NewClips(loadableFiles.ToArray(), true, false);
+                if (this.ClipsService != null)
+                {
+                    this.ClipsService.NewClips(loadableFiles.ToArray(), true, false);
+                }
             }
         }
 
