@@ -29,8 +29,8 @@ namespace melveLia.Calib.Krypton {
                     if (mCameraIntrinsicService != null) {
                         mCameraIntrinsicService.CameraChanged += mCameraIntrinsicService_CameraChanged;
                     }
-                    // At runtime the shown camera follows the new service at once.
-                    if (this.DesignMode == false) {
+                    // At runtime the shown camera follows a new non-null service at once.
+                    if (this.DesignMode == false && mCameraIntrinsicService != null) {
                         this.UpdateValues();
                     }
                 }
