@@ -264,11 +264,12 @@ namespace melveLia.Calib.Krypton
 
         protected override void Dispose(bool disposing)
         {
-            // PrvDispose runs only when a components container exists, so the service is unhooked
-            // only in that case.
-            if (disposing && (components != null))
+            // PrvDispose runs whenever disposing, so the service is unhooked even without a
+            // components container.
+            if (disposing)
             {
-                components.Dispose();
+                if (components != null)
+                    components.Dispose();
                 PrvDispose();
             }
             base.Dispose(disposing);
