@@ -280,7 +280,7 @@ namespace melveLia.Calib.Krypton
 			aText[22] = @"Ongeldige activeringscode";
 			aText[23] = @"Pad";
 			aText[24] = @"Out";
-			aText[25] = @"Cameraprofiel opslaan";
+			aText[25] = @"Cameraprofiel laden";
 			aText[26] = @"Informatie";
 			aText[27] = @"Herstellen";
 			aText[28] = @"Activering kan niet worden uitgevoerd.";
