@@ -474,7 +474,7 @@ namespace melveLia.VidTriService
 
         private void OnMediaPropertyTick(object sender, EventArgs e)
         {
-            if (Initialized && !DesignMode)
+            if (Initialized && !DesignMode && Media != null)
             {
                 VideoStreamInfo info = Media.VideoStreamInf;
                 // The stream info is compared by value. The texts are rebuilt only when it really
