@@ -23,11 +23,21 @@ namespace melveLia.VidTriService {
                         // Null checks let ClearUnits run again after a partial teardown without
                         // throwing.
                         if (FilterCbsUnits != null) {
-                                // Clear only drops the references; units still held here are not
-                                // passed to DisposeObject.
+                                // Units still held here are passed to DisposeObject before the
+                                // references are dropped.
+                                foreach (melveLia.MedullaClr.ComObject unit in FilterCbsUnits.Values) {
+                                        if (!object.ReferenceEquals(unit, null)) {
+                                                melveLia.MedullaClr.Medulla.DisposeObject(unit);
+                                        }
+                                }
                                 FilterCbsUnits.Clear();
                         }
                         if (FilterDenoiseUnits != null) {
+                                foreach (melveLia.MedullaClr.ComObject unit in FilterDenoiseUnits.Values) {
+                                        if (!object.ReferenceEquals(unit, null)) {
+                                                melveLia.MedullaClr.Medulla.DisposeObject(unit);
+                                        }
+                                }
                                 FilterDenoiseUnits.Clear();
                         }
                 }
