@@ -45,7 +45,7 @@ namespace melveLia.Mercalli.DShow
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackColor = System.Drawing.Color.Transparent;
+            base.BackColor = System.Drawing.Color.Transparent;
             this.Name = "DShowOutputControl";
             this.ResumeLayout(false);
 
