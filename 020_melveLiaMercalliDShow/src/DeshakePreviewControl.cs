@@ -22,8 +22,7 @@ namespace melveLia.Mercalli.DShow
 
             InitializeComponent();
             // Must follow InitializeComponent, which creates the button and gives it a fixed
-            // designer text. Clearing that text makes the getter fall back to the localized
-            // resource string.
+            // designer text. Resetting replaces that text with the localized resource string.
             ResetOverlayButtonText();
         }
 
@@ -166,10 +165,10 @@ namespace melveLia.Mercalli.DShow
             {
                 if (overlayButton.Text != value)
                 {
-                    // An empty string is stored as null, so it means "use the default" and is not
-                    // serialized.
+                    // An empty string means "use the default", which is stored as the localized
+                    // resource string and is not serialized.
                     if (string.IsNullOrEmpty(value))
-                        value = null;
+                        value = Properties.Resources.PressToStartVideoAnalysisButton;
 
                     overlayButton.Text = value;
                 }
@@ -178,7 +177,7 @@ namespace melveLia.Mercalli.DShow
 
         public void ResetOverlayButtonText()
         {
-            this.overlayButton.Text = null;
+            this.overlayButton.Text = Properties.Resources.PressToStartVideoAnalysisButton;
         }
 
         /// <summary>
@@ -186,7 +185,7 @@ namespace melveLia.Mercalli.DShow
         /// </summary>
         private bool ShouldSerializeOverlayButtonText()
         {
-            return (this.overlayButton.Text != null);
+            return (this.overlayButton.Text != Properties.Resources.PressToStartVideoAnalysisButton);
         }
 
         [Category("Overlay Button")]
