@@ -175,7 +175,7 @@ namespace melveLia.Mercalli.DShow
                     if (width <= 0 || height <= 0)
                     {
                         width = header.BmiHeader.Width;
-                        height = header.BmiHeader.Height;
+                        height = Math.Abs(header.BmiHeader.Height);
                     }
 
 
@@ -207,7 +207,7 @@ namespace melveLia.Mercalli.DShow
                     if (width <= 0 || height <= 0)
                     {
                         width = header.BmiHeader.Width;
-                        height = header.BmiHeader.Height;
+                        height = Math.Abs(header.BmiHeader.Height);
                     }
                 }
             }
