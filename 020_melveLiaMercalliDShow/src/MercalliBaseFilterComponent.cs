@@ -104,6 +104,7 @@ namespace melveLia.Mercalli.DShow
 
             if (mMercalli != null)
             {
+                mMercalli.Dispose();
                 mMercalli = null;
             }
 
@@ -219,9 +220,11 @@ namespace melveLia.Mercalli.DShow
                 {
                     if (mMercalli != null)
                     {
+                        IMercalliBaseFilter oldFilter = mMercalli;
                         mMercalli = null;
 
                         OnMercalliChanged(EventArgs.Empty);
+                        oldFilter.Dispose();
                         InternalClose();
                         GC.Collect();
                         GC.WaitForPendingFinalizers();
