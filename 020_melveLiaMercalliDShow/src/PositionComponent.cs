@@ -330,8 +330,8 @@ namespace melveLia.Mercalli.DShow
         #endregion
         #region Clip-Methods
         /// <summary>
-        /// Enabled is true only when both duration and fps are positive. Only ClipChanged is raised
-        /// here, not StatusChanged, even when Enabled flips.
+        /// Enabled is true only when both duration and fps are positive. ClipChanged is raised
+        /// here, and StatusChanged as well when Enabled flips.
         /// </summary>
         public void SetClip(decimal duration, decimal fps)
         {
@@ -339,9 +339,14 @@ namespace melveLia.Mercalli.DShow
             {
                 mDuration = duration;
                 mFps = fps;
+                bool wasEnabled = mEnabled;
                 // Decides whether the clip counts as usable.
                 mEnabled = mDuration > 0 && mFps > 0;
                 OnClipChanged(EventArgs.Empty);
+                if (wasEnabled != mEnabled)
+                {
+                    OnStatusChanged(EventArgs.Empty);
+                }
             }
         }
         public void DisableClip()
