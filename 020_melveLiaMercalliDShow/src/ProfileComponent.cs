@@ -1035,7 +1035,7 @@ namespace melveLia.Mercalli.DShow {
     /// than keep the old reference.
     /// </summary>
     void BuildProfileItems() {
-      mProfileItems = MakeEliteProfiles();
+      mProfileItems = mViewableProfiles == ProfileSelection.All ? MakeAllProfiles() : MakeEliteProfiles();
       OnItemsChanged(EventArgs.Empty);
     }
     #region Waiting
