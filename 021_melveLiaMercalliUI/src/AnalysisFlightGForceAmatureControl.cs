@@ -203,8 +203,8 @@ namespace melveLia.Mercalli.UI
             float TranslateParamY;
             float TranslateParamZ;
 
-            // The current frame count is used as the frame index to query.
-            AnalysisDetails.TranslationXYZ(FrameIndex, out TranslateParamX, out TranslateParamY, out TranslateParamZ);
+            // The last analysed frame (count minus one) is the frame index to query.
+            AnalysisDetails.TranslationXYZ(FrameIndex - 1, out TranslateParamX, out TranslateParamY, out TranslateParamZ);
 
             // The shift becomes a fraction of the frame size, is log-compressed, and is
             // sign-inverted so the gauge moves against the shift. Example: 96 px on a 1920 width
