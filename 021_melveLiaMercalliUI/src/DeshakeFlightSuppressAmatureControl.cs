@@ -229,7 +229,7 @@ namespace melveLia.Mercalli.UI {
 			long Pos = Pathology.GetFrameNumerFromTime(Position.Current);
 			// Outside Suppress mode, or at frame zero and before, the gauge is cleared and the
 			// state goes back to normal.
-			if (Profile.Border != BorderMode.Suppress || Pos <= 0) {
+			if (Profile == null || Profile.Border != BorderMode.Suppress || Pos <= 0) {
 				this.flighAmatureControl.Param1D = null;
 				this.flighAmatureControl.ParamA = 0;
 				SetStatus(FlighAmatureStatus.Normal);
