@@ -293,7 +293,7 @@ namespace melveLia.Mercalli.UI
             SimplifyMediaInfo smi = rgb.StreamMediaInfo;
             // This HRESULT means no filter could read the file, so the codec hint replaces the
             // generic error text.
-            if (rgb.LastHResult == -2147220945) // VFW_E_UNKNOWN_FILE_TYPE
+            if (rgb.LastHResult == -2147220945) // VFW_E_INVALID_FILE_FORMAT
             {
               this.DialogBodyText = rgb.LastHResultText + "\n" + melveLia.Mercalli.UI.Properties.Resources.MsgInstallRequiredCodec;
             }
