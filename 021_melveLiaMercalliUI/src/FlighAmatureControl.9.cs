@@ -42,16 +42,15 @@ namespace melveLia.Mercalli.UI {
 				if(threshBand.Width > 10 && threshBand.Height > 10) {
 					g.SetClip(cpath);
 					if(Control.Enabled && Control.Param2D != null && Control.Param2D.Length > 1) {
-						// Unlike MakePrintPoints, there is no minimum span here, so collinear
-						// points give a zero width or height and produce infinite or NaN
-						// coordinates.
+						// Unlike MakePrintPoints, there is no minimum span here; a zero width
+						// or height maps that coordinate to zero.
 						var rcBound = Control.GetParam2DBounds() ;
 						var pts = new PointF[Control.Param2D.Length];
 						g.SmoothingMode = SmoothingMode.AntiAlias;
 						for(int i = Control.Param2D.Length; --i >= 0;) {
 							var v = new PointF();
-							v.X = (Control.Param2D[i].X - rcBound.Left)/rcBound.Width/2;
-							v.Y = (Control.Param2D[i].Y - rcBound.Top )/rcBound.Height/2;
+							v.X = rcBound.Width  != 0 ? (Control.Param2D[i].X - rcBound.Left)/rcBound.Width/2  : 0;
+							v.Y = rcBound.Height != 0 ? (Control.Param2D[i].Y - rcBound.Top )/rcBound.Height/2 : 0;
 							pts[i] = v;
 						}
 						// The offset moves the first point to the centre of the band.
