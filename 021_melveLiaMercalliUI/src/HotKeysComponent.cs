@@ -77,7 +77,7 @@ namespace melveLia.Mercalli.UI
                     Keys key = GetKey(m.WParam.ToInt32());
                     // Compares the release against the recorded press, then clears it so a later
                     // release is not swallowed.
-                    if (key == LastDownKey)
+                    if (key != Keys.None && key == LastDownKey)
                     {
                         DelegateMessage = true;
                         LastDownKey = Keys.None;
