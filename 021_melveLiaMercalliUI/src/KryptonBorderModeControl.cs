@@ -77,8 +77,8 @@ namespace melveLia.Mercalli.UI
         {
             get { return this.mProfile; }
             // Unhooks the old profile before hooking the new one, so the handler is attached only
-            // once; assigning the same profile does nothing. The inputs refresh only when
-            // SettingsChanged is raised.
+            // once; assigning the same profile does nothing. The inputs refresh on assignment
+            // and whenever SettingsChanged is raised.
             set
             {
                 if (this.mProfile != value)
@@ -92,6 +92,7 @@ namespace melveLia.Mercalli.UI
                     {
                         this.mProfile.SettingsChanged += new EventHandler(mProfile_SettingsChanged);
                     }
+                    UpdateStat();
                 }
             }
         }
