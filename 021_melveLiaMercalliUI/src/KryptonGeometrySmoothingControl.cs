@@ -122,6 +122,8 @@ namespace melveLia.Mercalli.UI
 
 					if (mProfile != null)
 						mProfile.SettingsChanged += new EventHandler(mProfile_SettingsChanged);
+
+					UpdateStat();
 				}
 			}
 			get { return mProfile; }
