@@ -105,6 +105,8 @@ namespace melveLia.Mercalli.UI
                         mProfile.ItemsChanged += mProfile_ItemsChanged;
                         mProfile.ProfileIDChanged += mProfile_ProfileIDChanged;
                     }
+
+                    UpdateStat();
                     
                 }
             }
