@@ -56,10 +56,10 @@ namespace melveLia.Mercalli.UI
 
         private void UpdateStat()
         {
-            // The enabled state depends only on whether a transform is linked. ConnectedChanged
-            // and ViewRotationChanged just re-run this check.
-            leftRotationButton.Enabled = Transform != null;
-            rightRotationButton.Enabled = Transform != null;
+            // The enabled state depends on whether a transform is linked and connected.
+            // ConnectedChanged and ViewRotationChanged just re-run this check.
+            leftRotationButton.Enabled = Transform != null && Transform.Connected;
+            rightRotationButton.Enabled = Transform != null && Transform.Connected;
         }
 
         private void leftRotationButton_Click(object sender, EventArgs e)
