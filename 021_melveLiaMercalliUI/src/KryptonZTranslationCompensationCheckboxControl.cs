@@ -37,6 +37,7 @@ namespace melveLia.Mercalli.UI {
                     if (mProfile != null) {
                         mProfile.SettingsChanged += this.mProfile_SettingsChanged;
                     }
+                    this.UpdateStat();
                 }
             }
         }
