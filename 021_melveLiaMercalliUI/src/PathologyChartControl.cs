@@ -888,7 +888,7 @@ namespace melveLia.Mercalli.UI
 				}
 
 				float min_v = Math.Min(min_x, min_y);
-				float max_v = Math.Min(max_x, max_y);
+				float max_v = Math.Max(max_x, max_y);
 
 				PointF[] pPoints = new PointF[count + 2];
 				PointF[] pPoints2 = new PointF[count + 2];
