@@ -645,7 +645,7 @@ namespace melveLia.Mercalli.UI
         /// Needle color
         /// </summary>
         [Category("Design")]
-        [DefaultValue(typeof(Color), "Red")]
+        [DefaultValue(typeof(Color), "Transparent")]
         [Browsable(true)]
         public Color CurrentNeedleColor
         {
