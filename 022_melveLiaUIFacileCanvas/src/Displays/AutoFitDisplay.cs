@@ -149,7 +149,7 @@ namespace melveLia.UI.FacileCanvas.Displays
             // The zoom is first fitted to the width, then reduced if the height would overflow.
             // For example, a width of 200 with Size 2x2 gives 100; with a height of 100, it drops
             // to 50.
-            Zoom = (float)width / Size.Width;
+            Zoom = (float)width / (ZoomAspect.X * Size.Width);
             if (Zoom * ZoomAspect.Y * Size.Height > height)
             {
                 Zoom *= height / (Zoom * ZoomAspect.Y * Size.Height);
