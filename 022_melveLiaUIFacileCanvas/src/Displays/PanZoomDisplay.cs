@@ -33,7 +33,7 @@ namespace melveLia.UI.FacileCanvas.Displays
         /// <summary>
         /// Get or set the zoom value.
         /// </summary>
-        [DefaultValue(typeof(float), "0")]
+        [DefaultValue(typeof(float), "1")]
         [Category("View")]
 		public float Zoom
 		{
