@@ -73,6 +73,7 @@ namespace melveLia.UI.FacileCanvas.GUI
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            base.OnPaint(e);
             
 
             // Layers paint in collection order, so later layers draw over earlier ones.
@@ -105,6 +106,7 @@ namespace melveLia.UI.FacileCanvas.GUI
         #region Mouse
         protected override void OnMouseEnter(EventArgs e)
         {
+            base.OnMouseEnter(e);
             foreach (Display disp in this.Displays)
             {
                 MouseArgs m_args = new MouseArgs();
@@ -116,6 +118,7 @@ namespace melveLia.UI.FacileCanvas.GUI
 
         protected override void OnMouseLeave(EventArgs e)
         {
+            base.OnMouseLeave(e);
             foreach (Display disp in this.Displays)
             {
                 MouseArgs m_args = new MouseArgs();
@@ -126,6 +129,7 @@ namespace melveLia.UI.FacileCanvas.GUI
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            base.OnMouseMove(e);
             foreach (Display disp in this.Displays)
             {
                 MouseArgs m_args = new MouseArgs();
@@ -139,6 +143,7 @@ namespace melveLia.UI.FacileCanvas.GUI
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            base.OnMouseDown(e);
             foreach (Display disp in this.Displays)
             {
                 MouseArgs m_args = new MouseArgs();
@@ -152,6 +157,7 @@ namespace melveLia.UI.FacileCanvas.GUI
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
+            base.OnMouseUp(e);
             foreach (Display disp in this.Displays)
             {
                 MouseArgs m_args = new MouseArgs();
@@ -165,6 +171,7 @@ namespace melveLia.UI.FacileCanvas.GUI
 
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
+            base.OnMouseDoubleClick(e);
             foreach (Display disp in this.Displays)
             {
                 MouseArgs m_args = new MouseArgs();
@@ -178,6 +185,7 @@ namespace melveLia.UI.FacileCanvas.GUI
 
         protected override void OnMouseWheel(MouseEventArgs e)
         {
+            base.OnMouseWheel(e);
             foreach (Display disp in this.Displays)
             {
                 MouseArgs m_args = new MouseArgs();
@@ -196,6 +204,7 @@ namespace melveLia.UI.FacileCanvas.GUI
         #region KeyBoard
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            base.OnKeyDown(e);
             foreach (Display disp in this.Displays)
             {
                 KeyboardArgs k_args = new KeyboardArgs();
@@ -214,6 +223,7 @@ namespace melveLia.UI.FacileCanvas.GUI
 
         protected override void OnKeyUp(KeyEventArgs e)
         {
+            base.OnKeyUp(e);
             foreach (Display disp in this.Displays)
             {
                 KeyboardArgs k_args = new KeyboardArgs();
@@ -230,6 +240,7 @@ namespace melveLia.UI.FacileCanvas.GUI
 
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
+            base.OnKeyPress(e);
             foreach (Display disp in this.Displays)
             {
                 KeyboardArgs k_args = new KeyboardArgs();
