@@ -42,8 +42,13 @@ namespace melveLia.UI.FacileCanvas {
             // collections are disposed. Disposing the collections then does not call back into
             // this gadget.
             if (disposing) {
-                // OnUninstall runs here even when the gadget has no parent.
-                this.OnUninstall();
+                // Removing from the parent runs OnUninstall through its Removed handler; without
+                // a parent, OnUninstall runs here.
+                if (this.mParent != null) {
+                    this.mParent.Gadgets.Remove(this);
+                } else {
+                    this.OnUninstall();
+                }
                 this.UninstallNotifies();
                 this.mTag = null;
                 this.mParent = null;
@@ -55,6 +60,11 @@ namespace melveLia.UI.FacileCanvas {
                 this.BoundsChanged = null;
                 this.Click = null;
                 if (this.mGadgets != null) {
+                    // The children are disposed without a parent: each runs its own OnUninstall
+                    // and none removes itself from the collection being disposed.
+                    foreach (Gadget g in this.mGadgets) {
+                        g.mParent = null;
+                    }
                     this.mGadgets.Dispose();
                 }
                 if (this.mPainters != null) {
@@ -247,19 +257,15 @@ namespace melveLia.UI.FacileCanvas {
                     if (this.mParent != null) {
                         // Removing from the old parent's collection also fires its Removed
                         // handler, which clears mParent through SetParentCore and calls
-                        // OnUninstall. OnUninstall then runs here a second time.
+                        // OnUninstall.
                         this.mParent.Gadgets.Remove(this);
-                        this.OnUninstall();
                     }
                     this.mParent = value;
                     if (this.mParent != null) {
                         // Adding to the new parent's collection fires its Inserted handler, which
-                        // calls SetParentCore(this) and OnInstall. OnInstall and ParentChanged can
-                        // therefore run more than once for a single assignment.
+                        // calls SetParentCore(this) and OnInstall.
                         this.mParent.Gadgets.Add(this);
-                        this.OnInstall();
                     }
-                    this.OnParentChanged(EventArgs.Empty);
                 }
             }
         }
@@ -364,10 +370,10 @@ namespace melveLia.UI.FacileCanvas {
         }
 
         /// <summary>
-        /// Bounds is never serialized through this property. Location and Size are hidden as well.
+        /// Bounds is serialized when it is not empty. Location and Size are hidden.
         /// </summary>
         private bool ShouldSerializeBounds() {
-            return false;
+            return (this.mBounds != RectangleF.Empty);
         }
 
         /// <summary>Determines the location of the <see cref="Gadget"/> in <i>model coordinates</i>.</summary>
