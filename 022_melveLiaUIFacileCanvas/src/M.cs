@@ -120,7 +120,7 @@ namespace melveLia.UI.FacileCanvas
 			// segment's extent.
 			return min.X<=dot.X+dotRadius && max.X>=dot.X-dotRadius &&
 				min.Y<=dot.Y+dotRadius && max.Y>=dot.Y-dotRadius &&
-				Intersect_CircleLine(min,max,dot,dotRadius);
+				Intersect_CircleLine(p1,p2,dot,dotRadius);
 		}
 	}
 }
