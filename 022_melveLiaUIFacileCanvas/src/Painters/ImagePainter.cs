@@ -167,6 +167,10 @@ namespace melveLia.UI.FacileCanvas.Painters
 				RectangleF bounds = args.ViewPaintBounds;
 				args.Graphics.InterpolationMode = InterpolationMode;
 				args.Graphics.DrawImage( image, bounds );
+				if( image != NormalImage && image != HoverImage && image != CheckedImage && image != DisabledImage )
+				{
+					image.Dispose();
+				}
 			}
 		}
 
@@ -237,7 +241,7 @@ namespace melveLia.UI.FacileCanvas.Painters
 				return null;
 			}
 
-			Bitmap bm = new Bitmap( Img );
+			Bitmap bm = new Bitmap( Img.Width, Img.Height );
 			using( Graphics gr = Graphics.FromImage( bm ) )
 			{
 				// The source rectangle is in pixels and covers the whole image, which is drawn at
