@@ -19,25 +19,25 @@ namespace melveLia.UI.KryptonWizard.Assortment
                 return true;
             }
 
-            // Unless all four lists are null, any single null list makes the filters unequal, even
+            // A list that is null on one side only makes the filters unequal, even
             // if the other lists match.
-            if (a.IncludeTags == null || b.IncludeTags == null || a.IncludePatterns == null || b.IncludePatterns == null)
+            if ((a.IncludeTags == null) != (b.IncludeTags == null) || (a.IncludePatterns == null) != (b.IncludePatterns == null))
             {
                 return false;
             }
 
             // Lengths are checked first so both loops can index b's arrays with a's indices.
-            if(a.IncludePatterns.Length != b.IncludePatterns.Length)
+            if(a.IncludePatterns != null && a.IncludePatterns.Length != b.IncludePatterns.Length)
             {
                 return false;
             }
 
-            if (a.IncludeTags.Length != b.IncludeTags.Length)
+            if (a.IncludeTags != null && a.IncludeTags.Length != b.IncludeTags.Length)
             {
                 return false;
             }
 
-            for (int i = a.IncludeTags.Length - 1; i >= 0; i--)
+            for (int i = a.IncludeTags == null ? -1 : a.IncludeTags.Length - 1; i >= 0; i--)
             {
                 // Entries are compared by position, ignoring case under the current culture, so
                 // reordered tags count as a change.
@@ -47,7 +47,7 @@ namespace melveLia.UI.KryptonWizard.Assortment
                 }
             }
 
-            for (int i = a.IncludePatterns.Length - 1; i >= 0; i--)
+            for (int i = a.IncludePatterns == null ? -1 : a.IncludePatterns.Length - 1; i >= 0; i--)
             {
                 if (!string.Equals(a.IncludePatterns[i], b.IncludePatterns[i], StringComparison.CurrentCultureIgnoreCase))
                 {
