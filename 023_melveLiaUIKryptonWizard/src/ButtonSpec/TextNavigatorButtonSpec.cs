@@ -142,10 +142,9 @@ namespace melveLia.UI.KryptonWizard.ButtonSpec
                     mEnabled = value;
                     if (mViewButtonSpec != null)
                     {
-                        // A disabled state maps to ButtonEnabled.Container rather than False, so
-                        // the button takes its enabled state from its container instead of being
-                        // forced off.
-                        mViewButtonSpec.Enabled = mEnabled ? ButtonEnabled.True : ButtonEnabled.Container;
+                        // A disabled state maps to ButtonEnabled.False, so the button is forced
+                        // off regardless of its container.
+                        mViewButtonSpec.Enabled = mEnabled ? ButtonEnabled.True : ButtonEnabled.False;
                     }
                 }
             }
@@ -181,7 +180,7 @@ namespace melveLia.UI.KryptonWizard.ButtonSpec
             mViewButtonSpec.Click += new EventHandler(ViewButtonSpec_Click);
             mViewButtonSpec.Text = mText;
             mViewButtonSpec.Visible = mVisible;
-            mViewButtonSpec.Enabled = mEnabled ? ButtonEnabled.True : ButtonEnabled.Container;
+            mViewButtonSpec.Enabled = mEnabled ? ButtonEnabled.True : ButtonEnabled.False;
             mNavigation.ButtonSpecs.Add(mViewButtonSpec);
         }
 
