@@ -1313,11 +1313,11 @@ namespace melveLia.UI.KryptonWizard
             {
                 NextEnabled = !LastPageVisible;
             }
-            // This only ever turns NextButtonAsFinish on; clearing the flag does not turn it back
-            // off.
+            // Next acts as finish only on the last visible page; clearing the flag does not turn it
+            // back off.
             if (AutomaticallyEnableNextAsFinish)
             {
-                NextButtonAsFinish = true;
+                NextButtonAsFinish = LastPageVisible;
             }
         }
 
