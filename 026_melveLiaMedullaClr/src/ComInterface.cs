@@ -42,6 +42,7 @@ public class ComInterface<T> : IDisposable
             if (wrapperObject != null)
             {
                 Marshal.ReleaseComObject(wrapperObject);
+                WrapperObject = null;
             }
         }
 
