@@ -639,7 +639,7 @@ public partial class Medulla
         [param: MarshalAs(UnmanagedType.U1)]
         set
         {
-            ActivateVerbose();
+            gbVerboseMode = value;
         }
     }
 
