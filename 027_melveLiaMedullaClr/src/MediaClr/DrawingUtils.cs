@@ -110,13 +110,13 @@ namespace melveLia.MedullaClr.MediaClr
 				s = frameStep.Num;
 
 				TimeCode tc;
-				// Rounds to the nearest whole frame, not just the nearest tick: d*time+0.5 is in
-				// Scale ticks, dividing by s and truncating picks the frame, then multiplying by s
-				// puts Value back on a frame boundary. With Num 1001, Den 30000, time 1.0:
-				// (30000+0.5)/1001 = 29.97, which truncates to 29, giving Value 29029. The +0.5 is
-				// added before the division by s, so this is a floor to the frame below, not a
-				// round to the nearest one; negative times truncate toward zero.
-				tc._Value = ((long)((double)(d * time + 0.5) / s)) * s;
+				// Rounds to the nearest whole frame, not just the nearest tick: d*time is in
+				// Scale ticks, dividing by s gives the frame position, adding 0.5 and truncating
+				// picks the nearest frame, then multiplying by s puts Value back on a frame
+				// boundary. With Num 1001, Den 30000, time 1.0: 30000/1001 = 29.97, which rounds
+				// to 30, giving Value 30030. Negative times truncate toward zero after the half
+				// is added.
+				tc._Value = ((long)((double)(d * time) / s + 0.5)) * s;
 				tc._Step = s;
 				tc._Scale = d;
 				return tc;
