@@ -223,7 +223,7 @@ namespace melveLia.MedullaClr.MediaClr
         /// <summary>
         /// Always returns 0 and stops nothing, whatever state the transcoder is in.
         /// </summary>
-        public override int Abort()
+        public int Abort()
         {
             int hr = 0;
             return hr;
