@@ -50,13 +50,13 @@ namespace melveLia.MedullaClr.MediaClr
 		public static readonly Rational FrameStepPal25;
 
 		/// <summary>
-		/// The one-argument constructor sets numerator and denominator to the same value, so any
-		/// nonzero v gives a value of one, not v/1.
+		/// The one-argument constructor sets the numerator to v and the denominator to one, so
+		/// the value is v/1.
 		/// </summary>
 		public Rational(long v)
 		{
 			bot = v;
-			bou = v;
+			bou = 1L;
 		}
 
 		public Rational(long num, long den)
