@@ -206,6 +206,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                             if (hdc != IntPtr.Zero)
                             {
                                 MedullaMedia.DrawBitmap(dspf.Frame, DisplayFieldType, hdc, LastDisplayOption.DrawBounds);
+                                g.ReleaseHdc(hdc);
+                                hdc = IntPtr.Zero;
                                 PaintBorder(g);
                             }
                         }
