@@ -364,6 +364,9 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                     TCollectF = SystemTime;
                 }
             }
+
+            if (DecoderCOM != null)
+                DecoderCOM.Release();
         }
 
         #endregion
