@@ -1301,9 +1301,9 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
                 MediaDisplay.DisplayOrientation = DisplayOrientation;
             }
 
-            // The metric is rebuilt only when the effective display type changes. A change in S3D
-            // or Spherical alone, with the same type, keeps the old metric.
-            if (RealDisplayType != displayType)
+            // The metric is rebuilt when the effective display type changes or when the current
+            // metric kind no longer matches the spherical state of the media.
+            if (RealDisplayType != displayType || (Metric is SphericalMetric) != (Spherical && eyeDisplayType))
             {
                 RealDisplayType = displayType;
                 // The second constructor argument picks the eye: -1 is left, 1 is right, 0 is both
