@@ -161,7 +161,8 @@ namespace melveLia.MedullaClr.MediaClr.FormControls {
     private void DrawMarqueeStyle(Graphics g) {
       Rectangle rcLayout = ClientRectangle;
       bool asHorizontal = true;
-      using (TextureBrush texture = new TextureBrush(this.CreateMarqueeTexture(asHorizontal, rcLayout.Size))) {
+      using (Image marqueeTexture = this.CreateMarqueeTexture(asHorizontal, rcLayout.Size))
+      using (TextureBrush texture = new TextureBrush(marqueeTexture)) {
         texture.WrapMode = WrapMode.Tile;
         Rectangle rcFill = rcLayout;
         // Offset cycles through one period times 3; with knob 20 and spacing 10, count 31 gives
