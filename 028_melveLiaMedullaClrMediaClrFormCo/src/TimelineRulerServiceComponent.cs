@@ -82,6 +82,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
          if (!DesignMode && !Medulla.IsInDesigner)
             {
             MediaSingletonComponent.Singleton.PropertyChanged += new EventHandler(Singleton_PropertyChanged);
+            mMeasure = MediaSingletonComponent.Singleton.TimeMeasure;
             this.UpdateTimeLevel();
             this.UpdateMetric();
             this.SyncDisplayMetric();
@@ -97,13 +98,16 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
          try
             {
             DisableNotifyCount++;
-            // The mode change is always forwarded. The scale is reset only from the outermost
-            // call; while CoreSetMeasure itself is changing the singleton, the counter is above 1.
+            // The mode change is always forwarded. The scale is reset only when the measure
+            // changed, and only from the outermost call; while CoreSetMeasure itself is changing
+            // the singleton, the counter is above 1.
             this.OnMetricModeChanged(EventArgs.Empty);
-            if(this.DisableNotifyCount == 1)
+            if(this.DisableNotifyCount == 1 && mMeasure != MediaSingletonComponent.Singleton.TimeMeasure)
                {
-               this.CoreSetMeasure(MediaSingletonComponent.Singleton.TimeMeasure);
+               mTimelineScale = 1.0;
+               this.UpdateMetric();
                }
+            mMeasure = MediaSingletonComponent.Singleton.TimeMeasure;
             }
          finally { DisableNotifyCount--; }
          }
@@ -473,6 +477,7 @@ namespace melveLia.MedullaClr.MediaClr.FormControls
       #region TimelineScale Property
 
       double mTimelineScale = 1;
+      TimeMeasureType mMeasure = TimeMeasureType.Auto;
 
       private
       double
