@@ -143,9 +143,9 @@ namespace melveLia.MedullaClr.MediaClr.Service
         public void AddMetaGuidSetItem(Guid key, Guid setID)
         {
             Dictionary<Guid, object> set = GetMetaObjectSet(key);
-            // Dictionary.Add throws ArgumentException if setID is already in the set, so a
-            // duplicate id raises an error instead of being skipped.
-            set.Add(setID, null);
+            // An id already present in the set is skipped without any error.
+            if (set.ContainsKey(setID) == false)
+                set.Add(setID, null);
         }
         /// <summary>
         /// MetaTable 에 임시 데이타(Set 타입) 외부로 출력
