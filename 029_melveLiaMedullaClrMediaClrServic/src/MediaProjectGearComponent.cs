@@ -694,6 +694,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			// Clearing Project also resets the linked bin to its defaults, so this comes before
 			// SourceMediaBin is released.
 			Project = null;
+			StopUpdateTimer();
 			SourceMediaService = null;
 			SourceMediaProperty = null;
 			SourceMediaBin = null;
