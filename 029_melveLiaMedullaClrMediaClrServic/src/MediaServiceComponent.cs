@@ -62,8 +62,8 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			if(MasterMediaService == null)
 				Close();
 
-			Media = null;
 			MasterMediaService = null;
+			Media = null;
 			
 			MediaChanged = null;
 			PropertyTick = null;
@@ -824,7 +824,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
 			if(String.IsNullOrEmpty(newDir))
 				return fileNames;
 
-			string[] controlFiles = Directory.GetFiles(newDir, MedullaMedia.ImageSuffixPattern);
+			string[] controlFiles = Array.FindAll(Directory.GetFiles(newDir), IsImageFileName);
 			// Compares the images in the folder with the selected ones. With 100 selected, a
 			// folder of up to 120 images (1.2) loads as a sequence; with 121 it does not, so a
 			// small selection from a large folder stays as single files.
