@@ -3014,7 +3014,7 @@ namespace melveLia.MedullaClr.MediaClr.Service
                     }
 
                     bool do_transcoding = true;
-                    if (CreateSingleFiles && WriteOutputFile && IOService.FileExists(transcoderTasks[i].Transcoder.TargetFileName) && RemoveExistsFiles)
+                    if (CreateSingleFiles && WriteOutputFile && IOService.FileExists(transcoderTasks[i].Transcoder.TargetFileName) && !RemoveExistsFiles)
                     {
                         do_transcoding = false;
                     }
@@ -3147,10 +3147,12 @@ namespace melveLia.MedullaClr.MediaClr.Service
             }
             catch (MediaTranscodeServiceComponent.ExportException mste)
             {
+                CurrentStatus = ProcessStatus.Aborting;
                 Medulla.ShowException(mste);
             }
             catch (Exception ex)
             {
+                CurrentStatus = ProcessStatus.Aborting;
                 Medulla.ShowException(ex);
             }
             finally
@@ -3257,9 +3259,12 @@ namespace melveLia.MedullaClr.MediaClr.Service
                         TargetClips.Clear();
                     }
 
-                    // If the existing combined file cannot be removed, no combined transcoder is
-                    // created.
-                    if (!CreateSingleFiles && DeleteExistsFile(monolithicTargetFileName))
+                    // If the existing combined file cannot be removed, the run does not start.
+                    if (!CreateSingleFiles && !DeleteExistsFile(monolithicTargetFileName))
+                    {
+                        return false;
+                    }
+                    if (!CreateSingleFiles)
                     {
                         monolithicTargetClip = new MediaClip(monolithicTargetFileName);
                         monolithicTranscoder = CreateMediaClipMonolithicTranscoder(monolithicTargetClip);
