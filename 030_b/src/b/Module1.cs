@@ -1079,11 +1079,11 @@ namespace b
         }
 
         /// <summary>
-        /// Converts through the buffer returned by avo, which is read as UTF-16.
+        /// Converts through the buffer returned by avo, which is read as ANSI.
         /// </summary>
         internal unsafe static string aov(std.he* text)
         {
-            string result = aov(avo(text));
+            string result = aov((sbyte*)avo(text));
             return result;
         }
 
