@@ -123,7 +123,7 @@ namespace melveLia.SMUtil
 			else
 				Text = string.Format("{1:0.00}% {0} uploading -- melveLia", UploaderName, 100 * TotalRate);
 
-			currentFileProgressBar.Value = (int)(currentFileProgressBar.Maximum * UploadedSize / FileSize);
+			currentFileProgressBar.Value = FileSize <= 0 ? 0 : (int)(currentFileProgressBar.Maximum * UploadedSize / FileSize);
 			totalProgressBar.Value = (int)(totalProgressBar.Maximum * UploadedSizeTotal / TotalSize);
 
 
