@@ -1459,10 +1459,7 @@ namespace melveLia.VidInpaintServive
 			[HandleProcessCorruptedStateExceptions]
 			protected virtual void Dispose(bool disposing)
 			{
-				if (!disposing)
-				{
-					PrvDispose();
-				}
+				PrvDispose();
 			}
 			private void PrvDispose()
 			{
