@@ -108,6 +108,7 @@ namespace melveLia.VidInpaintUI
         private void mMediaProperty_TrimmingChanged(object sender, EventArgs e)
         {
             UpdateState();
+            UpdateTC();
         }
 
         /// <summary>
