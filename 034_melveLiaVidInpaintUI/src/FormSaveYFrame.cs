@@ -122,6 +122,10 @@ namespace melveLia.VidInpaintUI
 
         private void startButton_Click(object sender, global::System.EventArgs e)
         {
+            if (string.IsNullOrEmpty(this.FileName))
+            {
+                return;
+            }
             // Disabled first and never re-enabled, so each dialog runs at most one save.
             this.startButton.Enabled = false;
             this.Start();
