@@ -889,7 +889,10 @@ namespace melveLia.VidInpaintUI
                 Config config;
                 ConfigResult res = AutoGetCurrConfig(out config);
                 if (res != ConfigResult.Ok)
+                {
+                    AutoClose = false;
                     return;
+                }
 
                 Medulla.VerboseEvent(string.Format(
                     "Starting TrackBuilder...\n  Use Media-Bin:    {0}  Use Slices:       {1}  Build-Slices:     {2}",
@@ -965,11 +968,13 @@ namespace melveLia.VidInpaintUI
                 Configs.Remove(SelectedConfig);
                 configComboBox.Refresh();
                 UpdateModeUI();
+                AutoClose = false;
 
             }
             catch (Exception ex)
             {
                 Medulla.VerboseException(ex);
+                AutoClose = false;
             }
         }
 
@@ -1556,10 +1561,18 @@ namespace melveLia.VidInpaintUI
                     // The lambda captures the local SelectedConfig, which shadows the property, so
                     // a selection change during the DoEvents loop cannot swap the profile being
                     // loaded.
+                    Exception loadError = null;
                     System.Threading.Thread thread = new System.Threading.Thread(() =>
                     {
                         // perform tasks
-                        CR = GetCurrConfig(SelectedConfig, out CurConfig);
+                        try
+                        {
+                            CR = GetCurrConfig(SelectedConfig, out CurConfig);
+                        }
+                        catch (Exception ex)
+                        {
+                            loadError = ex;
+                        }
                     });
 
                     thread.IsBackground = true;
@@ -1583,6 +1596,9 @@ namespace melveLia.VidInpaintUI
 
                     mainProgressBar.Visible = false;
                     progressLabel.Visible = false;
+
+                    if (loadError != null)
+                        throw loadError;
                 }
 
                 // A missing key goes straight to the password prompt with no error box. Only a
