@@ -63,6 +63,9 @@ namespace melveLia.VidInpaintUI
         ReplaceAutoSize();
         // The panel starts at NeutralValue until the first Update reads from the editor.
         SetCurrentV2D(NeutralValue);
+        ++DisableNotifyCount;
+        UpdateValueCtrls();
+        --DisableNotifyCount;
         UpdateValueCtrlState();
       }
       Initialized = true;
@@ -437,7 +440,7 @@ namespace melveLia.VidInpaintUI
           }
           // Controls and state are refreshed only when the value really changed. That avoids
           // redrawing on every time tick.
-          if(V2D != v)
+          if(V2D != v || force)
           {
             SetCurrentV2D(v);
             UpdateValueCtrls();
@@ -596,11 +599,14 @@ namespace melveLia.VidInpaintUI
 
     protected override void Dispose(bool disposing)
     {
-      // PrvDispose runs only when components is non-null. It drops the editor links, which also
+      // PrvDispose runs whenever disposing. It drops the editor links, which also
       // unsubscribes from the media property.
-      if(disposing && components != null)
+      if(disposing)
       {
         PrvDispose();
+      }
+      if(disposing && components != null)
+      {
         components.Dispose();
       }
       base.Dispose(disposing);
