@@ -940,12 +940,12 @@ namespace melveLia.VidInpaintUI
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && components != null)
+            if (disposing)
             {
                 // Disposing clears the service link and detaches the idle hook, so this control
                 // stops receiving events.
                 PrvDispose();
-                components.Dispose();
+                components?.Dispose();
             }
             base.Dispose(disposing);
         }
