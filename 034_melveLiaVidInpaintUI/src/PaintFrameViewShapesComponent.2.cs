@@ -478,9 +478,9 @@ namespace melveLia.VidInpaintUI
 			foreach (GadgetBase gadget in Gadgets)
 			{
 				int index = gadget.EditBobs.IndexOfHighestSelectedBob(true);
-				// Bobs are added to EditingBobs only for index greater than zero, while Editing
-				// below is also set for index zero.
-				if (index > 0)
+				// Bobs are added to EditingBobs for every selected index, including zero, matching
+				// the Editing flag below.
+				if (index >= 0)
 				{
 					paintFrameViewBobs.EditingBobs.AddIfNotExists(gadget.EditBobs[index]);
 					paintFrameViewBobs.EditingBobs.AddRangeIfNotExists(gadget.EditBobs);
