@@ -314,14 +314,10 @@ namespace melveLia.VidInpaintUI {
         }
         cx /= Points.Count;
         cy /= Points.Count;
-        // First pass scales about the mean of the points; the second pass scales again about the
-        // origin, so each factor is applied twice. For example, scale 2 on points (0,0) and (2,0)
-        // gives (-1,0),(3,0), then (-2,0),(6,0).
+        // Scales about the mean of the points. For example, scale 2 on points (0,0) and (2,0)
+        // gives (-1,0),(3,0).
         for (int i = Points.Count - 1; i >= 0; i--) {
           Points[i] = new PointF((Points[i].X - cx) * scale.X + cx, (Points[i].Y - cy) * scale.Y + cy);
-        }
-        for (int i = Points.Count - 1; i >= 0; i--) {
-          Points[i] = new PointF(Points[i].X * scale.X, Points[i].Y * scale.Y);
         }
       }
       
