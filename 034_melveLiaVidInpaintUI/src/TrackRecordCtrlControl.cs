@@ -98,6 +98,8 @@ namespace melveLia.VidInpaintUI
                     if (mVidInpaintMediaService!=null)
                         mVidInpaintMediaService.TrackingStateChanged+=new EventHandler(mVidInpaintMediaService_TrackingStateChanged);
 
+                    UpdateControls();
+
                 }
                 
             }
@@ -328,11 +330,11 @@ namespace melveLia.VidInpaintUI
 
             TimeCode value = tc;
 
-            MediaPropertyComponent.TimeLevel level=MediaProperty.ClippedLevel;
+            MediaPropertyComponent.TimeLevel level=mediaProperty.ClippedLevel;
 
-            TimeCode mediaInTC=(MediaProperty.Trimming ? level.CutInTimeCode : level.MarkInTimeCode);
-            TimeCode mediaOutTC=(MediaProperty.Trimming ? level.CutOutTimeCode : level.MarkOutTimeCode);
-            mediaOutTC=MediaProperty.PredTimeCode(mediaOutTC);
+            TimeCode mediaInTC=(mediaProperty.Trimming ? level.CutInTimeCode : level.MarkInTimeCode);
+            TimeCode mediaOutTC=(mediaProperty.Trimming ? level.CutOutTimeCode : level.MarkOutTimeCode);
+            mediaOutTC=mediaProperty.PredTimeCode(mediaOutTC);
 
             // Verkleinere Bereich abhängig von Layerbereich
             Guid layerID=VidInpaintMediaService.TrackingLayerID;
