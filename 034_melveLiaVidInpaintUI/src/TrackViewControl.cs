@@ -623,10 +623,12 @@ namespace melveLia.VidInpaintUI
               }
               else
               {
-                // IndexOf returns -1 if lastBob is no longer in the collection; the loop then
-                // starts at index -1 and the indexer throws.
+                // IndexOf returns -1 if lastBob is no longer in the collection; the range then
+                // starts at the clicked keyframe.
                 int lastIndex = Keyframes.IndexOf( lastBob);
                 int keyFrameIndex = Keyframes.IndexOf( EditBobHit.Bob);
+                if( lastIndex < 0)
+                  lastIndex = keyFrameIndex;
                 
                 // Reorg selection range
                 if( lastIndex > keyFrameIndex)
