@@ -731,7 +731,7 @@ namespace melveLia.VidInpaintUI
             double minClipStart = start + frameTime; 
             if (trackEnd < minClipStart)
             {
-              delta = minClipStart - (start + frameTime);
+              delta = minClipStart - end;
             }
           }
         }
