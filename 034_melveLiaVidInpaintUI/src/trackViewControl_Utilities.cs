@@ -353,10 +353,9 @@ namespace melveLia.VidInpaintUI
           Rectangle in_displayBounds = new Rectangle( pixelLeft, clientBounds.Top + 2, pixelCutIn - pixelLeft - cutInOutHalfWidth, clientBounds.Height - 2);
           Rectangle out_displayBounds = new Rectangle( pixelCutOut + cutInOutHalfWidth, clientBounds.Top + 2, pixelRight - pixelCutOut, clientBounds.Height - 2);
                 
-          // this.Bounds is in parent coordinates, so the clipping rectangle is shifted by the
-          // control's location.
-          in_displayBounds.Intersect( this.Bounds);
-          out_displayBounds.Intersect( this.Bounds);
+          // Both rectangles are clipped to the client area, which uses the same coordinates.
+          in_displayBounds.Intersect( clientBounds);
+          out_displayBounds.Intersect( clientBounds);
 
           using( Brush b = new SolidBrush( Color.FromArgb( 80, BackgroundColor)))
           { 
