@@ -70,12 +70,15 @@ namespace melveLia.VidInpaintUI
 
     public KeyframeInfo[] GetKeyframeInfos( List<Guid> tags)
     {
-      KeyframeInfo[] keyframes = new KeyframeInfo[ this.Keyframes.Count];
-      int n = Keyframes.Count;
-      while( --n >= 0)
-        keyframes[n] = KeyframeInfoFromBob( (KeyframeBob)Keyframes[n]);
+      List<KeyframeInfo> keyframes = new List<KeyframeInfo>();
+      for( int n = 0; n < Keyframes.Count; n++)
+      {
+        KeyframeBob bob = (KeyframeBob)Keyframes[n];
+        if( tags.Contains( bob.ID))
+          keyframes.Add( KeyframeInfoFromBob( bob));
+      }
 
-      return keyframes;
+      return keyframes.ToArray();
     }
 
     public double[] GetKeyframeTimeValue( int selectedState)
