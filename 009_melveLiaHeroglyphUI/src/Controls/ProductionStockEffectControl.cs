@@ -61,7 +61,10 @@ namespace melveLia.Heroglyph.UI.Controls
 			if (StockEdit != null)
 				timeNumeric.Value = Math.Max(timeNumeric.Minimum, Math.Min(timeNumeric.Maximum, StockEdit.Time));
 			else
+			{
+				timeNumeric.Minimum = Math.Min(timeNumeric.Minimum, 0);
 				timeNumeric.Value = 0;
+			}
 		}
 
 		private void timeNumeric_ValueChanged(object sender, EventArgs e)
