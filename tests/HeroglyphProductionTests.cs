@@ -191,6 +191,24 @@ namespace Games.Tests
             }
         }
 
+        // A time field or an effect's time field whose stock (a time of at least 1 s) goes away
+        // shows 0 and stays off.
+        [Fact]
+        public void TimeFieldsWithoutTheirStockShowZero()
+        {
+            var wm = new WindowManager();
+            using (var time = new ProductionStockTimeControl { WindowManager = wm })
+            using (var effect = new ProductionStockEffectControl { WindowManager = wm })
+            {
+                time.Stock = new Stock { Behavior = new Behavior { Type = BehaviorType.Time, MinTime = 1, MaxTime = 60 } };
+                effect.Stock = new Stock { Behavior = new Behavior { Type = BehaviorType.Effect, MinTime = 1, MaxTime = 60 } };
+                time.Stock = null;
+                effect.Stock = null;
+                Assert.Equal(0m, Field<melveLia.UI.Controls.NumericControl>(time, "timeNumeric").Value);
+                Assert.Equal(0m, Field<melveLia.UI.Controls.NumericControl>(effect, "timeNumeric").Value);
+            }
+        }
+
         // The script's Timing field typed as 12 reads 12.0 beside its arrows and reset button; reset
         // it goes back to the least time it allows (1 s), and Insert makes the piece with that time.
         [Fact]
