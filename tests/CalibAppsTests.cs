@@ -192,6 +192,29 @@ namespace Games.Tests {
       }
     }
 
+    // While an export runs, the ribbon offers Stop and not Start; once it ends, the other way round.
+    [Fact]
+    public void UndistortRibbonOffersStopWhileAnExportRuns() {
+      using (var form = new FormUndistortApp()) {
+        form.OpenMediaFiles(new[] { CalibTests.MakeClip("32x24") });
+        var clips = Get<ProjectClipsComponent>(form, "ProjectClipsService");
+        clips.SelectedClips.Add(clips.CaretClip);
+        var export = Get<ExportClipsComponent>(form, "ExportClipsService");
+        export.TargetPathMode = ExportClipsComponent.TargetPathModeType.TargetDirectory;
+        export.TargetDirectoryPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        var start = Get<KryptonRibbonGroupButton>(form, "startExportRibbonGroupButton");
+        var stop = Get<KryptonRibbonGroupButton>(form, "stopExportRibbonGroupButton");
+        bool stopWhileRunning = false, startWhileRunning = true;
+        export.ExportProgressChanged += (s, e) => { stopWhileRunning = stop.Enabled; startWhileRunning = start.Enabled; };
+        using (var dialog = new FormExport { ExportClipsService = export })
+          Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+        Assert.True(stopWhileRunning);
+        Assert.False(startWhileRunning);
+        Assert.False(stop.Enabled);
+        Assert.True(start.Enabled);
+      }
+    }
+
     [Fact]
     public void UndistortExportsAtTheQualityChosenOnItsRibbon() {
       string source = CalibTests.MakeClip("160x120");
