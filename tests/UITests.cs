@@ -125,6 +125,29 @@ namespace Games.Tests {
       Assert.Equal(new[] { 1, 0, 0, 1 }, board.Cells.Cast<VideoWallCell>().Select(c => c.TextureID));
     }
 
+    // The size picker opened on one preset and left without a choice does not turn the preset
+    // it is opened on next into a grid of the first one's kind.
+    [Fact]
+    public void VideoWallSizePickerKeepsTheKindOfThePresetItIsOpenedOn() {
+      using (var form = new Form())
+      using (var presets = new VideoWallGridPresetsControl { Dock = DockStyle.Fill }) {
+        form.Controls.Add(presets);
+        form.Show();
+        presets.CreatePresets();
+        var list = (ListView)typeof(VideoWallGridPresetsControl).GetField("listView", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(presets);
+        var show = typeof(VideoWallGridPresetsControl).GetMethod("ShowCustomizeContextMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+        ListViewItem mosaic = list.Items.Cast<ListViewItem>().First(i => ((VideoWallGrid)i.Tag).Fields == new Size(2, 2));
+        ListViewItem inlay = list.Items.Cast<ListViewItem>().First(i => ((VideoWallGrid)i.Tag).Cells.Cast<VideoWallCell>().Select(c => c.TextureID).Distinct().Count() == 2);
+        VideoWallGrid inlayGrid = (VideoWallGrid)inlay.Tag;
+        mosaic.Selected = true;
+        show.Invoke(presets, null);
+        mosaic.Selected = false;
+        inlay.Selected = true;
+        show.Invoke(presets, null);
+        Assert.Contains(inlayGrid, presets.Grids.Cast<VideoWallGrid>());
+      }
+    }
+
     [Fact]
     public void WorkspaceOpensPagesInTheirCellsAndRestoresItsLayout() {
       using (var form = new Form())
