@@ -128,7 +128,7 @@ namespace melveLia.MedullaClr.MediaClr
 			// Same frame-boundary snapping as the Rational overload, but step and scale are passed
 			// directly. step must be nonzero or the double division yields infinity or NaN and the
 			// cast to long is undefined in value.
-			tc._Value = ((long)((double)(scale * time + 0.5) / step)) * step;
+			tc._Value = ((long)((double)(scale * time) / step + 0.5)) * step;
 			tc._Step = step;
 			tc._Scale = scale;
 			return tc;
