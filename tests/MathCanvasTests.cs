@@ -144,6 +144,19 @@ namespace Games.Tests {
     }
 
     [Fact]
+    public void DisposedGadgetLeavesItsDisplay() {
+      using (var canvas = new Canvas { Size = new Size(100, 100) }) {
+        var display = new PanZoomDisplay();
+        canvas.Displays.Add(display);
+        var a = new KnobGadget { Text = "a", Location = new PointF(10, 10) };
+        display.Gadgets.Add(a);
+        display.Gadgets.Add(new KnobGadget { Text = "b", Location = new PointF(50, 50) });
+        a.Dispose();
+        Assert.Single(display.Gadgets);
+      }   // disposing the canvas disposes the display and its gadget
+    }
+
+    [Fact]
     public void PlanarMouseDragMovesTheModifiersTranslation() {
       var modifier = new Matrix4ModifierComponent();
       using (var c = new MouseControl { EditMode = VisualMatrixMouseControl.EditModeType.PlanarMouse,
