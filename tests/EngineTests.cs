@@ -154,6 +154,13 @@ namespace Games.Tests {
     }
 
     [Fact]
+    public void RoundSecondsGiveTheNearestFrame() {
+      // One second of NTSC is 29.97 frames: frame 30, not 29.
+      Assert.Equal(30, TimeCode.FromRoundSeconds(1.0, Rational.From(1001, 30000)).FrameNumber);
+      Assert.Equal(30, TimeCode.FromRoundSeconds(1.0, 1001, 30000).FrameNumber);
+    }
+
+    [Fact]
     public void ContainsTimeCodeAsksForTheTimeCodeType() {
       Guid id = Guid.NewGuid();
       using (var vs = new ValueSetObject()) {
