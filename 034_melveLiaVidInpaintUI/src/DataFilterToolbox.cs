@@ -409,12 +409,11 @@ namespace melveLia.VidInpaintUI
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false</param>
         protected override void Dispose(bool disposing)
         {
-            // The service and view links are released only when components exist, and before the
-            // designer container is disposed.
-            if (disposing && (components != null))
+            // The service and view links are released before the designer container is disposed.
+            if (disposing)
             {
                 this.PrvDispose();
-                components.Dispose();
+                components?.Dispose();
             }
             base.Dispose(disposing);
         }
