@@ -107,6 +107,19 @@ namespace Games.Tests {
       Assert.Empty(again.GetMeta_NewClipIDs());
     }
 
+    [Fact]
+    public void SlaveDisposedLeavesTheMastersMediaOpen() {
+      var master = new MediaServiceComponent();
+      Assert.True(master.OpenFromPath(MakeClip(".mp4", 1)));
+      var slave = new MediaServiceComponent { MasterMediaService = master };
+      Assert.Same(master.Media, slave.Media);
+
+      slave.Dispose();
+
+      Assert.NotNull(master.Media);
+      master.Dispose();
+    }
+
     // The exporter as a program joins it, beside the program's media singleton.
     static MediaTranscodeServiceComponent Exporter(MediaBinComponent source, MediaBinComponent target) {
       new MediaSingletonComponent();
