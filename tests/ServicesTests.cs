@@ -144,6 +144,21 @@ namespace Games.Tests {
     }
 
     [Fact]
+    public void ExportWithoutOverwritingKeepsAnExistingTarget() {
+      string file = MakeClip(".mp4", 1);
+      var source = new MediaBinComponent();
+      source.AddMedia(file);
+      string made = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(file) + "-new.mp4");
+      File.WriteAllBytes(made, new byte[] { 1, 2, 3 });
+      var exporter = Exporter(source, new MediaBinComponent());
+      exporter.RemoveExistsFiles = false;
+
+      exporter.Start();
+
+      Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(made));
+    }
+
+    [Fact]
     public void ExportIntoOneFileJoinsTheClips() {
       string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
       var source = new MediaBinComponent();
