@@ -492,7 +492,7 @@ namespace DirectShowLib.Conversion
 			AutoScaleDimensions = new SizeF( 6F, 13F );
 			AutoScaleMode = AutoScaleMode.Font;
 
-			this.BackColor = System.Drawing.Color.Transparent;
+			base.BackColor = System.Drawing.Color.Transparent;
 			Name = "DSOutputControl";
 
 			ResumeLayout( false );
