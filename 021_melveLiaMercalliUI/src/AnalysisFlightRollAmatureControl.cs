@@ -182,8 +182,8 @@ namespace melveLia.Mercalli.UI
             LastProcessedFrame = current;
 
             float x, y, z;
-            // The frame count itself is passed as the frame index.
-            details.Rotation(current, out x, out y, out z);
+            // The last analysed frame (count minus one) is the frame index.
+            details.Rotation(current - 1, out x, out y, out z);
 
             // Each new frame keeps 90% of the accumulated roll and adds this frame's z. For
             // example, a steady z of 0.01 rad settles at 0.01 / (1 - 0.9) = 0.1 rad.
