@@ -222,7 +222,7 @@ namespace melveLia.Mercalli.UI {
             PointF[] amatures = new PointF[last_entry_amount];
             for (int last_entry = 0; last_entry < last_entry_amount; last_entry++) {
                 // -- get amount of motion
-                float tx, ty, tz; AnalysisDetails.TranslationXYZ(frame_count - last_entry, out tx, out ty, out tz);
+                float tx, ty, tz; AnalysisDetails.TranslationXYZ(frame_count - 1 - last_entry, out tx, out ty, out tz);
                 // -- convert to normalize size
                 amatures[last_entry].X = tx / size.Width;
                 // This is float division, so a zero width or height gives infinity or NaN instead
