@@ -214,7 +214,7 @@ namespace melveLia.Mercalli.UI
 
 			LastProcessedFrame = nframes;
 
-			// Samples at most the 40 newest frames, from nframes down to nframes - 39.
+			// Samples at most the 40 newest frames, from nframes - 1 down to nframes - 40.
 			int nCheck = Math.Min(40, nframes);
 
 			// A floor of 250 keeps small peaks from inflating the ratio.
@@ -224,7 +224,7 @@ namespace melveLia.Mercalli.UI
 			float lum = 0;
 			for (int i = 0; i < nCheck; i++)
 			{
-				AnalysisDetails.VecEstimation(nframes - i, out vec, out lum);
+				AnalysisDetails.VecEstimation(nframes - 1 - i, out vec, out lum);
 				maxvec = Math.Max(maxvec, vec);
 
 				if (i == 0)
