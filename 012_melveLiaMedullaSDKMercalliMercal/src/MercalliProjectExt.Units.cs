@@ -3,10 +3,13 @@ using System;
 namespace melveLia.Medulla.SDK.Mercalli.MercalliServiceClr {
 public partial class MercalliProjectExt {
 	/// <summary>
-	/// Drops the units; they stay with whoever else holds them.
+	/// Disposes the units still held, then drops them.
 	/// </summary>
 	void ObjectDisposeInternal ( ) {
 		if ( Units != null ) {
+			foreach ( Object unit in Units.Values ) {
+				MedullaClr.Medulla.DisposeObject ( unit );
+			}
 			Units.Clear ( );
 		}
 	}
