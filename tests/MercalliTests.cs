@@ -275,5 +275,20 @@ namespace Games.Tests {
         Assert.False(blocker.PerformMessage(ref click));
       }
     }
+
+    [Fact]
+    public void HotKeysSwallowOnlyTheReleaseOfTheKeyTheyClaimed() {
+      using (var hotKeys = new melveLia.Mercalli.UI.HotKeysComponent()) {
+        hotKeys.TogglePlayback += (s, e) => e.Cancel = true;
+        const int WM_KEYDOWN = 0x0100, WM_KEYUP = 0x0101;
+        Message up = Message.Create(IntPtr.Zero, WM_KEYUP, (IntPtr)(int)Keys.A, IntPtr.Zero);
+        Assert.False(hotKeys.PerformMessage(ref up));
+        Message space = Message.Create(IntPtr.Zero, WM_KEYDOWN, (IntPtr)(int)Keys.Space, IntPtr.Zero);
+        Assert.True(hotKeys.PerformMessage(ref space));
+        Message spaceUp = Message.Create(IntPtr.Zero, WM_KEYUP, (IntPtr)(int)Keys.Space, IntPtr.Zero);
+        Assert.True(hotKeys.PerformMessage(ref spaceUp));
+        Assert.False(hotKeys.PerformMessage(ref up));
+      }
+    }
   }
 }

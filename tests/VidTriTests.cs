@@ -194,6 +194,21 @@ namespace Games.Tests {
     }
 
     [Fact]
+    public void ReleasedProjectDisposesTheUnitsItStillHolds() {
+      var clip = new MediaClip("a.mp4");
+      var project = new VidTriProject();
+      using (var denoising = new DenoisingMediaServiceComponentClr())
+      using (var mercalli = new MercalliMediaServiceComponent()) {
+        ComObject denoise = denoising.NewUnit(), stabilise = mercalli.NewMercalliUnit();
+        ((IVidTriProjectExt)project.GetObject(typeof(IVidTriProjectExt))).SetFilterUnitDenoiseFor(clip, denoise);
+        ((IMercalliProjectExt)project.GetObject(typeof(IMercalliProjectExt))).SetMercalliUnitFor(clip, stabilise);
+        project.Dispose();
+        Assert.True(ComObject.IsNullOrEmpty(denoise));
+        Assert.True(ComObject.IsNullOrEmpty(stabilise));
+      }
+    }
+
+    [Fact]
     public void LooksMatchWithinTheirToleranceAndTheLicenceIsRefused() {
       Assert.True(VidTriLook.Equals(new VidTriLook { Contrast = 0.5f, Name = "a" }, new VidTriLook { Contrast = 0.50008f, Name = "b" }));
       Assert.False(VidTriLook.Equals(new VidTriLook { WhiteBalance = 0.5f }, new VidTriLook { WhiteBalance = 0.5002f }));
