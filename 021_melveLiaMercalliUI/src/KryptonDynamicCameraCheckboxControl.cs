@@ -22,8 +22,7 @@ namespace melveLia.Mercalli.UI
 		private System.ComponentModel.IContainer components;
 		private ComponentFactory.Krypton.Toolkit.KryptonCheckBox dynamicCameraCheckBox;
 		/// <summary>
-		/// UpdateStat is not called here, so the checkbox follows the profile only after the first
-		/// SettingsChanged.
+		/// UpdateStat is not called here; the checkbox follows the profile from its assignment on.
 		/// </summary>
 		public KryptonDynamicCameraCheckboxControl()
 		{
@@ -48,6 +47,7 @@ namespace melveLia.Mercalli.UI
 
 					if (mProfile != null)
 						mProfile.SettingsChanged += new EventHandler(mProfile_SettingsChanged);
+					UpdateStat();
 				}
 			}
 			get { return mProfile; }
