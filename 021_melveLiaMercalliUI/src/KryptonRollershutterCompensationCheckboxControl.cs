@@ -18,7 +18,7 @@ namespace melveLia.Mercalli.UI
 		int DisableNotifyCount = 0;
 		ProfileComponent mProfile;
 		[Category("Linking")]
-		public ProfileComponent Profile { [DebuggerStepThrough] get { return mProfile; } set { if (mProfile != value) { if (mProfile != null) mProfile.SettingsChanged -= new EventHandler(mProfile_SettingsChanged); mProfile = value; if (mProfile != null) mProfile.SettingsChanged += new EventHandler(mProfile_SettingsChanged); } } }
+		public ProfileComponent Profile { [DebuggerStepThrough] get { return mProfile; } set { if (mProfile != value) { if (mProfile != null) mProfile.SettingsChanged -= new EventHandler(mProfile_SettingsChanged); mProfile = value; if (mProfile != null) mProfile.SettingsChanged += new EventHandler(mProfile_SettingsChanged); UpdateStat(); } } }
 
 		void mProfile_SettingsChanged(object sender, EventArgs e)
 		{
