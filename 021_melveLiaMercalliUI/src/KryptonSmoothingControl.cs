@@ -45,6 +45,7 @@ namespace melveLia.Mercalli.UI
 					if (mProfile != null) mProfile.SettingsChanged -= mProfile_SettingsChanged;
 					mProfile = value;
 					if (mProfile != null) mProfile.SettingsChanged += mProfile_SettingsChanged;
+					UpdateStat();
 				}
 			}
 		}
