@@ -26,7 +26,7 @@ namespace melveLia.Mercalli.UI
         {
             get { return this.mProfile; }
             // Moves the handler from the old profile to the new one; the checkbox follows the
-            // profile only after SettingsChanged is raised.
+            // new profile at once and on each SettingsChanged.
             set
             {
                 if (this.mProfile != value)
@@ -40,6 +40,7 @@ namespace melveLia.Mercalli.UI
                     {
                         this.mProfile.SettingsChanged += new EventHandler(mProfile_SettingsChanged);
                     }
+                    UpdateStat();
                 }
             }
         }
