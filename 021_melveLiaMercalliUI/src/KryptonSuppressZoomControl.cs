@@ -231,6 +231,7 @@ namespace melveLia.Mercalli.UI
           mProfile = value;
           if (mProfile != null)
             mProfile.SettingsChanged += mProfile_SettingsChanged;
+          UpdateStat();
         }
       }
     }
