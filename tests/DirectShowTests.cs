@@ -114,6 +114,15 @@ namespace Games.Tests {
       }
     }
 
+    // None of K-Lite's parts is there (the stand-in lacks Haali and the others): K-Lite counts as
+    // not installed, not as an obsolete version installed.
+    [Fact]
+    public void KLiteWithNoneOfItsPartsCountsAsNotInstalled() {
+      var info = DirectShowLib.Conversion.Diagnostics.CheckInstalled.GetKLiteInfo();
+      Assert.False(info.InstalledButNotAvailable);
+      Assert.Equal(ConversionError.KLiteNotInstalled, info.Error);
+    }
+
     [Fact]
     public void TimeMetricRules() {
       Assert.Equal(50M, TimeMetric.TimeStep(100, 10, 0, 370));
