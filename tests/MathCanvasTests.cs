@@ -40,10 +40,10 @@ namespace Games.Tests {
       var extra = new Matrix4ModifierComponent();
       scene.ExtraModelMatrixModifier = extra;
       extra.Translation3D = new Point3D(0, 0, 5);
-      Assert.Equal(3, changed);
+      Assert.Equal(4, changed);
       Near(new Point3D(0, 3, 5), scene.ModelMatrix.TransformPoint(1, 0, 0));
       scene.CameraLocationZ = 30;   // through the camera's PropertyChanged
-      Assert.Equal(4, changed);
+      Assert.Equal(5, changed);
       Near(new Point3D(0, 0, -30), scene.CameraMatrix.TransformPoint(0, 0, 0));
       Assert.Equal(90f, scene.fovDeg, 3);
     }
@@ -141,6 +141,19 @@ namespace Games.Tests {
         display.Gadgets.Remove(a);
         Assert.Null(a.Parent);
       }
+    }
+
+    [Fact]
+    public void DisposedGadgetLeavesItsDisplay() {
+      using (var canvas = new Canvas { Size = new Size(100, 100) }) {
+        var display = new PanZoomDisplay();
+        canvas.Displays.Add(display);
+        var a = new KnobGadget { Text = "a", Location = new PointF(10, 10) };
+        display.Gadgets.Add(a);
+        display.Gadgets.Add(new KnobGadget { Text = "b", Location = new PointF(50, 50) });
+        a.Dispose();
+        Assert.Single(display.Gadgets);
+      }   // disposing the canvas disposes the display and its gadget
     }
 
     [Fact]

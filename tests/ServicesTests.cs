@@ -107,6 +107,19 @@ namespace Games.Tests {
       Assert.Empty(again.GetMeta_NewClipIDs());
     }
 
+    [Fact]
+    public void SlaveDisposedLeavesTheMastersMediaOpen() {
+      var master = new MediaServiceComponent();
+      Assert.True(master.OpenFromPath(MakeClip(".mp4", 1)));
+      var slave = new MediaServiceComponent { MasterMediaService = master };
+      Assert.Same(master.Media, slave.Media);
+
+      slave.Dispose();
+
+      Assert.NotNull(master.Media);
+      master.Dispose();
+    }
+
     // The exporter as a program joins it, beside the program's media singleton.
     static MediaTranscodeServiceComponent Exporter(MediaBinComponent source, MediaBinComponent target) {
       new MediaSingletonComponent();
@@ -128,6 +141,21 @@ namespace Games.Tests {
       MediaClip made = Assert.Single(target.BinClips);
       Assert.Equal(Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(file) + "-new.mp4"), made.FileName);
       Assert.InRange(Seconds(made.FileName), 0.9, 1.15);
+    }
+
+    [Fact]
+    public void ExportWithoutOverwritingKeepsAnExistingTarget() {
+      string file = MakeClip(".mp4", 1);
+      var source = new MediaBinComponent();
+      source.AddMedia(file);
+      string made = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(file) + "-new.mp4");
+      File.WriteAllBytes(made, new byte[] { 1, 2, 3 });
+      var exporter = Exporter(source, new MediaBinComponent());
+      exporter.RemoveExistsFiles = false;
+
+      exporter.Start();
+
+      Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(made));
     }
 
     [Fact]
