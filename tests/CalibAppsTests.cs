@@ -16,7 +16,7 @@ using AppRibbonUndistort;
 using Xunit;
 
 namespace Games.Tests {
-  // The calibrator (005) and the undistort program (016), through their own forms.
+  // The calibrator and the undistort program, through their own forms.
   [Collection("Engine")]
   public class CalibAppsTests {
     const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;

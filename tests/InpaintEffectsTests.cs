@@ -20,7 +20,7 @@ using Xunit;
 using static melveLia.MedullaClr.MediaClr.Krypton.PropPageKeyframeRangeEdit;
 
 namespace Games.Tests {
-  // 034's effect parameter, keyframe and tracker editors, linked as the studio (001) links them.
+  // melveLia.VidInpaintUI's effect parameter, keyframe and tracker editors, linked as the studio links them.
   [Collection("Engine")]
   public class InpaintEffectsTests {
     const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;

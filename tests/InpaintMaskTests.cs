@@ -112,7 +112,7 @@ namespace Games.Tests {
       }
     }
 
-    // The frame view, media and inpainting services and the mask editor linked as 001's MainForm
+    // The frame view, media and inpainting services and the mask editor linked as the studio's MainForm
     // links them, over a clip shown in a form.
     sealed class Studio : IDisposable {
       public readonly Form Form = new Form { ClientSize = new Size(320, 240) };

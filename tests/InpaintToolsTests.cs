@@ -15,7 +15,7 @@ using melveLia.VidInpaintUI;
 using Xunit;
 
 namespace Games.Tests {
-  // The studio's (001) Y frame dialog, data filter panel and track builder, linked as its main
+  // The studio's Y frame dialog, data filter panel and track builder, linked as its main
   // form links them.
   [Collection("Engine")]
   public class InpaintToolsTests {

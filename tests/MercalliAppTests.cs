@@ -16,7 +16,7 @@ using MercalliRibbon20SAL;
 using Xunit;
 
 namespace Games.Tests {
-  // The stabiliser's window (011) runs its jobs: open a clip, analyse it, show the stabilised view
+  // The stabiliser's window runs its jobs: open a clip, analyse it, show the stabilised view
   // and export it, as its ribbon buttons and its start do.
   public class MercalliAppTests {
     static MercalliAppTests() {

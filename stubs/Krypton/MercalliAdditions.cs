@@ -1,5 +1,5 @@
 // Stand-in for the Krypton toolkit (ComponentFactory.Krypton): members that the Mercalli parts
-// (021) use, beside the rest of the stand-in.
+// (melveLia.Mercalli.UI) use, beside the rest of the stand-in.
 using System;
 using System.Windows.Forms;
 

@@ -1,5 +1,5 @@
 // Stand-in for the Krypton toolkit, written from this project's callers: not the real library.
-// The members the UI parts (010, 023) call beyond the rest of the stand-in.
+// The members the UI parts (melveLia.UI, melveLia.UI.KryptonWizard) call beyond the rest of the stand-in.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
