@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Navigator;
+using ComponentFactory.Krypton.Toolkit;
 using melveLia.UI;
 using melveLia.UI.Controls;
 using melveLia.UI.KryptonWizard;
@@ -224,6 +225,25 @@ namespace Games.Tests {
       Assert.Equal(System.IO.Path.Combine("a", "+Solved_x.png"), solved);
       Assert.Equal(ConditionMarker.None, Ut.MarkerFromFileName(Ut.ChangeMarkerFromFileName(solved, ConditionMarker.None)));
       Assert.Equal(ConditionMarker.Unknown, Ut.MarkerFromFileName(null));
+    }
+
+    // A switcher with one group of ten images per flag, the flag telling whether it is shown.
+    static KryptonContextMenuImageSelectSwitcher Switcher(params bool[] visible) {
+      var switcher = new KryptonContextMenuImageSelectSwitcher();
+      for (int i = 0; i < visible.Length; i++) {
+        var group = new KryptonImageSelectRangeGroup { Visible = visible[i] };
+        group.Items.Add(new KryptonImageSelectRange { ImageIndexStart = i * 10, ImageIndexEnd = i * 10 + 9 });
+        switcher.Groups.Add(group);
+      }
+      return switcher;
+    }
+
+    [Fact]
+    public void ImageSelectSwitcherSelectsTheGroupOfTheChosenImagePastAHiddenGroup() {
+      using (var switcher = Switcher(false, true, true)) {
+        switcher.SelectedImageIndex = 25;
+        Assert.Same(switcher.Groups[2], switcher.SelectedGroup);
+      }
     }
   }
 }

@@ -254,9 +254,8 @@ namespace ComponentFactory.Krypton.Toolkit
                         }
                         else 
                         {
-                            // Assumes one item per group; hidden groups add no item, so with any
-                            // invisible group this index can point at the wrong group or past the
-                            // end of Items.
+                            // One item per group (a hidden group's is empty), so the group index
+                            // is the item index.
                             base.SelectedItem = Items[_selectedGroupIndex];
                         }
                     }
@@ -525,14 +524,14 @@ namespace ComponentFactory.Krypton.Toolkit
 
         void MakeGroupViewItems(KryptonImageSelectRangeGroup group)
         {
-            // Hidden groups add no item, which makes Items indices diverge from Groups indices for
-            // every later group.
+            // Every group adds one item, so Items indices match Groups indices; a hidden group's
+            // item stays empty.
+            KryptonContextMenuItemGroup g = new KryptonContextMenuItemGroup();
             if (group.Visible)
             {
-                KryptonContextMenuItemGroup g = new KryptonContextMenuItemGroup();
                 MakeRangeItems(group.Items, g);
-                Items.Add(g);
             }
+            Items.Add(g);
         }
 
         void MakeRangeItems(KryptonImageSelectRangeCollection ranges, KryptonContextMenuItemGroup menu)
