@@ -245,5 +245,34 @@ namespace Games.Tests {
         Assert.Same(switcher.Groups[2], switcher.SelectedGroup);
       }
     }
+
+    // The selected group is kept when another is removed, and dropped when it goes, so the
+    // menu opens (ValidateViewItems) on the groups that are left.
+    [Fact]
+    public void ImageSelectSwitcherFollowsRemovedAndClearedGroups() {
+      using (var switcher = Switcher(true, true, true)) {
+        switcher.SelectedImageIndex = 25;
+        var chosen = switcher.Groups[2];
+        var first = switcher.Groups[0];
+        switcher.Groups.RemoveAt(0);
+        switcher.ValidateViewItems();
+        Assert.Same(chosen, switcher.SelectedGroup);
+        switcher.Groups.Insert(0, first);             // moved back to the front
+        Assert.Same(chosen, switcher.SelectedGroup);
+        switcher.Groups.Remove(chosen);
+        switcher.ValidateViewItems();
+        Assert.Equal(0, switcher.SelectedGroupIndex);   // the first group, as when nothing is chosen
+      }
+      using (var switcher = Switcher(true, true, true)) {
+        switcher.SelectedImageIndex = 25;
+        var first = switcher.Groups[0];
+        switcher.Groups.RemoveAt(1);                  // drops the item shown, not the group chosen
+        switcher.Groups.Clear();
+        Assert.Null(switcher.SelectedGroup);
+        switcher.Groups.Add(first);
+        switcher.ValidateViewItems();
+        Assert.Same(first, switcher.SelectedGroup);
+      }
+    }
   }
 }

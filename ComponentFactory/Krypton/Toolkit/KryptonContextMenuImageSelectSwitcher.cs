@@ -454,12 +454,13 @@ namespace ComponentFactory.Krypton.Toolkit
 
 		void Groups_Cleared(object sender, EventArgs e)
 		{
-            // Only acts when something was selected; clearing an already empty selection raises no
-            // event and leaves NeedMakeItems unchanged.
-            if (base.SelectedItem != null)
+            // Only acts when an item or group was selected, and then selects no group; clearing an
+            // already empty selection raises no event and leaves NeedMakeItems unchanged.
+            if (base.SelectedItem != null || _selectedGroupIndex >= 0)
             {
                 NeedMakeItems = true;
                 base.SelectedItem = null;
+                _selectedGroupIndex = -1;
                 OnSelectedGroupChanged(EventArgs.Empty);
             }
 		}
@@ -467,6 +468,11 @@ namespace ComponentFactory.Krypton.Toolkit
 		void mGroups_Removed(object sender, TypedCollectionEventArgs<KryptonImageSelectRangeGroup> e)
 		{
             NeedMakeItems = true;
+            // The group index follows its group; removing the selected group selects none.
+            if (e.Index < _selectedGroupIndex)
+                _selectedGroupIndex--;
+            else if (e.Index == _selectedGroupIndex)
+                SelectedGroupIndex = -1;
 			// The base selection holds menu items built from groups, not the groups themselves, so
 			// this containment test is expected to fail and clear any non-null selection.
 			if (base.SelectedItem != null && !Groups.Contains((object)base.SelectedItem))
@@ -475,9 +481,11 @@ namespace ComponentFactory.Krypton.Toolkit
 
 		void mGroups_Inserted(object sender, TypedCollectionEventArgs<KryptonImageSelectRangeGroup> e)
 		{
-            // Insertions only mark the view stale; the pickers are rebuilt lazily on the next
-            // ValidateViewItems.
+            // Insertions mark the view stale; the pickers are rebuilt lazily on the next
+            // ValidateViewItems. The group index follows its group, as on removal.
             NeedMakeItems = true;
+            if (e.Index <= _selectedGroupIndex)
+                _selectedGroupIndex++;
 		}
 
 		/// <summary>
