@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Navigator;
+using ComponentFactory.Krypton.Toolkit;
 using melveLia.UI;
 using melveLia.UI.Controls;
 using melveLia.UI.KryptonWizard;
@@ -224,6 +225,54 @@ namespace Games.Tests {
       Assert.Equal(System.IO.Path.Combine("a", "+Solved_x.png"), solved);
       Assert.Equal(ConditionMarker.None, Ut.MarkerFromFileName(Ut.ChangeMarkerFromFileName(solved, ConditionMarker.None)));
       Assert.Equal(ConditionMarker.Unknown, Ut.MarkerFromFileName(null));
+    }
+
+    // A switcher with one group of ten images per flag, the flag telling whether it is shown.
+    static KryptonContextMenuImageSelectSwitcher Switcher(params bool[] visible) {
+      var switcher = new KryptonContextMenuImageSelectSwitcher();
+      for (int i = 0; i < visible.Length; i++) {
+        var group = new KryptonImageSelectRangeGroup { Visible = visible[i] };
+        group.Items.Add(new KryptonImageSelectRange { ImageIndexStart = i * 10, ImageIndexEnd = i * 10 + 9 });
+        switcher.Groups.Add(group);
+      }
+      return switcher;
+    }
+
+    [Fact]
+    public void ImageSelectSwitcherSelectsTheGroupOfTheChosenImagePastAHiddenGroup() {
+      using (var switcher = Switcher(false, true, true)) {
+        switcher.SelectedImageIndex = 25;
+        Assert.Same(switcher.Groups[2], switcher.SelectedGroup);
+      }
+    }
+
+    // The selected group is kept when another is removed, and dropped when it goes, so the
+    // menu opens (ValidateViewItems) on the groups that are left.
+    [Fact]
+    public void ImageSelectSwitcherFollowsRemovedAndClearedGroups() {
+      using (var switcher = Switcher(true, true, true)) {
+        switcher.SelectedImageIndex = 25;
+        var chosen = switcher.Groups[2];
+        var first = switcher.Groups[0];
+        switcher.Groups.RemoveAt(0);
+        switcher.ValidateViewItems();
+        Assert.Same(chosen, switcher.SelectedGroup);
+        switcher.Groups.Insert(0, first);             // moved back to the front
+        Assert.Same(chosen, switcher.SelectedGroup);
+        switcher.Groups.Remove(chosen);
+        switcher.ValidateViewItems();
+        Assert.Equal(0, switcher.SelectedGroupIndex);   // the first group, as when nothing is chosen
+      }
+      using (var switcher = Switcher(true, true, true)) {
+        switcher.SelectedImageIndex = 25;
+        var first = switcher.Groups[0];
+        switcher.Groups.RemoveAt(1);                  // drops the item shown, not the group chosen
+        switcher.Groups.Clear();
+        Assert.Null(switcher.SelectedGroup);
+        switcher.Groups.Add(first);
+        switcher.ValidateViewItems();
+        Assert.Same(first, switcher.SelectedGroup);
+      }
     }
   }
 }

@@ -254,9 +254,8 @@ namespace ComponentFactory.Krypton.Toolkit
                         }
                         else 
                         {
-                            // Assumes one item per group; hidden groups add no item, so with any
-                            // invisible group this index can point at the wrong group or past the
-                            // end of Items.
+                            // One item per group (a hidden group's is empty), so the group index
+                            // is the item index.
                             base.SelectedItem = Items[_selectedGroupIndex];
                         }
                     }
@@ -455,12 +454,13 @@ namespace ComponentFactory.Krypton.Toolkit
 
 		void Groups_Cleared(object sender, EventArgs e)
 		{
-            // Only acts when something was selected; clearing an already empty selection raises no
-            // event and leaves NeedMakeItems unchanged.
-            if (base.SelectedItem != null)
+            // Only acts when an item or group was selected, and then selects no group; clearing an
+            // already empty selection raises no event and leaves NeedMakeItems unchanged.
+            if (base.SelectedItem != null || _selectedGroupIndex >= 0)
             {
                 NeedMakeItems = true;
                 base.SelectedItem = null;
+                _selectedGroupIndex = -1;
                 OnSelectedGroupChanged(EventArgs.Empty);
             }
 		}
@@ -468,6 +468,11 @@ namespace ComponentFactory.Krypton.Toolkit
 		void mGroups_Removed(object sender, TypedCollectionEventArgs<KryptonImageSelectRangeGroup> e)
 		{
             NeedMakeItems = true;
+            // The group index follows its group; removing the selected group selects none.
+            if (e.Index < _selectedGroupIndex)
+                _selectedGroupIndex--;
+            else if (e.Index == _selectedGroupIndex)
+                SelectedGroupIndex = -1;
 			// The base selection holds menu items built from groups, not the groups themselves, so
 			// this containment test is expected to fail and clear any non-null selection.
 			if (base.SelectedItem != null && !Groups.Contains((object)base.SelectedItem))
@@ -476,9 +481,11 @@ namespace ComponentFactory.Krypton.Toolkit
 
 		void mGroups_Inserted(object sender, TypedCollectionEventArgs<KryptonImageSelectRangeGroup> e)
 		{
-            // Insertions only mark the view stale; the pickers are rebuilt lazily on the next
-            // ValidateViewItems.
+            // Insertions mark the view stale; the pickers are rebuilt lazily on the next
+            // ValidateViewItems. The group index follows its group, as on removal.
             NeedMakeItems = true;
+            if (e.Index <= _selectedGroupIndex)
+                _selectedGroupIndex++;
 		}
 
 		/// <summary>
@@ -525,14 +532,14 @@ namespace ComponentFactory.Krypton.Toolkit
 
         void MakeGroupViewItems(KryptonImageSelectRangeGroup group)
         {
-            // Hidden groups add no item, which makes Items indices diverge from Groups indices for
-            // every later group.
+            // Every group adds one item, so Items indices match Groups indices; a hidden group's
+            // item stays empty.
+            KryptonContextMenuItemGroup g = new KryptonContextMenuItemGroup();
             if (group.Visible)
             {
-                KryptonContextMenuItemGroup g = new KryptonContextMenuItemGroup();
                 MakeRangeItems(group.Items, g);
-                Items.Add(g);
             }
+            Items.Add(g);
         }
 
         void MakeRangeItems(KryptonImageSelectRangeCollection ranges, KryptonContextMenuItemGroup menu)
