@@ -322,7 +322,7 @@ namespace melveLia.Heroglyph.UI.Controls
 				}
 			}
 
-			internal ProductionPresetListBoxControl ListBox { get { return ListBox.Tag as ProductionPresetListBoxControl; } }
+			internal ProductionPresetListBoxControl ListBox { get { return base.ListBox.Tag as ProductionPresetListBoxControl; } }
 
 			Image ToImage(Image img, ImageDecoraterCollection decos)
 			{
