@@ -125,6 +125,16 @@ namespace Games.Tests {
       Assert.Equal(new[] { 1, 0, 0, 1 }, board.Cells.Cast<VideoWallCell>().Select(c => c.TextureID));
     }
 
+    // A wall with no cells paints empty: the demo cells are for the designer only.
+    [Fact]
+    public void VideoWallPaintsNoCellsIntoAnEmptyWall() {
+      using (var wall = new VideoWallControl { Size = new Size(200, 150) })
+      using (var bm = new Bitmap(200, 150)) {
+        wall.DrawToBitmap(bm, new Rectangle(0, 0, 200, 150));
+        Assert.Equal(0, wall.Cells.Count);
+      }
+    }
+
     // The size picker opened on one preset and left without a choice does not turn the preset
     // it is opened on next into a grid of the first one's kind.
     [Fact]

@@ -923,11 +923,6 @@ namespace melveLia.UI.Controls
                 {
                     cells = CellDemo();
                 }
-                else
-                {
-                    Cells.AddRange(CellDemo());
-                    AdjustGridFields();
-                }
             }
             foreach (VideoWallCell cell in cells)
             {
