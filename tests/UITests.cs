@@ -217,6 +217,13 @@ namespace Games.Tests {
     }
 
     [Fact]
+    public void ImageListWithoutPictureMakesABlankImage() {
+      using (var list = new KryptonSingleValueImageList())
+      using (Image img = list.MakeImage())
+        Assert.Equal(new Size(320, 200), img.Size);
+    }
+
+    [Fact]
     public void TimeValuesAreShownAsSecondsOrTimecode() {
       Assert.Equal("01:01;12", VideoTimeConverter.ToString(61.5f, VideoTimeFormat.TimeCode24));
       Assert.Equal("75:00;00", VideoTimeConverter.ToString(4500f, VideoTimeFormat.TimeCode25));

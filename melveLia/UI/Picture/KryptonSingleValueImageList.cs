@@ -268,7 +268,8 @@ namespace melveLia.UI.Picture
         }
 
         /// <summary>
-        /// Without a provider a blank bitmap of the current image size is returned instead of null.
+        /// Without a provider a blank bitmap of the current image size, no larger than the last
+        /// provider size (320x200 before any), is returned instead of null.
         /// </summary>
         public Image MakeImage()
         {
@@ -277,7 +278,7 @@ namespace melveLia.UI.Picture
 
             if (this.mProvider == null)
             {
-                return new Bitmap(this.ImageSize.Width, this.ImageSize.Height);
+                return new Bitmap(Math.Min(this.ImageSize.Width, this.mProviderImageSize.Width), Math.Min(this.ImageSize.Height, this.mProviderImageSize.Height));
             }
 
             // The provider is asked to render at the capped size and chosen pixel format, not its
