@@ -790,10 +790,10 @@ public class FormUndistortApp : KryptonForm
 		saveProjectFileDialog.Title = "Save Project";
 		unlockDelayTimer.Interval = 1000;
 		unlockDelayTimer.Tick += unlockDelayTimer_Tick;
-		updateCheck.DownloadPath = "http://updates.example/support/defishr-10-version.txt";
-		updateCheck.HistoryPath = "http://updates.example/gb/history-defishr-10.html";
-		updateCheck.Setup32bitPath = "http://updates.example/support/defishr/defishr-10-full32bit.exe";
-		updateCheck.Setup64bitPath = "http://updates.example/support/defishr/defishr-10-full64bit.exe";
+		updateCheck.DownloadPath = "https://updates.example/support/defishr-10-version.txt";
+		updateCheck.HistoryPath = "https://updates.example/gb/history-defishr-10.html";
+		updateCheck.Setup32bitPath = "https://updates.example/support/defishr/defishr-10-full32bit.exe";
+		updateCheck.Setup64bitPath = "https://updates.example/support/defishr/defishr-10-full64bit.exe";
 		updateCheck.DataChanged += updateCheck_DataChanged;
 		AutoScaleDimensions = new SizeF(6f, 13f);
 		AutoScaleMode = AutoScaleMode.Font;

@@ -143,7 +143,7 @@ namespace AppStudio
             // Major and minor are joined without a separator. Version 2.0 gives "20", so with
             // InternalAppName "Hide" the path ends in "hide/hide-20-sal64bit.exe".
             string sVersionFolder = $"{aVersion.Major}{aVersion.Minor}";
-            updateCheck.Setup64bitPath = $@"http://www.contoso.example/support/{sURLversion}/{sURLversion}-{sVersionFolder}-sal64bit.exe";
+            updateCheck.Setup64bitPath = $@"https://www.contoso.example/support/{sURLversion}/{sURLversion}-{sVersionFolder}-sal64bit.exe";
 
         }
 

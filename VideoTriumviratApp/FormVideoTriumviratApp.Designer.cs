@@ -1182,11 +1182,11 @@ namespace VideoTriumviratApp
             // 
             // updateCheck
             // 
-            this.updateCheck.DownloadPath = "http://www.lumetra.example/support/prodrenalin-10-version.txt";
+            this.updateCheck.DownloadPath = "https://www.lumetra.example/support/prodrenalin-10-version.txt";
             this.updateCheck.Enabled = true;
-            this.updateCheck.HistoryPath = "http://www.lumetra.example/gb/history-prodrenalin-10.html";
-            this.updateCheck.Setup32bitPath = "http://www.lumetra.example/support/prodrenalin/prodrenalin-10-full32bit.exe";
-            this.updateCheck.Setup64bitPath = "http://www.lumetra.example/support/prodrenalin/prodrenalin-10-full64bit.exe";
+            this.updateCheck.HistoryPath = "https://www.lumetra.example/gb/history-prodrenalin-10.html";
+            this.updateCheck.Setup32bitPath = "https://www.lumetra.example/support/prodrenalin/prodrenalin-10-full32bit.exe";
+            this.updateCheck.Setup64bitPath = "https://www.lumetra.example/support/prodrenalin/prodrenalin-10-full64bit.exe";
             this.updateCheck.DataChanged += new System.EventHandler(this.updateCheck_DataChanged);
             // 
             // FormVideoTriumviratApp
