@@ -2569,17 +2569,22 @@ namespace DirectShowLib.Conversion
             DsDevice useAudCodec = null;
 
             // "?" chooses a default: the first installed video codec matching the first name, else
-            // the second. The audio default is looked up by name. Any other value, including null
-            // or empty, means no codec, so the stream goes to the mux uncompressed.
+            // the second. The audio default is looked up by name. Any other name is looked up
+            // among the installed codecs; null, empty or a name none has means no codec, so the
+            // stream goes to the mux uncompressed.
             if ((!string.IsNullOrEmpty(vidCodec)) && (vidCodec == "?"))
             {
                 useVidCodec = FindVfWCodecByName(VfWVideoCodecs, "Xvid");
                 if (useVidCodec == null)
                 { useVidCodec = FindVfWCodecByName(VfWVideoCodecs, "MJPEG Compressor"); }
             }
+            else if (!string.IsNullOrEmpty(vidCodec))
+            { useVidCodec = FindVfWCodecByName(VfWVideoCodecs, vidCodec); }
 
             if ((!string.IsNullOrEmpty(audCodec)) && (audCodec == "?"))
             { useAudCodec = FindVfWCodecByName(VfWAudioCodecs, "PCM"); }
+            else if (!string.IsNullOrEmpty(audCodec))
+            { useAudCodec = FindVfWCodecByName(VfWAudioCodecs, audCodec); }
 
             BuildAviGraph(outputFileName, useVidCodec, useAudCodec);
         }
