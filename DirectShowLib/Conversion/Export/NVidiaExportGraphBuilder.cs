@@ -14,8 +14,8 @@ namespace DirectShowLib.Conversion.Export
 		EncoderKind Kind;
 		private NVidiaExportGraphBuilder.Settings Current;
         /// <summary>
-        /// Static and shared by every NVidia export, but its Stream is never written or loaded in
-        /// this class.
+        /// Static and shared by every NVidia export, so the video encoder's saved properties carry
+        /// over to every later NVidia export in this process.
         /// </summary>
         private static NVidiaExportGraphBuilder.Settings H264Settings = new NVidiaExportGraphBuilder.Settings();
 		bool Modified;
@@ -24,7 +24,7 @@ namespace DirectShowLib.Conversion.Export
 		class Settings
 		{
 			
-			// muxer stream
+			// video encoder stream
 			public MemoryIStream Stream;
 		}
 
@@ -63,6 +63,9 @@ namespace DirectShowLib.Conversion.Export
 					EncodeGraphBuilder.Clear(); 
 					EncodeGraphBuilder.BuildNVidiaGraph(FileName, NVidiaDsc);
 					SetErrorFromEncodeGraphBuilder();
+					if (Current.Stream != null) {
+						EncodeGraphBuilder.LoadFilterPropertiesFrom(EncodeGraphBuilder.VideoCodecFilter, Current.Stream);
+					}
 				}
 				catch (Exception e) {
 					EncodeGraphBuilder.Clear();
@@ -116,8 +119,8 @@ namespace DirectShowLib.Conversion.Export
 				bool changed = DsPropertyPage.ShowFilterPropertyPage(EncodeGraphBuilder.VideoCodecFilter, hwndParent, out hr);
 				ObserverWriteEvent(0, "ShowFilterPropertyPage hr={0} {1}", hr, DsError.GetErrorText(hr));
 				if (changed) {
-					// Only marks the graph dirty; no properties are saved, so the rebuild uses
-					// fresh filter defaults.
+					// The saved properties are reloaded into the new filter on the rebuild.
+					Current.Stream = EncodeGraphBuilder.SaveFilterPropertiesToStream(EncodeGraphBuilder.VideoCodecFilter);
 					Modified = true;
 				}
 			}
