@@ -89,7 +89,7 @@ namespace melveLia.Mercalli.UI {
             }
             // Unsubscribes from the old component before subscribing to the new one, so no handler
             // stays attached to a component this control no longer shows. Update is also called
-            // when the value becomes null, and UpdateState then dereferences ExportComponent.
+            // when the value becomes null; UpdateState then leaves the controls as they are.
             set {
                 if (mExport != value) {
                     if (mExport != null) {
@@ -277,11 +277,13 @@ namespace melveLia.Mercalli.UI {
 
         /// <summary>
         /// Locks the path, format, browse, split-screen and exporter controls while
-        /// ExportComponent.Running is true. ExportComponent must be non-null here. The Transform
-        /// setter and the transform events reach this method with no null check, so ExportComponent
-        /// has to be linked before Transform.
+        /// ExportComponent.Running is true. Without an ExportComponent (unlinked, or not yet
+        /// linked when the Transform setter or the transform events reach here) it does nothing.
         /// </summary>
         private void UpdateState() {
+            if (ExportComponent == null) {
+                return;
+            }
             // Raising DisableNotifyCount makes the event handlers that check it return early. A
             // control change made during this refresh is then not taken as a user edit. The count
             // is a nesting counter, not a flag, so every increment needs a matching decrement.
