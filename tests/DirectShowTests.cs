@@ -114,6 +114,20 @@ namespace Games.Tests {
       }
     }
 
+    // The codecs named to the string overload, installed ones, go into the graph.
+    [Fact]
+    public void AviGraphTakesTheCodecsNamedToIt() {
+      string protocol = Path.GetTempFileName();
+      File.WriteAllText(protocol, "<Observer><Sequences><ObserverSequence><Text>Root</Text></ObserverSequence></Sequences></Observer>");
+      Observer.Default.ReplaceByLoadFromFile(protocol);
+      using (DSGraphBuilder gb = DSGraphBuilder.NewGraph())
+      using (var enc = new EncodeGraphBuilder(gb)) {
+        enc.BuildAviGraph(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".avi"), "MJPEG Compressor", "PCM");
+        Assert.NotNull(enc.VideoCodecFilter);
+        Assert.NotNull(enc.AudioCodecFilter);
+      }
+    }
+
     // None of K-Lite's parts is there (the stand-in lacks Haali and the others): K-Lite counts as
     // not installed, not as an obsolete version installed.
     [Fact]

@@ -162,6 +162,16 @@ namespace Games.Tests {
       }
     }
 
+    // The export page is unlinked from its export component by setting null.
+    [Fact]
+    public void ExportPageUnlinksFromItsExportComponent() {
+      using (var w = new Workflow())
+      using (var page = new melveLia.Mercalli.UI.KryptonExportMediaFileControl { ExportComponent = w.Export }) {
+        page.ExportComponent = null;
+        Assert.Null(page.ExportComponent);
+      }
+    }
+
     [Fact]
     public void ProfileSettingsReachTheFiltersActiveProfile() {
       Application.DoEvents();
