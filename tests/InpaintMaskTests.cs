@@ -75,6 +75,18 @@ namespace Games.Tests {
     }
 
     [Fact]
+    public void GadgetContourTurnsGoldWhenSelectedAndBackToTheShapesColour() {
+      var g = new PaintFrameViewShapesComponent.LayerOrientationGadget { ShapeColor = Color.PaleGreen };
+      var t = new OrientationTransformer(false);
+      g.Selected = true;
+      g.UpdateShapes(t, new PointF(0.01f, 0.01f));
+      Assert.Equal(Color.FromArgb(255, Color.Gold), g.ShapeColor);   // the contour as shown
+      g.Selected = false;
+      g.UpdateShapes(t, new PointF(0.01f, 0.01f));
+      Assert.Equal(Color.FromArgb(180, Color.PaleGreen), g.ShapeColor);
+    }
+
+    [Fact]
     public void TransactionCommitsToTheUndoProtocolAndAbortPutsTheLayersBack() {
       string clip = VidInpaintTests.MakeClip();
       using (new MediaSingletonComponent())

@@ -150,6 +150,9 @@ namespace melveLia.VidInpaintUI
 			internal BobCollection mExtraBobs = new BobCollection();
 
 			RectangleF mGadgetBounds = new RectangleF(-0.2f, -0.2f, 0.3f, 0.3f);
+			// The shape's own colour, kept apart from the contour's, which UpdateShapeBobs makes gold
+			// when selected and gives less alpha. The getter gives the contour's colour as shown.
+			Color mShapeColor = Color.Blue;
 
 			public override Color ShapeColor
 			{
@@ -157,9 +160,9 @@ namespace melveLia.VidInpaintUI
 				set
 				{
 					// The shape bobs are rebuilt only on a real colour change.
-					if (ShapeContour.ContourColor != value)
+					if (mShapeColor != value)
 					{
-						ShapeContour.ContourColor = value;
+						mShapeColor = value;
 						UpdateShapeBobs();
 					}
 				}
@@ -288,7 +291,7 @@ namespace melveLia.VidInpaintUI
 			internal void UpdateShapeBobs()
 			{
 				ExtraStyle style = Style;
-				Color shapeColor = ShapeContour.ContourColor;
+				Color shapeColor = mShapeColor;
 
 				style.GrayMode = Gray;
 				style.InvisibleMode = HalfInvisible;
