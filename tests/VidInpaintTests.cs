@@ -208,6 +208,21 @@ namespace Games.Tests {
         Assert.Equal(new[] { "caret", "removed" }, log.ToArray());
         track.StartTime = 5;
         Assert.DoesNotContain("property", log);
+
+        // Between BeginInit and EndInit nothing is reported, but the bin follows its tracks still.
+        var other = new Track();
+        bin.BinTracks.Add(track);
+        bin.CaretTrack = track;
+        bin.BeginInit();
+        bin.BinTracks.Add(other);
+        bin.BinTracks.Remove(track);
+        bin.EndInit();
+        Assert.Null(bin.CaretTrack);
+        var changed = new List<Track>();
+        bin.TrackPropertyChanged += (s, e) => changed.Add(e.Track);
+        track.StartTime = 6;
+        other.StartTime = 2;
+        Assert.Equal(new[] { other }, changed.ToArray());
       }
     }
 

@@ -180,19 +180,19 @@ namespace melveLia.VidInpaintUI
 
         private void BinTracks_ItemRemoving(object sender, ContainerCollectionItemEventArgs<melveLia.VidInpaintUI.Timeline.Track> e)
         {
-            // While Initialized is false (between BeginInit and EndInit), inserts and removes are
-            // ignored. Tracks inserted then get no handlers unless BinTracks is assigned again.
+            // While Initialized is false (between BeginInit and EndInit), inserts and removes raise
+            // no events; the tracks' handlers and CaretTrack still follow them.
             if (Initialized) PerformBinTrackRemoving(e.Item);
         }
 
         private void BinTracks_ItemRemoved(object sender, ContainerCollectionItemEventArgs<melveLia.VidInpaintUI.Timeline.Track> e)
         {
+            PerformBinTrackRemoved(e.Item);
             if (Initialized)
             {
                 // Handlers are removed and CaretTrack is reset before BinTrackRemoved is raised.
                 // Subscribers may therefore see CaretTrackChanged first, and the removed track no
                 // longer reports changes.
-                PerformBinTrackRemoved(e.Item);
                 OnBinTrackRemoved(new TimelineTrackBinEventArgs(e.Item));
             }
         }
@@ -204,8 +204,8 @@ namespace melveLia.VidInpaintUI
                 // BinTrackAdded is raised before the track's handlers are installed, so changes a
                 // subscriber makes to the new track here produce no TrackPropertyChanged.
                 OnBinTrackAdded(new TimelineTrackBinEventArgs(e.Item));
-                PerformBinTrackAdded(e.Item);
             }
+            PerformBinTrackAdded(e.Item);
         }
 
         private void BinTracks_Modifiled(object sender, System.EventArgs e)
