@@ -132,7 +132,7 @@ namespace Games.Tests {
       using (var wall = new VideoWallControl { Size = new Size(200, 150) })
       using (var bm = new Bitmap(200, 150)) {
         wall.DrawToBitmap(bm, new Rectangle(0, 0, 200, 150));
-        Assert.Equal(0, wall.Cells.Count);
+        Assert.Empty(wall.Cells);
       }
     }
 
