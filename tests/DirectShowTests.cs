@@ -8,6 +8,15 @@ using Xunit;
 
 namespace Games.Tests {
   public class DirectShowTests {
+    static DirectShowTests() {
+      // The encode graph builder protocols into the default observer, here reloaded from a saved
+      // protocol as the program reloads one: an empty observer would first read the host
+      // program's assembly, which a test runner's app domain has none of.
+      string protocol = Path.GetTempFileName();
+      File.WriteAllText(protocol, "<Observer><Sequences><ObserverSequence><Text>Root</Text></ObserverSequence></Sequences></Observer>");
+      Observer.Default.ReplaceByLoadFromFile(protocol);
+    }
+
     // An AVI mux connected to a file writer, as the capture graph builder sets them up.
     static DSGraphBuilder AviWriterGraph(out IBaseFilter mux, out IFileSinkFilter sink) {
       DSGraphBuilder gb = DSGraphBuilder.NewGraph();
@@ -99,12 +108,6 @@ namespace Games.Tests {
 
     [Fact]
     public void EncodeGraphWithoutVideoSourceReportsVideoNotEncodable() {
-      // The builder protocols into the default observer, here reloaded from a saved protocol as
-      // the program reloads one: an empty observer would first read the host program's
-      // assembly, which a test runner's app domain has none of.
-      string protocol = Path.GetTempFileName();
-      File.WriteAllText(protocol, "<Observer><Sequences><ObserverSequence><Text>Root</Text></ObserverSequence></Sequences></Observer>");
-      Observer.Default.ReplaceByLoadFromFile(protocol);
       using (DSGraphBuilder gb = DSGraphBuilder.NewGraph())
       using (var enc = new EncodeGraphBuilder(gb)) {
         enc.BuildAviGraph(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".avi"), (DsDevice)null, (DsDevice)null);
@@ -117,9 +120,6 @@ namespace Games.Tests {
     // The codecs named to the string overload, installed ones, go into the graph.
     [Fact]
     public void AviGraphTakesTheCodecsNamedToIt() {
-      string protocol = Path.GetTempFileName();
-      File.WriteAllText(protocol, "<Observer><Sequences><ObserverSequence><Text>Root</Text></ObserverSequence></Sequences></Observer>");
-      Observer.Default.ReplaceByLoadFromFile(protocol);
       using (DSGraphBuilder gb = DSGraphBuilder.NewGraph())
       using (var enc = new EncodeGraphBuilder(gb)) {
         enc.BuildAviGraph(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".avi"), "MJPEG Compressor", "PCM");
